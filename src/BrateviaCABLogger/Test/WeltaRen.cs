@@ -1,0 +1,8 @@
+namespace BusinessObjects.Enterprise.Framework {
+	public class WeltaRen:Factory
+	{
+		public WeltaRen()
+		{
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using PropertyBag = BusinessObjects.Enterprise.Lib.Properties.PropertyBag;
+using PropertyIds = BusinessObjects.Enterprise.Properties.Internal.PropertyIds;
+using SDKRuntimeException = BusinessObjects.Enterprise.Exception.Internal.SDKRuntimeException;
+namespace BusinessObjects.Enterprise.Infostore.Internal
+{
+	internal class Destinations : BusinessObjects.Enterprise.Properties.Internal.AbstractSDKList, IDestinations
+	{
+		private SchedulingInfo m_schedulingInfo;
+		public Destinations(BusinessObjects.Enterprise.Lib.Properties.PropertyBag bag, SchedulingInfo schedulingInfo) : base(bag, PropertyIds.SI_TOTAL, null, false, false)
+		{
+			m_schedulingInfo = schedulingInfo;
+		}
+		protected override object createCollectionObject(int index)
+		{
+			object tempCollectioObject = new Destination((BusinessObjects.Enterprise.Lib.Properties.PropertyBag) m_bag.get(index), m_schedulingInfo);
+			return tempCollectioObject;
+		}
+		public IDestination add(string name)
+		{
+			BusinessObjects.Enterprise.Lib.Properties.PropertyBag dBag = ((BusinessObjects.Enterprise.Lib.Properties.PropertyBag) m_bag.Add(null, 134217728).PropertyBag);
+			dBag.SetProperty(PropertyIds.SI_PROGID, name);
+			throw new System.SystemException();
+		}
+	} //end class Destinations
+}

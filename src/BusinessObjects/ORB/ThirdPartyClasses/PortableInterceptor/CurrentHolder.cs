@@ -1,0 +1,38 @@
+namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
+{
+	using org.omg.boxedRMI;
+	using InputStream		= BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream;
+	using OutputStream		= BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream;
+	using TypeCode			= BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;
+	using MARSHAL			= BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL;
+	using BAD_OPERATION		= BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION;
+	
+	internal class CurrentHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+	{
+		public Current value_Renamed;
+		
+		public CurrentHolder()
+		{
+		}
+		
+		public CurrentHolder(Current initial)
+		{
+			value_Renamed = initial;
+		}
+		
+		public void  _read(InputStream in_Renamed)
+		{
+			throw new MARSHAL();
+		}
+		
+		public void  _write(OutputStream out_Renamed)
+		{
+			throw new MARSHAL();
+		}
+		
+		public TypeCode _type()
+		{
+			throw new BAD_OPERATION();
+		}
+	}
+}

@@ -1,0 +1,45 @@
+namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
+{
+	
+	using BAD_OPERATION				= BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION;
+	using BAD_PARAM					= BusinessObjects.ThirdParty.OMG.CORBA.BAD_PARAM;
+	using MARSHAL					= BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL;
+	using Any						= BusinessObjects.ThirdParty.OMG.CORBA.Any;
+	using InputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream;
+	using OutputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream;
+	using TypeCode					= BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;
+	using org.omg.boxedRMI;
+	internal class ForwardRequestHelper
+	{
+		public static void  insert(Any any, ForwardRequest val)
+		{
+			throw new MARSHAL();
+		}
+		
+		public static ForwardRequest extract(Any any)
+		{
+			throw new MARSHAL();
+		}
+		
+		public static TypeCode type()
+		{
+			throw new BAD_OPERATION();
+		}
+		
+		public static System.String id()
+		{
+			System.String _id = "IDL:omg.org/PortableInterceptor/ForwardRequest:1.0";
+			return _id;
+		}
+		
+		public static ForwardRequest read(InputStream in_Renamed)
+		{
+			throw new MARSHAL();
+		}
+		
+		public static void  write(OutputStream out_Renamed, ForwardRequest val)
+		{
+			throw new MARSHAL();
+		}
+	}
+}

@@ -1,0 +1,62 @@
+namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
+{
+	
+	using BAD_OPERATION				= BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION;
+	using BAD_PARAM					= BusinessObjects.ThirdParty.OMG.CORBA.BAD_PARAM;
+	using MARSHAL					= BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL;
+	using Any						= BusinessObjects.ThirdParty.OMG.CORBA.Any;
+	using InputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream;
+	using OutputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream;
+	using TypeCode					= BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;
+	using org.omg.boxedRMI;
+    using Object = BusinessObjects.ThirdParty.OMG.CORBA.Object;
+	internal class IORInfoHelper
+	{
+		public static void  insert(Any any, IORInfo val)
+		{
+			throw new MARSHAL();
+		}
+		
+		public static IORInfo extract(Any any)
+		{
+			throw new MARSHAL();
+		}
+		
+		public static TypeCode type()
+		{
+			throw new BAD_OPERATION();
+		}
+		
+		public static System.String id()
+		{
+			System.String _id = "IDL:omg.org/PortableInterceptor/IORInfo:1.0";
+			return _id;
+		}
+		
+		public static IORInfo read(InputStream in_Renamed)
+		{
+			throw new MARSHAL();
+		}
+		
+		public static void  write(OutputStream out_Renamed, IORInfo val)
+		{
+			throw new MARSHAL();
+		}
+		
+        public static IORInfo narrow(Object val)
+		{
+			if (val != null)
+			{
+				try
+				{
+					return ((IORInfo) val);
+				}
+				catch (System.InvalidCastException)
+				{
+					throw new BAD_PARAM();
+				}
+			}
+			return null;
+		}
+	}
+}

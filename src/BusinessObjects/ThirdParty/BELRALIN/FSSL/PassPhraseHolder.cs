@@ -1,0 +1,33 @@
+namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
+{
+	using BusinessObjects.ThirdParty.OMG.CORBA;
+
+	public sealed class PassPhraseHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+	{
+		public byte [] value_Renamed;
+
+	    	public PassPhraseHolder()
+	    	{
+	    	}
+
+	    	public PassPhraseHolder(byte [] initial)
+	    	{
+			value_Renamed = initial;
+	    	}
+
+	    	public void _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+	    	{
+			throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+	    	}
+
+	    	public void _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed)
+	    	{
+			throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+	    	}
+
+	    	public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+	    	{
+			throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+	    	}
+	}
+}

@@ -1,0 +1,11 @@
+namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
+{
+	public struct RSA_EXPORT_WITH_NULL_SHA_Fields
+	{
+		public static readonly int value_Renamed;
+		static RSA_EXPORT_WITH_NULL_SHA_Fields()
+		{
+			value_Renamed = 2;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
+{
+	public struct RSA_EXPORT_WITH_RC4_40_MD5_Fields
+	{
+		public static readonly int value_Renamed;
+		static RSA_EXPORT_WITH_RC4_40_MD5_Fields()
+		{
+			value_Renamed = 3;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
+{
+	public struct RSA_WITH_RC4_128_SHA_Fields
+	{
+		public static readonly int value_Renamed;
+		static RSA_WITH_RC4_128_SHA_Fields()
+		{
+			value_Renamed = 5;
+		}
+	}
+}

@@ -1,0 +1,28 @@
+//
+// DynamicAny.NameValuePairSeqHolder.cs
+
+using System;
+
+namespace BusinessObjects.ThirdParty.OMG.DynamicAny
+{
+
+	internal class NameValuePairSeqHolder:BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable{
+		public NameValuePair[] value_Renamed;
+		public NameValuePairSeqHolder()
+		{
+		}
+		public NameValuePairSeqHolder(NameValuePair[] initial)
+		{
+		value_Renamed = initial;
+		}
+		public void _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+		}
+		public void _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed)
+		{throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+		}
+		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+		{throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+		}
+	}
+}

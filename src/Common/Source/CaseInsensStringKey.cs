@@ -1,0 +1,48 @@
+using System;
+
+namespace BusinessObjects.Enterprise.Lib.Properties
+{
+    /// <summary>
+    /// Case insensitive string extension used as a hashset key
+    /// </summary>
+    public class CaseInsensStringKey : ICloneable
+    {
+        readonly string m_key;
+
+        public CaseInsensStringKey(string key)
+        {
+            m_key = key.ToUpper();
+        }
+
+        public override int GetHashCode()
+        {
+            int hash = m_key.GetHashCode();
+            return hash;
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj is string)
+            {
+                return (string.Compare(m_key, (string)obj, true) == 0);
+            }
+            return false;
+        }
+
+        public static bool operator ==(CaseInsensStringKey l, CaseInsensStringKey r)
+        {
+            return l.Equals(r);
+        }
+
+        public static bool operator !=(CaseInsensStringKey l, CaseInsensStringKey r)
+        {
+            return !l.Equals(r);
+        }
+
+        public object Clone()
+        {
+            object newObj = MemberwiseClone();
+            return newObj;
+        }
+    }
+}

@@ -1,0 +1,303 @@
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
+{
+    using BusinessObjects.ThirdParty.OMG.CORBA;
+    using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+    
+	[System.Serializable]
+	internal class _InfoObjectWireIteratorEx3Stub : ObjectImpl, InfoObjectWireIteratorEx3
+	{
+		private static readonly string[] _ob_ids_;
+		public static readonly System.Type _ob_opsClass = typeof(InfoObjectWireIteratorEx3Operations);
+		public virtual string getQueryString()
+		{
+			while (true)
+			{
+				if (!this._is_local())
+				{
+					OutputStream _output = null;
+					InputStream _input = null;
+					try
+					{
+						_output = this._request("getQueryString", true);
+						_input = this._invoke(_output);
+						string _result = _input.read_wstring();
+						return _result;
+					}
+					catch (RemarshalException)
+					{
+						continue;
+					}
+					catch (ApplicationException _ex)
+					{
+						string _id = _ex.Id;
+						_input = _ex.InputStream;
+						if (_id.Equals(oca_abuseHelper.id()))
+						{
+							throw oca_abuseHelper.read(_input);
+						}
+					    throw new UNKNOWN("Unexpected User Exception: " + _id);
+							
+					}
+					finally
+					{
+						this._releaseReply(_input);
+					}
+				}
+				else
+				{
+					ServantObject _so = this._servant_preinvoke("getQueryString", _ob_opsClass);
+					if (_so == null)
+					{
+						continue;
+					}
+					InfoObjectWireIteratorEx3Operations _self = (InfoObjectWireIteratorEx3Operations) _so.servant;
+					try
+					{
+						return _self.getQueryString();
+					}
+					finally
+					{
+						this._servant_postinvoke(_so);
+					}
+				}
+			}
+		}
+		public override string[] _ids()
+		{
+			string[] result = _ob_ids_;
+			return result;
+		}
+		public virtual int getNextBatchEx3(int _ob_a0, InfoWireObjects3Holder _ob_ah1, BooleanHolder _ob_ah2)
+		{
+			while (true)
+			{
+				if (!this._is_local())
+				{
+					OutputStream _output = null;
+					InputStream _input = null;
+					try
+					{
+						_output = this._request("getNextBatchEx3", true);
+						_output.write_long(_ob_a0);
+						_input = this._invoke(_output);
+						int _result = _input.read_long();
+						_ob_ah1.value_Renamed = InfoWireObjects3Helper.read(_input);
+						_ob_ah2.value_Renamed = _input.read_boolean();
+						return _result;
+					}
+					catch (RemarshalException)
+					{
+						continue;
+					}
+					catch (ApplicationException _ex)
+					{
+						string _id = _ex.Id;
+						_input = _ex.InputStream;
+						if (_id.Equals(oca_abuseHelper.id()))
+						{
+							throw oca_abuseHelper.read(_input);
+						}
+                        else
+                        {
+                            throw new UNKNOWN("Unexpected User Exception: " + _id);
+                        }
+							
+					}
+					finally
+					{
+						this._releaseReply(_input);
+					}
+				}
+				else
+				{
+					ServantObject _so = this._servant_preinvoke("getNextBatchEx3", _ob_opsClass);
+					if (_so == null)
+					{
+						continue;
+					}
+					InfoObjectWireIteratorEx3Operations _self = (InfoObjectWireIteratorEx3Operations) _so.servant;
+					try
+					{
+						return _self.getNextBatchEx3(_ob_a0, _ob_ah1, _ob_ah2);
+					}
+					finally
+					{
+						this._servant_postinvoke(_so);
+					}
+				}
+			}
+		}
+		public virtual int getNextBatch(InfoWireObjectsHolder _ob_ah0, BooleanHolder _ob_ah1)
+		{
+			while (true)
+			{
+				if (!this._is_local())
+				{
+					OutputStream _output = null;
+					InputStream _input = null;
+					try
+					{
+						_output = this._request("getNextBatch", true);
+						_input = this._invoke(_output);
+						int _result = _input.read_long();
+						_ob_ah0.value_Renamed = InfoWireObjectsHelper.read(_input);
+						_ob_ah1.value_Renamed = _input.read_boolean();
+						return _result;
+					}
+					catch (RemarshalException)
+					{
+						continue;
+					}
+					catch (ApplicationException _ex)
+					{
+						string _id = _ex.Id;
+						_input = _ex.InputStream;
+						if (_id.Equals(oca_abuseHelper.id()))
+						{
+							throw oca_abuseHelper.read(_input);
+						}
+                        else
+                        {
+                            throw new UNKNOWN("Unexpected User Exception: " + _id);
+                        }
+							
+					}
+					finally
+					{
+						this._releaseReply(_input);
+					}
+				}
+				else
+				{
+					ServantObject _so = this._servant_preinvoke("getNextBatch", _ob_opsClass);
+					if (_so == null)
+					{
+						continue;
+					}
+					InfoObjectWireIteratorEx3Operations _self = (InfoObjectWireIteratorEx3Operations) _so.servant;
+					try
+					{
+						return _self.getNextBatch(_ob_ah0, _ob_ah1);
+					}
+					finally
+					{
+						this._servant_postinvoke(_so);
+					}
+				}
+			}
+		}
+		public virtual bool moreData()
+		{
+			while (true)
+			{
+				if (!this._is_local())
+				{
+					OutputStream _output = null;
+					InputStream _input = null;
+					try
+					{
+						_output = this._request("moreData", true);
+						_input = this._invoke(_output);
+						bool _result = _input.read_boolean();
+						return _result;
+					}
+					catch (RemarshalException)
+					{
+						continue;
+					}
+					catch (ApplicationException _ex)
+					{
+						string _id = _ex.Id;
+						_input = _ex.InputStream;
+						if (_id.Equals(oca_abuseHelper.id()))
+						{
+							throw oca_abuseHelper.read(_input);
+						}
+                        else
+                        {
+                            throw new UNKNOWN("Unexpected User Exception: " + _id);
+                        }
+							
+					}
+					finally
+					{
+						this._releaseReply(_input);
+					}
+				}
+				else
+				{
+					ServantObject _so = this._servant_preinvoke("moreData", _ob_opsClass);
+					if (_so == null)
+					{
+						continue;
+					}
+					InfoObjectWireIteratorEx3Operations _self = (InfoObjectWireIteratorEx3Operations) _so.servant;
+					try
+					{
+						return _self.moreData();
+					}
+					finally
+					{
+						this._servant_postinvoke(_so);
+					}
+				}
+			}
+		}
+		public virtual void free()
+		{
+			while (true)
+			{
+				if (!this._is_local())
+				{
+					OutputStream _output = null;
+					InputStream _input = null;
+					try
+					{
+						_output = this._request("free", true);
+						_input = this._invoke(_output);
+						return ;
+					}
+					catch (RemarshalException)
+					{
+						continue;
+					}
+					catch (ApplicationException _ex)
+					{
+						string _id = _ex.Id;
+						_input = _ex.InputStream;
+						throw new UNKNOWN("Unexpected User Exception: " + _id);
+					}
+					finally
+					{
+						this._releaseReply(_input);
+					}
+				}
+				else
+				{
+					ServantObject _so = this._servant_preinvoke("free", _ob_opsClass);
+					if (_so == null)
+					{
+						continue;
+					}
+					InfoObjectWireIteratorEx3Operations _self = (InfoObjectWireIteratorEx3Operations) _so.servant;
+					try
+					{
+						_self.free();
+					}
+					finally
+					{
+						this._servant_postinvoke(_so);
+					}
+					return ;
+				}
+			}
+		}
+		static _InfoObjectWireIteratorEx3Stub()
+		{
+			string[] ids = new string[2];
+			ids[0] = "IDL:OCA/OCAi/InfoObjectWireIteratorEx3:1.0";
+			ids[1] = "IDL:OCA/OCAi/InfoObjectWireIterator:1.0";
+			_ob_ids_ = ids;
+		}
+	}
+}

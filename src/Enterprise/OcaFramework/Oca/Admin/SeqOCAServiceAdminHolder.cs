@@ -1,0 +1,38 @@
+using System;
+using BusinessObjects.Enterprise.OcaFramework;
+using BusinessObjects.Enterprise.OcaFramework.Oca.Admin;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
+{
+    class SeqOCAServiceAdminHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+    {
+        public OCAServiceAdmin[] value_Renamed;
+
+        public SeqOCAServiceAdminHolder() 
+        {
+        }
+
+        public SeqOCAServiceAdminHolder(OCAServiceAdmin[] initial) 
+        {
+            value_Renamed = initial;
+        }
+
+        public void _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream input)
+        {
+            value_Renamed = SeqOCAServiceAdminHelper.read(input);
+        }
+
+        public void _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream output)
+        {
+            SeqOCAServiceAdminHelper.write(output, value_Renamed);
+        }
+
+        public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+        {
+            return SeqOCAServiceAdminHelper.type();
+        }
+
+    }
+}

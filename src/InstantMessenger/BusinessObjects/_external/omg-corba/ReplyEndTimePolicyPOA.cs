@@ -1,0 +1,126 @@
+namespace BusinessObjects.ThirdParty.OMG.Messaging
+{
+	internal abstract class ReplyEndTimePolicyPOA:BusinessObjects.ThirdParty.OMG.PortableServer.Servant, BusinessObjects.ThirdParty.OMG.CORBA.portable.InvokeHandler, ReplyEndTimePolicyOperations, BusinessObjects.ThirdParty.OMG.CORBA.PolicyOperations
+	{
+		public abstract int policy_type();
+		public abstract BusinessObjects.ThirdParty.OMG.CORBA.Policy copy();
+		public abstract void  destroy();
+		public abstract BusinessObjects.ThirdParty.OMG.TimeBase.UtcT end_time();
+
+		public virtual ReplyEndTimePolicy _this()
+		{
+			return ReplyEndTimePolicyHelper.narrow(_this_object());
+		}
+		
+		public virtual ReplyEndTimePolicy _this(BusinessObjects.ThirdParty.OMG.CORBA.ORB orb)
+		{
+			return ReplyEndTimePolicyHelper.narrow(_this_object(orb));
+		}
+		
+		/// <summary> Delegated Methods</summary>
+		
+		public override string[] _all_interfaces(BusinessObjects.ThirdParty.OMG.PortableServer.POA poa, byte[] objectId)
+        {
+			return _ob_ids_;
+		}
+		
+		public virtual BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _invoke(string opName, BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed, BusinessObjects.ThirdParty.OMG.CORBA.portable.ResponseHandler handler)
+		{
+			
+			string[] ops = new string[]{"_get_end_time", "_get_policy_type", "copy", "destroy"};
+			
+			int begin = 0;
+			int end = ops.Length;
+			int opsIndex = - 1;
+			
+			while (begin < end)
+			{
+				
+				int mid = (begin + end) / 2;
+				
+				int compareResult = ops[mid].CompareTo(opName);
+				if (compareResult == 0)
+				{
+					opsIndex = mid;
+					break;
+				}
+				if (compareResult > 0)
+				{
+					end = mid;
+				}
+				else
+				{
+					begin = mid + 1;
+				}
+			}
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream result;
+			switch (opsIndex)
+			{
+				
+				case 0:  {
+					result = _OB_att_get_end_time(in_Renamed, handler);
+					break;
+				}
+				
+				case 1:  {
+					result = _OB_att_get_policy_type(in_Renamed, handler);
+					break;
+				}
+				
+				case 2:  {
+					result = _OB_op_copy(in_Renamed, handler);
+					break;
+				}
+				
+				case 3:  {
+					result = _OB_op_destroy(in_Renamed, handler);
+					break;
+				}
+				
+				default: 
+					throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+				
+			}
+			return result;
+		}
+
+        private BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _OB_att_get_end_time(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream @in, BusinessObjects.ThirdParty.OMG.CORBA.portable.ResponseHandler handler)
+		{
+			BusinessObjects.ThirdParty.OMG.TimeBase.UtcT result = end_time();
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed = handler.createReply();
+			BusinessObjects.ThirdParty.OMG.TimeBase.UtcTHelper.write(out_Renamed, result);
+			return out_Renamed;
+		}
+		// _get_end_time
+		
+		private BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _OB_att_get_policy_type(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream @in, BusinessObjects.ThirdParty.OMG.CORBA.portable.ResponseHandler handler)
+		{
+			int result = policy_type();
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed = handler.createReply();
+			BusinessObjects.ThirdParty.OMG.CORBA.PolicyTypeHelper.write(out_Renamed, result);
+			return out_Renamed;
+		}
+		// _get_policy_type
+		
+		private BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _OB_op_copy(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream @in, BusinessObjects.ThirdParty.OMG.CORBA.portable.ResponseHandler handler)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed = null;
+			BusinessObjects.ThirdParty.OMG.CORBA.Policy _OB_result = copy();
+			out_Renamed = handler.createReply();
+			BusinessObjects.ThirdParty.OMG.CORBA.PolicyHelper.write(out_Renamed, _OB_result);
+			return out_Renamed;
+		}
+		
+		private BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _OB_op_destroy(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream @in, BusinessObjects.ThirdParty.OMG.CORBA.portable.ResponseHandler handler)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed = null;
+			destroy();
+			out_Renamed = handler.createReply();
+			return out_Renamed;
+		}
+		// _OB_op_destroy
+		
+		// This object's IDs
+		internal static readonly string[] _ob_ids_ = new string[]{"IDL:omg.org/Messaging/ReplyEndTimePolicy:1.0", "IDL:omg.org/CORBA/Policy:1.0"};
+	} // abstract class ReplyEndTimePolicyPOA
+}

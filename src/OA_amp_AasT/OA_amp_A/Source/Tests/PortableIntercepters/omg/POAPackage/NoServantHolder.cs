@@ -1,0 +1,34 @@
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+
+namespace BusinessObjects.ThirdParty.OMG.PortableServer.POAPackage
+{
+	class NoServantHolder : Streamable
+	{
+		public NoServant value_Renamed;
+		
+		public  NoServantHolder()
+		{
+		}
+		
+		public  NoServantHolder(NoServant initial)
+		{
+			value_Renamed = initial;
+		}
+		
+		public  void  _read(InputStream in_Renamed)
+		{
+			throw new MARSHAL();
+		}
+		
+		public  void  _write(OutputStream out_Renamed)
+		{
+			throw new MARSHAL();
+		}
+		
+		public  TypeCode _type()
+		{
+			throw new BAD_OPERATION();
+		}
+	}
+}

@@ -1,0 +1,72 @@
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using _System = System;
+
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage{
+
+/// <summary>
+/// CORBA helper class for the LoadCacheDWordOutStruct type
+/// </summary>
+internal class LoadCacheDWordOutStructHelper
+{
+
+    public static void insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct val)
+    {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1 = any.create_output_stream();
+        write(out1, val);
+        any.read_value(out1.create_input_stream(), type());
+    }
+
+    public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+    {
+        if (any.type().equivalent(type()))
+        {
+            return read(any.create_input_stream());            
+        }
+        else
+        {
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+        }
+    
+    }
+
+    private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode typeCode_;
+
+    public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type()
+    {
+        if (typeCode_ == null) {
+            BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init();
+            BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members0 = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[2];
+            _members0[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
+            _members0[0].name = "MinRight";
+            _members0[0].type = orb.get_primitive_tc(BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_ulong);
+            _members0[1] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
+            _members0[1].name = "MaxRight";
+            _members0[1].type = orb.get_primitive_tc(BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_ulong);
+            
+            typeCode_ = orb.create_struct_tc(BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStructHelper.id(), "LoadCacheDWordOutStruct", _members0);
+        }
+        return typeCode_;
+        
+        }
+
+    public static string id()
+    {
+        return "IDL:OCA/OCAs/Batch/LoadCacheDWordOutStruct:1.0";
+        }
+
+    public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in1)
+    {
+        BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct _result = new BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct();
+        _result.MinRight = in1.read_ulong();
+        _result.MaxRight = in1.read_ulong();
+    return _result;
+        }
+
+    public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct val)
+    {
+        out1.write_ulong(val.MinRight);
+        out1.write_ulong(val.MaxRight);
+        }
+
+}
+}

@@ -1,0 +1,67 @@
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using _System = System;
+
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage{
+
+/// <summary>
+/// CORBA helper class for the PrincipalsOutStruct type
+/// </summary>
+internal class PrincipalsOutStructHelper
+{
+
+    public static void insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct val)
+    {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1 = any.create_output_stream();
+        write(out1, val);
+        any.read_value(out1.create_input_stream(), type());
+    }
+
+    public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+    {
+        if (any.type().equivalent(type()))
+        {
+            return read(any.create_input_stream());            
+        }
+        else
+        {
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+        }
+    
+    }
+
+    private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode typeCode_;
+
+    public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type()
+    {
+        if (typeCode_ == null) {
+            BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init();
+            BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members0 = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[1];
+            _members0[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
+            _members0[0].name = "Principals";
+            _members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNVPairHelper.type();
+            
+            typeCode_ = orb.create_struct_tc(BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStructHelper.id(), "PrincipalsOutStruct", _members0);
+        }
+        return typeCode_;
+        
+        }
+
+    public static string id()
+    {
+        return "IDL:OCA/OCAs/Batch/PrincipalsOutStruct:1.0";
+        }
+
+    public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in1)
+    {
+        BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct _result = new BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct();
+        _result.Principals = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNVPairHelper.read(in1);
+    return _result;
+        }
+
+    public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct val)
+    {
+        BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNVPairHelper.write(out1, val.Principals);
+        }
+
+}
+}

@@ -1,0 +1,39 @@
+using _System = System;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage{
+/// <summary>
+/// CORBA Holder for the ProgIdsWithCustomRightsInStruct type
+/// </summary>
+
+internal class ProgIdsWithCustomRightsInStructHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+{
+    public  ProgIdsWithCustomRightsInStruct value_Renamed = null;
+
+    public ProgIdsWithCustomRightsInStructHolder()
+    {
+        }
+
+    public ProgIdsWithCustomRightsInStructHolder(BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsInStruct initial)
+    {
+        value_Renamed = initial;
+        }
+
+    public void _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in1)
+    {
+        value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsInStructHelper.read(in1);
+        }
+
+    public void _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1)
+    {
+        BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsInStructHelper.write(out1, value_Renamed);
+        }
+
+    public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+    {
+        return BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsInStructHelper.type();
+        }
+
+}
+}

@@ -1,0 +1,28 @@
+using System.Collections;
+using System.Reflection;
+using BusinessObjects.Enterprise.Lib.Uri;
+namespace BusinessObjects.Enterprise.OcaFramework
+{
+	internal interface IManagedService
+	{
+		string APS
+		{
+			get;
+		}
+		string Uri
+		{
+			get;
+		}
+		string Token
+		{
+			get;
+		}
+		IStubHelper Helper
+		{
+			get;
+		}
+		string getSvc();
+		ServerSpec getSvr();
+		object invoke(MethodInfo method, object[] args, IDictionary context);
+	}
+}

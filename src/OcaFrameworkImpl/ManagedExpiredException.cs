@@ -1,0 +1,33 @@
+using System;
+
+namespace BusinessObjects.Enterprise.OcaFramework
+{
+    /// <summary>
+    /// Indicates that the managed session must be relogged in.
+    /// </summary>
+    [Serializable]
+    public class ManagedExpiredException : System.SystemException
+    {
+        private System.Exception m_cause;
+
+        public override string Message
+        {
+            get
+            {
+                string message = ((OCAFrameworkException) m_cause).getMessage();
+                return message;
+            }
+        }
+
+        public ManagedExpiredException(OCAFrameworkException cause)
+        {
+            m_cause = cause;
+        }
+
+        public virtual string getMessage()
+        {
+            string message = ((OCAFrameworkException) m_cause).getMessage();
+            return message;
+        }
+    }
+}

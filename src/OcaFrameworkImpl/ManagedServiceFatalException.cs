@@ -1,0 +1,24 @@
+using System;
+
+namespace BusinessObjects.Enterprise.OcaFramework
+{ 
+	/* This is what we use for ManagedService when we run into a problem. */
+	[Serializable]
+	public class ManagedServiceFatalException : System.SystemException
+	{ 
+		public override string Message
+		{
+			get
+			{
+				string cause = "FatalException occured. The cause was : " + m_cause;
+				return cause;
+			}
+		}
+		private System.Exception m_cause;
+		
+		internal ManagedServiceFatalException(Exception cause)
+		{
+			m_cause = cause;
+		}
+	}
+}

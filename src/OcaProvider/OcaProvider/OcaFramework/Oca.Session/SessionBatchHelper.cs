@@ -1,0 +1,103 @@
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.Enterprise.OcaFramework.Helper;
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
+{
+	internal class SessionBatchHelper
+	{
+		private static TypeCode typeCode_;
+		public static void insert(Any any, SessionBatch val)
+		{
+			OutputStream out_Renamed = any.create_output_stream();
+			write(out_Renamed, val);
+			InputStream input = out_Renamed.create_input_stream();
+			any.read_value(input, type());
+		}
+		public static SessionBatch extract(Any any)
+		{
+			SessionBatch result;
+			if (any.type().equivalent(type()))
+			{
+				result = read(any.create_input_stream());
+
+			}
+			else
+			{
+				throw new BAD_OPERATION();
+			}
+			return result;
+		}
+		public static TypeCode type()
+		{
+			if (typeCode_ == null)
+			{
+				var orb = ORBHelper.init();
+				typeCode_ = orb.create_interface_tc(id(), "SessionBatch");
+			}
+			TypeCode result = typeCode_;
+			return result;
+		}
+		public static string id()
+		{
+			string result = "IDL:OCA/OCAs/SessionBatch:3.0";
+			return result;
+		}
+		public static SessionBatch read(InputStream in_Renamed)
+		{
+			SessionBatch result;
+			Object obj = in_Renamed.read_Object();
+			ObjectImpl objectImpl;
+			_SessionBatchStub stub;
+			if (obj == null)
+			{
+				result = null;
+			}
+			else
+			{
+				if (obj is SessionBatch)
+				{
+					result = (SessionBatch)obj;
+					return result;
+				}
+				objectImpl = (ObjectImpl)obj;
+				stub = new _SessionBatchStub();
+				stub._set_delegate(objectImpl._get_delegate());
+				result = stub;
+			}
+			return result;
+		}
+		public static void write(OutputStream out_Renamed, SessionBatch val)
+		{
+			out_Renamed.write_Object(val);
+		}
+		public static SessionBatch narrow(Object val)
+		{
+			ObjectImpl objectImpl;
+			_SessionBatchStub stub;
+			SessionBatch result;
+			if (val != null)
+			{
+				if (val is SessionBatch)
+				{
+					result = (SessionBatch)val;
+				}
+				else if (val._is_a(id()))
+				{
+					stub = new _SessionBatchStub();
+					objectImpl = (ObjectImpl)val;
+					stub._set_delegate(objectImpl._get_delegate());
+					result = stub;
+				}
+				else
+				{
+					throw new BAD_PARAM();
+				}
+			}
+			else
+			{
+				result = null;
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,5 @@
+namespace BusinessObjects.Enterprise.Infostore.Internal {
+	internal interface IFileSizeListener {
+		int updateSize(int index, IFile file, long newSize);
+	}
+}

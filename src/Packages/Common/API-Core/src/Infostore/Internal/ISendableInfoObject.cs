@@ -1,0 +1,5 @@
+namespace BusinessObjects.Enterprise.Infostore.Internal {
+	public interface ISendableInfoObject {
+		bool UnmanagedDestinationSupported {get;}
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+
+namespace BusinessObjects.ThirdParty.OMG.DynamicAny
+{
+
+    internal class DynFixedHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+    {
+        public BusinessObjects.ThirdParty.OMG.DynamicAny.DynFixed value_Renamed = null;
+
+        public DynFixedHolder()
+        {
+        }
+        public DynFixedHolder(BusinessObjects.ThirdParty.OMG.DynamicAny.DynFixed initial)
+        {
+            value_Renamed = initial;
+        }
+
+        public void _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+        {
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+        }
+
+        public void _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed)
+        {
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+        }
+
+        public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+        {
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+        }
+    }
+}

@@ -1,0 +1,76 @@
+namespace BusinessObjects.ThirdParty.OMG.IOP
+{
+	using System;
+	using BusinessObjects.ThirdParty.OMG.CORBA;
+	using	BusinessObjects.ThirdParty.OMG.CORBA.portable; 
+	
+	internal class ServiceContextHelper
+	{
+		
+		private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode typeCode_;
+		public static void  insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any, ServiceContext val)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed = any.create_output_stream();
+			write(out_Renamed, val);
+			any.read_value(out_Renamed.create_input_stream(), type());
+		}
+		
+		public static ServiceContext extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+		{
+			ServiceContext result;
+			if (any.type().equivalent(type()))
+			{
+				result = read(any.create_input_stream());
+			}
+			else
+			{
+				throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+			}
+			return result;
+		}
+		
+		public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type()
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.ORB orb;
+			if (typeCode_ == null)
+			{
+				orb = BusinessObjects.ThirdParty.OMG.CORBA.ORB.init();
+				BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[2];
+				_members[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember();
+				_members[0].name = "context_id";
+				_members[0].type = ServiceIdHelper.type();
+				_members[1] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember();
+				_members[1].name = "context_data";
+				_members[1].type = orb.create_sequence_tc(0, orb.get_primitive_tc(BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_octet));
+
+				typeCode_ = orb.create_struct_tc(id(), "ServiceContext", _members);
+			}
+			return typeCode_;
+
+	}
+		
+		public static string id()
+		{
+			System.String _id = "IDL:omg.org/IOP/ServiceContext:1.0";
+			return _id;
+		}
+		
+		public static ServiceContext read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+			ServiceContext result = new ServiceContext();
+			result.context_id = ServiceIdHelper.read(in_Renamed);
+			int context_data_size = in_Renamed.read_ulong();
+			result.context_data = new byte[context_data_size];
+			in_Renamed.read_octet_array(result.context_data, 0, context_data_size);
+			return result;
+		}
+		
+		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, ServiceContext val)
+		{
+			ServiceIdHelper.write(out_Renamed, val.context_id);
+			int context_data_size = val.context_data.Length;
+			out_Renamed.write_ulong(context_data_size);
+			out_Renamed.write_octet_array(val.context_data, 0, context_data_size);
+		}
+	}
+}

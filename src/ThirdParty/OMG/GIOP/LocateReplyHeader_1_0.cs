@@ -1,0 +1,20 @@
+//
+// GIOP.LocateReplyHeader_1_0.cs
+//
+
+
+namespace BusinessObjects.ThirdParty.OMG.GIOP
+{
+	internal class LocateReplyHeader_1_0:BusinessObjects.ThirdParty.OMG.CORBA.portable.IDLEntity
+	{public int request_id;
+	public LocateStatusType_1_2 locate_status;
+	public LocateReplyHeader_1_0()
+	{
+	}
+	public LocateReplyHeader_1_0(int request_id, LocateStatusType_1_2 locate_status)
+	{
+	this.request_id = request_id;
+	this.locate_status = locate_status;
+	}
+	}
+}

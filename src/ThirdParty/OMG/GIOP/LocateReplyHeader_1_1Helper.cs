@@ -1,0 +1,54 @@
+//
+// GIOP.LocateReplyHeader_1_1Helper.cs
+//
+
+using System;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+
+namespace BusinessObjects.ThirdParty.OMG.GIOP
+{
+
+	internal class LocateReplyHeader_1_1Helper
+	{
+		private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode typeCode_;
+		public static void insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any, LocateReplyHeader_1_0 val)
+		{
+		BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed = any.create_output_stream();
+		write(out_Renamed, val);
+		any.read_value(out_Renamed.create_input_stream(), type());
+		}
+		public static LocateReplyHeader_1_0 extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+		{
+		if(any.type().equivalent(type()))
+		{
+		return read(any.create_input_stream());
+		}
+		else
+		{throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+		}
+		}
+		public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type()
+		{
+		if(typeCode_ == null)
+		{
+		BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.ThirdParty.OMG.CORBA.ORB.init();
+		typeCode_ = orb.create_alias_tc(LocateReplyHeader_1_1Helper.id(),"LocateReplyHeader_1_1",BusinessObjects.ThirdParty.OMG.GIOP.LocateReplyHeader_1_0Helper.type());
+		}
+		return typeCode_;
+		}
+		public static string id()
+		{string _id = "IDL:omg.org/GIOP/LocateReplyHeader_1_1:1.0";
+			return _id;
+		}
+		public static LocateReplyHeader_1_0 read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+		LocateReplyHeader_1_0 _result;
+		_result = BusinessObjects.ThirdParty.OMG.GIOP.LocateReplyHeader_1_0Helper.read(in_Renamed);
+		return _result;
+		}
+		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, LocateReplyHeader_1_0 val)
+		{
+		BusinessObjects.ThirdParty.OMG.GIOP.LocateReplyHeader_1_0Helper.write(out_Renamed,val);
+		}
+	}
+}

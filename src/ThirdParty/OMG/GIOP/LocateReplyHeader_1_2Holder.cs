@@ -1,0 +1,32 @@
+//
+// GIOP.LocateReplyHeader_1_2Holder.cs
+//
+
+using System;
+
+namespace BusinessObjects.ThirdParty.OMG.GIOP
+{
+
+	internal class LocateReplyHeader_1_2Holder:BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable{
+		public LocateReplyHeader_1_2 value_Renamed;
+		public LocateReplyHeader_1_2Holder()
+		{
+		}
+		public LocateReplyHeader_1_2Holder(LocateReplyHeader_1_2 initial)
+		{
+		value_Renamed = initial;
+		}
+		public void _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+		value_Renamed = LocateReplyHeader_1_2Helper.read(in_Renamed);
+		}
+		public void _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed)
+		{
+		LocateReplyHeader_1_2Helper.write(out_Renamed,value_Renamed);
+		}
+		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+		{
+		return LocateReplyHeader_1_2Helper.type();
+		}
+	}
+}

@@ -1,0 +1,122 @@
+using System;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.Enterprise.OcaFramework.Helper;
+
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
+{
+	/// <summary>
+	/// Class FileSeqWriterHelper
+	/// a data element helper
+	/// </summary>
+
+	internal class FileSeqWriterHelper
+	{
+
+		private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type;
+
+		public static void insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any, BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter s)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _out = any.create_output_stream ();
+			write (_out, s);
+			any.read_value (_out.create_input_stream (), type ());
+		}
+
+		public static BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+		{
+			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter result;
+			if (any.type ().equivalent (type ()))
+			{
+
+				result = read (any.create_input_stream ());
+			}
+			else
+			{
+				throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION ();
+			}
+			return result;
+		}
+		public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type()
+		{
+			if (_type == null)
+			{
+				ORB orb = ORBHelper.init();
+				_type = orb.create_interface_tc( id(), "FileSeqWriter" );
+			}
+			return _type;
+		}
+
+		public static string id()
+		{
+			const string _id = "IDL:OCA/OCAftp/FileSeqWriter:3.0";
+			return _id;
+		}
+
+		public static BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream istream)
+		{
+			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter result;
+			BusinessObjects.ThirdParty.OMG.CORBA.Object obj = istream.read_Object ();
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl impl;
+
+			if (obj == null )
+				result = null;
+			else
+			{
+				try
+				{
+					result = (BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter) obj;
+				}
+				catch (InvalidCastException)
+				{
+					impl = (BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) obj;
+
+					BusinessObjects.Enterprise.OcaFramework.Oca.Ftp._FileSeqWriterStub stub = new BusinessObjects.Enterprise.OcaFramework.Oca.Ftp._FileSeqWriterStub ();
+					stub._set_delegate(impl._get_delegate());
+					result = stub;
+				}
+
+			}
+			return result;
+
+		}
+
+		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream ostream, BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter s)
+		{
+
+			ostream.write_Object ((BusinessObjects.ThirdParty.OMG.CORBA.Object) s);
+
+		}
+
+		public static BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter narrow(BusinessObjects.ThirdParty.OMG.CORBA.Object obj)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl impl;
+			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp._FileSeqWriterStub stub;
+			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter result;
+			if (obj != null)
+			{
+				try
+				{
+					result = (BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter) obj;
+				}
+				catch (InvalidCastException)
+				{
+					if (obj._is_a (id ()))
+					{
+						stub = new _FileSeqWriterStub ();
+						impl = (BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) obj;
+						stub._set_delegate(impl._get_delegate());
+						result = stub;
+					}
+					else
+					{
+						throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_PARAM ();
+					}
+				}
+			}
+			else
+				result = null;
+
+			return result;
+		}
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.Enterprise.OcaFramework.Helper;
+
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
+{
+	/// <summary>
+	/// Class file_write_mode_TYPEHelper
+	/// a data element helper
+	/// </summary>
+
+	internal class file_write_mode_TYPEHelper
+	{
+
+		private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type;
+
+		public static void insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any, BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.file_write_mode s)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _out = any.create_output_stream ();
+			write (_out, s);
+			any.read_value (_out.create_input_stream (), type ());
+		}
+
+		public static BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.file_write_mode extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+		{
+			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.file_write_mode result;
+			if (any.type ().equivalent (type ()))
+			{
+
+				result = read (any.create_input_stream ());
+			}
+			else
+			{
+				throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION ();
+			}
+			return result;
+		}
+		public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type()
+		{
+			if (_type == null)
+			{
+				ORB orb = ORBHelper.init();
+				_type = orb.create_alias_tc (id (), "file_write_mode_TYPE", file_write_modeHelper.type());
+			}
+			return _type;
+		}
+
+		public static string id()
+		{
+			const string _id = "IDL:OCA/OCAftp/file_write_mode_TYPE:1.0";
+			return _id;
+		}
+
+		public static BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.file_write_mode read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.file_write_mode result;
+			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.file_write_mode _tmpResult;
+
+
+			_tmpResult = file_write_modeHelper.read (in_Renamed);
+			result = _tmpResult;
+			return result;
+		}
+
+		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.file_write_mode s)
+		{
+
+			file_write_modeHelper.write (out_Renamed, s);
+
+		}
+
+	}
+}

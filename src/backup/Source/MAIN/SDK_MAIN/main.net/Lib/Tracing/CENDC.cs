@@ -1,0 +1,33 @@
+using System;
+using log4net;
+
+namespace BusinessObjects.Enterprise.Lib.Tracing
+{
+	/// <summary>
+	/// Nested diagnostic context that delegates to log4net.
+	/// </summary>
+	internal class CENDC : INDC
+	{
+		public virtual string get()
+		{
+			string value_Renamed = log4net.NDC.Depth.ToString();
+			return value_Renamed;
+		}
+
+		public virtual string pop()
+		{
+			string value_Renamed = log4net.NDC.Pop();
+			return value_Renamed;
+		}
+
+		public virtual void push(String message)
+		{
+			log4net.NDC.Push(message);
+		}
+
+		public virtual void remove()
+		{
+			log4net.NDC.Remove();
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+
+namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
+{
+	
+	internal class InetAddrHolder : Streamable
+	{
+		public sbyte[] value_Renamed;
+		
+		public InetAddrHolder()
+		{
+		}
+		
+		public InetAddrHolder(sbyte[] initial)
+		{
+			value_Renamed = initial;
+		}
+		
+		public void  _read(InputStream in_Renamed)
+		{
+			throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+		}
+		
+		public void  _write(OutputStream out_Renamed)
+		{
+			throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
+		}
+
+        public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+        {
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+        }
+	}
+}

@@ -1,0 +1,123 @@
+namespace BusinessObjects.Enterprise.Infostore.Internal
+{
+	
+    using SizeOf = BusinessObjects.Enterprise.Lib.Misc.SizeOf;
+	
+	using info_wire_ob = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob;
+	using info_wire_ob3 = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3;
+    using property = BusinessObjects.Enterprise.OcaFramework.Oca.property;
+
+	internal class OCASizeOf
+	{
+		internal static readonly long INFOWIREOB_SIZE;
+		internal static readonly long INFOWIREOB3_SIZE;
+		internal static readonly long PROPERTY_SIZE;
+
+		// Here we manually compute the size of the deserialized object.
+		// Notice we don't need to consider parent class' non-hidden member functions 
+		// because they will be initiated automatically
+		
+		// info_wire_ob members:
+		// id
+		// name
+		// propBag => we need to traverse all members later
+		// scheduleInfo
+		// processingInfo
+		public static long sizeof_Renamed(info_wire_ob wireob)
+		{
+			long totalsize = (long) INFOWIREOB_SIZE + SizeOf.sizeof_Renamed(wireob.name);
+			
+			int i;
+			for (i = 0; i < wireob.propBag.Length; i++)
+			{
+				totalsize += sizeof_Renamed(wireob.propBag[i]);
+			}
+			
+			for (i = 0; i < wireob.scheduleInfo.Length; i++)
+			{
+				totalsize += sizeof_Renamed(wireob.scheduleInfo[i]);
+			}
+			
+			for (i = 0; i < wireob.processingInfo.Length; i++)
+			{
+				totalsize += sizeof_Renamed(wireob.processingInfo[i]);
+			}
+			
+			long result = totalsize;
+			return result;
+		}
+		
+		// id
+		// name
+		// propBag
+		// scheduleInfo
+		// processingInfo
+		// rootID
+		// hierViewID
+		// startKey
+		// stopKey
+		// levelType
+		// depth
+		// width
+		// ancestorID
+		public static long sizeof_Renamed(info_wire_ob3 wireob)
+		{
+			long totalsize = (long) INFOWIREOB3_SIZE + SizeOf.sizeof_Renamed(wireob.name);
+			totalsize += SizeOf.sizeof_Renamed(wireob.propBag);
+			totalsize += SizeOf.sizeof_Renamed(wireob.scheduleInfo);
+			totalsize += SizeOf.sizeof_Renamed(wireob.processingInfo);
+			
+			long result = totalsize;
+			return result;
+		}
+		
+		// property members:
+		// name 
+		// value
+        public static long sizeof_Renamed(property prop)
+        {
+            long totalsize = (long)PROPERTY_SIZE + SizeOf.sizeof_Renamed(prop.name);
+            int type = (int)prop.value_Renamed.type().kind().value_Renamed();
+            switch (type)
+            {
+
+                case 8:
+                    totalsize++;
+                    break;
+                case 9:
+                    totalsize += 2;
+                    break;
+                case 7:
+                    totalsize += 8;
+                    break;
+                case 6:
+                case 3:
+                    totalsize += 4;
+                    break;
+                case 23:
+                    totalsize += 8;
+                    break;
+                case 2:
+                    totalsize += 2;
+                    break;
+                case 18:
+                    totalsize += SizeOf.sizeof_Renamed(prop.value_Renamed.extract_string());
+                    break;
+                case 27:
+                    totalsize += SizeOf.sizeof_Renamed(prop.value_Renamed.extract_wstring());
+                    break;
+            }
+
+            return totalsize;
+        }
+
+		static OCASizeOf()
+		{
+            INFOWIREOB_SIZE = SizeOf.sizeof_Renamed(typeof(info_wire_ob));
+			INFOWIREOB3_SIZE = SizeOf.sizeof_Renamed(typeof(info_wire_ob3));
+			PROPERTY_SIZE = SizeOf.sizeof_Renamed(typeof(property));
+			INFOWIREOB_SIZE = SizeOf.sizeof_Renamed(typeof(info_wire_ob));
+			PROPERTY_SIZE = SizeOf.sizeof_Renamed(typeof(property));
+		}
+	}
+}

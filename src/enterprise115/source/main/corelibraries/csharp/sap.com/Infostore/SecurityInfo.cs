@@ -1,0 +1,276 @@
+using System.Text;
+using BusinessObjects.Enterprise.Exception;
+using BusinessObjects.Enterprise;
+using System;
+using System.Collections;
+using BusinessObjects.Enterprise.Infostore.Internal;
+using BusinessObjects.Enterprise.Security.Internal;
+using ISecuritySession = BusinessObjects.Enterprise.Security.Internal.ISecuritySession;
+
+namespace BusinessObjects.Enterprise.Infostore.Internal {
+
+internal abstract class AbstractSecurityInfo : BusinessObjects.Enterprise.Infostore.ISecurityInfo, BusinessObjects.Enterprise.Infostore.Internal.IPersistRights {
+
+    public abstract BusinessObjects.Enterprise.Infostore.IRightID[] KnownRights {get;}
+
+    public abstract BusinessObjects.Enterprise.Infostore.IObjectPrincipals ObjectPrincipals {get;}
+
+    public abstract BusinessObjects.Enterprise.Infostore.IRightID[] KnownLimits {get;}
+
+    public AbstractSecurityInfo(BusinessObjects.Enterprise.Security.Internal.ISecuritySession session) : base() {
+        m_session = session;
+    }
+
+    public abstract bool  checkCustomRight(int param1, System.String param2);
+
+    public abstract bool[] checkSystemRights(int[] param1, bool param2);
+
+    public abstract bool[] checkCustomRights(int[] param1, System.String[] param2, bool param3);
+
+    public abstract bool  checkRight(int param1);
+
+    public virtual bool[] checkRights(int[] rightIDs) {
+        bool[] a = checkRights(rightIDs, false);
+        return a;
+    }
+
+    public abstract bool[] checkRights(int[] param1, bool param2);
+
+    public abstract bool  checkSystemRight(int param1);
+
+    public abstract BusinessObjects.Enterprise.Infostore.IObjectPrincipal getAnyPrincipal(int param1);
+
+    public abstract void  saveRights(BusinessObjects.Enterprise.Security.Internal.IRightsAdmin param1);
+
+    protected internal virtual void  initializeRights() {
+        if (m_rights == null) {
+            m_rights = m_session.Rights;
+            m_rightsAdmin = m_session.RightsAdmin;
+            m_cacheAdmin = m_session.SecCacheAdmin;
+            m_cache = m_session.SecCache;
+        }
+    }
+
+    protected internal BusinessObjects.Enterprise.Security.Internal.ISecuritySession m_session;
+
+    protected internal BusinessObjects.Enterprise.Security.Internal.IRights m_rights;
+
+    protected internal BusinessObjects.Enterprise.Security.Internal.IRightsAdmin m_rightsAdmin;
+
+    protected internal BusinessObjects.Enterprise.Security.Internal.ICacheController m_cache;
+
+    protected internal BusinessObjects.Enterprise.Security.Internal.ICacheControllerAdmin m_cacheAdmin;
+
+    protected internal BusinessObjects.Enterprise.Infostore.Internal.ObjectPrincipals m_principals;
+
+    protected internal const System.String Any_TYPE = "Any";
+
+    protected internal const System.String This_TYPE = "";
+}
+
+internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
+
+    public virtual bool PendingRemoval {
+        get {
+            bool a = m_removed.Count != 0;
+            return a;
+        }
+    }
+
+    public AbstractSecuritySet(BusinessObjects.Enterprise.Security.Internal.ISecuritySession session, BusinessObjects.Enterprise.Infostore.IRightID[] knownRights) : base() {
+        m_existing = 0;
+        m_removed = new System.Collections.Hashtable();
+        m_values = new System.Collections.Hashtable();
+        m_session = session;
+        m_knownRights = new System.Collections.Hashtable(knownRights.Length);
+        for (int i = 0; i < knownRights.Length; i++) {
+            BusinessObjects.Enterprise.Infostore.IRightID right = knownRights[i];
+            m_knownRights[((System.Int32) right.ID)] = right;
+        }
+    }
+
+    protected internal virtual BusinessObjects.Enterprise.Infostore.IRightID findRightByID(int id) {
+        BusinessObjects.Enterprise.Infostore.IRightID right = (BusinessObjects.Enterprise.Infostore.IRightID) m_knownRights[((System.Int32) id)];
+        return right;
+    }
+
+    public virtual int Count {
+        get {
+            int a = m_values.Count;
+            return a;
+        }
+    }
+
+    public override System.String ToString() {
+        System.Text.StringBuilder result = new System.Text.StringBuilder();
+        result.Append('(');
+        {
+            System.Collections.IEnumerator enumerator = this.GetEnumerator();
+            while (enumerator.MoveNext()) {
+                RightID value_Renamed = (RightID) enumerator.Current;
+                {
+                    result.Append(value_Renamed);
+                    result.Append(' ');
+                }
+            }
+        }
+        result.Append(')');
+        System.String tempAux = result.ToString();
+        return tempAux;
+    }
+
+    internal virtual void  addValue(BusinessObjects.Enterprise.Infostore.Internal.AbstractRight right) {
+        int id = right.ID;
+        m_values[((System.Int32) id)] = right;
+        m_removed.Remove(((System.Int32) id));
+    }
+
+    /// <summary> Returns the number of values in the list that exist in the datastore.</summary>
+    /// <returns> an int
+    /// </returns>
+    internal virtual int existing() {
+        int a = m_existing;
+        return a;
+    }
+
+    /// <returns> NULL if the right doesn't exist.
+    /// </returns>
+    internal virtual BusinessObjects.Enterprise.Infostore.Internal.AbstractRight getValue(int id) {
+        BusinessObjects.Enterprise.Infostore.Internal.AbstractRight r = (BusinessObjects.Enterprise.Infostore.Internal.AbstractRight) m_values[((System.Int32) id)];
+        BusinessObjects.Enterprise.Infostore.Internal.AbstractRight b = r is BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet.RemovedRight ? null : r;
+        return b;
+    }
+
+    internal virtual void  loadRights(BusinessObjects.Enterprise.Security.Internal.IRightsAdmin rightsAdmin, int objectID, int principalID, System.String type, int aggrMode) {
+        for (System.Collections.IEnumerator it = m_values.Values.GetEnumerator(); it.MoveNext(); ) {
+            BusinessObjects.Enterprise.Infostore.Internal.AbstractRight nextRight = (BusinessObjects.Enterprise.Infostore.Internal.AbstractRight) it.Current;
+            nextRight.LoadRights(rightsAdmin, objectID, principalID, type, aggrMode);
+            if (!nextRight.Existing)
+                continue;
+            m_existing++;
+        }
+    }
+
+    internal virtual void  preloadRights(BusinessObjects.Enterprise.Security.Internal.ICacheControllerAdmin cacheAdmin, int objectID, int principalID, System.String type) {
+        for (System.Collections.IEnumerator it = m_values.Values.GetEnumerator(); it.MoveNext(); ) {
+            BusinessObjects.Enterprise.Infostore.Internal.AbstractRight nextRight = (BusinessObjects.Enterprise.Infostore.Internal.AbstractRight) it.Current;
+            nextRight.PreloadRights(cacheAdmin, objectID, principalID, type);
+        }
+    }
+
+    internal virtual void  removeNonExistent() {
+        foreach (AbstractRight nextRight in m_values.Values) {
+            if (nextRight.Existing)
+                continue;
+        }
+    }
+
+    internal virtual void  removeAllValues() {
+        foreach (AbstractRight nextRight in m_values.Values) {
+            m_removed[((System.Int32) nextRight.ID)] = new RemovedRight(nextRight.ID);
+        }
+    }
+
+    internal virtual void  removeValue(int id) {
+        m_values.Remove(((System.Int32) id));
+        m_removed[((System.Int32) id)] = new RemovedRight(id);
+    }
+
+    internal virtual void  saveRights(BusinessObjects.Enterprise.Security.Internal.IRightsAdmin rightsAdmin, int objectID, int principalID, System.String type) {
+        {
+            foreach (AbstractRight nextRight in m_removed.Values) {
+                nextRight.SaveRights(rightsAdmin, objectID, principalID, type);
+            }
+        }
+        {
+            foreach (AbstractRight nextRight in m_values.Values) {
+                nextRight.SaveRights(rightsAdmin, objectID, principalID, type);
+            }
+        }
+    }
+
+    public virtual int size() {
+        int a = m_values.Count;
+        return a;
+    }
+
+    public virtual System.Collections.IEnumerator GetEnumerator() {
+        System.Collections.IEnumerator a = new SecuritySetIterator(this);
+        return a;
+    }
+
+    internal virtual void copy(AbstractSecuritySet src) {
+        m_existing = src.m_existing;
+        m_values.Clear();
+        m_removed.Clear();
+    }
+
+    internal class SecuritySetIterator : System.Collections.IEnumerator {
+        private AbstractSecuritySet enclosingInstance;
+
+        private void  InitBlock(BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet enclosingInstance) {
+            this.enclosingInstance = enclosingInstance;
+        }
+
+        public virtual System.Object Current {
+            get {
+                m_last = (AbstractRight) m_internal.Current;
+                System.Object tempAux = m_last;
+                return tempAux;
+            }
+        }
+        public BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet Enclosing_Instance {
+            get {
+                BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet a=enclosingInstance;
+                return a;
+            }
+        }
+
+        public SecuritySetIterator(AbstractSecuritySet enclosingInstance) {
+            InitBlock(enclosingInstance);
+            m_internal = Enclosing_Instance.m_values.Values.GetEnumerator();
+        }
+
+        public virtual bool MoveNext() {
+            bool a = m_internal.MoveNext();
+            return a;
+        }
+
+        public void  remove() {
+            Enclosing_Instance.m_removed[((System.Int32) m_last.ID)] = new RemovedRight(m_last.ID);
+        }
+
+        public virtual void  Reset() {
+        }
+
+        internal System.Collections.IEnumerator m_internal;
+
+        internal AbstractRight m_last;
+    }
+
+    internal class RemovedRight : BusinessObjects.Enterprise.Infostore.Internal.AbstractRight {
+        public RemovedRight(int id) : base(id, "", "") {
+        }
+
+        public override void  PreloadRights(BusinessObjects.Enterprise.Security.Internal.ICacheControllerAdmin cacheAdmin, int objectID, int principalID, System.String type) {
+        }
+
+        public override void  LoadRights(BusinessObjects.Enterprise.Security.Internal.IRightsAdmin rightsAdmin, int objectID, int principalID, System.String type, int aggrMode) {
+        }
+
+        public override void  SaveRights(BusinessObjects.Enterprise.Security.Internal.IRightsAdmin rightsAdmin, int objectID, int principalID, System.String type) {
+            rightsAdmin.remove(m_id, "#" + principalID, "#" + objectID, type);
+        }
+    }
+
+    private int m_existing;
+
+    private System.Collections.IDictionary m_values;
+
+    private System.Collections.IDictionary m_removed;
+
+    private System.Collections.IDictionary m_knownRights;
+
+    protected internal BusinessObjects.Enterprise.Security.Internal.ISecuritySession m_session;
+}
+}

@@ -1,0 +1,3 @@
+namespace BusinessObjects.Enterprise.Plugin.Internal
+{
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections;
+using Property = BusinessObjects.Enterprise.Lib.Properties.Property;
+using PropertyBag = BusinessObjects.Enterprise.Lib.Properties.PropertyBag;
+using PropertyIds = BusinessObjects.Enterprise.Properties.Internal.PropertyIds;
+using IPersistInfoObject = BusinessObjects.Enterprise.Infostore.Internal.IPersistInfoObject;
+using IPluginMgr = BusinessObjects.Enterprise.Plugin.IPluginMgr;
+using ISecuritySession = BusinessObjects.Enterprise.Security.Internal.ISecuritySession;
+using IInfoObjects = BusinessObjects.Enterprise.Infostore.IInfoObjects;
+using IPluginInfo = BusinessObjects.Enterprise.Plugin.IPluginInfo;
+using IInfoObject = BusinessObjects.Enterprise.Infostore.IInfoObject;
+using CreationException = BusinessObjects.Enterprise.Exception.SDKException.CreationException;
+using InfoObject = BusinessObjects.Enterprise.Infostore.Internal.InfoObject;
+using InfoObjectOps = BusinessObjects.Enterprise.Infostore.InfoObjectOps;
+using Qualifiers = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.Qualifiers;
+using Qualifier = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.Qualifier;
+using QualifierPropertyBagItem = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.QualifierPropertyBagItem;
+using XRLConstants = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.XRLConstants;
+using xmlwidget = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.xmlwidget;
+using XmlConstants = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.XmlConstants;
+using info_wire_ob3 = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3;
+using Log = BusinessObjects.Enterprise.Lib.Tracing.ILogger;
+using TraceManager = BusinessObjects.Enterprise.Lib.Tracing.TraceManager;
+
+namespace BusinessObjects.Enterprise.Search
+{
+	
+	/// <summary> CreateDocumentRequest provides help populating CreateDocumentCommand </summary>
+	public class CreateDocumentRequest
+	{
+        private SearchService m_service;
+		
+        private System.String m_cuid = "";
+        private System.String m_title = "";
+        private System.Boolean m_bAutoRun = false;
+        private System.Boolean m_bAutoDrill = false;
+
+        internal System.Collections.ArrayList m_resultObjects = System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList(10));
+
+        /// <summary>List of filters </summary>
+        internal System.Collections.ArrayList m_filterObjects = System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList(10));
+
+        /// <summary>List of filter values </summary>
+        internal System.Collections.ArrayList m_filterValuesObjects = System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList(10));
+
+        /// <summary> Request is instantiated by the public SearchService API method</summary>
+		internal CreateDocumentRequest(SearchService service)
+		{
+            m_service = service;
+        }
+		/* =============================
+		* public method
+		* =============================*/
+		
+		/// <summary>Returns Universe CUID </summary>
+        public virtual string UniverseCUID
+        {
+            set { m_cuid = value; }
+            get
+            {
+                System.String ret = m_cuid;
+                return ret;
+            }
+        }
+
+        /// <summary>Returns document title </summary>
+        public virtual System.String Title
+        {
+            set { m_title = value; }
+            get
+            {
+                System.String ret = m_title;
+                return ret;
+            }
+        }
+
+        /// <summary>Element AutoRun </summary>
+        public virtual bool AutoRun
+        {
+            set { m_bAutoRun = value; }
+            get
+            {
+                System.Boolean ret = m_bAutoRun;
+                return ret;
+            }
+        }
+
+        /// <summary>Gets autodrill </summary>
+        public virtual bool AutoDrill
+        {
+            set { m_bAutoDrill = value; }
+            get
+            {
+                System.Boolean ret = m_bAutoDrill;
+                return ret;
+            }
+        }
+
+        /// <summary>
+        ///      Adds a result object/column.
+        /// </summary>
+        /// <param name="name">name of the result object/column</param>
+        public virtual void addResultObjectName(System.String name)
+        {
+            this.m_resultObjects.Add(name);
+        }
+
+        /// <summary>
+        /// Adds a filter for the entire document.
+        /// </summary>
+        /// <param name="objectName">name of the filter object.</param>
+        /// <param name="values">array of filter values</param>
+        public virtual void addFilter(System.String objectName, System.String[] values)
+        {
+            m_filterObjects.Add(objectName);
+            m_filterValuesObjects.Add(values);
+        }
+
+        /// <summary> Places call to populate a search request to the SearchService. </summary>
+		/// <returns> New document CUID
+		/// </returns>
+		public virtual System.String perform()
+		{
+            System.String ret = m_service.CreateDocument(this);
+			
+			return ret;
+		}
+	}
+}

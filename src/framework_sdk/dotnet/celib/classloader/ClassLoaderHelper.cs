@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+
+namespace BusinessObjects.CELIB.classloader
+{
+	/// <summary>	This class exists as a convenience for all other classes.
+    /// It loads .Net types by name and opens resource streams from the
+    /// sdk, celib and plugins folders.
+    /// </summary>
+    /// 
+    public partial class ClassLoaderHelper
+    {
+        private interface IClassLoader
+        {
+            Type loadClass(string name);
+            Stream getResourceAsStream(string name);
+            Uri getResource(string resource);
+        }
+
+        private static IClassLoader s_classLoader;
+
+
+        static ClassLoaderHelper()
+        {
+            s_classLoader = new AnonymousClassIClassLoader();
+        }
+
+        public static Type loadClass(String name)
+        {
+            Type type = s_classLoader.loadClass(name);
+
+            return type;
+        }
+
+
+        public static Stream getResourceAsStream(String name)
+        {
+            Stream stream = s_classLoader.getResourceAsStream(name);
+
+            return stream;
+        }
+
+        public static Uri getResource(String resource)
+        {
+            Uri resourceUri = s_classLoader.getResource(resource);
+
+            return resourceUri;
+        }
+
+        private partial class AnonymousClassIClassLoader : IClassLoader
+        {
+            public virtual Type loadClass(String name)
+            {
+                Type type = Type.GetType(name);
+
+                return type;
+            }
+
+            public virtual Stream getResourceAsStream(String name)
+            {
+                // We search 3 locations for a file
+                // (and we'll use the first match)
+                //  1. The sdk folder
+                //  2. The celib folder
+                //  3. The plugins folder
+                Stream retStrm;
+                try
+                {
+                    String fileName = Path.Combine("E:\\source\\Framework\\Mainline\\framework_sdk\\dotnet\\sdk", name);
+                    retStrm = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                }
+                catch (Exception)
+                {
+                    try
+                    {
+                        String fileName = Path.Combine("E:\\source\\Framework\\Mainline\\framework_sdk\\dotnet\\celib", name);
+                        retStrm = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                    }
+                    catch (Exception)
+                    {
+                        try
+                        {
+                            String fileName = Path.Combine("E:\\source\\Framework\\Mainline\\framework_sdk\\dotnet\\plugins", name);
+                            retStrm = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                        }
+                        catch (Exception e)
+                        {
+                            throw e;
+                        }
+                    }
+                }
+
+                return retStrm;
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace BusinessObjects.ThirdParty.OMG.GIOP
+{
+	
+	internal class MessageHeader_1_0Holder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+	{
+		public MessageHeader_1_0 value_Renamed;
+		
+		public MessageHeader_1_0Holder()
+		{
+		}
+
+		public MessageHeader_1_0Holder(MessageHeader_1_0 initial)
+		{
+			value_Renamed = initial;
+		}
+		
+		public void  _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+			value_Renamed = MessageHeader_1_0Helper.read(in_Renamed);
+		}
+		
+		public void  _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed)
+		{
+			MessageHeader_1_0Helper.write(out_Renamed, value_Renamed);
+		}
+		
+		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+		{
+			return MessageHeader_1_0Helper.type();
+		}
+	}
+}

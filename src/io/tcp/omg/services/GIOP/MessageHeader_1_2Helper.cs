@@ -1,0 +1,54 @@
+namespace BusinessObjects.ThirdParty.OMG.GIOP
+{
+	using System;
+	
+	internal class MessageHeader_1_2Helper
+	{
+		private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode typeCode_;
+		
+		public static void insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any, MessageHeader_1_1 val)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed = any.create_output_stream();
+			write(out_Renamed, val);
+			any.read_value(out_Renamed.create_input_stream(), type());
+		}
+		
+		public static MessageHeader_1_1 extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+		{
+			if (any.type().equivalent(type()))
+			{
+				return read(any.create_input_stream());
+			}
+			else
+			{
+				throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+			}
+		}
+		
+		public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type()
+		{
+			if (typeCode_ == null)
+			{
+				BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.ThirdParty.OMG.CORBA.ORB.init();
+				typeCode_ = orb.create_alias_tc(id(), "MessageHeader_1_2", MessageHeader_1_1Helper.type());
+			}
+			return typeCode_;
+		}
+		
+		public static System.String id()
+		{
+			return "IDL:omg.org/GIOP/MessageHeader_1_2:1.0";
+		}
+		
+		public static MessageHeader_1_1 read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+			MessageHeader_1_1 result_Renamed = MessageHeader_1_1Helper.read(in_Renamed);
+			return result_Renamed;
+		}
+		
+		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, MessageHeader_1_1 val)
+		{
+			MessageHeader_1_1Helper.write(out_Renamed, val);
+		}
+	}
+}

@@ -1,0 +1,32 @@
+namespace BusinessObjects.ThirdParty.OMG.GIOP
+{
+	
+	internal class MsgType_1_1Holder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+	{
+		public MsgType_1_1 value_Renamed;
+		
+		public MsgType_1_1Holder()
+		{
+		}
+
+		public MsgType_1_1Holder(MsgType_1_1 initial)
+		{
+			value_Renamed = initial;
+		}
+		
+		public void  _read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+			value_Renamed = MsgType_1_1Helper.read(in_Renamed);
+		}
+		
+		public void  _write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed)
+		{
+			MsgType_1_1Helper.write(out_Renamed, value_Renamed);
+		}
+		
+		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
+		{
+			return MsgType_1_1Helper.type();
+		}
+	}
+}

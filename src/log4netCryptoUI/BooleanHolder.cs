@@ -1,0 +1,27 @@
+namespace BusinessObjects.Enterprise.Lib.Holder
+{
+	public class BooleanHolder
+	{
+		private bool m_wrapped;
+		
+		public BooleanHolder()
+		{
+		}
+		
+		public BooleanHolder(bool wrap)
+		{
+			m_wrapped = wrap;
+		}
+		
+		public virtual bool get_Renamed()
+		{
+			bool object_Renamed = m_wrapped;
+			return object_Renamed;
+		}
+		
+		public virtual void set_Renamed(bool in_Renamed)
+		{
+			m_wrapped = in_Renamed;
+		}
+	}
+}

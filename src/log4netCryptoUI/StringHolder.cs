@@ -1,0 +1,28 @@
+using System;
+namespace BusinessObjects.Enterprise.Lib.Holder
+{
+	public class StringHolder
+	{
+		private System.String m_wrapped;
+		
+		public StringHolder()
+		{
+		}
+		
+		public StringHolder(System.String wrap)
+		{
+			m_wrapped = wrap;
+		}
+		
+		public virtual System.String @get()
+		{
+			System.String object_Renamed = m_wrapped;
+			return object_Renamed;
+		}
+		
+		public virtual void  @set(System.String in_Renamed)
+		{
+			m_wrapped = in_Renamed;
+		}
+	}
+}

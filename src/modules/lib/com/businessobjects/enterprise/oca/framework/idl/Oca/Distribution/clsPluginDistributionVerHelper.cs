@@ -1,0 +1,80 @@
+using System;
+using BusinessObjects.ThirdParty;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.ThirdParty.OMG.CORBA_2_3.portable;
+// stubs and skeletons for version __JAVA_TOOLS_VERSION__ of GXERIDLJ
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution
+{
+ internal class PluginDistributionVerHelper {
+
+  private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode typeCode_;
+
+  public static void insert(BusinessObjects.ThirdParty.OMG.CORBA.Any any,BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer val)
+    {
+      BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _ob__output = any.create_output_stream();
+      write(_ob__output,val);
+      any.read_value(_ob__output.create_input_stream(),type());
+    }
+
+    public static BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer extract(BusinessObjects.ThirdParty.OMG.CORBA.Any any)
+      {
+        BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer _ob__result;
+        if(any.type().equivalent(type()))
+          _ob__result = read(any.create_input_stream());
+        else
+          throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
+        return _ob__result;
+      }
+
+   public static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode type() {
+    if (typeCode_ == null) {
+      BusinessObjects.ThirdParty.OMG.CORBA.ORB _ob__orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init();
+      typeCode_ = _ob__orb.create_interface_tc(id(),"PluginDistributionVer");
+    }
+    return typeCode_;
+  }
+
+   public static string id () {
+    string _ob__result = "IDL:OCA/OCAd/PluginDistributionVer:5.0";
+    return _ob__result;
+  }
+
+    public static BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_) {
+        BusinessObjects.ThirdParty.OMG.CORBA.Object _ob__obj = in_.read_Object();
+        if (_ob__obj == null) {
+            return null;
+        }
+        try {
+            return (BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer) _ob__obj;
+        }
+        catch(System.InvalidCastException _ob__ex){}
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl _ob_impl = (BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) _ob__obj;
+        _PluginDistributionVerStub _ob_stub = new _PluginDistributionVerStub();
+        _ob_stub._set_delegate(_ob_impl._get_delegate());
+        return _ob_stub;
+    }
+
+    public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_, BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer val) {
+        out_.write_Object(val);
+     }
+
+    public static BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer narrow (BusinessObjects.ThirdParty.OMG.CORBA.Object val)
+    {
+     try {
+       if (val is BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer)
+        return (BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionVer)val;
+     }
+     catch (System.InvalidCastException e) {}
+     if (val._is_a(id()))
+     {
+      _PluginDistributionVerStub stub = new _PluginDistributionVerStub();
+      BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl obj = (BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl)val;
+      stub._set_delegate(obj._get_delegate());
+      return stub;
+     }
+     throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_PARAM();
+  }
+
+ }
+}

@@ -1,0 +1,164 @@
+using System;
+using BusinessObjects.ThirdParty;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.ThirdParty.OMG.CORBA_2_3.portable;
+// stubs and skeletons for version __JAVA_TOOLS_VERSION__ of GXERIDLJ
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
+{
+    internal class _ReportSourceRepositoryStub : BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl, ReportSourceRepository, ReportSourceRepositoryOperations, BusinessObjects.ThirdParty.OMG.CORBA.Object, BusinessObjects.ThirdParty.OMG.CORBA.portable.IDLEntity
+    {
+
+    public override string[] _ids()
+      {
+        string[] _ob__ids = _ob_ids_;
+        return _ob__ids;
+      }
+
+   // Type-specific CORBA::Object operations
+  public virtual void   getReportSource ( string _ob_a0, BusinessObjects.ThirdParty.OMG.CORBA.IntHolder _ob_ah1, ReportSourceHolder _ob_ah2) 
+  {
+    while(true) {
+      if(!_is_local())
+      {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _ob_os = null;
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream _ob_is = null;
+        try
+          {
+            _ob_os = _request("getReportSource",true);
+            _ob_os.write_wstring(_ob_a0);
+            _ob_is = _invoke(_ob_os);
+            _ob_ah1.value_Renamed = _ob_is.read_ulong();
+            _ob_ah2.value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceHelper.read(_ob_is);
+            return;
+          }
+        catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_ex)
+          {
+              continue;
+          }
+        catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ob_aex)
+          {
+            string _ob_id = _ob_aex.Id;
+            _ob_is = _ob_aex.InputStream;
+            if(_ob_id.Equals(OcaExceptions.oca_abuseHelper.id()))
+              throw OcaExceptions.oca_abuseHelper.read(_ob_is);
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
+          }
+        finally {
+          _releaseReply(_ob_is);
+        }
+      }
+      else
+      {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.ServantObject _ob_so = _servant_preinvoke("getReportSource",_ob_opsClass);
+        if(_ob_so == null)
+          continue;
+        BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceRepositoryOperations _ob_self = (BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceRepositoryOperations) _ob_so.servant;
+        try {
+          _ob_self.getReportSource(_ob_a0,_ob_ah1,_ob_ah2);
+        }
+        finally {
+          _servant_postinvoke(_ob_so);
+        }
+        return;
+      }
+    }
+  }
+
+  public virtual BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSource   getOpenReportSource ( int _ob_a0) 
+  {
+    while(true) {
+      if(!_is_local())
+      {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _ob_os = null;
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream _ob_is = null;
+        try
+          {
+            _ob_os = _request("getOpenReportSource",true);
+            _ob_os.write_ulong(_ob_a0);
+            _ob_is = _invoke(_ob_os);
+            BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSource _ob__result = BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceHelper.read(_ob_is);
+            return _ob__result;
+          }
+        catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_ex)
+          {
+              continue;
+          }
+        catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ob_aex)
+          {
+            string _ob_id = _ob_aex.Id;
+            _ob_is = _ob_aex.InputStream;
+            if(_ob_id.Equals(OcaExceptions.oca_abuseHelper.id()))
+              throw OcaExceptions.oca_abuseHelper.read(_ob_is);
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
+          }
+        finally {
+          _releaseReply(_ob_is);
+        }
+      }
+      else
+      {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.ServantObject _ob_so = _servant_preinvoke("getOpenReportSource",_ob_opsClass);
+        if(_ob_so == null)
+          continue;
+        BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceRepositoryOperations _ob_self = (BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceRepositoryOperations) _ob_so.servant;
+        try {
+          return _ob_self.getOpenReportSource(_ob_a0);
+        }
+        finally {
+          _servant_postinvoke(_ob_so);
+        }
+      }
+    }
+  }
+
+  public virtual void   free () 
+  {
+    while(true) {
+      if(!_is_local())
+      {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream _ob_os = null;
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream _ob_is = null;
+        try
+          {
+            _ob_os = _request("free",true);
+            _ob_is = _invoke(_ob_os);
+            return;
+          }
+        catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_ex)
+          {
+              continue;
+          }
+        catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ob_aex)
+          {
+            string _ob_id = _ob_aex.Id;
+            _ob_is = _ob_aex.InputStream;
+            throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
+          }
+        finally {
+          _releaseReply(_ob_is);
+        }
+      }
+      else
+      {
+        BusinessObjects.ThirdParty.OMG.CORBA.portable.ServantObject _ob_so = _servant_preinvoke("free",_ob_opsClass);
+        if(_ob_so == null)
+          continue;
+        BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceRepositoryOperations _ob_self = (BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceRepositoryOperations) _ob_so.servant;
+        try {
+          _ob_self.free();
+        }
+        finally {
+          _servant_postinvoke(_ob_so);
+        }
+        return;
+      }
+    }
+  }
+
+private static readonly string[] _ob_ids_ = {
+    "IDL:OCA/OCAcr/ReportSourceRepository:3.0"};
+
+    public static readonly System.Type _ob_opsClass = typeof(BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceRepositoryOperations);
+  }
+}

@@ -1,0 +1,55 @@
+namespace BusinessObjects.ThirdParty.OMG.CORBA
+
+{
+
+	/// <summary> Helper class for : Object
+	/// 
+	/// </summary>
+	/// <version>  1.0
+	/// </version>
+	/// <see>  org.omg.CORBA.portable.Streamable
+	/// </see>
+	internal abstract class ObjectHelper
+	{
+		
+		/// <summary>Inserts an instance of BusinessObjects.ThirdParty.OMG.CORBA.Object into an Any</summary>
+		public static void  insert(Any any, Object obj)
+		{
+			any.insert_Object(obj);
+		}
+		
+		/// <summary>Extracts an instance of BusinessObjects.ThirdParty.OMG.CORBA.Object from an Any</summary>
+		public static Object extract(Any any)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.Object obj = any.extract_Object();
+			return obj;
+		}
+		
+		/// <summary>Returns the TypeCode for this type</summary>
+		public static TypeCode type()
+		{
+			TypeCode res = ORB.init().get_primitive_tc(TCKind.tk_objref);
+			return res;
+		}
+		
+		/// <summary>Returns the Type ID for this type</summary>
+		public static System.String id()
+		{
+			System.String _id = "IDL:omg.org/CORBA/Object:1.0";
+			return _id;
+		}
+		
+		/// <summary>Reads an instance of type BusinessObjects.ThirdParty.OMG.CORBA.Object from a Stream</summary>
+		public static BusinessObjects.ThirdParty.OMG.CORBA.Object read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
+		{
+			BusinessObjects.ThirdParty.OMG.CORBA.Object obj = in_Renamed.read_Object();
+			return obj;
+		}
+		
+		/// <summary>Writes an instance of BusinessObjects.ThirdParty.OMG.CORBA.Object into a stream</summary>
+		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, BusinessObjects.ThirdParty.OMG.CORBA.Object val)
+		{
+			out_Renamed.write_Object(val);
+		}
+	}
+}

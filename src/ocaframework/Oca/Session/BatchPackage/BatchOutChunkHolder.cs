@@ -1,0 +1,42 @@
+namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
+{
+
+	using OutputStream = BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream;
+	using InputStream = BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream;
+	using Streamable = BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable;
+	using TypeCode = BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;
+	/// <summary>
+	/// Generated from IDL definition of union "BatchOutChunk"
+	/// </summary>
+
+	internal class BatchOutChunkHolder : Streamable
+	{
+		public Oca.Session.BatchPackage.BatchOutChunk value_Renamed;
+
+
+		public BatchOutChunkHolder ()
+		{
+		}
+
+		public BatchOutChunkHolder (Oca.Session.BatchPackage.BatchOutChunk initial)
+		{
+			value_Renamed = initial;
+		}
+
+		public void _read(InputStream in_Renamed)
+		{
+			value_Renamed = Oca.Session.BatchPackage.BatchOutChunkHelper.read(in_Renamed);
+		}
+
+		public void _write(OutputStream out_Renamed)
+		{
+			Oca.Session.BatchPackage.BatchOutChunkHelper.write(out_Renamed, value_Renamed);
+		}
+
+		public TypeCode _type()
+		{
+			TypeCode anonymousOBJ1 = Oca.Session.BatchPackage.BatchOutChunkHelper.type();
+			return anonymousOBJ1;
+		}
+	}
+}

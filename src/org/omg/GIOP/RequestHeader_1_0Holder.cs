@@ -1,0 +1,37 @@
+using System;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.ThirdParty.OMG.GIOP;
+
+namespace BusinessObjects.ThirdParty.OMG.GIOP
+{
+  internal class RequestHeader_1_0Holder:Streamable
+  {
+    public RequestHeader_1_0 value_Renamed = null;
+
+    public RequestHeader_1_0Holder()
+    {
+    }
+
+    public RequestHeader_1_0Holder(RequestHeader_1_0 initial)
+    {
+      value_Renamed = initial;
+    }
+
+    public void _read(InputStream istream)
+    {
+      value_Renamed = RequestHeader_1_0Helper.read(istream);
+    }
+
+    public void _write(OutputStream ostream)
+    {
+      RequestHeader_1_0Helper.write(ostream, value_Renamed);
+    }
+
+    public TypeCode _type()
+    {
+      return RequestHeader_1_0Helper.type();
+    }
+  }
+
+}
