@@ -18,10 +18,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			}
 		}
 
-		internal static void setSingleton(ORB orb)
+		internal static void setSingleton(ORB orb, ORB replaced)
 		{
 			lock (typeof(ORB))
-				singleton_ = orb;
+				if (replaced == null || singleton_ == replaced)
+					singleton_ = orb;
 		}
 
 		public abstract string object_to_string(Object obj);

@@ -58,7 +58,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 		public static BusinessObjects.ThirdParty.OMG.CORBA.ORB init(string[] args, NameValueCollection props, BusinessObjects.ThirdParty.BELRALIN.OB.Logger logger)
 		{
 			ORB_impl orb = new ORB_impl(props, logger);
-			BusinessObjects.ThirdParty.OMG.CORBA.ORB.setSingleton(orb);
+			BusinessObjects.ThirdParty.OMG.CORBA.ORB.setSingleton(orb, null);
 			return orb;
 		}
 
@@ -212,6 +212,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 		public override void destroy()
 		{
 			shutdown(false);
+			setSingleton(null, this);
 			lock (idle_)
 			{
 				foreach (Stack s in idle_.Values)
