@@ -114,7 +114,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 					{
 						s = URLDecoder.decode(m_url.Substring(i + 1, (j) - (i + 1)));
 					}
-					catch (Exception) 
+					catch (System.Exception) 
 					{
 					}
 

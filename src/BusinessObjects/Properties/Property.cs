@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using BusinessObjects.Enterprise.Lib.Exceptions;
+
 using BusinessObjects.Enterprise.Lib.Misc;
 
 namespace BusinessObjects.Enterprise.Lib.Properties 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System;
 using Collection = BusinessObjects.Enterprise.Lib.Collections;
-using ListCollection = SupportClassCELIB.ListCollectionSupport;
+using ListCollection = BusinessObjects.Enterprise.Lib.SupportClassCELIB.ListCollectionSupport;
 using SetCollection = BusinessObjects.Enterprise.Lib.Collections.Set;
 
 namespace BusinessObjects.Enterprise.Lib.Collections

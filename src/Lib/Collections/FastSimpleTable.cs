@@ -52,7 +52,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             m_map.Clear();
         }
 
-        public virtual object get_Renamed(object key)
+        public virtual object get(object key)
         {
             object val = m_preloadMap[key];
             if (val == null)

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using SupportClassCELIB;
+using static BusinessObjects.Enterprise.Lib.SupportClassCELIB;
 using BusinessObjects.Enterprise.Lib.Tracing;
 
 namespace BusinessObjects.Enterprise.Lib.CommandLine

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.Lib.Exception;
-using SupportClassCELIB;
 
 
 using String = System.String;

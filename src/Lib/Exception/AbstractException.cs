@@ -1,7 +1,6 @@
 namespace BusinessObjects.Enterprise.Lib.Exception
 {
 	using ILogger = BusinessObjects.Enterprise.Lib.Tracing.ILogger;
-	using StringUtils = SupportClassCELIB.StringUtils;
 	using TraceManager = BusinessObjects.Enterprise.Lib.Tracing.TraceManager;
 
 	/// <summary>

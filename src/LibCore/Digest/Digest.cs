@@ -38,7 +38,7 @@ namespace BusinessObjects.Enterprise.Lib.Digest
             {
                 return m_hash[i];
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 string[] astrErrorDetails =	// NO OPI string
                     {"Digest: out of range access."};
@@ -61,7 +61,7 @@ namespace BusinessObjects.Enterprise.Lib.Digest
                     m_hash[pos + i] = inData[i];
                 }
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 string[] astrErrorDetails =	// NO OPI string
                     {"Digest: out of range access."};
@@ -136,7 +136,7 @@ namespace BusinessObjects.Enterprise.Lib.Digest
             {
                 return ((obj is Digest) && (0 == compare(this, obj))) ? true : false;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
             return false;

@@ -381,7 +381,7 @@ namespace BusinessObjects.Enterprise.Test
 		{
 			Assert.IsTrue(!(m_testparams == null));
 			XmlElement testParams = null;
-			System.Object temp = m_testparams[testParamsName];
+			System.Object temp = testParamsName == null ? null : m_testparams[testParamsName];
 			if (temp != null && temp is XmlElement)
 			{
 				testParams = (XmlElement) temp;

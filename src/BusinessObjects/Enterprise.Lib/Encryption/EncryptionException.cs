@@ -26,6 +26,13 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 			{}// UnexpectedException(String)
 		} // class UnexpectedException
 
+		public class DecryptFailedException : EncryptionException
+		{
+			public DecryptFailedException() : 
+				base(new String[0], null)
+			{}// DecryptFailedException()
+		} // class DecryptFailedException
+
 		public EncryptionException(String[] message, System.Exception cause) : 
 			base (message, cause)
 		{} // EncryptionException(String[],Exception)

@@ -7,7 +7,6 @@
 #if UNIT_TEST
 
 using BusinessObjects.Enterprise.Lib.Collections;
-using BusinessObjects.Enterprise.Lib.RDT;
 using BusinessObjects.Enterprise.Lib.Properties;
 using NUnit.Framework;
 

@@ -8,12 +8,12 @@ namespace BusinessObjects.CELIB.Conversion.Test
 	[TestFixture]
 	public class DateConversionTest
 	{
-		[Test] public void testDateConversion()
+		[Test][Ignore("A placeholder: it asserts false by design.")] public void testDateConversion()
 		{
 			Assert.IsTrue(false);
 		}
 
-		[Test] public void testCRDateConversion()
+		[Test][Ignore("A placeholder: it asserts false by design.")] public void testCRDateConversion()
 		{
 			Assert.IsTrue(false);
 		}

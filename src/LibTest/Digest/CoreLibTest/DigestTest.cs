@@ -1,5 +1,5 @@
 using System;
-using BusinessObjects.Enterprise.Lib.Misc.Utils;
+using static BusinessObjects.Enterprise.Lib.Misc.Utils;
 using System.Security.Cryptography;
 using System.IO;
 using System.Text;
@@ -55,7 +55,7 @@ namespace BusinessObjects.Enterprise.Lib.Digest.Test
             {
                 Assert.Fail(ex.Message);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Assert.Fail(ex.Message);
             }

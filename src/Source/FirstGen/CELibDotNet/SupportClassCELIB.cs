@@ -932,7 +932,7 @@ namespace BusinessObjects.Enterprise.Lib
 			public string NextToken()
 			{
 				if (source=="")
-					throw new Exception();
+					throw new System.Exception();
 				else 
 				{
 					elements = new ArrayList();

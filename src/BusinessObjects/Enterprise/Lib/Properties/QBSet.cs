@@ -564,7 +564,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 			{
 				return false;
 			}
-			else if (comp == null)
+			else if (comp == null && !(values1 is IList && values2 is IList))
 			{
 				return values1 == values2;
 			}
@@ -580,7 +580,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 						return false;
 					}
 
-					int compVal = comp.Compare(e2.Current, e1.Current);
+					int compVal = (comp ?? Comparer.Default).Compare(e2.Current, e1.Current);
 
 					if (compVal != 0)
 					{

@@ -256,7 +256,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		#endregion
 
 		#region Mutative Operations
-		public virtual Lib.Properties.Property addItem(object id, object value, int flags) {
+		public virtual Lib.Properties.Property addItem(object id, object value, int flags = PropertyFlags.NONE) {
 			if ((flags & PropertyFlags.CONTAINER) != 0) {
 				value = m_factory.makePropertyBag();
 			}

@@ -32,13 +32,13 @@ namespace BusinessObjects.Enterprise.Lib.Tracing.Test
 			m_celibJar = appendPath(m_siMain, new String[] { "ant-jars-out", "celib.jar" });
 		}
 
-		[Test]
+		[Test][Ignore("A placeholder: it throws by design (it drove a Java VM).")]
 		public void testNotUsingLog()
 		{
 			throw new System.Exception();
 		}
 
-		[Test]
+		[Test][Ignore("A placeholder: it throws by design (it drove a Java VM).")]
 		public void testUsingLog()
 		{
 			throw new System.Exception();
