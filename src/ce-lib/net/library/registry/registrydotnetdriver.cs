@@ -109,91 +109,192 @@ namespace BusinessObjects.Enterprise.Lib.registry
 			return empty;
 		}
 
+		// The native objects behind the handles: a registry object (its hive and key path)
+		// or a value iterator (its registry object, value names and position).
+		private class RegObject
+		{
+			internal Microsoft.Win32.RegistryKey m_hive;
+			internal System.String m_path;
+			internal System.String m_subSubKey;
+			internal System.String Path { get { return m_subSubKey == null ? m_path : m_path + "\\" + m_subSubKey; } }
+		}
+
+		private class ValueIter
+		{
+			internal RegObject m_reg;
+			internal System.String[] m_names;
+			internal int m_index;
+		}
+
+		private static readonly System.Collections.Hashtable s_objects = new System.Collections.Hashtable();
+		private static int s_nextHandle = 0;
+
+		private static int newHandle(System.Object obj)
+		{
+			lock (s_objects)
+			{
+				int handle = ++s_nextHandle;
+				s_objects[handle] = obj;
+				return handle;
+			}
+		}
+
+		private static RegObject regObject(int pObject)
+		{
+			lock (s_objects)
+			{
+				return (RegObject) s_objects[pObject];
+			}
+		}
+
+		private static Microsoft.Win32.RegistryKey openKey(int pObject, bool create)
+		{
+			RegObject reg = regObject(pObject);
+			Microsoft.Win32.RegistryKey key = create ? reg.m_hive.CreateSubKey(reg.Path) : reg.m_hive.OpenSubKey(reg.Path, true);
+			return key;
+		}
+
 		private static int createRegistryObject(System.String keyName, System.String subkey, int key)
         {
-            int handle = -1;
-      
+			RegObject reg = new RegObject();
+			switch (key)
+			{
+				case Registry.HKCC: reg.m_hive = Microsoft.Win32.Registry.CurrentConfig; break;
+				case Registry.HKCU: reg.m_hive = Microsoft.Win32.Registry.CurrentUser; break;
+				case Registry.HKU: reg.m_hive = Microsoft.Win32.Registry.Users; break;
+				default: reg.m_hive = Microsoft.Win32.Registry.LocalMachine; break;
+			}
+			reg.m_path = (subkey == null ? "" : subkey) + keyName;
+            int handle = newHandle(reg);
             return handle;
         }
 		private static void  destroy(int pObject, int type)
 		{
+			lock (s_objects)
+			{
+				s_objects.Remove(pObject);
+			}
 		}		
 		private static void  setSubSubKey(int pObject, System.String subSubKey)
 		{
+			regObject(pObject).m_subSubKey = subSubKey;
 		}		
 		private static void appendKey(int pObject, System.String subKey)
 		{
+			regObject(pObject).m_path += "\\" + subKey;
 		}		
 		private static bool keyExists(int pRegObj)
 		{
-		    bool exists = false;
-		        
-		    return exists;
+			using (Microsoft.Win32.RegistryKey key = openKey(pRegObj, false))
+			{
+				bool exists = key != null;
+				return exists;
+			}
 		}		
 		private static System.String getKeyName(int pObject)
 		{
-			System.String name = null;
+			System.String name = regObject(pObject).Path;
 			return name;
 		}		
 		private static bool deleteValue(int pObject, System.String name)
 		{
-			bool deleted = false;
-			return deleted;
+			using (Microsoft.Win32.RegistryKey key = openKey(pObject, false))
+			{
+				bool deleted = key != null && key.GetValue(name) != null;
+				if (deleted)
+					key.DeleteValue(name);
+				return deleted;
+			}
 		}		
 		private static int enumValues(int pObject)
 		{
-			int valIt;
-			valIt = -1;
-			return valIt;
+			using (Microsoft.Win32.RegistryKey key = openKey(pObject, false))
+			{
+				if (key == null || key.ValueCount == 0)
+					return Registry.REG_OBJ;
+				ValueIter it = new ValueIter();
+				it.m_reg = regObject(pObject);
+				it.m_names = key.GetValueNames();
+				int valIt = newHandle(it);
+				return valIt;
+			}
 		}		
 		private static bool getType(int pObject, System.String name, IntHolder type)
 		{
-			bool got_type = false;
-			return got_type;
+			using (Microsoft.Win32.RegistryKey key = openKey(pObject, false))
+			{
+				bool got_type = key != null && key.GetValue(name) != null;
+				if (got_type)
+					type.set_Renamed(key.GetValueKind(name) == Microsoft.Win32.RegistryValueKind.DWord ? Registry.REG_DWORD : Registry.REG_SZ);
+				return got_type;
+			}
 		}		
 		private static System.String readValue(int pObject, System.String name)
 		{
-			System.String value_Renamed = null;
-			return value_Renamed;
+			using (Microsoft.Win32.RegistryKey key = openKey(pObject, false))
+			{
+				System.Object value_Renamed = key == null ? null : key.GetValue(name);
+				return value_Renamed == null ? null : value_Renamed.ToString();
+			}
 		}		
 		private static System.String readValue(int pObject, System.String name, System.String defaultValue)
 		{
-			System.String value_Renamed = null;
-			return value_Renamed;
+			System.String value_Renamed = readValue(pObject, name);
+			return value_Renamed == null ? defaultValue : value_Renamed;
 		}		
 		private static System.String readValue(int pObject, System.String name, int defaultValue)
 		{
-			System.String value_Renamed = null;
+			System.String value_Renamed = readValue(pObject, name, defaultValue.ToString());
 			return value_Renamed;
 		}		
 		private static bool writeValue(int pObject, System.String name, System.String value_Renamed)
 		{
-			bool written = false;
-			return written;
+			using (Microsoft.Win32.RegistryKey key = openKey(pObject, true))
+			{
+				key.SetValue(name, value_Renamed, Microsoft.Win32.RegistryValueKind.String);
+				return true;
+			}
 		}		
 		private static bool writeValue(int pObject, System.String name, int value_Renamed)
 		{
-			bool written = false;
-			return written;
+			using (Microsoft.Win32.RegistryKey key = openKey(pObject, true))
+			{
+				key.SetValue(name, value_Renamed, Microsoft.Win32.RegistryValueKind.DWord);
+				return true;
+			}
 		}		
+		private static ValueIter valueIter(int pValue)
+		{
+			lock (s_objects)
+			{
+				return (ValueIter) s_objects[pValue];
+			}
+		}
 		private static bool nextValue(int pValue)
 		{
-			bool hasNext = false;
+			ValueIter it = valueIter(pValue);
+			bool hasNext = ++it.m_index < it.m_names.Length;
 			return hasNext;
 		}		
 		private static System.String valueGetName(int pValue)
 		{
-			System.String valueName = null;
+			ValueIter it = valueIter(pValue);
+			System.String valueName = it.m_names[it.m_index];
 			return valueName;
 		}		
 		private static System.String valueGetValue(int pValue)
 		{
-			System.String valueValue = null;
-			return valueValue;
+			ValueIter it = valueIter(pValue);
+			using (Microsoft.Win32.RegistryKey key = it.m_reg.m_hive.OpenSubKey(it.m_reg.Path))
+			{
+				System.Object valueValue = key == null ? null : key.GetValue(it.m_names[it.m_index]);
+				return valueValue == null ? null : valueValue.ToString();
+			}
 		}		
 		private static bool valueEmpty(int pValue)
 		{
-			bool empty = false;
+			ValueIter it = valueIter(pValue);
+			bool empty = it.m_index >= it.m_names.Length;
 			return empty;
 		}
 	}

@@ -66,7 +66,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 			}
 
 			m_path = path.Substring(start, (next) - (start));
-			int value = next + 1;
+			int value = Math.Min(next + 1, path.Length);
 			return value;
 		}
 		
