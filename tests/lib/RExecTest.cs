@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Text;
+using BusinessObjects.Enterprise.Lib.rexec;
+using BusinessObjects.Enterprise.Stubs;
+using NUnit.Framework;
+
+namespace BusinessObjects.Enterprise.Lib.Test
+{
+	/// <summary>RExecClient against the stand-in rexec daemon on this machine (rexec's port, 512).</summary>
+	[TestFixture]
+	public class RExecTest
+	{
+		private RexecDaemon m_daemon;
+
+		[OneTimeSetUp]
+		public void StartDaemon()
+		{
+			m_daemon = new RexecDaemon(512, "tester", "secret");
+			m_daemon.Start();
+		}
+
+		[OneTimeTearDown]
+		public void StopDaemon()
+		{
+			m_daemon.Stop();
+		}
+
+		[Test]
+		public void RunsTheCommandAndReturnsItsOutputAndErrors()
+		{
+			RExecClient client = new RExecClient("127.0.0.1", "tester", "secret", "echo out; echo err 1>&2", 5000);
+			Assert.AreEqual("out\n", Encoding.ASCII.GetString(client.exec()));
+			Assert.AreEqual("err\n", client.ErrorMessage);
+		}
+
+		[Test]
+		public void RefusesAWrongPassword()
+		{
+			RExecClient client = new RExecClient("127.0.0.1", "tester", "wrong", "echo out", 5000);
+			IOException e = Assert.Throws<IOException>(delegate { client.exec(); });
+			StringAssert.Contains("Login incorrect", e.Message);
+		}
+	}
+}
