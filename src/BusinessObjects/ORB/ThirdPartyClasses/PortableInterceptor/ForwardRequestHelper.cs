@@ -8,7 +8,6 @@ namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
 	using InputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream;
 	using OutputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream;
 	using TypeCode					= BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;
-	using org.omg.boxedRMI;
 	internal class ForwardRequestHelper
 	{
 		public static void  insert(Any any, ForwardRequest val)

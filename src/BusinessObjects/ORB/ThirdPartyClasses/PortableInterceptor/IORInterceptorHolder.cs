@@ -1,6 +1,5 @@
 namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
 {
-	using org.omg.boxedRMI;
 	using InputStream		= BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream;
 	using OutputStream		= BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream;
 	using TypeCode			= BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;

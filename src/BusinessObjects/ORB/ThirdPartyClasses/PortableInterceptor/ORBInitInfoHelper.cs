@@ -8,7 +8,6 @@ namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
 	using InputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream;
 	using OutputStream				= BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream;
 	using TypeCode					= BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;
-	using org.omg.boxedRMI;
     using Object = BusinessObjects.ThirdParty.OMG.CORBA.Object;
 	internal class ORBInitInfoHelper
 	{

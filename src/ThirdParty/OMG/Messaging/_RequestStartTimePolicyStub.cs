@@ -1,0 +1,172 @@
+using System;
+
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.OMG.TimeBase;
+using BusinessObjects.ThirdParty.OMG.CORBA;
+
+namespace BusinessObjects.ThirdParty.OMG.Messaging {
+    internal class _RequestStartTimePolicyStub : ObjectImpl, 
+    RequestStartTimePolicy, 
+    RequestStartTimePolicyOperations, 
+    BusinessObjects.ThirdParty.OMG.CORBA.Policy, 
+    PolicyOperations, 
+    BusinessObjects.ThirdParty.OMG.CORBA.Object, 
+    IDLEntity
+    {
+        public override String[] _ids ()
+        {
+            String[] tmp__ids = _ob_ids_;
+            return tmp__ids;
+        }
+        public virtual BusinessObjects.ThirdParty.OMG.TimeBase.UtcT start_time()
+        {
+        while( true ) {
+            if( !_is_local () ) {
+                OutputStream _output = null;
+                InputStream _input = null;
+                try {
+                    _output = _request ("_get_start_time", true);
+                    _input = _invoke (_output);
+                    BusinessObjects.ThirdParty.OMG.TimeBase.UtcT _result = UtcTHelper.read (_input);
+                    return _result;
+                }
+                catch (RemarshalException) {}
+                catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _exception) {
+                    String _exception_id = _exception.Id;
+                    throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN ("Unexpected User Exception: " + _exception_id);
+                }
+                finally {
+                    _releaseReply (_input);
+                }
+            }
+            else {
+                ServantObject _so = _servant_preinvoke("start_time", _ob_opsClass);
+                if (_so == null)
+                    continue;
+            
+                RequestStartTimePolicyOperations _localServant = (RequestStartTimePolicyOperations)_so.servant;
+                try {
+                    return _localServant.start_time();
+                }
+                finally {
+                    _servant_postinvoke(_so);
+                }
+            }
+        }
+        }
+        public virtual int policy_type()
+        {
+        while( true ) {
+            if( !_is_local () ) {
+                OutputStream _output = null;
+                InputStream _input = null;
+                try {
+                    _output = _request ("_get_policy_type", true);
+                    _input = _invoke (_output);
+                    int _result = PolicyTypeHelper.read (_input);
+                    return _result;
+                }
+                catch (RemarshalException) {}
+                catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _exception) {
+                    String _exception_id = _exception.Id;
+                    throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN ("Unexpected User Exception: " + _exception_id);
+                }
+                finally {
+                    _releaseReply (_input);
+                }
+            }
+            else {
+                ServantObject _so = _servant_preinvoke("policy_type", _ob_opsClass);
+                if (_so == null)
+                    continue;
+            
+                RequestStartTimePolicyOperations _localServant = (RequestStartTimePolicyOperations)_so.servant;
+                try {
+                    return _localServant.policy_type();
+                }
+                finally {
+                    _servant_postinvoke(_so);
+                }
+            }
+        }
+        }
+        public virtual BusinessObjects.ThirdParty.OMG.CORBA.Policy copy()
+        {
+        while( true ) {
+            if( !_is_local () ) {
+                OutputStream _output = null;
+                InputStream _input = null;
+                try {
+                    _output = _request ("copy", true);
+                    _input = _invoke (_output);
+                    BusinessObjects.ThirdParty.OMG.CORBA.Policy _result = BusinessObjects.ThirdParty.OMG.CORBA.PolicyHelper.read (_input);
+                    return _result;
+                }
+                catch (RemarshalException) {}
+                catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _exception) {
+                    String _exception_id = _exception.Id;
+                    _input = _exception.InputStream;
+                    throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN ("Unexpected User Exception: " + _exception_id);
+                }
+                finally {
+                    _releaseReply (_input);
+                }
+            }
+            else {
+                ServantObject _so = _servant_preinvoke("copy", _ob_opsClass);
+                if (_so == null)
+                    continue;
+            
+                RequestStartTimePolicyOperations _localServant = (RequestStartTimePolicyOperations)_so.servant;
+                try {
+                    return _localServant.copy();
+                }
+                finally {
+                    _servant_postinvoke(_so);
+                }
+            }
+        }
+        }
+        public virtual void destroy()
+        {
+        while( true ) {
+            if( !_is_local () ) {
+                OutputStream _output = null;
+                InputStream _input = null;
+                try {
+                    _output = _request ("destroy", true);
+                    _input = _invoke (_output);
+                    return;
+                }
+                catch (RemarshalException) {}
+                catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _exception) {
+                    String _exception_id = _exception.Id;
+                    _input = _exception.InputStream;
+                    throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN ("Unexpected User Exception: " + _exception_id);
+                }
+                finally {
+                    _releaseReply (_input);
+                }
+            }
+            else {
+                ServantObject _so = _servant_preinvoke("destroy", _ob_opsClass);
+                if (_so == null)
+                    continue;
+            
+                RequestStartTimePolicyOperations _localServant = (RequestStartTimePolicyOperations)_so.servant;
+                try {
+                    _localServant.destroy();
+                }
+                finally {
+                    _servant_postinvoke(_so);
+                }
+            }
+            break;
+        }
+        }
+
+        private static readonly String[] _ob_ids_ = new String[2]{ "IDL:omg.org/Messaging/RequestStartTimePolicy:1.0", "IDL:omg.org/CORBA/Policy:1.0"};
+        public static readonly Type _ob_opsClass = typeof( RequestStartTimePolicyOperations );
+    } // class _RequestStartTimePolicyStub
+}
