@@ -308,17 +308,17 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
 				{
 					BusinessObjects.ThirdParty.BELRALIN.OB.ProtocolPolicy protocol_policy = BusinessObjects.ThirdParty.BELRALIN.OB.ProtocolPolicyHelper.narrow(policies[i]);
 					if (protocol_policy.value_Renamed() != id())
-						return new BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.ProfileInfo[0];
+						return new BusinessObjects.ThirdParty.BELRALIN.OCI.ProfileInfo[0];
 				}
 				else if (policies[i].policy_type() == BusinessObjects.ThirdParty.BELRALIN.FSSL.CONTEXT_POLICY_Fields.value_Renamed)
 				{
                     context_policy = ContextPolicyHelper.narrow(policies[i]);
                     if (context_policy.value_Renamed() != context_.id())
-						return new BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.ProfileInfo[0];
+						return new BusinessObjects.ThirdParty.BELRALIN.OCI.ProfileInfo[0];
 				}
 			}
 			if (context_policy == null)
-				return new BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.ProfileInfo[0];
+				return new BusinessObjects.ThirdParty.BELRALIN.OCI.ProfileInfo[0];
 			
 			ProfileInfoSeqHolder holder = new ProfileInfoSeqHolder();
 			holder.value_Renamed = new ProfileInfo[0];

@@ -312,7 +312,7 @@ internal sealed class Transport_impl : BusinessObjects.ThirdParty.BELRALIN.CORBA
     internal int cipher_;
     private TransportInfo_impl info_;
 
-    public Transport_impl(Connector connector, ISSLSocket isslSocket, Logger logger)
+    public Transport_impl(Connector connector, ISSLSocket isslSocket, BusinessObjects.ThirdParty.BELRALIN.FSSL.Logger logger)
     {
 	    this.socket_ = isslSocket;
         this.cipher_ = isslSocket.getPeerCipher();
@@ -320,7 +320,7 @@ internal sealed class Transport_impl : BusinessObjects.ThirdParty.BELRALIN.CORBA
         this.info_   = new TransportInfo_impl(this, connector);
     }
     
-    public Transport_impl(Acceptor acceptor, ISSLSocket socket, Logger logger)
+    public Transport_impl(Acceptor acceptor, ISSLSocket socket, BusinessObjects.ThirdParty.BELRALIN.FSSL.Logger logger)
     {
         this.socket_ = socket;
         this.cipher_ = socket.getPeerCipher();

@@ -1,18 +1,10 @@
-// The BELRALIN ORB core's utilities (logger, assertions, minor codes, protocol policy, IIOP acceptor
+// The BELRALIN ORB core's utilities (assertions, minor codes, protocol policy, IIOP acceptor
 // configuration, host names), as the FSSL plug-in uses them.
 namespace BusinessObjects.ThirdParty.BELRALIN.OB
 {
 	using System.Collections.Specialized;
 	using BusinessObjects.ThirdParty.OMG.CORBA;
 	using BusinessObjects.ThirdParty.BELRALIN.OCI;
-
-	public interface Logger
-	{
-		void info(string msg);
-		void error(string msg);
-		void warning(string msg);
-		void trace(string category, string msg);
-	}
 
 	public sealed class Assert
 	{

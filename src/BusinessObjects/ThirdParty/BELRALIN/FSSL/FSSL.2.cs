@@ -123,7 +123,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 		    configs = new BusinessObjects.ThirdParty.BELRALIN.OBPortableServer.POAManagerFactoryPackage.AcceptorConfig[1];
 		}
 
-		Config fssl_config = new Config(properties, logger);
+		Config fssl_config = new Config(properties, new Logger(logger, properties));
 		fssl_config.parseAll(name);
 
 		BusinessObjects.ThirdParty.BELRALIN.OCI.Param[] param = fssl_config.Params;
