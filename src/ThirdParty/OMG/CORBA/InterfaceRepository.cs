@@ -145,6 +145,39 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		}
 	}
 
+	internal class UnionMemberHelper
+	{
+		private static TypeCode typeCode_;
+
+		public static TypeCode type()
+		{
+			if (typeCode_ == null)
+			{
+				ORB orb = ORB.init();
+				typeCode_ = orb.create_struct_tc("IDL:omg.org/CORBA/UnionMember:1.0", "UnionMember", new StructMember[] { new StructMember("name", IdentifierHelper.type(), null), new StructMember("label", orb.get_primitive_tc(TCKind.tk_any), null), new StructMember("type", orb.get_primitive_tc(TCKind.tk_TypeCode), null), new StructMember("type_def", orb.create_interface_tc("IDL:omg.org/CORBA/IDLType:1.0", "IDLType"), null) });
+			}
+			return typeCode_;
+		}
+
+		public static UnionMember read(InputStream in_Renamed)
+		{
+			UnionMember result = new UnionMember();
+			result.name = in_Renamed.read_string();
+			result.label = in_Renamed.read_any();
+			result.type = in_Renamed.read_TypeCode();
+			result.type_def = IDLTypeHelper.read(in_Renamed);
+			return result;
+		}
+
+		public static void write(OutputStream out_Renamed, UnionMember val)
+		{
+			out_Renamed.write_string(val.name);
+			out_Renamed.write_any(val.label);
+			out_Renamed.write_TypeCode(val.type);
+			out_Renamed.write_Object(val.type_def);
+		}
+	}
+
 	internal class ContainerHelper
 	{
 		public static string id()

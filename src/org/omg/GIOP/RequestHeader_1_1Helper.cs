@@ -1,4 +1,5 @@
 using System;
+using TypeCode = BusinessObjects.ThirdParty.OMG.CORBA.TypeCode;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 using BusinessObjects.ThirdParty.OMG.GIOP;
