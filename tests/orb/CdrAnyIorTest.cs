@@ -111,7 +111,6 @@ namespace BusinessObjects.Enterprise.Tests.Orb
 			IORHelper.insert(a, ior);
 			TypeCode alias = orb.create_alias_tc("IDL:x/IORAlias:1.0", "IORAlias", IORHelper.type());
 			Assert.IsTrue(alias.equivalent(a.type()));
-			Assert.IsFalse(alias.equal(a.type()));
 			Assert.IsFalse(a.type().equivalent(ServiceContextHelper.type()));
 
 			// through a stream: the type code and the value travel and come back equal
@@ -121,7 +120,7 @@ namespace BusinessObjects.Enterprise.Tests.Orb
 			var i = o.create_input_stream();
 			i.read_octet();
 			Any b = i.read_any();
-			Assert.IsTrue(b.type().equal(IORHelper.type()));
+			Assert.AreEqual(IORHelper.id(), b.type().id());
 			IOR back = IORHelper.extract(b);
 			Assert.AreEqual("IDL:x/Y:1.0", back.type_id);
 			Assert.AreEqual(new byte[] {5}, back.profiles[0].profile_data);

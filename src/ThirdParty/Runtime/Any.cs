@@ -57,15 +57,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 				copy(create_input_stream(), os, type_);
 		}
 
-		public virtual bool equal(Any a)
-		{
-			if (!type_.equal(a.type_))
-				return false;
-			if (object_ != null || a.object_ != null)
-				return object_ == a.object_;
-			return System.Linq.Enumerable.SequenceEqual(value_ ?? new byte[0], a.value_ ?? new byte[0]);
-		}
-
 		private InputStream extract(int kind)
 		{
 			if (type_.unalias().kind_.value_Renamed() != kind || value_ == null)
@@ -87,34 +78,21 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 
 		public virtual void insert_boolean(bool b) { OutputStream o = insert(TCKind.tk_boolean); o.write_boolean(b); done(o); }
 		public virtual bool extract_boolean() { return extract(TCKind._tk_boolean).read_boolean(); }
-		public virtual void insert_octet(byte b) { OutputStream o = insert(TCKind.tk_octet); o.write_octet(b); done(o); }
-		public virtual byte extract_octet() { return extract(TCKind._tk_octet).read_octet(); }
-		public virtual void insert_char(char c) { OutputStream o = insert(TCKind.tk_char); o.write_char(c); done(o); }
-		public virtual char extract_char() { return extract(TCKind._tk_char).read_char(); }
 		public virtual void insert_short(short s) { OutputStream o = insert(TCKind.tk_short); o.write_short(s); done(o); }
 		public virtual short extract_short() { return extract(TCKind._tk_short).read_short(); }
 		public virtual void insert_ushort(short s) { OutputStream o = insert(TCKind.tk_ushort); o.write_ushort(s); done(o); }
-		public virtual short extract_ushort() { return extract(TCKind._tk_ushort).read_ushort(); }
 		public virtual void insert_long(int i) { OutputStream o = insert(TCKind.tk_long); o.write_long(i); done(o); }
 		public virtual int extract_long() { return extract(TCKind._tk_long).read_long(); }
 		public virtual void insert_ulong(int i) { OutputStream o = insert(TCKind.tk_ulong); o.write_ulong(i); done(o); }
 		public virtual int extract_ulong() { return extract(TCKind._tk_ulong).read_ulong(); }
 		public virtual void insert_longlong(long l) { OutputStream o = insert(TCKind.tk_longlong); o.write_longlong(l); done(o); }
 		public virtual long extract_longlong() { return extract(TCKind._tk_longlong).read_longlong(); }
-		public virtual void insert_ulonglong(long l) { OutputStream o = insert(TCKind.tk_ulonglong); o.write_ulonglong(l); done(o); }
-		public virtual long extract_ulonglong() { return extract(TCKind._tk_ulonglong).read_ulonglong(); }
-		public virtual void insert_float(float f) { OutputStream o = insert(TCKind.tk_float); o.write_float(f); done(o); }
-		public virtual float extract_float() { return extract(TCKind._tk_float).read_float(); }
 		public virtual void insert_double(double d) { OutputStream o = insert(TCKind.tk_double); o.write_double(d); done(o); }
 		public virtual double extract_double() { return extract(TCKind._tk_double).read_double(); }
 		public virtual void insert_string(string s) { OutputStream o = insert(TCKind.tk_string); o.write_string(s); done(o); }
 		public virtual string extract_string() { return extract(TCKind._tk_string).read_string(); }
 		public virtual void insert_wstring(string s) { OutputStream o = insert(TCKind.tk_wstring); o.write_wstring(s); done(o); }
 		public virtual string extract_wstring() { return extract(TCKind._tk_wstring).read_wstring(); }
-		public virtual void insert_any(Any a) { OutputStream o = insert(TCKind.tk_any); o.write_any(a); done(o); }
-		public virtual Any extract_any() { return extract(TCKind._tk_any).read_any(); }
-		public virtual void insert_TypeCode(TypeCode t) { OutputStream o = insert(TCKind.tk_TypeCode); o.write_TypeCode(t); done(o); }
-		public virtual TypeCode extract_TypeCode() { return extract(TCKind._tk_TypeCode).read_TypeCode(); }
 
 		public virtual void insert_Object(Object o)
 		{
@@ -141,13 +119,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			if (k != TCKind._tk_value && k != TCKind._tk_value_box)
 				throw new BAD_OPERATION();
 			return object_ != null ? object_ : ((BusinessObjects.ThirdParty.OMG.CORBA_2_3.portable.InputStream) create_input_stream()).read_value(type_.id_);
-		}
-
-		public virtual void insert_Streamable(Streamable s)
-		{
-			OutputStream out_Renamed = create_output_stream();
-			s._write(out_Renamed);
-			read_value(out_Renamed.create_input_stream(), s._type());
 		}
 
 		// Moves one value of type tc from a stream to another, re-aligning it on the way.

@@ -75,12 +75,9 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 
 		public virtual void read_char_array(char[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_char(); }
 		public virtual void read_wchar_array(char[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_wchar(); }
-		public virtual void read_boolean_array(bool[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_boolean(); }
-		public virtual void read_short_array(short[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_short(); }
 		public virtual void read_ushort_array(short[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_ushort(); }
 		public virtual void read_long_array(int[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_long(); }
 		public virtual void read_ulong_array(int[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_ulong(); }
-		public virtual void read_double_array(double[] v, int off, int len) { for (int i = off; i < off + len; i++) v[i] = read_double(); }
 
 		public virtual BusinessObjects.ThirdParty.OMG.CORBA.Object read_Object()
 		{
@@ -152,7 +149,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 					{
 						tc.labels_[i] = new Any();
 						if (i == tc.length_)
-							tc.labels_[i].insert_octet(e.read_octet());
+							tc.labels_[i].read_value(e, TypeCode.primitive(TCKind.tk_octet));
 						else
 							tc.labels_[i].read_value(e, tc.content_);
 						tc.memberNames_[i] = e.read_string();

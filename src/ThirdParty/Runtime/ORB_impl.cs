@@ -361,11 +361,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			throw new INV_OBJREF("no IIOP profile in the IOR of " + ior.type_id);
 		}
 
-		public override ORB orb(Object self)
-		{
-			return orb_;
-		}
-
 		public override bool is_a(Object self, string repository_id)
 		{
 			if (Array.IndexOf(((ObjectImpl) self)._ids(), repository_id) >= 0 || repository_id == "IDL:omg.org/CORBA/Object:1.0")
@@ -584,29 +579,10 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			return null;
 		}
 
-		public Policy[] get_policy_overrides(int[] ts)
-		{
-			ArrayList list = new ArrayList();
-			lock (policies_)
-				foreach (Policy p in policies_)
-					if (ts.Length == 0 || Array.IndexOf(ts, p.policy_type()) >= 0)
-						list.Add(p);
-			return (Policy[]) list.ToArray(typeof(Policy));
-		}
-
-		public void set_policy_overrides(Policy[] policies, SetOverrideType set_add)
-		{
-			lock (policies_)
-			{
-				if (set_add == SetOverrideType.SET_OVERRIDE)
-					policies_.Clear();
-				merge(policies_, policies);
-			}
-		}
-
 		public void add_policy_overrides(Policy[] policies)
 		{
-			set_policy_overrides(policies, SetOverrideType.ADD_OVERRIDE);
+			lock (policies_)
+				merge(policies_, policies);
 		}
 	}
 }

@@ -103,8 +103,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 
 	public interface PolicyManager : Object
 	{
-		Policy[] get_policy_overrides(int[] ts);
-		void set_policy_overrides(Policy[] policies, SetOverrideType set_add);
 		void add_policy_overrides(Policy[] policies);
 	}
 

@@ -83,12 +83,9 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 		}
 
 		public virtual void write_char_array(char[] v, int off, int len) { for (int i = off; i < off + len; i++) write_char(v[i]); }
-		public virtual void write_boolean_array(bool[] v, int off, int len) { for (int i = off; i < off + len; i++) write_boolean(v[i]); }
-		public virtual void write_short_array(short[] v, int off, int len) { for (int i = off; i < off + len; i++) write_short(v[i]); }
 		public virtual void write_ushort_array(short[] v, int off, int len) { for (int i = off; i < off + len; i++) write_ushort(v[i]); }
 		public virtual void write_long_array(int[] v, int off, int len) { for (int i = off; i < off + len; i++) write_long(v[i]); }
 		public virtual void write_ulong_array(int[] v, int off, int len) { for (int i = off; i < off + len; i++) write_ulong(v[i]); }
-		public virtual void write_double_array(double[] v, int off, int len) { for (int i = off; i < off + len; i++) write_double(v[i]); }
 
 		public virtual void write_Object(BusinessObjects.ThirdParty.OMG.CORBA.Object v)
 		{

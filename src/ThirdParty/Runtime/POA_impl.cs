@@ -38,7 +38,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 			t.Start();
 		}
 
-		public string the_name() { return "RootPOA"; }
 		public POAManager the_POAManager() { return manager_; }
 
 		public byte[] activate_object(Servant p_servant)
@@ -196,11 +195,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 				state_ = State.ACTIVE;
 				Monitor.PulseAll(this);
 			}
-		}
-
-		public State get_state()
-		{
-			return state_;
 		}
 
 		// Requests wait while the manager holds them.

@@ -60,7 +60,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 
 	public abstract class Delegate
 	{
-		public abstract ORB orb(Object self);
 		public abstract bool is_a(Object self, string repository_id);
 		public abstract bool non_existent(Object self);
 		public abstract bool is_equivalent(Object self, Object rhs);
@@ -93,7 +92,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 			delegate_ = d;
 		}
 
-		public virtual ORB _orb() { return _get_delegate().orb(this); }
 		public virtual bool _is_a(string repositoryIdentifier) { return _get_delegate().is_a(this, repositoryIdentifier); }
 		public virtual bool _non_existent() { return _get_delegate().non_existent(this); }
 		public virtual bool _is_equivalent(BusinessObjects.ThirdParty.OMG.CORBA.Object other) { return _get_delegate().is_equivalent(this, other); }

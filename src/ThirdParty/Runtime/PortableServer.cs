@@ -29,7 +29,6 @@ namespace BusinessObjects.ThirdParty.OMG.PortableServer
 
 	public interface POA : Object
 	{
-		string the_name();
 		POAManager the_POAManager();
 		byte[] activate_object(Servant p_servant);
 		void activate_object_with_id(byte[] id, Servant p_servant);
@@ -41,7 +40,6 @@ namespace BusinessObjects.ThirdParty.OMG.PortableServer
 	public interface POAManager : Object
 	{
 		void activate();
-		BusinessObjects.ThirdParty.OMG.PortableServer.POAManagerPackage.State get_state();
 	}
 
 	public class POAHelper

@@ -120,39 +120,24 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			return kind_;
 		}
 
-		public bool equal(TypeCode tc)
-		{
-			return compare(tc, false);
-		}
-
+		// Same kind and repository id; without ids, the same structure. Aliases count as what they name.
 		public bool equivalent(TypeCode tc)
 		{
-			return compare(tc, true);
-		}
-
-		private bool compare(TypeCode tc, bool equiv)
-		{
-			TypeCode a = equiv ? unalias() : this, b = equiv ? tc.unalias() : tc;
+			TypeCode a = unalias(), b = tc.unalias();
 			if (a == b)
 				return true;
 			if (a.kind_ != b.kind_)
 				return false;
-			if (a.hasId() && (a.id_.Length > 0 && b.id_.Length > 0 || equiv))
+			if (a.hasId() && a.id_.Length > 0 && b.id_.Length > 0)
 				return a.id_ == b.id_;
-			if (!equiv && a.name_ != b.name_ || a.length_ != b.length_)
-				return false;
-			if ((a.content_ == null) != (b.content_ == null) || a.content_ != null && !a.content_.compare(b.content_, equiv))
+			if (a.length_ != b.length_ || (a.content_ == null) != (b.content_ == null) || a.content_ != null && !a.content_.equivalent(b.content_))
 				return false;
 			int n = a.memberNames_ == null ? 0 : a.memberNames_.Length;
 			if (n != (b.memberNames_ == null ? 0 : b.memberNames_.Length))
 				return false;
 			for (int i = 0; i < n; i++)
-			{
-				if (!equiv && a.memberNames_[i] != b.memberNames_[i])
+				if (a.memberTypes_ != null && !a.memberTypes_[i].equivalent(b.memberTypes_[i]))
 					return false;
-				if (a.memberTypes_ != null && !a.memberTypes_[i].compare(b.memberTypes_[i], equiv))
-					return false;
-			}
 			return true;
 		}
 
@@ -176,11 +161,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			return tc;
 		}
 
-		public TypeCode get_compact_typecode()
-		{
-			return this;
-		}
-
 		public string id()
 		{
 			if (!hasId())
@@ -193,52 +173,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			if (!hasId())
 				throw new BadKind();
 			return name_;
-		}
-
-		public int member_count()
-		{
-			if (memberNames_ == null)
-				throw new BadKind();
-			return memberNames_.Length;
-		}
-
-		public string member_name(int index)
-		{
-			if (index < 0 || index >= member_count())
-				throw new Bounds();
-			return memberNames_[index];
-		}
-
-		public TypeCode member_type(int index)
-		{
-			if (memberTypes_ == null)
-				throw new BadKind();
-			if (index < 0 || index >= memberTypes_.Length)
-				throw new Bounds();
-			return memberTypes_[index];
-		}
-
-		public Any member_label(int index)
-		{
-			if (labels_ == null)
-				throw new BadKind();
-			if (index < 0 || index >= labels_.Length)
-				throw new Bounds();
-			return labels_[index];
-		}
-
-		public TypeCode discriminator_type()
-		{
-			if (kind_ != TCKind.tk_union)
-				throw new BadKind();
-			return content_;
-		}
-
-		public int default_index()
-		{
-			if (kind_ != TCKind.tk_union)
-				throw new BadKind();
-			return length_;
 		}
 
 		public int length()
@@ -260,27 +194,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			}
 			throw new BadKind();
 		}
-
-		public short type_modifier()
-		{
-			if (kind_ != TCKind.tk_value)
-				throw new BadKind();
-			return (short) length_;
-		}
-
-		public TypeCode concrete_base_type()
-		{
-			if (kind_ != TCKind.tk_value)
-				throw new BadKind();
-			return content_;
-		}
-
-		public short member_visibility(int index)
-		{
-			if (visibilities_ == null)
-				throw new BadKind();
-			return visibilities_[index];
-		}
 	}
 }
 
@@ -289,13 +202,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.TypeCodePackage
 	public class BadKind : BusinessObjects.ThirdParty.OMG.CORBA.UserException
 	{
 		public BadKind() : base("IDL:omg.org/CORBA/TypeCode/BadKind:1.0")
-		{
-		}
-	}
-
-	public class Bounds : BusinessObjects.ThirdParty.OMG.CORBA.UserException
-	{
-		public Bounds() : base("IDL:omg.org/CORBA/TypeCode/Bounds:1.0")
 		{
 		}
 	}
