@@ -163,13 +163,14 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			return System.Threading.Interlocked.Increment(ref requestId_);
 		}
 
-		// An idle connection to host:port, else a new one.
-		internal Socket connect(string host, int port)
+		// An idle connection to host:port (reused), else a new one.
+		internal Socket connect(string host, int port, out bool reused)
 		{
 			lock (idle_)
 			{
 				Stack s = (Stack) idle_[host + ":" + port];
-				if (s != null && s.Count > 0)
+				reused = s != null && s.Count > 0;
+				if (reused)
 					return (Socket) s.Pop();
 			}
 			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -450,7 +451,8 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 				port = port_;
 			}
 			Policy timeout = get_policy(self, ORB_impl.TIMEOUT_POLICY_ID);
-			Socket socket = orb_.connect(host, port);
+			bool reused;
+			Socket socket = orb_.connect(host, port, out reused);
 			InputStream in_Renamed = null;
 			byte type = 0;
 			try
@@ -469,6 +471,8 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 				socket.Close();
 				if (e.SocketErrorCode == SocketError.TimedOut || e.SocketErrorCode == SocketError.WouldBlock)
 					throw new NO_RESPONSE("no reply from " + host + ":" + port + " in time", 0, CompletionStatus.COMPLETED_MAYBE);
+				if (reused)
+					throw new RemarshalException();     // the server closed the idle connection: send again on a new one
 				throw new COMM_FAILURE(e.Message, 0, CompletionStatus.COMPLETED_MAYBE);
 			}
 			catch (BusinessObjects.ThirdParty.OMG.CORBA.SystemException)
@@ -479,6 +483,8 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			if (in_Renamed == null || type == GIOPMessage.CloseConnection)
 			{
 				socket.Close();
+				if (reused)
+					throw new RemarshalException();
 				throw new TRANSIENT("connection closed by " + host + ":" + port, 0, CompletionStatus.COMPLETED_NO);
 			}
 			if (type != GIOPMessage.Reply)

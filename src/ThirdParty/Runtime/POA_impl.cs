@@ -111,11 +111,9 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 					t.Start();
 				}
 			}
-			catch (SocketException)
+			catch (System.Exception)
 			{
-			}
-			catch (ObjectDisposedException)
-			{
+				// the listener was stopped
 			}
 		}
 
@@ -136,11 +134,9 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 						GIOPMessage.send(socket, reply);
 				}
 			}
-			catch (SocketException)
+			catch (System.Exception)
 			{
-			}
-			catch (COMM_FAILURE)
-			{
+				// the connection broke or carried no GIOP: drop it
 			}
 			finally
 			{
