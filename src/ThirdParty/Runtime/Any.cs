@@ -14,13 +14,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			return type_;
 		}
 
-		public virtual void type(TypeCode t)
-		{
-			type_ = t;
-			value_ = null;
-			object_ = null;
-		}
-
 		public virtual OutputStream create_output_stream()
 		{
 			return new BusinessObjects.ThirdParty.BELRALIN.CORBA.OutputStream(new BusinessObjects.ThirdParty.BELRALIN.OCI.Buffer());

@@ -11,10 +11,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI
 		{
 		}
 
-		public Buffer(int len) : this(new byte[len], len)
-		{
-		}
-
 		public Buffer(byte[] data, int len)
 		{
 			data_ = data;

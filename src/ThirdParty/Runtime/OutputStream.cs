@@ -59,7 +59,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 		public virtual void write_string(string v)
 		{
 			if (v == null)
-				throw new BAD_PARAM();
+				throw new BAD_PARAM("a null string cannot be marshalled");
 			byte[] b = Latin1.GetBytes(v);
 			write_ulong(b.Length + 1);
 			write_octet_array(b, 0, b.Length);
@@ -69,7 +69,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 		public virtual void write_wstring(string v)
 		{
 			if (v == null)
-				throw new BAD_PARAM();
+				throw new BAD_PARAM("a null string cannot be marshalled");
 			write_ulong(v.Length + 1);
 			for (int i = 0; i < v.Length; i++)
 				write_wchar(v[i]);

@@ -85,16 +85,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		{
 			return "IDL:omg.org/CORBA/CompletionStatus:1.0";
 		}
-
-		public static CompletionStatus read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
-		{
-			return CompletionStatus.from_int(in_Renamed.read_ulong());
-		}
-
-		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, CompletionStatus val)
-		{
-			out_Renamed.write_ulong(val.value_Renamed());
-		}
 	}
 
 	public class BAD_OPERATION : SystemException
