@@ -63,7 +63,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 
 				using (SHA1 sha = new SHA1CryptoServiceProvider())
 				{
-					int minLen = Math.Min(sha.HashSize, l_size);
+					int minLen = Math.Min(sha.HashSize / 8, l_size);
 					byte[] l_hash = sha.ComputeHash(l_clearkey);
 					Array.Copy (l_hash, ret, minLen);
 
