@@ -472,7 +472,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			catch (SocketException e)
 			{
 				socket.Close();
-				if (e.SocketErrorCode == SocketError.TimedOut)
+				if (e.SocketErrorCode == SocketError.TimedOut || e.SocketErrorCode == SocketError.WouldBlock)
 					throw new NO_RESPONSE("no reply from " + host + ":" + port + " in time", 0, CompletionStatus.COMPLETED_MAYBE);
 				throw new COMM_FAILURE(e.Message, 0, CompletionStatus.COMPLETED_MAYBE);
 			}
