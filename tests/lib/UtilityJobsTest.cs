@@ -94,6 +94,19 @@ namespace BusinessObjects.Enterprise.Lib.Test
 		}
 
 		[Test]
+		public void UrlEncodingStreamsRoundTrip()
+		{
+			string text = "a b%+,={}&$\u00e9\u20ac";
+			StringWriter encoded = new StringWriter();
+			new BusinessObjects.Enterprise.Lib.IO.URLEncodingWriter(encoded).Write(text);
+			Assert.AreEqual("a+b%25%2B%2C%3D%7B%7D%26%24%E9%u20AC", encoded.ToString());
+			MemoryStream bytes = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(encoded.ToString()));
+			char[] decoded = new char[text.Length];
+			int n = new BusinessObjects.Enterprise.Lib.IO.URLDecodingReader(new StreamReader(bytes)).Read(decoded, 0, decoded.Length);
+			Assert.AreEqual(text, new string(decoded, 0, n));
+		}
+
+		[Test]
 		public void UrisParseTheirParts()
 		{
 			OcaURI uri = new OcaURI("osca:iiop://cms01;SI_ID=4,SI_NAME=a%20b");
