@@ -239,6 +239,13 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			any.read_value(out_Renamed.create_input_stream(), type());
 		}
 
+		public static string[] extract(Any any)
+		{
+			if (!any.type().equivalent(type()))
+				throw new BAD_OPERATION();
+			return read(any.create_input_stream());
+		}
+
 		public static TypeCode type()
 		{
 			if (typeCode_ == null)
@@ -249,6 +256,14 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		public static string id()
 		{
 			return "IDL:omg.org/CORBA/StringSeq:1.0";
+		}
+
+		public static string[] read(InputStream in_Renamed)
+		{
+			string[] val = new string[in_Renamed.read_ulong()];
+			for (int i = 0; i < val.Length; i++)
+				val[i] = in_Renamed.read_string();
+			return val;
 		}
 
 		public static void write(OutputStream out_Renamed, string[] val)

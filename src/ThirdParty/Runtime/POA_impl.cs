@@ -12,7 +12,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 	using BusinessObjects.ThirdParty.OMG.IOP;
 	using BusinessObjects.ThirdParty.OMG.PortableServer;
 	using BusinessObjects.ThirdParty.BELRALIN.OBCORBA;
-	using State = BusinessObjects.ThirdParty.OMG.PortableServer.POAManagerPackage.State;
 	using Object = BusinessObjects.ThirdParty.OMG.CORBA.Object;
 	using Buffer = BusinessObjects.ThirdParty.BELRALIN.OCI.Buffer;
 
@@ -149,7 +148,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 			ResponseHandler_impl handler = new ResponseHandler_impl(header.request_id);
 			try
 			{
-				manager_.waitActive();
 				Servant servant = (Servant) servants_[Convert.ToBase64String(header.object_key)];
 				BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed;
 				if (header.operation == "_non_existent")
@@ -180,25 +178,11 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 		}
 	}
 
+	// The root POA serves its servants from the start: no request waits for activate.
 	internal sealed class POAManager_impl : LocalObject, POAManager
 	{
-		private State state_ = State.HOLDING;
-
 		public void activate()
 		{
-			lock (this)
-			{
-				state_ = State.ACTIVE;
-				Monitor.PulseAll(this);
-			}
-		}
-
-		// Requests wait while the manager holds them.
-		internal void waitActive()
-		{
-			lock (this)
-				while (state_ == State.HOLDING)
-					Monitor.Wait(this);
 		}
 	}
 
