@@ -2,7 +2,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAListenerPackage
 {
 	using BusinessObjects.ThirdParty.OMG.CORBA;
 	using BusinessObjects.ThirdParty.OMG.CORBA.portable;
-		public class EventStruct : IDLEntity {
+		internal class EventStruct : IDLEntity {
 		public OCAServiceAdmin serviceadmin;
 		public property[] changes;
 		public EventStruct() {
@@ -42,7 +42,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAListenerPackage
 				_members_[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAServiceAdminHelper.type();
 				_members_[1] = new StructMember();
 				_members_[1].name = "changes";
-				_members_[1].type = BusinessObjects.Enterprise.OcaFramework.Oca.Admin.SeqPropertyHelper.type();
+				_members_[1].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.type();
 				typeCode_ = orb.create_struct_tc(id(), "EventStruct", _members_);
 			}
 			return typeCode_;
@@ -55,13 +55,13 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAListenerPackage
 		{
 			BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAListenerPackage.EventStruct result = new BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAListenerPackage.EventStruct();
 			result.serviceadmin = BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAServiceAdminHelper.read(in_Renamed);
-			result.changes = BusinessObjects.Enterprise.OcaFramework.Oca.Admin.SeqPropertyHelper.read(in_Renamed);
+			result.changes = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.read(in_Renamed);
 			return result;
 		}
 		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAListenerPackage.EventStruct val)
 		{
 			BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAServiceAdminHelper.write(out_Renamed, val.serviceadmin);
-			BusinessObjects.Enterprise.OcaFramework.Oca.Admin.SeqPropertyHelper.write(out_Renamed, val.changes);
+			BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.write(out_Renamed, val.changes);
 		}
 
 	}

@@ -38,7 +38,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca {
 		
 		public static System.String id()
 		{
-			return "IDL:img.dalvetiasoftware.com/OCA/OCAEvent:3.2";
+			return "IDL:img.galteto.com/OCA/OCAEvent:3.2";
 		}
 		
 		public static OcaEvent read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream istream)

@@ -30,7 +30,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Dts
 			return _ob_ids_;
 		}
 		
-		private static readonly System.String[] _ob_ids_ = new System.String[]{"IDL:img.dalvetiasoftware.com/OCA/OCAsa/DTSReplyListener:2.0"};
+		private static readonly System.String[] _ob_ids_ = new System.String[]{"IDL:img.galteto.com/OCA/OCAsa/DTSReplyListener:2.0"};
 		public static readonly System.Type _ob_opsClass = typeof(DTSReplyListenerOperations);
 		
 		/// <summary>Constructor *</summary>
@@ -224,7 +224,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Dts
 			return _ob_ids_;
 		}
 		
-		private static readonly System.String[] _ob_ids_ = new System.String[]{"IDL:img.dalvetiasoftware.com/OCA/OCAsa/DTSRequest:2.0"};
+		private static readonly System.String[] _ob_ids_ = new System.String[]{"IDL:img.galteto.com/OCA/OCAsa/DTSRequest:2.0"};
 		public static readonly System.Type _ob_opsClass = typeof(DTSRequestOperations);
 		
 		/// <summary>Constructor *</summary>
@@ -349,7 +349,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Dts
 }
 namespace BusinessObjects.Enterprise.OcaFramework.Oca.Dts.DTSInformationPackage
 {
-	using severity_TYPEHelper = BusinessObjects.Enterprise.OcaFramework.Oca.Dts.severity_TYPEHelper;
+	using severity_TYPEHelper = BusinessObjects.Enterprise.OcaFramework.Oca.severity_TYPEHelper;
 	/// <summary> The dts_information_abuse class.
 	/// </summary>
 	class dts_information_abuse : BusinessObjects.ThirdParty.OMG.CORBA.UserException
@@ -485,7 +485,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Dts.DTSInformationPackage
 }
 namespace BusinessObjects.Enterprise.OcaFramework.Oca.Dts.DTSRequestPackage
 {
-	using severity_TYPEHelper = BusinessObjects.Enterprise.OcaFramework.Oca.Dts.severity_TYPEHelper;
+	using severity_TYPEHelper = BusinessObjects.Enterprise.OcaFramework.Oca.severity_TYPEHelper;
 	/// <summary> The dts_request_abuse class.
 	/// </summary>
 	class dts_request_abuse : BusinessObjects.ThirdParty.OMG.CORBA.UserException

@@ -179,9 +179,9 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.OCAsearch
 					{
 						System.String _ob_userExName = _ex.Id;
 						_input = _ex.InputStream;
-						if (_ob_userExName.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.OCAsearch.oca_abuseHelper.id()))
+						if (_ob_userExName.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.id()))
 						{
-							throw BusinessObjects.Enterprise.OcaFramework.Oca.OCAsearch.oca_abuseHelper.read(_input);
+							throw BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.read(_input);
 						}
 						else
 						{

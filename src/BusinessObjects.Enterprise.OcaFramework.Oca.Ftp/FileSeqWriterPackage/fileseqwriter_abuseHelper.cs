@@ -32,7 +32,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterPackage
 				BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members0 = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[3];
 				_members0[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember();
 				_members0[0].name = "errNum";
-				_members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.err_numHelper.type();
+				_members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.err_numHelper.type();
 				_members0[1] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember();
 				_members0[1].name = "severity";
 				_members0[1].type = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity_TYPEHelper.type();
@@ -54,7 +54,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterPackage
 			if (!id().Equals(in_Renamed.read_string()))
 				throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
 			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterPackage.fileseqwriter_abuse result = new BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterPackage.fileseqwriter_abuse();
-			result.errNum = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.err_numHelper.read(in_Renamed);
+			result.errNum = BusinessObjects.Enterprise.OcaFramework.Oca.err_numHelper.read(in_Renamed);
 			result.severity = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity_TYPEHelper.read(in_Renamed);
 			result.reason = in_Renamed.read_wstring();
 			return result;
@@ -63,7 +63,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterPackage
 		public static void  write(OutputStream out_Renamed, BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterPackage.fileseqwriter_abuse val)
 		{
 			out_Renamed.write_string(id());
-			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.err_numHelper.write(out_Renamed, val.errNum);
+			BusinessObjects.Enterprise.OcaFramework.Oca.err_numHelper.write(out_Renamed, val.errNum);
 			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity_TYPEHelper.write(out_Renamed, val.severity);
 			out_Renamed.write_wstring(val.reason);
 		}

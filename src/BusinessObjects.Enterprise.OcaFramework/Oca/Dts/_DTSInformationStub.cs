@@ -17,10 +17,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Dts
 					try
 					{
 						_output = _request("FetchInfo", true);
-						BusinessObjects.Enterprise.OcaFramework.Oca.Dts.SeqNamesHelper.write(_output, _ob_a0);
+						BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.write(_output, _ob_a0);
 						_input = _invoke(_output);
 						property[] _result;
-						_result = BusinessObjects.Enterprise.OcaFramework.Oca.Dts.SeqPropertyHelper.read(_input);
+						_result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.read(_input);
 						return _result;
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)

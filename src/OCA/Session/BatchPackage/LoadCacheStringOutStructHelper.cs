@@ -38,7 +38,7 @@ internal class LoadCacheStringOutStructHelper
             BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members0 = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[1];
             _members0[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
             _members0[0].name = "Right";
-            _members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.type();
+            _members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.type();
             
             typeCode_ = orb.create_struct_tc(BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStructHelper.id(), "LoadCacheStringOutStruct", _members0);
         }
@@ -54,13 +54,13 @@ internal class LoadCacheStringOutStructHelper
     public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStruct read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in1)
     {
         BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStruct _result = new BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStruct();
-        _result.Right = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.read(in1);
+        _result.Right = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(in1);
     return _result;
         }
 
     public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStruct val)
     {
-        BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.write(out1, val.Right);
+        BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.write(out1, val.Right);
         }
 
 }

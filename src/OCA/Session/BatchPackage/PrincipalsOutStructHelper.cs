@@ -38,7 +38,7 @@ internal class PrincipalsOutStructHelper
             BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members0 = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[1];
             _members0[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
             _members0[0].name = "Principals";
-            _members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNVPairHelper.type();
+            _members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNVPairHelper.type();
             
             typeCode_ = orb.create_struct_tc(BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStructHelper.id(), "PrincipalsOutStruct", _members0);
         }
@@ -54,13 +54,13 @@ internal class PrincipalsOutStructHelper
     public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in1)
     {
         BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct _result = new BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct();
-        _result.Principals = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNVPairHelper.read(in1);
+        _result.Principals = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNVPairHelper.read(in1);
     return _result;
         }
 
     public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct val)
     {
-        BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNVPairHelper.write(out1, val.Principals);
+        BusinessObjects.Enterprise.OcaFramework.Oca.SeqNVPairHelper.write(out1, val.Principals);
         }
 
 }

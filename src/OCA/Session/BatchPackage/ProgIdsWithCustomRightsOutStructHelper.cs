@@ -38,7 +38,7 @@ internal class ProgIdsWithCustomRightsOutStructHelper
             BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members0 = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[1];
             _members0[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
             _members0[0].name = "Progids";
-            _members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.type();
+            _members0[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.type();
             
             typeCode_ = orb.create_struct_tc(BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStructHelper.id(), "ProgIdsWithCustomRightsOutStruct", _members0);
         }
@@ -54,13 +54,13 @@ internal class ProgIdsWithCustomRightsOutStructHelper
     public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in1)
     {
         BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct _result = new BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct();
-        _result.Progids = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.read(in1);
+        _result.Progids = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(in1);
     return _result;
         }
 
     public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out1, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct val)
     {
-        BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.write(out1, val.Progids);
+        BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.write(out1, val.Progids);
         }
 
 }

@@ -1,7 +1,5 @@
 namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 {
-	using BufferHelper = BusinessObjects.Enterprise.OcaFramework.Oca.BufferHelper;
-	using STATUSHelper = BusinessObjects.Enterprise.OcaFramework.Oca.STATUSHelper;
 	internal class _SessionStub:BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl, Session
 	{
 		#region Private Members

@@ -84,7 +84,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_ulong(_ob_a1);
 						_ob_os.write_ulong(_ob_a2);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah3.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}
@@ -139,7 +139,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("ReleaseTokenEx", true);
 						_ob_os.write_wstring(_ob_a0);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						return _ob_rt;
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
@@ -192,7 +192,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("UserLogoff", true);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						return _ob_rt;
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
@@ -233,7 +233,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 			}
 		}
 
-		public virtual int GetLogonToken(System.String _ob_a0, int _ob_a1, int _ob_a2, BusinessObjects.Enterprise.OcaFramework.Oca.Session.SeqOctetHolder _ob_ah3)
+		public virtual int GetLogonToken(System.String _ob_a0, int _ob_a1, int _ob_a2, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder _ob_ah3)
 		{
 			while (true)
 			{
@@ -248,7 +248,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_ulong(_ob_a1);
 						_ob_os.write_ulong(_ob_a2);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah3.value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BufferHelper.read(_ob_is);
 						return _ob_rt;
 					}
@@ -290,7 +290,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 			}
 		}
 
-		public virtual int GetV7LogonToken(System.String _ob_a0, BusinessObjects.Enterprise.OcaFramework.Oca.Session.SeqOctetHolder _ob_ah1)
+		public virtual int GetV7LogonToken(System.String _ob_a0, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder _ob_ah1)
 		{
 			while (true)
 			{
@@ -303,7 +303,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("GetV7LogonToken", true);
 						_ob_os.write_wstring(_ob_a0);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah1.value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BufferHelper.read(_ob_is);
 						return _ob_rt;
 					}
@@ -357,7 +357,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("GetUserInfo", true);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah0.value_Renamed = _ob_is.read_wstring();
 						_ob_ah1.value_Renamed = _ob_is.read_wstring();
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
@@ -414,7 +414,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("GetPasswordExpiry", true);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah0.value_Renamed = _ob_is.read_ulong();
 						return _ob_rt;
 					}
@@ -470,7 +470,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						return _ob_rt;
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
@@ -525,7 +525,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						_ob_ah3.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
@@ -582,7 +582,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						_ob_ah3.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
@@ -638,7 +638,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("GetSecondaryCredential", true);
 						_ob_os.write_wstring(_ob_a0);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah1.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}
@@ -694,7 +694,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						return _ob_rt;
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
@@ -749,7 +749,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						BusinessObjects.Enterprise.OcaFramework.Oca.Session.BufferHelper.write(_ob_os, _ob_a0);
 						_ob_is = _invoke(_ob_os);
 						int _ob_rt;
-						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						return _ob_rt;
 					}
 					catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
@@ -805,7 +805,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
 						int _ob_rt;
-						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}
@@ -862,7 +862,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
 						int _ob_rt;
-						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.STATUSHelper.read(_ob_is);
+						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}

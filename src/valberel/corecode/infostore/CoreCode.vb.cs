@@ -497,13 +497,13 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				_members__[5].type = orb.get_primitive_tc (BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_ulong);
 				_members__[6] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
 				_members__[6].name = "propBag";
-				_members__[6].type = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.type();
+				_members__[6].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.type();
 				_members__[7] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
 				_members__[7].name = "scheduleInfo";
-				_members__[7].type = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.type();
+				_members__[7].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.type();
 				_members__[8] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember ();
 				_members__[8].name = "processingInfo";
-				_members__[8].type = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.type();
+				_members__[8].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.type();
 				typeCode_ = orb.create_struct_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_obHelper.id (), "info_wire_ob", _members__);
 			}
 			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
@@ -521,9 +521,9 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			result__.objType = in_Renamed.read_ushort ();
 			result__.options = in_Renamed.read_ulong ();
 			result__.lastTimeStamp = in_Renamed.read_ulong ();
-			result__.propBag = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.read(in_Renamed);
-			result__.scheduleInfo = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.read(in_Renamed);
-			result__.processingInfo = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.read(in_Renamed);
+			result__.propBag = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.read(in_Renamed);
+			result__.scheduleInfo = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.read(in_Renamed);
+			result__.processingInfo = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.read(in_Renamed);
 			return result__;
 		}
 		public static void write (BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, info_wire_ob val) {
@@ -533,9 +533,9 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			out_Renamed.write_ushort (val.objType);
 			out_Renamed.write_ulong (val.options);
 			out_Renamed.write_ulong (val.lastTimeStamp);
-			BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.write(out_Renamed, val.propBag);
-			BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.write(out_Renamed, val.scheduleInfo);
-			BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.SeqPropertyHelper.write(out_Renamed, val.processingInfo);
+			BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.write(out_Renamed, val.propBag);
+			BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.write(out_Renamed, val.scheduleInfo);
+			BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.write(out_Renamed, val.processingInfo);
 		}
 	}
 	internal class info_wire_obHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable {

@@ -25,7 +25,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				BusinessObjects.ThirdParty.OMG.CORBA.StructMember[] _members = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember[4];
 				_members[0] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember();
 				_members[0].name = "RightID";
-				_members[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.RIGHTHelper.type();
+				_members[0].type = BusinessObjects.Enterprise.OcaFramework.Oca.Session.RIGHTHelper.type();
 				_members[1] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember();
 				_members[1].name = "GroupID";
 				_members[1].type = orb.get_primitive_tc(BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_wstring);
@@ -47,7 +47,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 		public static RemoveRightInStruct read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream istream)
 		{
 			RemoveRightInStruct value_Renamed = new RemoveRightInStruct();
-			value_Renamed.RightID = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.RIGHTHelper.read(istream);
+			value_Renamed.RightID = BusinessObjects.Enterprise.OcaFramework.Oca.Session.RIGHTHelper.read(istream);
 			value_Renamed.GroupID = istream.read_wstring();
 			value_Renamed.ObjectID = istream.read_wstring();
 			value_Renamed.ObjectType = istream.read_wstring();
@@ -55,7 +55,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 		}
 		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream ostream, RemoveRightInStruct value_Renamed)
 		{
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.RIGHTHelper.write(ostream, value_Renamed.RightID);
+			BusinessObjects.Enterprise.OcaFramework.Oca.Session.RIGHTHelper.write(ostream, value_Renamed.RightID);
 			ostream.write_wstring(value_Renamed.GroupID);
 			ostream.write_wstring(value_Renamed.ObjectID);
 			ostream.write_wstring(value_Renamed.ObjectType);

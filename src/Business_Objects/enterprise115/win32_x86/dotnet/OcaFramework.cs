@@ -126,7 +126,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage.Platform_TypeHelper.write(_output, platform);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.Plugin_Cat_TypeHelper.write(_output, cat);
 	      _input = _invoke(_output);
-	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.SeqNamesHelper.read(_input);
+	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
 	      return _result;
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
@@ -350,7 +350,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfos", true);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.Plugin_Cat_TypeHelper.write(_output, cat);
 	      _input = _invoke(_output);
-	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.SeqNamesHelper.read(_input);
+	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
 	      return _result;
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
@@ -621,7 +621,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfos", true);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.Plugin_Cat_TypeHelper.write(_output, cat);
 	      _input = _invoke(_output);
-	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.SeqNamesHelper.read(_input);
+	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
 	      return _result;
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {

@@ -7,7 +7,7 @@ using BusinessObjects.Enterprise.OcaFramework.Helper;
 
 namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 {
-    public class OCAAdministratorHelper
+    internal class OCAAdministratorHelper
     {
   	private static BusinessObjects.ThirdParty.OMG.CORBA.TypeCode typeCode_;
 

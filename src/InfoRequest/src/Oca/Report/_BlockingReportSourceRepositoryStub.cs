@@ -36,8 +36,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 					{
 						System.String _ob_id = _ex.Id;
 						_input = _ex.InputStream;
-						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.id()))
-							throw BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.read(_input);
+						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.id()))
+							throw BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.read(_input);
 						else
 							throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
 					}
@@ -90,8 +90,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 					{
 						System.String _ob_id = _ex.Id;
 						_input = _ex.InputStream;
-						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.id()))
-							throw BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.read(_input);
+						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.id()))
+							throw BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.read(_input);
 						else
 							throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
 					}
@@ -143,8 +143,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 					{
 						System.String _ob_id = _ex.Id;
 						_input = _ex.InputStream;
-						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.id()))
-							throw BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.read(_input);
+						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.id()))
+							throw BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.read(_input);
 						else
 							throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
 					}

@@ -12,7 +12,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 		
 		private static readonly System.String[] _ob_ids_ = new System.String[]{"IDL:OCA/OCAcr/BlockingReportSource:1.0"};
 		
-		public virtual void  post(int _ob_a0, System.String _ob_a1, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder _ob_ah2, BusinessObjects.Enterprise.OcaFramework.Oca.Report.SeqOctetHolder _ob_ah3)
+		public virtual void  post(int _ob_a0, System.String _ob_a1, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder _ob_ah2, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder _ob_ah3)
 		{
 			while (true)
 			{
@@ -27,7 +27,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 						_output.write_wstring(_ob_a1);
 						_input = this._invoke(_output);
 						_ob_ah2.value_Renamed = _input.read_wstring();
-						_ob_ah3.value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.Report.SeqOctetHelper.read(_input);
+						_ob_ah3.value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHelper.read(_input);
 						return ;
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException ex)
@@ -38,8 +38,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 					{
 						System.String _ob_id = _ex.Id;
 						_input = _ex.InputStream;
-						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.id()))
-							throw BusinessObjects.Enterprise.OcaFramework.Oca.Report.oca_abuseHelper.read(_input);
+						if (_ob_id.Equals(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.id()))
+							throw BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper.read(_input);
 						else
 							throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
 					}

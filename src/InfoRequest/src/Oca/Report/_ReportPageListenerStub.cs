@@ -25,7 +25,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 						_output = this._request("pushData", true);
 						_output.write_long(_ob_a0);
 						_output.write_wstring(_ob_a1);
-						BusinessObjects.Enterprise.OcaFramework.Oca.Report.SeqOctetHelper.write(_output, _ob_a2);
+						BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHelper.write(_output, _ob_a2);
 						_input = this._invoke(_output);
 						return ;
 					}

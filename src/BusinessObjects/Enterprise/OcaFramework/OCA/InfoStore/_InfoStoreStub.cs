@@ -29,7 +29,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					try
 					{
 						_os = _request("query", true);
-						BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.hQUERYHelper.write(_os,_ob_a0);
+						BusinessObjects.Enterprise.OcaFramework.Oca.hQUERYHelper.write(_os,_ob_a0);
 						_os.write_wstring(_ob_a1);
 						_is = _invoke(_os);
 						int _ob_r = _is.read_long();
@@ -82,7 +82,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					try
 					{
 						_os = _request("register_query", true);
-						BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.hQUERYHelper.write(_os,_ob_a0);
+						BusinessObjects.Enterprise.OcaFramework.Oca.hQUERYHelper.write(_os,_ob_a0);
 						_os.write_wstring(_ob_a1);
 						_os.write_long(_ob_a2);
 						InfoCollectionListenerHelper.write(_os,_ob_a3);
@@ -136,7 +136,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					try
 					{
 						_os = _request("unregister_query", true);
-						BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.hQUERYHelper.write(_os,_ob_a0);
+						BusinessObjects.Enterprise.OcaFramework.Oca.hQUERYHelper.write(_os,_ob_a0);
 						_is = _invoke(_os);
 						return;
 					}
@@ -187,7 +187,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					try
 					{
 						_os = _request("commit", true);
-						BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.hREQUESTHelper.write(_os,_ob_a0);
+						BusinessObjects.Enterprise.OcaFramework.Oca.hREQUESTHelper.write(_os,_ob_a0);
 						InfoWireObjectsHelper.write(_os,_ob_a1);
 						_is = _invoke(_os);
 						int _ob_r = _is.read_long();

@@ -175,7 +175,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage{
 				_members[1].type = orb.get_primitive_tc(BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_boolean);
 				_members[2] = new BusinessObjects.ThirdParty.OMG.CORBA.StructMember();
 				_members[2].name = "Right";
-				_members[2].type = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.type();
+				_members[2].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.type();
 				typeCode_ = orb.create_struct_tc(BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheStringOutStructHelper.id(), "AdmLoadCacheStringOutStruct", _members);
 			}
 			return typeCode_;
@@ -198,14 +198,14 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage{
 			AdmLoadCacheStringOutStruct result = new AdmLoadCacheStringOutStruct();
 			result.AggregateParentObject = in_str.read_boolean();
 			result.AggregateParentGroup = in_str.read_boolean();
-			result.Right = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.read(in_str);
+			result.Right = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(in_str);
 			return result;
 		}
 		
 		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_str, AdmLoadCacheStringOutStruct val) {
 			out_str.write_boolean(val.AggregateParentObject);
 			out_str.write_boolean(val.AggregateParentGroup);
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.SeqNamesHelper.write(out_str, val.Right);
+			BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.write(out_str, val.Right);
 		}
 		
 	}

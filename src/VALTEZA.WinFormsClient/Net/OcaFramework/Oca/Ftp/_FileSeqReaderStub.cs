@@ -1,13 +1,10 @@
 namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp 
 {
 	using System;
-	using FileSeqReaderOperations = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqReaderOperations;
-	using FileSeqReader = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqReader;
-	using byteStreamHelper = BusinessObjects.ThirdParty.OMG.CORBA.byteStreamHelper;
 	using BusinessObjects.ThirdParty.OMG.CORBA;
 	using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 	using ApplicationException = BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException;
-	using oca_abuseHelper = BusinessObjects.Enterprise.OcaFramework.Oca.Fault.oca_abuseHelper;
+	using oca_abuseHelper = BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper;
 	
 	
 

@@ -1,13 +1,10 @@
 namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp 
 {
 	using System;
-	using FileSeqWriterOperations = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterOperations;
-	using FileSeqWriter = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter;
-	using byteStreamHelper = BusinessObjects.ThirdParty.OMG.CORBA.byteStreamHelper;
 	using BusinessObjects.ThirdParty.OMG.CORBA;
 	using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 	using ApplicationException = BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException;
-	using oca_abuseHelper = BusinessObjects.Enterprise.OcaFramework.Oca.Fault.oca_abuseHelper;
+	using oca_abuseHelper = BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuseHelper;
 	
 	
 

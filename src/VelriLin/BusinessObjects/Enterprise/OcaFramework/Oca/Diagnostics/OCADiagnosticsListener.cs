@@ -6,7 +6,6 @@ using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 
 using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage;
-using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListenerExPackage;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics;
 using OCADistribution = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution;
 using OCADiagnostics = BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics;

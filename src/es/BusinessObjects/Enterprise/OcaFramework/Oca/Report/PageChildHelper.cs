@@ -6,7 +6,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
     /// <summary>
     /// Helper class for : PageChild
     /// </summary>
-    public sealed class PageChildHelper
+    internal sealed class PageChildHelper
     {
         public PageChildHelper()
         {

@@ -6,7 +6,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
     /// <summary>
     /// Holder class for : PageChild
     /// </summary>
-    public sealed class PageChildHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
+    internal sealed class PageChildHolder : BusinessObjects.ThirdParty.OMG.CORBA.portable.Streamable
 	{
         /// <summary>
 		/// Internal PageChild value

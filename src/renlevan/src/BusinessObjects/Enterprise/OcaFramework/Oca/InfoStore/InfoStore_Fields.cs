@@ -1,6 +1,6 @@
-using SupportClass = BusinessObjects.ThirdParty.SupportClassEBUS;
 namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 {
+	using SupportClass = BusinessObjects.ThirdParty.SupportClassEBUS;
 	internal struct InfoStore_Fields
 	{
 		public static readonly short interface_num;

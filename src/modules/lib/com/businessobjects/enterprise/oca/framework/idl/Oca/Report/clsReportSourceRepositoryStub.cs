@@ -40,8 +40,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
           {
             string _ob_id = _ob_aex.Id;
             _ob_is = _ob_aex.InputStream;
-            if(_ob_id.Equals(OcaExceptions.oca_abuseHelper.id()))
-              throw OcaExceptions.oca_abuseHelper.read(_ob_is);
+            if(_ob_id.Equals(oca_abuseHelper.id()))
+              throw oca_abuseHelper.read(_ob_is);
             throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
           }
         finally {
@@ -88,8 +88,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
           {
             string _ob_id = _ob_aex.Id;
             _ob_is = _ob_aex.InputStream;
-            if(_ob_id.Equals(OcaExceptions.oca_abuseHelper.id()))
-              throw OcaExceptions.oca_abuseHelper.read(_ob_is);
+            if(_ob_id.Equals(oca_abuseHelper.id()))
+              throw oca_abuseHelper.read(_ob_is);
             throw new BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN("Unexpected User Exception: " + _ob_id);
           }
         finally {
