@@ -3,7 +3,6 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.OCAras21 {
 	using BusinessObjects.ThirdParty.OMG.CORBA;
 	using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 	using BusinessObjects.ThirdParty.OMG.PortableServer;
-	using BusinessObjects.ThirdParty.OMG.PortableServer.portable;
 	
 	
 	abstract class BlockingDocumentConnectionRepositoryPOA : BusinessObjects.ThirdParty.OMG.PortableServer.Servant, InvokeHandler, BlockingDocumentConnectionRepositoryOperations
@@ -21,7 +20,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.OCAras21 {
 			return BlockingDocumentConnectionRepositoryHelper.narrow(_this_object(orb));
 		}
 		
-		public virtual System.String[] _all_interfaces(POA poa, sbyte[] objectId)
+		public override System.String[] _all_interfaces(POA poa, byte[] objectId)
 		{
 			return _ob_ids_;
 		}

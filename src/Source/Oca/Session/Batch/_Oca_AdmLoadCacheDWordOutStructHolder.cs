@@ -1,4 +1,3 @@
-using System;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 using AdmLoadCacheDWordOutStructHelper = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheDWordOutStructHelper;

@@ -1,4 +1,3 @@
-using System;
 using BusinessObjects.Enterprise.OcaFramework.Helper;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;

@@ -1,4 +1,3 @@
-using System;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 using AdmLoadCacheExplicitDWordOutStructHelper = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitDWordOutStructHelper;

@@ -1,4 +1,3 @@
-using System;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 using AdmLoadCacheExplicitInStructHelper = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitInStructHelper;
