@@ -69,6 +69,30 @@ namespace BusinessObjects.Enterprise.Tests.OcaIdl
 		}
 	}
 
+	// Answers FileStore.put: the new file's FRS name comes back in the out argument, the writer is this servant.
+	public class FileStoreServant : Servant, InvokeHandler
+	{
+		internal string name;
+		internal double size;
+
+		public override string[] _all_interfaces(POA poa, byte[] objectId)
+		{
+			return new string[] {BusinessObjects.Enterprise.OcaFramework.Oca.FileStore.FileStoreHelper.id(), BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriterHelper.id()};
+		}
+
+		public OutputStream _invoke(string method, InputStream in_Renamed, ResponseHandler handler)
+		{
+			if (method != "put")
+				throw new BAD_OPERATION();
+			name = in_Renamed.read_wstring();
+			size = in_Renamed.read_double();
+			OutputStream out_Renamed = handler.createReply();
+			out_Renamed.write_Object(_this_object());
+			out_Renamed.write_wstring("frs://Input/" + name);
+			return out_Renamed;
+		}
+	}
+
 	[TestFixture]
 	public class InfoStoreEx3CallTest
 	{
@@ -123,6 +147,16 @@ namespace BusinessObjects.Enterprise.Tests.OcaIdl
 		public void NarrowRefusesAnotherInterface()
 		{
 			Assert.Throws<BAD_PARAM>(() => BusinessObjects.Enterprise.OcaFramework.Oca.FileStore.FileStoreHelper.narrow(reference));
+		}
+		[Test]
+		public void FileStorePutReturnsWriterAndOutName()
+		{
+			FileStoreServant fs = new FileStoreServant();
+			BusinessObjects.Enterprise.OcaFramework.Oca.FileStore.FileStore store = BusinessObjects.Enterprise.OcaFramework.Oca.FileStore.FileStoreHelper.narrow(orb.string_to_object(orb.object_to_string(fs._this_object(orb))));
+			StringHolder frsName = new StringHolder();
+			Assert.IsNotNull(store.put("a/b.rpt", 1234.0, frsName));
+			Assert.AreEqual("frs://Input/a/b.rpt", frsName.value_Renamed);
+			Assert.AreEqual(new object[] {"a/b.rpt", 1234.0}, new object[] {fs.name, fs.size});
 		}
 	}
 }
