@@ -1,10 +1,13 @@
-// OCA IDL calls over the project's ORB: InfoStoreEx3.queryEx3 from the first commit's helper and stub, and FileStore.put
-// from the added _FileStoreStub, to servants on 127.0.0.1 and back.
+// OCA IDL calls over the project's ORB: InfoStoreEx3.queryEx3 from the first commit's helper and stub, FileStore.put and
+// PluginDistributionVer from the added stubs, to servants on 127.0.0.1 and back.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using NUnit.Framework;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore;
+using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution;
+using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage;
+using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 using BusinessObjects.ThirdParty.OMG.PortableServer;
@@ -94,6 +97,33 @@ namespace BusinessObjects.Enterprise.Tests.OcaIdl
 		}
 	}
 
+	// Answers PluginDistributionVer.getPluginInfosVer and the base getPluginInfo with what it was asked.
+	public class PluginDistributionServant : Servant, InvokeHandler
+	{
+		public override string[] _all_interfaces(POA poa, byte[] objectId)
+		{
+			return new string[] {PluginDistributionVerHelper.id()};
+		}
+
+		public OutputStream _invoke(string method, InputStream in_Renamed, ResponseHandler handler)
+		{
+			OutputStream out_Renamed;
+			if (method == "getPluginInfosVer")
+			{
+				string answer = in_Renamed.read_long() + "/" + Platform_TypeHelper.read(in_Renamed).value_Renamed() + "/" + Plugin_Cat_TypeHelper.read(in_Renamed).value_Renamed();
+				out_Renamed = handler.createReply();
+				SeqNamesHelper.write(out_Renamed, new string[] {answer, "CrystalEnterprise.Folder"});
+				return out_Renamed;
+			}
+			if (method != "getPluginInfo")
+				throw new BAD_OPERATION();
+			string plugin = in_Renamed.read_wstring();
+			out_Renamed = handler.createReply();
+			out_Renamed.write_wstring("<plugin name=\"" + plugin + "\"/>");
+			return out_Renamed;
+		}
+	}
+
 	[TestFixture]
 	public class OcaIdlCallTest
 	{
@@ -159,6 +189,13 @@ namespace BusinessObjects.Enterprise.Tests.OcaIdl
 			Assert.IsNotNull(store.put("a/b.rpt", 1234.0, frsName));
 			Assert.AreEqual("frs://Input/a/b.rpt", frsName.value_Renamed);
 			Assert.AreEqual(new object[] {"a/b.rpt", 1234.0}, new object[] {fs.name, fs.size});
+		}
+		[Test]
+		public void PluginDistributionVerOperationsTravel()
+		{
+			PluginDistributionVer dist = PluginDistributionVerHelper.narrow(orb.string_to_object(orb.object_to_string(new PluginDistributionServant()._this_object(orb))));
+			Assert.AreEqual(new string[] {"2/6/5", "CrystalEnterprise.Folder"}, dist.getPluginInfosVer(2, Platform.PLATFORM_INDEPENDENT, plugin_category.Meta));
+			Assert.AreEqual("<plugin name=\"CrystalEnterprise.Report\"/>", dist.getPluginInfo("CrystalEnterprise.Report"));
 		}
 	}
 }
