@@ -126,6 +126,26 @@ namespace BusinessObjects.Enterprise.Tests.Orb
 			Assert.AreEqual(new byte[] {5}, back.profiles[0].profile_data);
 		}
 
+		[Test]
+		public void UnionTravelsInAnAnyByItsDiscriminator()
+		{
+			TargetAddress t = new TargetAddress();
+			t.profile(new TaggedProfile(3, new byte[] {7, 7}));
+			OBOutputStream o = new OBOutputStream(new Buffer());
+			TargetAddressHelper.write(o, t);
+			Any a = orb.create_any();
+			a.read_value(o.create_input_stream(), TargetAddressHelper.type());
+
+			OBOutputStream m = new OBOutputStream(new Buffer());
+			m.write_any(a);                                 // the union's type code with its labels, then the profile branch
+			Any b = m.create_input_stream().read_any();
+			Assert.IsTrue(b.type().equivalent(TargetAddressHelper.type()));
+			TargetAddress back = TargetAddressHelper.read(b.create_input_stream());
+			Assert.AreEqual(1, back.discriminator());
+			Assert.AreEqual(3, back.profile().tag);
+			Assert.AreEqual(new byte[] {7, 7}, back.profile().profile_data);
+		}
+
 		// An IOR string with one IIOP 1.0 profile for 127.0.0.1:port.
 		internal static string iorString(string typeId, int port)
 		{
