@@ -346,7 +346,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			return tmp;
 		}
 		
-		private int unpackID(String name)
+		protected internal virtual int unpackID(String name)
 		{
 			char[] ids = name.ToCharArray();
 			char id = ids[0];

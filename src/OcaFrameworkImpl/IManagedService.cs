@@ -3,7 +3,7 @@ using System.Reflection;
 using BusinessObjects.Enterprise.Lib.Uri;
 namespace BusinessObjects.Enterprise.OcaFramework
 {
-	internal interface IManagedService
+	public interface IManagedService : IProxyHandler
 	{
 		string APS
 		{
@@ -21,6 +21,16 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get;
 		}
+		string ID
+		{
+			get;
+			set;
+		}
+		bool Dead
+		{
+			get;
+		}
+		void terminate(System.Exception e);
 		string getSvc();
 		ServerSpec getSvr();
 		object invoke(MethodInfo method, object[] args, IDictionary context);

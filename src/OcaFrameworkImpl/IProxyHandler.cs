@@ -5,8 +5,9 @@ using BusinessObjects.Enterprise.Lib.Uri;
 namespace BusinessObjects.Enterprise.OcaFramework
 {
 	/* Defines proxy handlers that cooperate with ServiceMgr. */
-	internal interface IProxyHandler
+	public interface IProxyHandler
 	{
+		object invoke(System.Reflection.MethodInfo method, object[] args, IDictionary context);
 	}
 	
 	public struct IProxyHandler_Fields

@@ -10,6 +10,18 @@ namespace BusinessObjects.Enterprise.OcaFramework
 	* we wouldn't need this interface. */
 	public  interface IServiceMgr
 	{
+		ORB ORB { get; }
+		IDirectory BootstrapDirectory { set; }
+		IDirectory Directory { set; }
+		string SSLCommandLineOptions { get; }
+		IManagedService getManagedService(string id, string svc, ServerSpec spec, string uri, string token, IHelperFactory narrower);
+		BusinessObjects.ThirdParty.OMG.CORBA.Object getUnmanagedService(string svc, ServerSpec spec, string uri);
+		ImplServ.OSCAFactory getOSCAFactory(string uri, ServerSpec spec);
+		string[] getServiceNames(ServerSpec spec, string uri, bool adminOnly);
+		void expireSession(string uri, ServerSpec spec);
+		void logoffSession(string uri, ServerSpec spec);
+		string[] getClusterMembers(ServerSpec spec);
+		void flushServer(ServerSpec spec);
 	}
 	
 	

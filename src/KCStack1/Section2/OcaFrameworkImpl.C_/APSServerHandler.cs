@@ -1,6 +1,6 @@
 using System;
 
-using IPropertyBag = BusinessObjects.Enterprise.Lib.Properties.IPropertyBag;
+using IPropertyBag = BusinessObjects.Enterprise.OcaFramework.IPropertyBag;
 using PropertyBag = BusinessObjects.Enterprise.Lib.Properties.PropertyBag;
 using IProperty = BusinessObjects.Enterprise.Properties.IProperty;
 using Set = BusinessObjects.Enterprise.Lib.Collections.Set;

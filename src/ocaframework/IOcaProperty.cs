@@ -1,0 +1,7 @@
+namespace BusinessObjects.Enterprise.OcaFramework
+{
+	/* Marks a property of a framework property bag. */
+	public interface IOcaProperty
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace BusinessObjects.Enterprise.OcaFramework
+{
+	/* Makes the server handler of a server kind named in servers.xml. */
+	public interface IServerHandlerFactory
+	{
+		IServerHandler makeHandler();
+	}
+}
