@@ -2,13 +2,10 @@ using System;
 using System.IO;
 using System.Collections.Specialized;
 using System.Text;
-using BusinessObjects.Enterprise.Lib.CommandLine.Attributes;
 using BusinessObjects.Enterprise.Lib.CommandLine;
 using BusinessObjects.Enterprise.Lib.Collections;
 using BusinessObjects.Enterprise.Lib.Properties;
-using BusinessObjects.Enterprise.Lib.Properties.Enums;
 using BusinessObjects.Enterprise.Lib.Tracing;
-using BusinessObjects.Enterprise.Lib.NLS;
 
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore;

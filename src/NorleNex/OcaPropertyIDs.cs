@@ -1,4 +1,3 @@
-using BusinessObjects.Enterprise.Lib.NLS;
 using BusinessObjects.Enterprise.Lib.Properties;
 
 namespace BusinessObjects.Enterprise.OcaFramework

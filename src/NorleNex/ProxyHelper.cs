@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 
-using BusinessObjects.Enterprise.Lib.NLS;
 using BusinessObjects.Enterprise.Lib.Tracing;
 
 namespace BusinessObjects.Enterprise.OcaFramework

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 
-using BusinessObjects.Enterprise.Lib.NLS;
 using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.Lib.Properties;
 using BusinessObjects.Enterprise.Lib.Collections;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using BusinessObjects.Enterprise.Lib.Tracing;
-using BusinessObjects.Enterprise.Lib.NLS;
 using BusinessObjects.Enterprise.Lib.Collections;
 
 

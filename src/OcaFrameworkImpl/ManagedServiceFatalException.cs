@@ -16,7 +16,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		}
 		private System.Exception m_cause;
 		
-		internal ManagedServiceFatalException(Exception cause)
+		internal ManagedServiceFatalException(System.Exception cause)
 		{
 			m_cause = cause;
 		}

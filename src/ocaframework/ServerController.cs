@@ -319,7 +319,7 @@ namespace BusinessObjects.Enterprise.OcaFramework {
           IServerHandler handler = (IServerHandler)handlers.Current;
           try {
             handler.manageCache();
-          } catch (Exception e) {
+          } catch (System.Exception e) {
             LOG.warn("manageCache(): unknown exception", e);
           }
         }
@@ -477,7 +477,7 @@ namespace BusinessObjects.Enterprise.OcaFramework {
           if (pinger != null) {
             pinger.PingEx(sessionIDs);
           }
-        } catch (Exception e) {
+        } catch (System.Exception e) {
           LOG.warn("ping(): when pinging, cms=" + cms, e);
         }
       }
@@ -544,7 +544,7 @@ namespace BusinessObjects.Enterprise.OcaFramework {
             } else {
               handler = m_defaultServerHandler;
             } //elem
-          } catch (Exception) {
+          } catch (System.Exception) {
             handler = m_defaultServerHandler;
           }
           m_handlers[kind] = handler;

@@ -318,7 +318,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				{
 					managed.validate();
 				}
-				catch(Exception e)
+				catch(System.Exception e)
 				{
 					LOG.warn("(newStatefulService:397): fail to validate server, spec:" + managed.getSvr(), e);
 					// verify status and throw a ServerDown exception if the server is down for real.
@@ -348,7 +348,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					// status not changed, re-use the managed object.
 					this.putService(managed);
 				}
-				catch(Exception suspect)
+				catch(System.Exception suspect)
 				{
 					this.handleConnectionError(spec, suspect);
 				}
@@ -359,7 +359,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			}
 		}
 
-		internal void handleConnectionError(ServerSpec spec, Exception e)
+		internal void handleConnectionError(ServerSpec spec, System.Exception e)
 		{
 			LOG.warn("(handleConnectionError:1): validation failed, spec:" + spec, e);
 			ArrayList keysToRemove = new ArrayList();
@@ -742,7 +742,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				validateStatelessService(service);
 				putService(originalSpec, service);
 			}
-			catch(Exception ex)
+			catch(System.Exception ex)
 			{
 				Remove(service);
 				if (ex is OCAFrameworkException)

@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
-using BusinessObjects.Enterprise.Common;
 using BusinessObjects.Enterprise.Lib;
 using BusinessObjects.Enterprise.Lib.Collections;
 using BusinessObjects.Enterprise.Lib.Properties;
 using BusinessObjects.Enterprise.Lib.Tracing;
-using BusinessObjects.Enterprise.Lib.Util;
 using GroupBase = BusinessObjects.Enterprise.Lib.Properties.PropertyBag;
 using BusinessObjects.Enterprise.sdk.ocaframework;
 namespace BusinessObjects.Enterprise.OcaFramework

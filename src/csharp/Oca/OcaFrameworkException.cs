@@ -5,41 +5,41 @@ namespace BusinessObjects.Enterprise.OcaFramework
 {
 	public class OCAFrameworkException : AbstractException
 	{
-		public OCAFrameworkException(String[] message, Exception cause) : base(message, cause)
+		public OCAFrameworkException(String[] message, System.Exception cause) : base(message, cause)
 		{
 		}
 		public class ServerErrorException : OCAFrameworkException
 		{
-			public ServerErrorException(String server, Exception e) : base(new String[]{server}, e)
+			public ServerErrorException(String server, System.Exception e) : base(new String[]{server}, e)
 			{
 			}
 		}
 		public class LogonFailoverException : OCAFrameworkException{
-			public LogonFailoverException(String server, Exception e) : base(new String[]{server}, e)
+			public LogonFailoverException(String server, System.Exception e) : base(new String[]{server}, e)
 			{
 			}
 		}
 		public class NotFoundInDirectoryException : OCAFrameworkException
 		{
-			public NotFoundInDirectoryException(String server, Exception e) : base(new String[]{server}, e)
+			public NotFoundInDirectoryException(String server, System.Exception e) : base(new String[]{server}, e)
 			{
 			}
 		}
 		public class InvalidCmsPortException : OCAFrameworkException
 		{
-			public InvalidCmsPortException(String server, Exception e) : base(new String[]{server}, e)
+			public InvalidCmsPortException(String server, System.Exception e) : base(new String[]{server}, e)
 			{
 			}
 		}
 		public class CmsSocketException : OCAFrameworkException
 		{
-			public CmsSocketException(String server, Exception e) : base(new String[]{server}, e)
+			public CmsSocketException(String server, System.Exception e) : base(new String[]{server}, e)
 			{
 			}
 		}
 		public class ServiceConnectionException : OCAFrameworkException
 		{
-			public ServiceConnectionException(String service, String server, String cms, String uri, Exception e) : 
+			public ServiceConnectionException(String service, String server, String cms, String uri, System.Exception e) : 
 			    base(new String[]{service, server, cms}, e)
 			{
 			}
@@ -50,7 +50,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		}
 		public class ServiceListingException : OCAFrameworkException
 		{
-			public ServiceListingException(String server, String cms, String uri, Exception e) : 
+			public ServiceListingException(String server, String cms, String uri, System.Exception e) : 
 			    base(new String[]{server, cms}, e)
 			{
 			}
@@ -70,21 +70,21 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		}
 		public class AllServersDownException : OCAFrameworkException
 		{
-			public AllServersDownException(String cms, String cluster, String kind, String criteria, Exception cause) : 
+			public AllServersDownException(String cms, String cluster, String kind, String criteria, System.Exception cause) : 
 			   base(new String[]{cms, cluster, kind,criteria}, cause)
 			{
 			}
 		}
 		public class CommunicationErrorException : OCAFrameworkException
 		{
-			public CommunicationErrorException(String server, Exception cause) : 
+			public CommunicationErrorException(String server, System.Exception cause) : 
 			   base(new String[]{server}, cause)
 			{
 			}
 		}
 		public class ServerGroupNotFoundException : OCAFrameworkException
 		{
-			public ServerGroupNotFoundException(String groupIDs, String server,  Exception cause) : 
+			public ServerGroupNotFoundException(String groupIDs, String server,  System.Exception cause) : 
 			   base(new String[]{groupIDs, server}, cause)
 			{
 			}
@@ -106,7 +106,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         }
 		public class SSLFileOpenError : OCAFrameworkException
 		{
-			public SSLFileOpenError(String filename, Exception ex) : 
+			public SSLFileOpenError(String filename, System.Exception ex) : 
 			   base(new String[]{filename,ex.Message}, ex)
 			{
 

@@ -33,7 +33,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		private IDictionary m_adminServiceMap;
 		private ManagedSessions m_managed;
 		private ReaderWriterLock m_rwlock;
-		private Object m_serializable;
+		private System.Object m_serializable;
 		private ServerController m_controller;
 		private OCIParameters m_ociParams;
 		
@@ -96,10 +96,10 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				m_ociParams = new OCIParameters(m_props);
 				m_orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init(args,m_props);
 			}
-			catch (Exception t)
+			catch (System.Exception t)
 			{
 				LOG.fatal("Failed to initiaize ORB, program terminates! This is most likely caused by the class path or class loader problem.", t);
-				throw new SystemException(t.Message);
+				throw new System.SystemException(t.Message);
 			}
 
 			if (m_ociParams.SSLClient || m_ociParams.SSLServer)
@@ -114,10 +114,10 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					LOG.fatal("(ServiceMgr:458): failed to initialize SSL. Error occured", ae);
 					throw ae;
 				}
-				catch (Exception t)
+				catch (System.Exception t)
 				{
 					LOG.fatal("(ServiceMgr:455): failed to initialize SSL", t);
-					throw new SystemException(t.Message);
+					throw new System.SystemException(t.Message);
 				}
 			}
 
@@ -483,7 +483,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			{
 				disconnected = orbobj._non_existent();
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				if (LOG.isInfoEnabled())
 				{
@@ -641,7 +641,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		#region Serializable support methods
 		public object writeReplace()
 		{
-			Object result = m_serializable;
+			System.Object result = m_serializable;
 			return result;
 		}
 		#endregion
