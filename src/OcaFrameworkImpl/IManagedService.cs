@@ -3,7 +3,7 @@ using System.Reflection;
 using BusinessObjects.Enterprise.Lib.Uri;
 namespace BusinessObjects.Enterprise.OcaFramework
 {
-	public interface IManagedService : IProxyHandler
+	internal interface IManagedService : IProxyHandler
 	{
 		string APS
 		{

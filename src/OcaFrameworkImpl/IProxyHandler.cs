@@ -5,7 +5,7 @@ using BusinessObjects.Enterprise.Lib.Uri;
 namespace BusinessObjects.Enterprise.OcaFramework
 {
 	/* Defines proxy handlers that cooperate with ServiceMgr. */
-	public interface IProxyHandler
+	internal interface IProxyHandler
 	{
 		object invoke(System.Reflection.MethodInfo method, object[] args, IDictionary context);
 	}

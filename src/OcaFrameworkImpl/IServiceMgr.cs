@@ -8,7 +8,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 {
 	/* This and underlying classes depend on the services provided. If these are pretty constant, then
 	* we wouldn't need this interface. */
-	public  interface IServiceMgr
+	internal interface IServiceMgr
 	{
 		ORB ORB { get; }
 		IDirectory BootstrapDirectory { set; }

@@ -985,7 +985,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 
 		#region _ObjectImplDerivedClassUtilityMembers
 
-		private static readonly string[] _ob_ids_ = {"IDL:img.galteto.com/ImplServ/OSCAFactory:3.1"};
+		private static readonly string[] _ob_ids_ = {"IDL:img.dalvetiasoftware.com/ImplServ/OSCAFactory:3.1"};
 
 		public override string[] _ids()
 		{

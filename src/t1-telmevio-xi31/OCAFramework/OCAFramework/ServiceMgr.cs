@@ -661,7 +661,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		/// <summary>
 		/// Gets the IServiceMgr singleton
 		/// </summary>
-		public static IServiceMgr ServiceMgr
+		internal static IServiceMgr ServiceMgr
 		{
 			get
 			{
