@@ -33,7 +33,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			
 			public virtual IBagUnpacker makeUnpacker()
 			{
-				IBagUnpacker repacker = new WireOb2Unpacker();
+				IBagUnpacker repacker = new WireOb3Unpacker();
 				return repacker;
 			}
 		}

@@ -121,7 +121,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 						else if (value_Renamed is System.String)
 						{
 							dataType = (int) DataType.E_STRING;
-							w.Write((string) value_Renamed);
+							xrl.Write((string) value_Renamed);
 						}
 						else if (value_Renamed is System.DateTime)
 						{

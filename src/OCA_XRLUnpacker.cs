@@ -44,14 +44,14 @@ namespace BusinessObjects.Enterprise.OcaFramework
         {
             get
             {
-                object result = new object();
+                object result = next();
                 return result;
             }
         }
 
         public bool MoveNext()
         {
-            bool result = true;
+            bool result = hasNext();
             return result;
         }
 

@@ -363,6 +363,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			while (iter.MoveNext())
 			{
 				entry = (IDictionaryEnumerator)iter.Current;
+				entry.MoveNext();
                 
 				if (!(entry.Key is int) || entry.Value == null)
 				{
