@@ -10,9 +10,6 @@ using BusinessObjects.Enterprise.Lib.Properties;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 
 using BusinessObjects.Enterprise.DataAccess.CrystalReports;
-using BusinessObjects.Enterprise.DataAccess.CrystalReports.Efg;
-using BusinessObjects.Enterprise.DataAccess.CrystalReports.Efg.InfoObjects;
-using BusinessObjects.Enterprise.DataAccess.CrystalReports.Efg.Parameters;
 
 namespace BusinessObjects.Enterprise.OcaFramework.UnitTest
 {
