@@ -52,7 +52,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				sm.ReleaseLock();
 			}
 
-			SupportClassSDK.Serialize(out_Renamed, l.ToArray());
+			BusinessObjects.Enterprise.Lib.SupportClassCELIB.Serialize(out_Renamed, l.ToArray());
 		}
 		
 		/// <summary>
