@@ -1,0 +1,10 @@
+// Loader of the client security plug-ins; SecurityMgr only creates it.
+namespace BusinessObjects.Enterprise.Security.Internal
+{
+	internal class PlugInLoader
+	{
+		internal PlugInLoader()
+		{
+		}
+	}
+}
