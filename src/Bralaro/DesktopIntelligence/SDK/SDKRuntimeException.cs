@@ -100,7 +100,7 @@ namespace BusinessObjects.Enterprise
             System.String res = GetType().FullName;
             res = res.Replace('.', '/');
 
-            index = res.LastIndexOf('$');
+            index = res.LastIndexOf('+');
             if (index >= 0)
             {
                 m_locID = res.Substring(index + 1);

@@ -5,7 +5,7 @@ using System.Configuration;
 using System.IO;
 using System.Security.Principal;
 using System.Xml;
-using BusinessObjects.Enterprise.Exception.SDKException;
+using static BusinessObjects.Enterprise.Exception.SDKException;
 using BusinessObjects.Enterprise.Internal.Caches;
 using BusinessObjects.Enterprise.Lib.Collections;
 using BusinessObjects.Enterprise.Lib.CommandLine;
@@ -14,6 +14,7 @@ using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.OcaFramework;
 using BusinessObjects.Enterprise.platform.Internal;
 using BusinessObjects.Enterprise.Security.Internal;
+using IPrincipal = System.Security.Principal.IPrincipal;
 
 
 

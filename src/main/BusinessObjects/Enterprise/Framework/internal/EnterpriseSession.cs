@@ -7,7 +7,6 @@ using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.OccaManager.Internal;
 using BusinessObjects.Enterprise.Plugin;
-using BusinessObjects.Enterprise.Props;
 using BusinessObjects.Enterprise.OcaFramework;
 using BusinessObjects.Enterprise.Security;
 using BusinessObjects.Enterprise.Security.Internal;
@@ -15,11 +14,9 @@ using BusinessObjects.Enterprise.Infostore.Internal;
 using BusinessObjects.Enterprise.Infostore;
 using BusinessObjects.Enterprise.Properties;
 using BusinessObjects.Enterprise.Properties.Internal;
-using BusinessObjects.Enterprise.Infostore.QueryLangauge;
 using BusinessObjects.Enterprise.Lib.Collections;
 using BusinessObjects.Enterprise.OccaManager;
 using BusinessObjects.Enterprise.Lib.Properties;
-using BusinessObjects.Enterprise.Exception.MsilUtils;
 
 
 /**

@@ -4,23 +4,15 @@ using log4net;
 
 using BusinessObjects.Enterprise;
 using BusinessObjects.Enterprise.Plugin;
-using BusinessObjects.Enterprise.CORBA;
-using BusinessObjects.Enterprise.Exceptions;
-using BusinessObjects.Enterprise.Configuration;
-using BusinessObjects.Enterprise.Plugins;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
-using BusinessObjects.Enterprise.OcaFramework.Oca.Dcs;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution;
 using BusinessObjects.Enterprise.Lib;
-using BusinessObjects.Enterprise.Lib.Exceptions;
 using BusinessObjects.Enterprise.Lib.Properties;
 
-using BusinessObjects.Enterprise.Internal.Infostore;
 using BusinessObjects.Enterprise.Properties.Internal;
 using BusinessObjects.Enterprise.Infostore;
 using BusinessObjects.Enterprise.Infostore.Internal;
 
-using com.businessobjects.nimbus.OcaFramework.Utility;
 
 namespace BusinessObjects.Enterprise.Plugin.Internal {
     internal class PluginSecurityInfo: IPluginSecurityInfo, IInternalPluginSecurityInfo {

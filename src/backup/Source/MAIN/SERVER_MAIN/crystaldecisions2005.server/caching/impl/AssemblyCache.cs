@@ -34,9 +34,11 @@ namespace BusinessObjects.Enterprise.Internal.Caches
 								+ BusinessObjects.Enterprise.Constants.AsssemblyConstants.StrongNameSuffix;
 							assemblyHelper.CachedAssembly = Assembly.Load(FullyQualifiedAssemblyName);
 						}
-						catch (Exception e)
+						catch (System.Exception e)
 						{
 							LOG.info("Unable to load " + assemblyName + "(" + e.GetType() + ":" + e + ")");
+							// the SDK ships these resources and factories in its own assembly
+							assemblyHelper.CachedAssembly = typeof(AssemblyCache).Assembly;
 						}
 						_cacheMap[assemblyName] = assemblyHelper;
 					}

@@ -8,7 +8,6 @@ using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.OcaFramework;
 using BusinessObjects.Enterprise.Lib.Collections;
-using BusinessObjects.Enterprise.Lib.Events;
 using BusinessObjects.Enterprise.Lib.Properties;
 using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.Lib.Uri;
