@@ -8,7 +8,6 @@ using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.Admin;
 using BusinessObjects.Enterprise;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Admin;
-using P = BusinessObjects.Enterprise.Properties.PropertyIDs;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.Lib.Properties;
 using BusinessObjects.Enterprise.OcaFramework;

@@ -6,7 +6,6 @@ using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.Admin;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Admin;
-using P = BusinessObjects.Enterprise.Properties.PropertyIDs;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.Infostore;
 

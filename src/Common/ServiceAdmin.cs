@@ -8,7 +8,6 @@ using BusinessObjects.Enterprise.Lib.Properties;
 using BusinessObjects.Enterprise.OcaFramework;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.Properties.Internal;
-using P = BusinessObjects.Enterprise.Properties.PropertyIDs;
 using CR = BusinessObjects.Enterprise.OcaFramework.Oca; 
 
 

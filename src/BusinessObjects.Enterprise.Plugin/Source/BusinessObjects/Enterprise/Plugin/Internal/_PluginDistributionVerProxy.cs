@@ -7,6 +7,8 @@ using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 using Object = BusinessObjects.ThirdParty.OMG.CORBA.Object;
+using PluginDistributionPackage = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage;
+using PluginDistributionExPackage = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage;
 
 namespace BusinessObjects.Enterprise.Plugin.Internal {
 
@@ -101,7 +103,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_CREATE_REQUEST_CJCC, parameters, m_context);
             return (Request)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -112,7 +114,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_CREATE_REQUEST_CJCCCC, parameters, m_context);
             return (Request)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -122,7 +124,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_DUPLICATE, null, m_context);
             return (Object)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -132,7 +134,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_GET_DOMAIN_MANAGERS, null, m_context);
             return (DomainManager[])result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -142,7 +144,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_GET_INTERFACE_DEF, null, m_context);
             return (Object)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -153,7 +155,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_GET_POLICY_I, parameters, m_context);
             return (Policy)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -164,7 +166,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_HASH_I, parameters, m_context);
             return (int)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -175,7 +177,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_IS_A_J, parameters, m_context);
             return (bool)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -186,7 +188,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_IS_EQUIVALENT_C, parameters, m_context);
             return (bool)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -196,7 +198,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_NON_EXISTENT, null, m_context);
             return (bool)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -205,7 +207,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         
         try {
             object result = m_handler.invoke(_RELEASE, null, m_context);
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -216,7 +218,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_REQUEST_J, parameters, m_context);
             return (Request)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -227,7 +229,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         try {
             object result = m_handler.invoke(_SET_POLICY_OVERRIDE_CC, parameters, m_context);
             return (Object)result;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -240,7 +242,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (bool)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -253,7 +255,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (bool)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -266,7 +268,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (bool)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -279,7 +281,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (bool)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -292,7 +294,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (bool)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -305,7 +307,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (bool)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -314,7 +316,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
         
         try {
             object result = m_handler.invoke(FREE, null, m_context);
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -327,7 +329,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (string)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -340,7 +342,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (string)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -353,7 +355,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (string)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -366,7 +368,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (string)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -379,7 +381,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (string)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -392,7 +394,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (string)result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -405,7 +407,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (String[])result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -418,7 +420,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (String[])result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }
@@ -431,7 +433,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
             return (String[])result;
         } catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
         throw e;
-        } catch (Exception e) {
+        } catch (System.Exception e) {
             throw (System.SystemException)e;
         }
     }

@@ -5,6 +5,7 @@ using BusinessObjects.Enterprise.OcaFramework;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution;
 using BusinessObjects.ThirdParty.OMG.CORBA;
+using PluginDistributionPackage = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage;
 
 namespace BusinessObjects.Enterprise.Plugin.Internal
 {
