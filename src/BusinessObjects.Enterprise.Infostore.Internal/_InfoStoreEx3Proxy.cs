@@ -10,7 +10,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
   [Serializable]
   internal class _InfoStoreEx3Proxy :
-      InfoStoreEx3Operations, InfoStoreEx2, InfoStoreEx2Operations, InfoStoreEx, InfoStoreExOperations, InfoStore, InfoStoreOperations, Object, IDLEntity {
+      InfoStoreEx3Operations, InfoStoreEx2, InfoStoreEx2Operations, InfoStoreEx, InfoStoreExOperations, BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStore, InfoStoreOperations, Object, IDLEntity {
     private static readonly MethodInfo _CREATE_REQUEST_CJCCCC = ProxyHelper.method(typeof(Object), "_create_request", new Type[] {typeof(Context), typeof(string), typeof(NVList), typeof(NamedValue), typeof(ExceptionList), typeof(ContextList)});
     private static readonly MethodInfo _CREATE_REQUEST_CJCC = ProxyHelper.method(typeof(Object), "_create_request", new Type[] {typeof(Context), typeof(string), typeof(NVList), typeof(NamedValue)});
     private static readonly MethodInfo _DUPLICATE = ProxyHelper.method(typeof(Object), "_duplicate", null);

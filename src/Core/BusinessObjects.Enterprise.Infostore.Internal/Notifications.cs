@@ -1,11 +1,6 @@
 using BusinessObjects.Enterprise.Lib.Properties;
-using BusinessObjects.Enterprise.Common;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.Properties.Internal;
-using BusinessObjects.Enterprise.Services.Internal;
-using BusinessObjects.Enterprise.Services.Internal.Clients;
-using CrystalDecisions.Crystal53.Common;
-using CrystalDecisions.Enterprise;
 using BusinessObjects.Enterprise.Properties;
 namespace BusinessObjects.Enterprise.Infostore.Internal
 {

@@ -4,18 +4,10 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Runtime.Remoting;
 using BusinessObjects.Enterprise;
-using BusinessObjects.Enterprise.Common;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.Lib.Exception;
 using BusinessObjects.Enterprise.Properties.Internal;
 using BusinessObjects.Enterprise.Security.Internal;
-using BusinessObjects.Enterprise.Security.RightIDs;
-using BusinessObjects.Enterprise.Security.RoleIDs;
-using BusinessObjects.Enterprise.Services.Internal;
-using BusinessObjects.Enterprise.Services.Internal.Clients;
-using BusinessObjects.Enterprise.Common.ThinSDK;
-using SIError = BusinessObjects.Enterprise.Lib.Exception.SIError;
-using SIStringId = BusinessObjects.Enterprise.Lib.Exception.SIStringId;
 
 namespace BusinessObjects.Enterprise.Infostore.Internal
 {

@@ -4,9 +4,7 @@ using System.IO;
 using System.Text;
 using BusinessObjects.Enterprise;
 using BusinessObjects.Enterprise.Exception;
-using BusinessObjects.Enterprise.Internal.Error;
 using BusinessObjects.Enterprise.Internal;
-using BusinessObjects.Enterprise.Internal.Meta;
 using BusinessObjects.Enterprise.Lib;
 using BusinessObjects.Enterprise.Lib.Collections;
 using BusinessObjects.Enterprise.Lib.Encryption;
@@ -21,16 +19,9 @@ using BusinessObjects.Enterprise.Plugin.Internal;
 using BusinessObjects.Enterprise.Properties;
 using BusinessObjects.Enterprise.Properties.Internal;
 using BusinessObjects.Enterprise.Security.Internal;
-using InFoStoreUtility = BusinessObjects.Enterprise.Infostore.Utility;
-using CoreBase = BusinessObjects.Enterprise.Infostore.Core;
-using InField = BusinessObjects.Enterprise.Infostore.Internal.Field;
 using PropIds = BusinessObjects.Enterprise.Properties.Internal.PropertyIds;
-using BusinessObjects.Enterprise.Lib.Log4Net.Layout.Pattern;
 
-using System.Windows.Forms;
 
-using BusinessObjects.Enterprise.Properties.Internal.Meta;
-using BusinessObjects.Enterprise.Internal.Meta.Metadata;
 using System.ComponentModel;
 using System.Reflection;
 
@@ -844,7 +835,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				}
 				
 			}
-			public virtual void propertyChange(Property p)
+			public void propertyChange(Property p)
 			{
 				// mark as updated
 				Enclosing_Instance.setFlag(IPersistInfoObjectFields.Flags.UPDATE_OBJECT);
@@ -886,7 +877,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				}
 				
 			}
-            public virtual void  propertyChange(Property changed)
+            public void  propertyChange(Property changed)
 			{
 				// after a file has been committed, we have remove
 				// the change listener and add the SI_FILES back to the bag

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using BusinessObjects.Enterprise;
-using BusinessObjects.Enterprise.Common;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.FileRepository.Internal;
 using BusinessObjects.Enterprise.Lib.Exception;
@@ -10,9 +9,6 @@ using BusinessObjects.Enterprise.Lib.Uri;
 using BusinessObjects.Enterprise.Properties;
 using BusinessObjects.Enterprise.Properties.Internal;
 using BusinessObjects.Enterprise.Security.Internal;
-using BusinessObjects.Enterprise.Services.Internal.Clients;
-using CrystalDecisions.Enterprise;
-using SIError = BusinessObjects.Enterprise.Lib.Exception.SIError;
 using SystemException = System.Exception;
 
 namespace BusinessObjects.Enterprise.Infostore.Internal

@@ -1,14 +1,9 @@
 using System;
 using System.IO;
 using BusinessObjects.Enterprise;
-using BusinessObjects.Enterprise.Common;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.FileRepository.Internal;
 using BusinessObjects.Enterprise.Properties;
-using BusinessObjects.Enterprise.Services.Internal;
-using BusinessObjects.Enterprise.Services.Internal.Clients;
-using CrystalDecisions.Enterprise;
-using SIError = CrystalDecisions.Enterprise.SIError;
 using SystemException = System.Exception;
 
 namespace BusinessObjects.Enterprise.Infostore.Internal

@@ -1,6 +1,5 @@
 using System;
 using BusinessObjects.Enterprise;
-using BusinessObjects.Enterprise.Common;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.FileRepository.Internal;
 using BusinessObjects.Enterprise.Lib.Exception;
@@ -8,10 +7,6 @@ using BusinessObjects.Enterprise.Lib.IO;
 using BusinessObjects.Enterprise.Lib.Uri;
 using BusinessObjects.Enterprise.Properties;
 using BusinessObjects.Enterprise.Properties.Internal;
-using BusinessObjects.Enterprise.Services.Internal;
-using BusinessObjects.Enterprise.Services.Internal.Clients;
-using CrystalDecisions.AppServer.InfostoreAdmin;
-using CrystalDecisions.Enterprise;
 using BusinessObjects.Enterprise.Security.Internal;
 
 namespace BusinessObjects.Enterprise.Infostore.Internal

@@ -1,7 +1,5 @@
 using BusinessObjects.Enterprise;
 using BusinessObjects.Enterprise.Exception;
-using BusinessObjects.Enterprise.Lib.Common.Internal;
-using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.Command;
 using BusinessObjects.Enterprise.Properties;
 using BusinessObjects.Enterprise.Security.Internal;
 

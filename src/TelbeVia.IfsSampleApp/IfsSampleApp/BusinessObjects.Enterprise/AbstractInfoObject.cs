@@ -3,9 +3,6 @@ using BusinessObjects.Enterprise;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore;
-using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.Command;
-using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.helpers;
-using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.helpers.query.metadata;
 using BusinessObjects.Enterprise.Security.Internal;
 
 namespace BusinessObjects.Enterprise.Infostore.Internal

@@ -1,6 +1,5 @@
 namespace BusinessObjects.Enterprise.Infostore.Internal {
     using BusinessObjects.Enterprise.Infostore;
-    using BusinessObjects.Enterprise.Infostore.Schedule;
     using BusinessObjects.Enterprise.Lib;
 
     /// <summary>

@@ -9,7 +9,7 @@ using BusinessObjects.Enterprise.Properties;
 using BusinessObjects.Enterprise.Plugin;
 using BusinessObjects.Enterprise.Properties.Internal;
 using BusinessObjects.Enterprise.Security.Internal;
-using CopyModes = BusinessObjects.Enterprise.Infostore.Internal.IInfoObjectsFields.CopyModes;
+using CopyModes = BusinessObjects.Enterprise.Infostore.IInfoObjectsFields.CopyModes;
 
 namespace BusinessObjects.Enterprise.Infostore.Internal
 {

@@ -1,7 +1,7 @@
 using System;
 using PropertyBag = BusinessObjects.Enterprise.Lib.Properties.PropertyBag;
 using PropertyIds = BusinessObjects.Enterprise.Properties.Internal.PropertyIds;
-using SDKRuntimeException = BusinessObjects.Enterprise.Exception.Internal.SDKRuntimeException;
+using SDKRuntimeException = BusinessObjects.Enterprise.SDKRuntimeException;
 namespace BusinessObjects.Enterprise.Infostore.Internal
 {
 	internal class Destinations : BusinessObjects.Enterprise.Properties.Internal.AbstractSDKList, IDestinations

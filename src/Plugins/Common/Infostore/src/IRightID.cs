@@ -39,8 +39,9 @@ namespace BusinessObjects.Enterprise.Infostore
 		public static readonly IRightID[] ALL_LIMITS = new IRightID[0];
 	}
 
-	public interface IObjectPrincipals : System.Collections.IEnumerable
+	public interface IObjectPrincipals
 	{
+		System.Collections.IEnumerator iterator();
 		IObjectPrincipal add(int id);
 		IObjectPrincipal get_Renamed(int id);
 		void remove(int id);

@@ -2,7 +2,6 @@ using System.Collections;
 using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using log4net;
-using BusinessObjects.Enterprise.OcaFramework.Oca_wrapper_exceptions;
 
 namespace BusinessObjects.Enterprise.Infostore
 {

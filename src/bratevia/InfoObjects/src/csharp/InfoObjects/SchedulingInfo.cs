@@ -4,10 +4,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
     using System.Globalization;
     using BusinessObjects.CELIB.Conversion;
     using BusinessObjects.Enterprise.Internal;
-    using BusinessObjects.Enterprise.Internal.Messaging.ConfigService;
     using BusinessObjects.Enterprise.Lib;
     using BusinessObjects.Enterprise.Lib.Collections;
-    using BusinessObjects.Enterprise.Lib.InProcess.MessageBrokerService;
     using BusinessObjects.Enterprise.Lib.Properties;
     using BusinessObjects.Enterprise.Lib.Tracing;
     using BusinessObjects.Enterprise.Properties;

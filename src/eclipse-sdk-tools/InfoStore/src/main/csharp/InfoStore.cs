@@ -381,7 +381,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				session.LogonToken, s_helperFactory);
 			LOG.assertNotNull(m_handler, "m_handler");
 
-            m_stub = new _InfoStoreEx3Proxy(m_handler);
+            m_stub = new _InfoStoreEx3Proxy((BusinessObjects.Enterprise.OcaFramework.IProxyHandler) m_handler);
 
             m_pluginMgr = (IPluginMgr) OCCAMgrFactory.OCCAMgr.getOCCAFactory("PluginDistribution").MakeOcca(svr, session);
 			LOG.assertNotNull(m_pluginMgr, "m_pluginMgr");

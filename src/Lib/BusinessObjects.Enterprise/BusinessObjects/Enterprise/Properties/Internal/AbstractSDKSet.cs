@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 
-using BusinessObjects.Enterprise.Exception.SDKException;
-using BusinessObjects.Enterprise.Lib.Localization;
+using static BusinessObjects.Enterprise.Exception.SDKException;
 using BusinessObjects.Enterprise.Lib.Properties;
-using BusinessObjects.Enterprise.Lib.Properties.Mapping;
 using BusinessObjects.Enterprise.Lib.Collections;
 
 namespace BusinessObjects.Enterprise.Properties.Internal

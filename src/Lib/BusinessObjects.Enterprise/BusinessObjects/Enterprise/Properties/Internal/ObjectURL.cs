@@ -1,6 +1,6 @@
 using System;
 
-using BusinessObjects.Enterprise.Exception.SDKException;
+using static BusinessObjects.Enterprise.Exception.SDKException;
 using BusinessObjects.Enterprise.Lib.Uri;
 using BusinessObjects.Enterprise.Lib.Exception;
 using BusinessObjects.Enterprise.Lib.Properties;

@@ -6,7 +6,7 @@ using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.Lib.Collections;
 using BusinessObjects.Enterprise.Lib.Exception;
 using BusinessObjects.Enterprise.Lib.Properties;
-using BusinessObjects.Enterprise.Lib.SupportClassCELIB;
+using static BusinessObjects.Enterprise.Lib.SupportClassCELIB;
 using BusinessObjects.Enterprise.Lib.Tracing;
 using BusinessObjects.Enterprise.Lib.Uri;
 using BusinessObjects.Enterprise.Properties;
