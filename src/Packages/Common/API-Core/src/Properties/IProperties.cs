@@ -6,7 +6,7 @@ namespace BusinessObjects.Enterprise.Properties
 		int Count {get;}
 		IProperty this[object id] {get;set;}
 		IProperty GetProperty(object id);
-		IProperty Add(object id, object value, PropertyFlags flags);
+		IProperty Add(object id, object value, Internal.PropertyFlags flags);
 		void SetProperty(object id, object value);
 		object Remove(object id);
 	}
@@ -17,9 +17,12 @@ namespace BusinessObjects.Enterprise.Properties
 		object Value {get;set;}
 		bool Boolean {get;}
 		bool IsContainer {get;}
-		PropertyFlags Flags {get;set;}
+		Internal.PropertyFlags Flags {get;set;}
 	}
+}
 
+namespace BusinessObjects.Enterprise.Properties.Internal
+{
 	/// <summary>Property flags (the values of Lib.Properties.Property's flag constants).</summary>
 	public enum PropertyFlags
 	{

@@ -491,7 +491,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 if (this.Properties.GetProperty(PropertyIds.SI_MULTIPASS) == null)
                 {
-                    this.Properties.Add(PropertyIds.SI_MULTIPASS, null, PropertyFlags.Bag);
+                    this.Properties.Add(PropertyIds.SI_MULTIPASS, null, BusinessObjects.Enterprise.Properties.Internal.PropertyFlags.Bag);
                 }
                 Set result = new ObjectRelatives();
                 ((ObjectRelatives)result).initialize(PropertyIds.SI_MULTIPASS, this.Properties, true,
