@@ -8,7 +8,7 @@ using SystemException = System.Exception;
 
 namespace BusinessObjects.Enterprise.Infostore.Internal
 {
-	public class LocalStreamingUploadFile:IStreamingUploadFile
+	public class LocalStreamingUploadFile:IStreamingUploadFile, IFile
 	{
 		public string Name
 		{
