@@ -11,6 +11,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
     using BusinessObjects.Enterprise.Properties;
     using BusinessObjects.Enterprise.Properties.Internal;
     using BusinessObjects.Enterprise.Security.Internal;
+    using DayOfWeek = BusinessObjects.Enterprise.Infostore.DayOfWeek;
 
     public class SchedulingInfo : SDKPropertyBag, ISchedulingInfo
     {
@@ -466,7 +467,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                     container = addItem(PropertyIds.SI_NOTIFICATION, null, 134217728).PropertyBag;
                     throw new SystemException();
                 }
-                notifications.update(container, this);
+                notifications.update((IProperties) container, this);
                 INotifications result = notifications;
                 return (result);
             }
@@ -745,8 +746,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                     (DayOfMonth)(Int16)lastDay.Day,
                     (MonthOfYear)(Int16)lastDay.Month,
                     lastDay.Year,
-                    DayOfWeek.Any,
-                    WeekOfMonth.Any);
+                    DayOfWeek.All,
+                    WeekOfMonth.All);
                 seed = seed.AddMonths(1);
             }
             if (LOG.isDebugEnabled())

@@ -478,7 +478,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
                 if (hasTranslation) {
                     throw new System.SystemException();
                 }
-                r = System.String.Format(message, new System.Object[] {resourceId, concatenateStrings(substStrings.ToArray())});
+                r = System.String.Format(message, new System.Object[] {resourceId, concatenateStrings((System.Object[]) substStrings.ToArray())});
             } else {
                 if (hasTranslation) {
                     r = System.String.Format(message, new System.Object[] {value_Renamed.ToString()});

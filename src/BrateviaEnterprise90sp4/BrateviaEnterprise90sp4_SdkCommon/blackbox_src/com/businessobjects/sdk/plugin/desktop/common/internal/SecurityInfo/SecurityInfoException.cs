@@ -33,7 +33,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 			
             SecurityInfo obj = (SecurityInfo)securityInfo;
             if(!obj.checkPluginRight(rightID)) {
-                throw new NoRightException(rightID, obj.InfoObject.ID,obj.InfoObject.Title);
+                throw new Internal.NoRightException(rightID, obj.InfoObject.ID,obj.InfoObject.Title);
             }
         }
 
@@ -61,10 +61,10 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             for (int i = 0; i < rightsArray.Length; i++) {
                 IRightID right = rightsArray[i];
                 if (right.ID == rightID) {
-                    throw new NoRightException(rightID, iObject.ID, iObject.Title);
+                    throw new Internal.NoRightException(rightID, iObject.ID, iObject.Title);
                 }
             }
-            throw new NoRightException(rightID, iObject.ID, iObject.Title);
+            throw new Internal.NoRightException(rightID, iObject.ID, iObject.Title);
         }
     }
 
