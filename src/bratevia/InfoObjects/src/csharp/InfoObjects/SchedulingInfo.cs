@@ -329,7 +329,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 BusinessObjects.Enterprise.Lib.Properties.PropertyBag container = GetPropertyBag(RUN_ON_TEMPLATE);
                 if (container == null)
                 {
-                    container = addItem(RUN_ON_TEMPLATE, null, 134217728).getContainer();
+                    container = addItem(RUN_ON_TEMPLATE, null, 134217728).PropertyBag;
                 }
                 ICalendarRunDays result = new CalendarRunDays(container);
                 return result;
