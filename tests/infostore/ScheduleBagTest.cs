@@ -1,4 +1,4 @@
-// Offline rules of the schedule bag: calendar days as SI_TEMPLATE_DAYn bags in the enterprise encoding, server group choice.
+// Offline rules of the schedule bag: calendar days as SI_TEMPLATE_DAY1.. bags in the enterprise encoding, server group choice.
 using System;
 using BusinessObjects.Enterprise.Infostore.Internal;
 using BusinessObjects.Enterprise.Lib.Properties;
@@ -18,7 +18,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 
 			PropertyBag template = info.GetPropertyBag(PropertyIds.SI_RUN_ON_TEMPLATE);
 			Assert.AreEqual(1, template.GetInt(PropertyIds.SI_NUM_TEMPLATE_DAYS));
-			PropertyBag day = template.GetPropertyBag(PropertyIds.SI_TEMPLATE_DAY0);
+			PropertyBag day = template.GetPropertyBag(PropertyIds.SI_TEMPLATE_DAY0 + 1);
 			Assert.AreEqual(1, day.GetInt(PropertyIds.SI_DATES_START_DAY));
 			Assert.AreEqual(7, day.GetInt(PropertyIds.SI_DATES_END_DAY));
 			Assert.AreEqual(3, day.GetInt(PropertyIds.SI_DATES_START_MONTH));
