@@ -4,15 +4,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
     using System.Globalization;
     using BusinessObjects.CELIB.Conversion;
     using BusinessObjects.Enterprise.Internal;
-    using BusinessObjects.Enterprise.Internal.Messaging.ConfigService;
     using BusinessObjects.Enterprise.Lib;
     using BusinessObjects.Enterprise.Lib.Collections;
-    using BusinessObjects.Enterprise.Lib.InProcess.MessageBrokerService;
     using BusinessObjects.Enterprise.Lib.Properties;
     using BusinessObjects.Enterprise.Lib.Tracing;
     using BusinessObjects.Enterprise.Properties;
     using BusinessObjects.Enterprise.Properties.Internal;
     using BusinessObjects.Enterprise.Security.Internal;
+    using DayOfWeek = BusinessObjects.Enterprise.Infostore.DayOfWeek;
 
     public class SchedulingInfo : SDKPropertyBag, ISchedulingInfo
     {
@@ -330,7 +329,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 BusinessObjects.Enterprise.Lib.Properties.PropertyBag container = GetPropertyBag(RUN_ON_TEMPLATE);
                 if (container == null)
                 {
-                    container = addItem(RUN_ON_TEMPLATE, null, 134217728).getContainer();
+                    container = addItem(RUN_ON_TEMPLATE, null, 134217728).PropertyBag;
                 }
                 ICalendarRunDays result = new CalendarRunDays(container);
                 return result;
@@ -468,7 +467,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                     container = addItem(PropertyIds.SI_NOTIFICATION, null, 134217728).PropertyBag;
                     throw new SystemException();
                 }
-                notifications.update(container, this);
+                notifications.update((IProperties) container, this);
                 INotifications result = notifications;
                 return (result);
             }
@@ -493,7 +492,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 if (this.Properties.GetProperty(PropertyIds.SI_MULTIPASS) == null)
                 {
-                    this.Properties.Add(PropertyIds.SI_MULTIPASS, null, PropertyFlags.Bag);
+                    this.Properties.Add(PropertyIds.SI_MULTIPASS, null, BusinessObjects.Enterprise.Properties.Internal.PropertyFlags.Bag);
                 }
                 Set result = new ObjectRelatives();
                 ((ObjectRelatives)result).initialize(PropertyIds.SI_MULTIPASS, this.Properties, true,
@@ -747,8 +746,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                     (DayOfMonth)(Int16)lastDay.Day,
                     (MonthOfYear)(Int16)lastDay.Month,
                     lastDay.Year,
-                    DayOfWeek.Any,
-                    WeekOfMonth.Any);
+                    DayOfWeek.All,
+                    WeekOfMonth.All);
                 seed = seed.AddMonths(1);
             }
             if (LOG.isDebugEnabled())
