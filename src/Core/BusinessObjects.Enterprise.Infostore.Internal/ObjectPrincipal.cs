@@ -92,6 +92,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
+				if (m_role == null)
+					m_role = BusinessObjects.Enterprise.Infostore.Internal.Role.getRoleForRights(m_knownRoles, m_principalOnParent ? m_rightsOnParent : m_rights, m_effectiveRights, m_principalOnParent);
 				IRole temp_ceRole = m_role;
 				return temp_ceRole;
 			}

@@ -9,7 +9,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
     internal class ObjectPrincipals:IObjectPrincipals
 	{
-		private int m_type = 0;
+		private int m_type = (int) ISecurityInfoFields.CeRightModes.ALL; // loadRights always loads all rights
 		private const int PRINCIPAL_COMMIT_LIMIT = 100;
 		private System.Collections.IDictionary m_principals;
 		private System.Collections.IDictionary m_removed;

@@ -36,7 +36,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
 		public IRightID[] toArray()
 		{
-			return (IRightID[]) m_limits.ToArray();
+			return (IRightID[]) m_limits.ToArray(typeof(IRightID));
 		}
 	}
 }

@@ -73,7 +73,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
                     addToResult(knownRights, unaddedSystemRights);
 
-                    m_knownRights = (IRightID[])knownRights.ToArray();
+                    m_knownRights = (IRightID[])knownRights.ToArray(typeof(IRightID));
                 }
                 return m_knownRights;
             }
@@ -101,7 +101,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                         }
                     }
                     addToResult(knownLimits, unaddedSystemLimits);
-                    m_knownLimits = (IRightID[])knownLimits.ToArray();
+                    m_knownLimits = (IRightID[])knownLimits.ToArray(typeof(IRightID));
                 }
                 return m_knownLimits;
             }
@@ -142,7 +142,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                             }
                             addToResult(knownRights, unaddedSystemRights);
                             IPersistRole persistRole = (IPersistRole)sdkRole;
-                            persistRole.addPluginRights((IRightID[])knownRights.ToArray());
+                            persistRole.addPluginRights((IRightID[])knownRights.ToArray(typeof(IRightID)));
                         }
                     }
                 }
