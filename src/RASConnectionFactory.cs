@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Globalization;
 using BusinessObjects.Enterprise.Tracing.Internal;
-using BusinessObjects.Enterprise.Ras21.Utility.Internal;
 using BusinessObjects.Enterprise.Ras21.Serialization;
 using BusinessObjects.Enterprise.Ras21.Serialization.WireOb;
 using BusinessObjects.Enterprise.Security.Internal;

@@ -70,8 +70,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual string getLogicalName() {
@@ -82,8 +82,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual string getRootPath() {
@@ -94,8 +94,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual float getSchema() {
@@ -106,8 +106,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual string getTempPath() {
@@ -118,8 +118,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual string getVersion() {
@@ -130,8 +130,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 
@@ -149,8 +149,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_CREATE_REQUEST_CJCC, _p, m_context);
 				return (Request)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Request _create_request(Context p0, string p1, NVList p2, NamedValue p3, ExceptionList p4, ContextList p5) {
@@ -159,8 +159,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_CREATE_REQUEST_CJCCCC, _p, m_context);
 				return (Request)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Object _duplicate() {
@@ -168,8 +168,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_DUPLICATE, null, m_context);
 				return (Object)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual DomainManager[] _get_domain_managers() {
@@ -177,8 +177,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_GET_DOMAIN_MANAGERS, null, m_context);
 				return (DomainManager[])ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Object _get_interface_def() {
@@ -186,8 +186,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_GET_INTERFACE_DEF, null, m_context);
 				return (Object)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Policy _get_policy(int p0) {
@@ -196,8 +196,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_GET_POLICY_I, _p, m_context);
 				return (Policy)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual int _hash(int p0) {
@@ -206,8 +206,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_HASH_I, _p, m_context);
 				return (int)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual bool _is_a(string p0) {
@@ -216,8 +216,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_IS_A_J, _p, m_context);
 				return (bool)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual bool _is_equivalent(Object p0) {
@@ -226,8 +226,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_IS_EQUIVALENT_C, _p, m_context);
 				return (bool)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual bool _non_existent() {
@@ -235,16 +235,16 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_NON_EXISTENT, null, m_context);
 				return (bool)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void _release() {
 			try {
 				object ret = m_handler.invoke(_RELEASE, null, m_context);
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Request _request(string p0) {
@@ -253,8 +253,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_REQUEST_J, _p, m_context);
 				return (Request)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Object _set_policy_override(Policy[] p0, SetOverrideType p1) {
@@ -263,8 +263,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				object ret = m_handler.invoke(_SET_POLICY_OVERRIDE_CC, _p, m_context);
 				return (Object)ret;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Int64sWire bytes() {
@@ -275,8 +275,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual FileSeqWriter checkout(string p0, double p1) {
@@ -288,8 +288,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void copy(string p0, string p1, bool p2) {
@@ -300,8 +300,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual int counts() {
@@ -312,8 +312,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void diskUsageInfo(DoubleHolder p0, DoubleHolder p1, DoubleHolder p2) {
@@ -324,8 +324,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual bool exists(string p0) {
@@ -337,16 +337,16 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void free() {
 			try {
 				object ret = m_handler.invoke(FREE, null, m_context);
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void freeLocalFileReader(string p0) {
@@ -357,8 +357,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void freeLocalFileWriter(string p0) {
@@ -369,8 +369,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual FileSeqReader get_Renamed(string p0) {
@@ -382,8 +382,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Int64sWire getLastModifiedTime(string p0) {
@@ -395,8 +395,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual bool isDir(string p0) {
@@ -408,8 +408,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual bool isFile(string p0) {
@@ -421,8 +421,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual FileProp[] listing(string p0) {
@@ -434,8 +434,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual string manageLocalFileReader(string p0) {
@@ -447,8 +447,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual string manageLocalFileWriter(string p0, string p1, bool p2) {
@@ -460,8 +460,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual FileSeqWriter put(string p0, double p1, StringHolder p2) {
@@ -473,8 +473,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual FileSeqWriter putUnique(string p0, string p1, string p2, double p3, StringHolder p4) {
@@ -486,8 +486,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void remove(string p0) {
@@ -498,8 +498,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual void setLastModifiedTime(string p0, Int64sWire p1) {
@@ -510,8 +510,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual Int64sWire size(string p0) {
@@ -523,8 +523,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual int subCounts(string p0, bool p1) {
@@ -536,8 +536,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 		public virtual string versionInfo() {
@@ -548,8 +548,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 			catch(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex) {
 				throw ex;
 			}
-			catch(Exception ex) {
-				throw (SystemException)ex;
+			catch(System.Exception ex) {
+				throw (System.SystemException)ex;
 			}
 		}
 	}

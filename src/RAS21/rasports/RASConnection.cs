@@ -20,7 +20,6 @@ using BusinessObjects.Enterprise.Properties;
 using BusinessObjects.Enterprise.Properties.Internal;
 
 using BusinessObjects.ThirdParty.OMG.CORBA;
-using BusinessObjects.Enterprise.Ras21.CaptiveAppServer;
 using BusinessObjects.Enterprise.Ras21.Serialization;
 
 namespace BusinessObjects.Enterprise.Ras21
@@ -232,7 +231,7 @@ namespace BusinessObjects.Enterprise.Ras21
 												  m_getConnection.getLocale()),
 						                         "RASLIB5000", ocaEx.Message);
 			}
-			catch (SystemException systemEx) {
+			catch (BusinessObjects.ThirdParty.OMG.CORBA.SystemException systemEx) {
 				if (TRACER.IsWarnEnabled) {
 					TRACER.Warn("processRequest(): ", systemEx);
 				}

@@ -205,7 +205,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
                 { 
                     intValueToReturn = Convert.ToInt32( bagValue.ToString() );
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     throw new SerializationException(0, 
                                                     RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 

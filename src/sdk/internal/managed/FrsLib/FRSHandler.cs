@@ -7,7 +7,6 @@ using Log = BusinessObjects.Enterprise.Lib.Tracing.TraceManager;
 using BusinessObjects.Enterprise.Lib.Properties;
 using BusinessObjects.Enterprise.Lib.Collections;
 using PropertyIds = BusinessObjects.Enterprise.Properties.Internal.PropertyIds;
-using IPropertyIds = BusinessObjects.Enterprise.Properties.Internal.IPropertyIds;
 
 namespace BusinessObjects.Enterprise.FileRepository.Internal
 {

@@ -11,12 +11,7 @@ using ISecuritySession = BusinessObjects.Enterprise.Security.Internal.ISecurityS
 using InfoObject = BusinessObjects.Enterprise.Infostore.Internal.InfoObject;
 using IInfoObject = BusinessObjects.Enterprise.Infostore.IInfoObject;
 using IPluginInfo = BusinessObjects.Enterprise.Plugin.IPluginInfo;
-using Qualifiers = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.Qualifiers;
-using Qualifier = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.Qualifier;
-using XRLConstants = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.XRLConstants;
-using xmlwidget = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.xmlwidget;
 using info_wire_ob3 = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3;
-using QualifierPropertyBagItem = BusinessObjects.Enterprise.OcaFramework.DefaultPlugin.Storage.Query.QualifierPropertyBagItem;
 
 namespace BusinessObjects.Enterprise.Search
 {

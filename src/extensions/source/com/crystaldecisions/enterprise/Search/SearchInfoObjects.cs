@@ -3,8 +3,6 @@ using Log = BusinessObjects.Enterprise.Lib.Tracing.ILogger;
 using TraceManager = BusinessObjects.Enterprise.Lib.Tracing.TraceManager;
 using AbstractInfoObjects = BusinessObjects.Enterprise.Infostore.Internal.AbstractInfoObjects;
 using PropertyIds = BusinessObjects.Enterprise.Properties.Internal.PropertyIds;
-using ErrorCodes = BusinessObjects.Enterprise.Exception.ErrorCodes;
-using BadArgumentsException = BusinessObjects.Enterprise.Exception.SDKException.BadArgumentsException;
 using IPluginMgr = BusinessObjects.Enterprise.Plugin.IPluginMgr;
 using IPluginInfo = BusinessObjects.Enterprise.Plugin.IPluginInfo;
 using ISecuritySession = BusinessObjects.Enterprise.Security.Internal.ISecuritySession;
@@ -14,7 +12,6 @@ using InfoObject = BusinessObjects.Enterprise.Infostore.Internal.InfoObject;
 using Property = BusinessObjects.Enterprise.Lib.Properties.Property;
 using PropertyBag = BusinessObjects.Enterprise.Lib.Properties.PropertyBag;
 using info_wire_ob3 = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3;
-using PersistTypeHelper = BusinessObjects.Enterprise.Infostore.Internal.PersistTypeHelper;
 
 namespace BusinessObjects.Enterprise.Search
 {

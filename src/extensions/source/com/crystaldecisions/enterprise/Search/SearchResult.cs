@@ -8,7 +8,6 @@ using SDKException = BusinessObjects.Enterprise.Exception.SDKException;
 using IPluginMgr = BusinessObjects.Enterprise.Plugin.IPluginMgr;
 using ISecuritySession = BusinessObjects.Enterprise.Security.Internal.ISecuritySession;
 using WireOb3Unpacker = BusinessObjects.Enterprise.OcaFramework.WireOb3Unpacker;
-using XmlConstants = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.XmlConstants;
 
 namespace BusinessObjects.Enterprise.Search
 {
