@@ -7,7 +7,7 @@ using NUnit.Framework;
 namespace BusinessObjects.Enterprise.Search.Test
 {
 	[TestFixture]
-	public class SearchTest
+	public class SearchTest : BusinessObjects.Enterprise.Test.CrystalTestCase
 	{
 		[Test]
 		public virtual void  testSession()
@@ -15,7 +15,7 @@ namespace BusinessObjects.Enterprise.Search.Test
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();
 			Assert.IsTrue(mgr != null);
 			
-			IEnterpriseSession session = mgr.Logon("administrator", "", "cms01.example", "secEnterprise");
+			IEnterpriseSession session = mgr.Logon("administrator", "", getParameter("MACHINE"), "secEnterprise");
 			Assert.IsNotNull(session);
 
 			IInfoStore store = (IInfoStore)session.GetService("InfoStore");
@@ -35,7 +35,7 @@ namespace BusinessObjects.Enterprise.Search.Test
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();
 			Assert.IsTrue(mgr != null);
 			
-			IEnterpriseSession session = mgr.Logon("administrator", "", "cms02.example:6400", "secEnterprise");
+			IEnterpriseSession session = mgr.Logon("administrator", "", getParameter("MACHINE"), "secEnterprise");
 			Assert.IsNotNull(session);
 
 			ISearchService service = SearchService.GetService(session);
@@ -63,7 +63,7 @@ namespace BusinessObjects.Enterprise.Search.Test
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();
 			Assert.IsTrue(mgr != null);
 			
-			IEnterpriseSession session = mgr.Logon("administrator", "", "cms02.example:6400", "secEnterprise");
+			IEnterpriseSession session = mgr.Logon("administrator", "", getParameter("MACHINE"), "secEnterprise");
 			Assert.IsNotNull(session);
 			
 
