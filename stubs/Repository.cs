@@ -83,7 +83,7 @@ namespace BusinessObjects.Enterprise.Stubs
 				o.Props["SI_PLUGIN_TYPE"] = int.Parse(f[1]);
 				o.Props["SI_PLUGIN_CAT"] = int.Parse(f[2]);
 				o.Props["SI_PLUGIN_ROOTFOLDERID"] = int.Parse(f[3]);
-				o.Props["SI_PLUGIN_ROOTFOLDERIDS"] = "SI_TOTAL=1&1=" + f[3];
+				o.Props["SI_PLUGIN_ROOTFOLDERIDS"] = "0=" + f[3];
 				o.Props["SI_PLUGIN_OBJECTS_CAN_BE_SCHEDULED"] = f[0] == "Report" ? 1 : 0;
 				o.Props["SI_PLUGIN_VERSION"] = "11.5.0.0";
 			}
