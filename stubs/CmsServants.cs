@@ -57,6 +57,11 @@ namespace BusinessObjects.Enterprise.Stubs
 				oca_abuseHelper.write(out_Renamed, e);
 				return out_Renamed;
 			}
+			catch (System.Exception e)
+			{
+				Console.WriteLine(op + ": " + e);
+				throw;
+			}
 		}
 
 		protected abstract OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler);
@@ -172,7 +177,10 @@ namespace BusinessObjects.Enterprise.Stubs
 		public static string[] Credentials(byte[] buffer)
 		{
 			Bag b = WireOb.Unpack(Encoding.UTF8.GetString(buffer));
-			return new string[] { (string) b["SI_NAME"], (string) b["SI_PASSWORD"] };
+			object user, password;
+			b.TryGetValue("SI_NAME", out user);
+			b.TryGetValue("SI_PASSWORD", out password);
+			return new string[] { (string) user ?? "", (string) password ?? "" };
 		}
 	}
 
