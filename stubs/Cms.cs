@@ -14,6 +14,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		public DateTime LastSeen = DateTime.UtcNow;
 		/// <summary>The Connection object standing for the session in the repository.</summary>
 		public InfoObject Connection;
+		public string Authentication = "secEnterprise";
 	}
 
 	public class Cms
@@ -29,7 +30,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		/// <summary>A logon token: its user, until when it holds and how many logons it has left (-1 any).</summary>
 		private class LogonToken
 		{
-			public int User;
+			public Session Session;
 			public DateTime Until = DateTime.MaxValue;
 			public int Logons = -1;
 		}
@@ -49,32 +50,33 @@ namespace BusinessObjects.Enterprise.Stubs
 			return open(u);
 		}
 
-		/// <summary>Logs on again with a failover (or logon) token.</summary>
+		/// <summary>Logs on again with a failover or logon token; a failover token (suffix FAILVR) or a
+		/// WCA token (suffix ONEOFF) gives back the session that made it while that one lives.</summary>
 		public Session LogonWithToken(string token)
 		{
-			if (token.EndsWith("FAILVR"))
-				token = token.Substring(0, token.Length - "FAILVR".Length);
-			InfoObject u = null;
+			bool reattach = token.EndsWith("ONEOFF") || token.EndsWith("FAILVR");
+			foreach (string suffix in new string[] { "FAILVR", "ONEOFF" })
+				if (token.EndsWith(suffix))
+					token = token.Substring(0, token.Length - suffix.Length);
+			LogonToken t;
 			lock (m_tokens)
 			{
-				LogonToken t;
-				if (m_tokens.TryGetValue(token, out t) && t.Until > DateTime.UtcNow && t.Logons != 0)
-				{
-					if (t.Logons > 0)
-						t.Logons--;
-					u = Repository.Find(t.User);
-				}
+				if (!m_tokens.TryGetValue(token, out t) || t.Until <= DateTime.UtcNow || t.Logons == 0)
+					throw Abuse(10507, "The logon token is not valid.");
+				if (t.Logons > 0)
+					t.Logons--;
 			}
-			if (u == null)
-				throw Abuse(10507, "The logon token is not valid.");
-			return open(u);
+			lock (m_sessions)
+				if (reattach && m_sessions.ContainsKey(t.Session.ID))
+					return t.Session;
+			return open(t.Session.User);
 		}
 
 		/// <summary>A new logon token of the session's user, for some minutes and logons (-1: no limit).</summary>
 		public string NewToken(Session s, int minutes, int logons)
 		{
 			LogonToken t = new LogonToken();
-			t.User = s.User.ID;
+			t.Session = s;
 			if (minutes >= 0)
 				t.Until = DateTime.UtcNow.AddMinutes(minutes);
 			t.Logons = logons;
@@ -113,8 +115,10 @@ namespace BusinessObjects.Enterprise.Stubs
 			b["SI_FAILOVER_TOKEN"] = s.Token;
 			b["SI_APS_NAME"] = Name;
 			b["SI_CLUSTER_NAME"] = Repository.Find(4).Props["SI_CLUSTER_NAME"];
-			b["SI_USERID"] = s.User.ID;
-			b["SI_NAME"] = s.User.Props["SI_NAME"];
+			b["SI_USERNAME"] = s.User.Props["SI_NAME"];
+			b["SI_USERID"] = s.User.ID.ToString();
+			b["SI_AUTHEN_METHOD"] = s.Authentication;
+			b["SI_DESCRIPTION"] = s.User.Get("SI_DESCRIPTION");
 			return WireOb.Pack(b);
 		}
 

@@ -152,6 +152,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					string auth = in_Renamed.read_wstring();
 					string[] userPassword = Credentials(credentials);
 					s = m_cms.Logon(userPassword[0], userPassword[1]);
+					s.Authentication = auth;
 					out_Renamed = handler.createReply();
 					STATUSHelper.write(out_Renamed, 0);
 					out_Renamed.write_string(m_cms.LogonInfo(s));
@@ -210,7 +211,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					out_Renamed.write_wstring((string) m_session.User.Props["SI_NAME"]);
 					out_Renamed.write_wstring((string) m_session.User.Get("SI_DESCRIPTION") ?? "");
 					out_Renamed.write_wstring("#" + m_session.User.ID);
-					out_Renamed.write_wstring("secEnterprise");
+					out_Renamed.write_wstring(m_session.Authentication);
 					return out_Renamed;
 				case "GetLogonTokenEx":
 					in_Renamed.read_wstring();
@@ -224,6 +225,11 @@ namespace BusinessObjects.Enterprise.Stubs
 					m_cms.ReleaseToken(in_Renamed.read_wstring());
 					out_Renamed = handler.createReply();
 					STATUSHelper.write(out_Renamed, 0);
+					return out_Renamed;
+				case "GetPasswordExpiry":
+					out_Renamed = handler.createReply();
+					STATUSHelper.write(out_Renamed, 0);
+					out_Renamed.write_ulong(Convert.ToInt32(m_session.User.Get("SI_PASSWORD_EXPIRY")));
 					return out_Renamed;
 				case "Process":
 					BatchInChunk[] input = BatchInStreamHelper.read(in_Renamed);
@@ -380,13 +386,16 @@ namespace BusinessObjects.Enterprise.Stubs
 					o = repository.Add(w.uid, "Folder".Equals(kind) || desktop(kind) ? Repository.INFOOBJECTS : Repository.SYSTEMOBJECTS, kind, w.name, w.parentId);
 					o.Props["SI_OWNERID"] = m_session.User.ID;
 				}
+				int id = o.ID;
 				foreach (KeyValuePair<string, object> p in props)
 					if (p.Value == null)
 						o.Props.Remove(p.Key);
-					else if (p.Key != "SI_ID")
+					else
 						o.Props[p.Key] = p.Value;
+				o.Props["SI_ID"] = id;
 				o.Props["SI_NAME"] = w.name;
 				o.Props["SI_PARENTID"] = w.parentId;
+				o.Props["SI_OBTYPE"] = (int) w.objType;
 				result.Add(Pack(o, null));
 			}
 			return result.ToArray();

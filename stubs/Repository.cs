@@ -123,6 +123,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		{
 			InfoObject u = Add(id, SYSTEMOBJECTS, "User", name, 19);
 			u.Password = password;
+			u.Props["SI_PASSWORD_EXPIRY"] = 3650;
 			u.Props["SI_USERGROUPS"] = Bag.List(groups);
 			u.Props["SI_ALIASES"] = Bag.List(new object[] { "secEnterprise:" + name });
 		}
