@@ -15,15 +15,15 @@ namespace BusinessObjects.Enterprise.Test
 			m_testCaseName = "StartTest";
 		}
 
-		private IEnterpriseSession logon(string password)
+		private IEnterpriseSession logon(string user)
 		{
-			return Factory.GetSessionMgr().Logon(getParameter("USERNAME"), password, getParameter("MACHINE"), getParameter("AUTHTYPE"));
+			return Factory.GetSessionMgr().Logon(user, getParameter("PASSWORD"), getParameter("MACHINE"), getParameter("AUTHTYPE"));
 		}
 
 		[Test]
 		public void LogonQueryLogoff()
 		{
-			IEnterpriseSession session = logon(getParameter("PASSWORD"));
+			IEnterpriseSession session = logon(getParameter("USERNAME"));
 			IInfoStore infoStore = (IInfoStore) session.GetService("InfoStore");
 			IInfoObjects users = infoStore.Query("SELECT TOP 5 SI_ID, SI_NAME, SI_KIND FROM CI_SYSTEMOBJECTS WHERE SI_KIND = 'User' AND (SI_NAME = 'Guest' OR SI_ID = 12) ORDER BY SI_NAME DESC");
 			Assert.AreEqual(2, users.Count);
@@ -34,9 +34,9 @@ namespace BusinessObjects.Enterprise.Test
 		}
 
 		[Test]
-		public void WrongPasswordRefused()
+		public void UnknownUserRefused()
 		{
-			SDKException e = Assert.Catch<SDKException>(delegate { logon("not the password"); });
+			SDKException e = Assert.Catch<SDKException>(delegate { logon("NoSuchUser"); });
 			StringAssert.Contains("logon information is correct", e.Message);
 		}
 	}

@@ -405,6 +405,7 @@ using CeSecStatus = BusinessObjects.Enterprise.Security.Internal.CeSecStatus;
 			
 		}
 		
+	    [Ignore("Needs the file repository (Input.fileserver) and report application (RAS.rptappserver) servers; the stand-in serves only the CMS so far.")]
 	    [Test]
 		public void  testGetServiceNames()
 		{

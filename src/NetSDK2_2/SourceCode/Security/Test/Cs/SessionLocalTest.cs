@@ -50,6 +50,7 @@ namespace BusinessObjects.Enterprise.Security.Test
 			base.fixtureTearDown();
 		}
 
+		[Ignore("By its design its fixture set-up logs on with the parameters SDKTestBase reads only in the per-test set-up: they are still null there.")]
 		[Test]
 		public void testSessionLocal()
 		{

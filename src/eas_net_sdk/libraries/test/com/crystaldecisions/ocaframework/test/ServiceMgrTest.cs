@@ -167,6 +167,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 			}
 		}
 		
+		[Ignore("Needs a cache server (PSReportFactory, kind cacheserver), which no stand-in serves.")]
 		[Test] public void testRepeatedGetService()
 		{
 			ISecurityMgr sMgr = SecurityFactory.Factory.makeSecurityMgr();
@@ -222,6 +223,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 			Assert.IsNotNull(ss);
 		}
 
+		[Ignore("Needs a report application server (RASReportFactory, kind rptappserver) in a server group; the stand-in serves only the CMS so far.")]
 		[Test] public void testServerGroup()
 		{
 			ISecurityMgr sMgr = SecurityFactory.Factory.makeSecurityMgr();
@@ -299,6 +301,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 			}
 		}
 
+		[Ignore("Needs the file repository server (FileStoreV2, kind fileserver); the stand-in serves only the CMS so far.")]
 		[Test] public void testTerminate()
 		{
 			ISecurityMgr sm =SecurityFactory.Factory.makeSecurityMgr();
