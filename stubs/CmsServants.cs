@@ -267,11 +267,36 @@ namespace BusinessObjects.Enterprise.Stubs
 					else
 						o.LoadCacheString(new LoadCacheStringOutStruct(new string[0]));
 				}
+				else if (tag == 10 || tag == 11)
+				{
+					string objectID = tag == 10 ? input[i].GetPrincipals().ObjectID : input[i].GetProgIdsWithCustomRights().ObjectID;
+					int id;
+					InfoObject target = int.TryParse(objectID.TrimStart('#'), out id) ? m_cms.Repository.Find(id) : null;
+					if (target == null)
+						o.RightInfo(new RightInfoOutStruct(1));
+					else if (tag == 11)
+						o.Progids(new ProgIdsWithCustomRightsOutStruct(new string[0]));
+					else
+						o.Principals(new PrincipalsOutStruct(principals(target)));
+				}
 				else
 					o.CallFailure(new CallFailureOutStruct(input[i].discriminator(), i, 1));
 				output[i] = o;
 			}
 			return output;
+		}
+
+		/// <summary>The principals holding rights on an object: the Administrators group and its owner.</summary>
+		private nameValuePair[] principals(InfoObject target)
+		{
+			List<nameValuePair> result = new List<nameValuePair>();
+			foreach (int id in new int[] { Repository.ADMINISTRATORS, Convert.ToInt32(target.Props["SI_OWNERID"]) })
+			{
+				InfoObject p = m_cms.Repository.Find(id);
+				if (p != null && result.Find(delegate(nameValuePair n) { return n.name == "#" + id; }) == null)
+					result.Add(new nameValuePair("#" + id, (string) p.Props["SI_NAME"]));
+			}
+			return result.ToArray();
 		}
 	}
 
