@@ -76,6 +76,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		/// <summary>test known rights</summary>
+		[Ignore("By its design it ends with Assert.IsTrue(false) ("force output").")]
 		[Test]
 		public void  testKnownRights()
 		{
@@ -184,6 +185,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testChangeRights()
 		{
@@ -255,6 +257,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			}
 		}
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testAddRealPrincipal()
 		{
@@ -277,6 +280,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			Assert.IsTrue(m_object.SecurityInfo.ObjectPrincipals.get_Renamed(m_user.ID).Role == role);
 		}
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testSetInheritedFalse()
 		{
@@ -297,6 +301,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testSetLimit()
 		{
@@ -333,6 +338,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		
 		//	remove group/user
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testRemoveRealPrincipal()
 		{
@@ -361,6 +367,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			}
 		}
 		
+		[Ignore("By its design it runs testAddRealPrincipal, which uses m_infoStore, which nothing assigns.")]
 		[Test]
 		public void  testAdvancedInherit()
 		{
