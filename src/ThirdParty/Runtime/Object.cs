@@ -103,8 +103,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 
 	public interface PolicyManager : Object
 	{
-		Policy[] get_policy_overrides(int[] ts);
-		void set_policy_overrides(Policy[] policies, SetOverrideType set_add);
 		void add_policy_overrides(Policy[] policies);
 	}
 
@@ -134,15 +132,6 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		public int value_Renamed()
 		{
 			return value_;
-		}
-
-		public static SetOverrideType from_int(int value_Renamed)
-		{
-			if (value_Renamed == _SET_OVERRIDE)
-				return SET_OVERRIDE;
-			if (value_Renamed == _ADD_OVERRIDE)
-				return ADD_OVERRIDE;
-			throw new BAD_PARAM();
 		}
 	}
 
