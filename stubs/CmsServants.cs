@@ -38,10 +38,32 @@ namespace BusinessObjects.Enterprise.Stubs
 			return m_ids;
 		}
 
-		/// <summary>The object reference of this servant, activated on the ORB.</summary>
+		private byte[] m_oid;
+
+		private static POA RootPOA
+		{
+			get { return POAHelper.narrow(Cms.Orb.resolve_initial_references("RootPOA")); }
+		}
+
+		/// <summary>The object reference of this servant, activated on the ORB's root POA.</summary>
 		public BusinessObjects.ThirdParty.OMG.CORBA.Object Ref
 		{
-			get { return _this_object(Cms.Orb); }
+			get
+			{
+				lock (this)
+				{
+					if (m_oid == null)
+						m_oid = RootPOA.activate_object(this);
+					return RootPOA.id_to_reference(m_oid);
+				}
+			}
+		}
+
+		/// <summary>free(): the servant leaves the POA.</summary>
+		protected OutputStream free(ResponseHandler handler)
+		{
+			RootPOA.deactivate_object(m_oid);
+			return handler.createReply();
 		}
 
 		public OutputStream _invoke(string op, InputStream in_Renamed, ResponseHandler handler)
@@ -169,7 +191,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					in_Renamed.read_long();
 					return handler.createReply();
 				case "free":
-					return handler.createReply();
+					return free(handler);
 			}
 			throw new BAD_OPERATION(op);
 		}
@@ -237,7 +259,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					BatchOutStreamHelper.write(out_Renamed, process(input));
 					return out_Renamed;
 				case "free":
-					return handler.createReply();
+					return free(handler);
 			}
 			throw new BAD_OPERATION(op);
 		}
@@ -366,7 +388,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					in_Renamed.read_long();
 					return handler.createReply();
 				case "free":
-					return handler.createReply();
+					return free(handler);
 			}
 			throw new BAD_OPERATION(op);
 		}
@@ -483,7 +505,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					out_Renamed.write_wstring(m_query);
 					return out_Renamed;
 				case "free":
-					return handler.createReply();
+					return free(handler);
 			}
 			throw new BAD_OPERATION(op);
 		}
@@ -521,7 +543,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					out_Renamed.write_wstring(info(one[0]));
 					return out_Renamed;
 				case "free":
-					return handler.createReply();
+					return free(handler);
 				default:
 					throw new BAD_OPERATION(op);
 			}
@@ -563,7 +585,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					out_Renamed.write_wstring(OSCAFactoryServant.VERSION);
 					return out_Renamed;
 				case "free":
-					return handler.createReply();
+					return free(handler);
 			}
 			throw new BAD_OPERATION(op);
 		}

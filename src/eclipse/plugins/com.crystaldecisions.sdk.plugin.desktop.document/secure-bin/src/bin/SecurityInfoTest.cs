@@ -76,7 +76,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		/// <summary>test known rights</summary>
-		[Ignore("By its design it ends with Assert.IsTrue(false) ("force output").")]
+		[Ignore("By its design it ends with Assert.IsTrue(false), to force output.")]
 		[Test]
 		public void  testKnownRights()
 		{
