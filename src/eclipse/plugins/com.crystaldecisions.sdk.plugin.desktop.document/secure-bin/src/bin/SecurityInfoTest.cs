@@ -76,6 +76,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		/// <summary>test known rights</summary>
+		[Ignore("By its design it ends with Assert.IsTrue(false), to force output.")]
 		[Test]
 		[Ignore("By its design it ends with Assert.IsTrue(false) to force its output.")]
 		public void  testKnownRights()
@@ -185,6 +186,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		[Ignore("Needs rights administration (the set-up sets rights on Everyone through SessionBatch.Process), which the stand-in does not do yet; commits through m_infoStore, which SDKTestBase never assigns.")]
 		public void  testChangeRights()
@@ -257,6 +259,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			}
 		}
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testAddRealPrincipal()
@@ -280,6 +283,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			Assert.IsTrue(m_object.SecurityInfo.ObjectPrincipals.get_Renamed(m_user.ID).Role == role);
 		}
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testSetInheritedFalse()
@@ -301,6 +305,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testSetLimit()
@@ -338,6 +343,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		
 		//	remove group/user
+		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testRemoveRealPrincipal()
@@ -367,6 +373,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			}
 		}
 		
+		[Ignore("By its design it runs testAddRealPrincipal, which uses m_infoStore, which nothing assigns.")]
 		[Test]
 		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testAdvancedInherit()
