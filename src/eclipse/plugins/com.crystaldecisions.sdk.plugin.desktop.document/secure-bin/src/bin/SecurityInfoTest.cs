@@ -78,7 +78,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		/// <summary>test known rights</summary>
 		[Ignore("By its design it ends with Assert.IsTrue(false), to force output.")]
 		[Test]
-		[Ignore("By its design it ends with Assert.IsTrue(false) to force its output.")]
 		public void  testKnownRights()
 		{
 			m_object = m_objectFactory.createObject("WeltaRen.Report", new AnonymousClassITestObjectInitializer(this), true);
@@ -188,7 +187,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
-		[Ignore("Needs rights administration (the set-up sets rights on Everyone through SessionBatch.Process), which the stand-in does not do yet; commits through m_infoStore, which SDKTestBase never assigns.")]
 		public void  testChangeRights()
 		{
 			SECINFO si = m_object.SecurityInfo;
@@ -261,7 +259,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
-		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testAddRealPrincipal()
 		{
 			m_objects = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + m_folderID);
@@ -285,7 +282,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
-		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testSetInheritedFalse()
 		{
 			testAddRealPrincipal();
@@ -307,7 +303,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
-		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testSetLimit()
 		{
 			testAddRealPrincipal();
@@ -345,7 +340,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		//	remove group/user
 		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
-		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testRemoveRealPrincipal()
 		{
 			m_objects = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + m_folderID);
@@ -375,7 +369,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		[Ignore("By its design it runs testAddRealPrincipal, which uses m_infoStore, which nothing assigns.")]
 		[Test]
-		[Ignore("Queries and commits through m_infoStore, which SDKTestBase never assigns; needs rights administration (SessionBatch.Process set/remove), which the stand-in does not do yet.")]
 		public void  testAdvancedInherit()
 		{
 			testAddRealPrincipal();
