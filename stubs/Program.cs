@@ -1,8 +1,10 @@
 // The stand-in servers' program: stands in for the CMS on 127.0.0.1 at the port on its command line
 // (default 6400): the raw-socket bootstrap there, the CMS's remote objects on the project's ORB.
-// Usage: Stubs.exe [port]   (runs until its input ends or it is killed)
+// Usage: Stubs.exe [port] [folder of the file repository servers' files, else a new temp folder]
+// (runs until its input ends or it is killed)
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Threading;
 using BusinessObjects.Enterprise.OcaFramework.Helper;
 using BusinessObjects.ThirdParty.OMG.PortableServer;
@@ -15,6 +17,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		{
 			int port = args.Length > 0 ? int.Parse(args[0]) : 6400;
 			Cms cms = Start(port);
+			FileServerServant.Register(cms, args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
 			Console.WriteLine("stand-in CMS listening on 127.0.0.1:" + port + " as " + cms.Name);
 			if (Console.ReadLine() == null)
 				Thread.Sleep(Timeout.Infinite);
