@@ -11,6 +11,7 @@ namespace BusinessObjects.Enterprise.Infostore
 		string FrsPathUrl {get;}
 		IProperties Properties {get;}
 		IFiles Copy(string destPath);
+		object remove(int index);
 		ILocalFile AddUniqueFile(byte[] stream);
 		ILocalFile AddUniqueFile(string filePath, bool deleteLocalFile);
 		IFile ReplaceUnique(int index, string filePath, bool deleteLocalFile);

@@ -88,7 +88,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                IFile file = (IFile)base[index];
+                IFile file = (IFile)Get(index);
                 return file;
             }
             set
@@ -911,6 +911,18 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
 
             IEnumerator iter = m_removedTxs.GetEnumerator();
+            while (iter.MoveNext())
+            {
+                try
+                {
+                    ((IFileTx)iter.Current).commit();
+                }
+                catch (SDKException ex)
+                {
+                    e.collect(ex);
+                }
+            }
+            m_removedTxs = EmptyCollections.LIST;
 
             e.close();
         }

@@ -387,7 +387,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         /// <param name="size">The number of bytes to transfer from the stream.</param>
         /// <returns>The stream transfer operation.</returns>
 		public virtual IFileTx overwrite(long size) {
-			return ( overwrite( (Stream)null , size ) );
+			return ( overwrite( new MemoryStream() , size ) );
 		}
 
 		/// <summary>
