@@ -1,6 +1,7 @@
 // The stand-in servers' program: stands in for the CMS on 127.0.0.1 at the port on its command line
 // (default 6400): the raw-socket bootstrap there, the CMS's remote objects on the project's ORB.
 // Usage: Stubs.exe [port]   (runs until its input ends or it is killed)
+//        Stubs.exe rexec port user password   (the rexec daemon of RexecDaemon.cs instead)
 using System;
 using System.Collections.Specialized;
 using System.Threading;
@@ -13,9 +14,17 @@ namespace BusinessObjects.Enterprise.Stubs
 	{
 		public static int Main(string[] args)
 		{
-			int port = args.Length > 0 ? int.Parse(args[0]) : 6400;
-			Cms cms = Start(port);
-			Console.WriteLine("stand-in CMS listening on 127.0.0.1:" + port + " as " + cms.Name);
+			if (args.Length == 4 && args[0] == "rexec")
+			{
+				new RexecDaemon(int.Parse(args[1]), args[2], args[3]).Start();
+				Console.WriteLine("stand-in rexec daemon listening on 127.0.0.1:" + args[1]);
+			}
+			else
+			{
+				int port = args.Length > 0 ? int.Parse(args[0]) : 6400;
+				Cms cms = Start(port);
+				Console.WriteLine("stand-in CMS listening on 127.0.0.1:" + port + " as " + cms.Name);
+			}
 			if (Console.ReadLine() == null)
 				Thread.Sleep(Timeout.Infinite);
 			return 0;
