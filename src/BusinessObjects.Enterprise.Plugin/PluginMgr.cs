@@ -7,6 +7,8 @@ using BusinessObjects.Enterprise.OccaManager.Internal;
 using BusinessObjects.Enterprise.OcaFramework;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Distribution;
+using PluginDistributionPackage = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage;
+using PluginDistributionExPackage = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage;
 using BusinessObjects.Enterprise.Security.Internal;
 using BusinessObjects.Enterprise.Plugin.Internal;
 

@@ -82,9 +82,10 @@ namespace BusinessObjects.Enterprise.Security.Internal
 			IBagUnpacker unpacker = new WireOb3Unpacker();
 			unpacker.initialize(logonInfo);
 			bag.unpack(unpacker);
-			string uri = new OcaURI(m_aps, OcaPropertyIDs.SESSIONID, bag.GetString(OcaPropertyIDs.SESSIONID)).ToString();
-			string token = m_aps + "@" + bag.GetString(OcaPropertyIDs.SI_FAILOVER_TOKEN);
-			return SecurityFactory.Factory.makeSecuritySession(m_aps, uri, token, "", (IProperties) bag);
+			string aps = new ServerSpec(m_aps, "aps", m_aps).APS;
+			string uri = new OcaURI(aps, OcaPropertyIDs.SESSIONID, bag.GetString(OcaPropertyIDs.SESSIONID)).ToString();
+			string token = aps + "@" + bag.GetString(OcaPropertyIDs.SI_FAILOVER_TOKEN);
+			return SecurityFactory.Factory.makeSecuritySession(aps, uri, token, "", (IProperties) bag);
 		}
 
 		private class LogonHelperFactory : AbstractStubHelper, IHelperFactory

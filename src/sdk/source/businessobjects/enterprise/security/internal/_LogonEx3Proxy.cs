@@ -7,6 +7,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
    using BusinessObjects.Enterprise.OcaFramework.Oca;
    using BusinessObjects.Enterprise.OcaFramework.Oca.Session;
    using BusinessObjects.ThirdParty.OMG.CORBA;
+   using SystemException = System.SystemException;
 
    internal class _LogonEx3Proxy : LogonEx3Operations, LogonEx, LogonExOperations, Logon, LogonOperations, BusinessObjects.ThirdParty.OMG.CORBA.Object, BusinessObjects.ThirdParty.OMG.CORBA.portable.IDLEntity
    {
