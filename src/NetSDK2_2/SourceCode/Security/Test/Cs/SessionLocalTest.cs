@@ -26,7 +26,7 @@ namespace BusinessObjects.Enterprise.Security.Test
 		[TestFixtureSetUp]
 		public override void fixtureSetUp()
 		{
-			base.fixtureSetUp();
+			testSetUp();
 			ISecurityMgr security = SecurityFactory.Factory.makeSecurityMgr();
 			m_session1 = security.userLogon(m_username, m_passwd, m_aps, "", "", m_auth);
 			m_session2 = security.userLogon(m_username, m_passwd, m_aps, "", "", m_auth);
