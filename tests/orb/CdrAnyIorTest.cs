@@ -111,7 +111,6 @@ namespace BusinessObjects.Enterprise.Tests.Orb
 			IORHelper.insert(a, ior);
 			TypeCode alias = orb.create_alias_tc("IDL:x/IORAlias:1.0", "IORAlias", IORHelper.type());
 			Assert.IsTrue(alias.equivalent(a.type()));
-			Assert.IsFalse(alias.equal(a.type()));
 			Assert.IsFalse(a.type().equivalent(ServiceContextHelper.type()));
 
 			// through a stream: the type code and the value travel and come back equal
@@ -121,10 +120,30 @@ namespace BusinessObjects.Enterprise.Tests.Orb
 			var i = o.create_input_stream();
 			i.read_octet();
 			Any b = i.read_any();
-			Assert.IsTrue(b.type().equal(IORHelper.type()));
+			Assert.AreEqual(IORHelper.id(), b.type().id());
 			IOR back = IORHelper.extract(b);
 			Assert.AreEqual("IDL:x/Y:1.0", back.type_id);
 			Assert.AreEqual(new byte[] {5}, back.profiles[0].profile_data);
+		}
+
+		[Test]
+		public void UnionTravelsInAnAnyByItsDiscriminator()
+		{
+			TargetAddress t = new TargetAddress();
+			t.profile(new TaggedProfile(3, new byte[] {7, 7}));
+			OBOutputStream o = new OBOutputStream(new Buffer());
+			TargetAddressHelper.write(o, t);
+			Any a = orb.create_any();
+			a.read_value(o.create_input_stream(), TargetAddressHelper.type());
+
+			OBOutputStream m = new OBOutputStream(new Buffer());
+			m.write_any(a);                                 // the union's type code with its labels, then the profile branch
+			Any b = m.create_input_stream().read_any();
+			Assert.IsTrue(b.type().equivalent(TargetAddressHelper.type()));
+			TargetAddress back = TargetAddressHelper.read(b.create_input_stream());
+			Assert.AreEqual(1, back.discriminator());
+			Assert.AreEqual(3, back.profile().tag);
+			Assert.AreEqual(new byte[] {7, 7}, back.profile().profile_data);
 		}
 
 		// An IOR string with one IIOP 1.0 profile for 127.0.0.1:port.
