@@ -10,7 +10,6 @@ using BusinessObjects.Enterprise.Security;
 namespace BusinessObjects.Enterprise.Security.Test
 {
 	[TestFixture]
-	[Ignore("By its design its fixture set-up logs on with the parameters SDKTestBase reads only in the per-test set-up: they are still null there.")]
 	public class SessionLocalTest : SDKTestBase
 	{
 		private static int s_counter;
