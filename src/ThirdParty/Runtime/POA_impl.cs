@@ -38,7 +38,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 			t.Start();
 		}
 
-		public string the_name() { return "RootPOA"; }
 		public POAManager the_POAManager() { return manager_; }
 
 		public byte[] activate_object(Servant p_servant)
@@ -112,11 +111,9 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 					t.Start();
 				}
 			}
-			catch (SocketException)
+			catch (System.Exception)
 			{
-			}
-			catch (ObjectDisposedException)
-			{
+				// the listener was stopped
 			}
 		}
 
@@ -137,11 +134,9 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 						GIOPMessage.send(socket, reply);
 				}
 			}
-			catch (SocketException)
+			catch (System.Exception)
 			{
-			}
-			catch (COMM_FAILURE)
-			{
+				// the connection broke or carried no GIOP: drop it
 			}
 			finally
 			{
@@ -196,11 +191,6 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 				state_ = State.ACTIVE;
 				Monitor.PulseAll(this);
 			}
-		}
-
-		public State get_state()
-		{
-			return state_;
 		}
 
 		// Requests wait while the manager holds them.
