@@ -250,6 +250,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
 		IPAddress remote_addr();
 		short remote_port();
 		int negotiated_cipher();
+		BusinessObjects.ThirdParty.BELRALIN.FSSL.Certificate[] certificate_chain();
 	}
 
 	public interface ConFactoryInfo : BusinessObjects.ThirdParty.BELRALIN.OCI.ConFactoryInfo

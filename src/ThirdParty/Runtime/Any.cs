@@ -74,6 +74,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		public virtual void insert_short(short s) { OutputStream o = insert(TCKind.tk_short); o.write_short(s); done(o); }
 		public virtual short extract_short() { return extract(TCKind._tk_short).read_short(); }
 		public virtual void insert_ushort(short s) { OutputStream o = insert(TCKind.tk_ushort); o.write_ushort(s); done(o); }
+		public virtual short extract_ushort() { return extract(TCKind._tk_ushort).read_ushort(); }
 		public virtual void insert_long(int i) { OutputStream o = insert(TCKind.tk_long); o.write_long(i); done(o); }
 		public virtual int extract_long() { return extract(TCKind._tk_long).read_long(); }
 		public virtual void insert_ulong(int i) { OutputStream o = insert(TCKind.tk_ulong); o.write_ulong(i); done(o); }

@@ -239,6 +239,17 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 			any.read_value(out_Renamed.create_input_stream(), type());
 		}
 
+		public static string[] extract(Any any)
+		{
+			if (!any.type().equivalent(type()))
+				throw new BAD_OPERATION();
+			InputStream in_Renamed = any.create_input_stream();
+			string[] val = new string[in_Renamed.read_ulong()];
+			for (int i = 0; i < val.Length; i++)
+				val[i] = in_Renamed.read_string();
+			return val;
+		}
+
 		public static TypeCode type()
 		{
 			if (typeCode_ == null)
