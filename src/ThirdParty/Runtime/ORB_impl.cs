@@ -46,12 +46,16 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 		private System.Threading.ManualResetEvent shutdown_ = new System.Threading.ManualResetEvent(false);
 		private BusinessObjects.ThirdParty.BELRALIN.OBPortableServer.POA_impl rootPOA_;
 		internal PolicyManager_impl policyManager_ = new PolicyManager_impl();
+		internal OCI_impl oci_;
 
 		private ORB_impl(NameValueCollection props, BusinessObjects.ThirdParty.BELRALIN.OB.Logger logger)
 		{
 			properties_ = props == null ? new NameValueCollection() : new NameValueCollection(props);
 			logger_ = logger == null ? new Logger_impl() : logger;
 			initialReferences_["ORBPolicyManager"] = policyManager_;
+			oci_ = new OCI_impl(this);
+			foreach (string name in OCI_impl.NAMES)
+				initialReferences_[name] = oci_;
 		}
 
 		// The ORB a process makes with its properties (belralin.iiop.port/host, belralin.orb.init_iiop); it becomes ORB.init()'s ORB.
@@ -89,10 +93,9 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 				if (object_name == "RootPOA" && rootPOA_ == null)
 				{
 					string mode = properties_["belralin.orb.init_iiop"];
-					if (mode == "client" || mode == "none")
-						throw new INITIALIZE("IIOP server side is off (belralin.orb.init_iiop=" + mode + ")");
 					string port = properties_["belralin.iiop.port"];
-					rootPOA_ = new BusinessObjects.ThirdParty.BELRALIN.OBPortableServer.POA_impl(this, properties_["belralin.iiop.host"] ?? "127.0.0.1", port == null ? 0 : Int32.Parse(port));
+					// with the IIOP server side off, the root POA listens only on the acceptors of OCI plug-ins
+					rootPOA_ = new BusinessObjects.ThirdParty.BELRALIN.OBPortableServer.POA_impl(this, properties_["belralin.iiop.host"] ?? "127.0.0.1", mode == "client" || mode == "none" ? -1 : port == null ? 0 : Int32.Parse(port));
 					initialReferences_["RootPOA"] = rootPOA_;
 				}
 				Object obj = (Object) initialReferences_[object_name];
@@ -154,6 +157,8 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 					return new Policy_impl(type, val.extract_ulong());
 				case 0x4F4F0003:            // no compression
 					return new Policy_impl(type, val.extract_boolean() ? 1 : 0);
+				case 0x4F4F0002:            // the OCI plug-in requests must go by
+					return new ProtocolPolicy_impl(val.extract_ulong());
 			}
 			throw new PolicyError(0);
 		}
@@ -163,16 +168,18 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			return System.Threading.Interlocked.Increment(ref requestId_);
 		}
 
-		// An idle connection to host:port (reused), else a new one.
-		internal Socket connect(string host, int port, out bool reused)
+		// An idle connection of the pool (reused), else a new one to host:port, through the OCI plug-in's connector if one is given.
+		internal Connection connect(string pool, string host, int port, BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.Connector connector, out bool reused)
 		{
 			lock (idle_)
 			{
-				Stack s = (Stack) idle_[host + ":" + port];
+				Stack s = (Stack) idle_[pool];
 				reused = s != null && s.Count > 0;
 				if (reused)
-					return (Socket) s.Pop();
+					return (Connection) s.Pop();
 			}
+			if (connector != null)
+				return new Connection(connector.connect());
 			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			try
 			{
@@ -184,16 +191,16 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 				socket.Close();
 				throw new TRANSIENT("cannot connect to " + host + ":" + port + ": " + e.Message, 0, CompletionStatus.COMPLETED_NO);
 			}
-			return socket;
+			return new Connection(socket);
 		}
 
-		internal void release(string host, int port, Socket socket)
+		internal void release(string pool, Connection socket)
 		{
 			lock (idle_)
 			{
-				Stack s = (Stack) idle_[host + ":" + port];
+				Stack s = (Stack) idle_[pool];
 				if (s == null)
-					idle_[host + ":" + port] = s = new Stack();
+					idle_[pool] = s = new Stack();
 				s.Push(socket);
 			}
 		}
@@ -217,7 +224,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			lock (idle_)
 			{
 				foreach (Stack s in idle_.Values)
-					foreach (Socket socket in s)
+					foreach (Connection socket in s)
 						socket.Close();
 				idle_.Clear();
 			}
@@ -244,7 +251,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			return out_Renamed;
 		}
 
-		internal static void send(Socket socket, BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream message)
+		internal static void send(Connection socket, BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream message)
 		{
 			byte[] data = message.toArray();
 			int size = data.Length - 12;
@@ -254,7 +261,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 		}
 
 		// The next message, its stream standing after the header; null when the peer closed the connection.
-		internal static InputStream receive(Socket socket, out byte type)
+		internal static InputStream receive(Connection socket, out byte type)
 		{
 			byte[] header = new byte[12];
 			type = 0;
@@ -273,7 +280,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 			return in_Renamed;
 		}
 
-		private static bool fill(Socket socket, byte[] data, int off, int len, bool eofAllowed)
+		private static bool fill(Connection socket, byte[] data, int off, int len, bool eofAllowed)
 		{
 			for (int n = 0; n < len; )
 			{
@@ -329,6 +336,8 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 		private int port_;
 		private byte[] key_;
 		private Policy[] policies_;
+		private BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.Connector connector_;     // an OCI plug-in's, else plain IIOP
+		private string pool_;                   // the idle connections this reference's requests share
 
 		internal Delegate_impl(ORB_impl orb, IOR ior, Policy[] policies)
 		{
@@ -339,9 +348,12 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 
 		private void target(IOR ior)
 		{
+			BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.Connector connector;
+			string pool;
+			int tag = orb_.oci_.route(ior, this, out connector, out pool);     // an OCI plug-in's profile, else TAG_INTERNET_IOP
 			foreach (TaggedProfile p in ior.profiles)
 			{
-				if (p.tag != 0)     // TAG_INTERNET_IOP
+				if (p.tag != tag)
 					continue;
 				InputStream in_Renamed = InputStream.of(p.profile_data, p.profile_data.Length);
 				in_Renamed._OB_readEndian();
@@ -356,10 +368,12 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 					host_ = host;
 					port_ = port;
 					key_ = key;
+					connector_ = connector;
+					pool_ = pool + host + ":" + port;
 				}
 				return;
 			}
-			throw new INV_OBJREF("no IIOP profile in the IOR of " + ior.type_id);
+			throw new INV_OBJREF("no usable profile in the IOR of " + ior.type_id);
 		}
 
 		public override bool is_a(Object self, string repository_id)
@@ -443,16 +457,19 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 		public override BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream invoke(Object self, BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream output)
 		{
 			RequestStream request = (RequestStream) output;
-			string host;
+			string host, pool;
 			int port;
+			BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.Connector connector;
 			lock (this)
 			{
 				host = host_;
 				port = port_;
+				pool = pool_;
+				connector = connector_;
 			}
 			Policy timeout = get_policy(self, ORB_impl.TIMEOUT_POLICY_ID);
 			bool reused;
-			Socket socket = orb_.connect(host, port, out reused);
+			Connection socket = orb_.connect(pool, host, port, connector, out reused);
 			InputStream in_Renamed = null;
 			byte type = 0;
 			try
@@ -461,7 +478,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 				GIOPMessage.send(socket, request);
 				if (!request.responseExpected_)
 				{
-					orb_.release(host, port, socket);
+					orb_.release(pool, socket);
 					return null;
 				}
 				in_Renamed = GIOPMessage.receive(socket, out type);
@@ -492,7 +509,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 				socket.Close();
 				throw new COMM_FAILURE("unexpected GIOP message type " + type, 0, CompletionStatus.COMPLETED_MAYBE);
 			}
-			orb_.release(host, port, socket);
+			orb_.release(pool, socket);
 			ReplyHeader_1_0 reply = ReplyHeader_1_0Helper.read(in_Renamed);
 			if (reply.request_id != request.requestId_)
 				throw new COMM_FAILURE("reply to request " + reply.request_id + " instead of " + request.requestId_, 0, CompletionStatus.COMPLETED_MAYBE);

@@ -15,6 +15,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 	using State = BusinessObjects.ThirdParty.OMG.PortableServer.POAManagerPackage.State;
 	using Object = BusinessObjects.ThirdParty.OMG.CORBA.Object;
 	using Buffer = BusinessObjects.ThirdParty.BELRALIN.OCI.Buffer;
+	using Acceptor = BusinessObjects.ThirdParty.BELRALIN.OCI.Acceptor;
 
 	internal sealed class POA_impl : LocalObject, POA
 	{
@@ -22,6 +23,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 		private POAManager_impl manager_ = new POAManager_impl();
 		private Hashtable servants_ = new Hashtable();      // object key (Base64) -> Servant
 		private TcpListener listener_;
+		private ArrayList acceptors_ = new ArrayList();     // OCI plug-ins' acceptors (FSSLIOP)
 		private string host_;
 		private int port_;
 		private int nextId_;
@@ -30,6 +32,8 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 		{
 			orb_ = orb;
 			host_ = host;
+			if (port < 0)       // no IIOP listener
+				return;
 			listener_ = new TcpListener(IPAddress.Parse(host), port);
 			listener_.Start();
 			port_ = ((IPEndPoint) listener_.LocalEndpoint).Port;
@@ -76,7 +80,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 			return id_to_reference(p_servant.oid_);
 		}
 
-		// A reference with one IIOP 1.0 profile: this POA's address and the object id as key.
+		// A reference with an IIOP 1.0 profile (this POA's address and the object id as key) and the profiles of the OCI acceptors.
 		public Object id_to_reference(byte[] oid)
 		{
 			Servant servant = (Servant) servants_[Convert.ToBase64String(oid)];
@@ -89,13 +93,52 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 			body.write_ushort((short) port_);
 			body.write_ulong(oid.Length);
 			body.write_octet_array(oid, 0, oid.Length);
-			IOR ior = new IOR(servant._all_interfaces(this, oid)[0], new TaggedProfile[] {new TaggedProfile(0, body.toArray())});
-			return ORB_impl.objectFromIOR(ior, orb_);
+			IORHolder ior = new IORHolder(new IOR(servant._all_interfaces(this, oid)[0], listener_ == null ? new TaggedProfile[0] : new TaggedProfile[] {new TaggedProfile(0, body.toArray())}));
+			BusinessObjects.ThirdParty.BELRALIN.OCI.ProfileInfo info = new BusinessObjects.ThirdParty.BELRALIN.OCI.ProfileInfo();
+			info.key = oid;
+			info.major = 1;
+			lock (acceptors_)
+				foreach (Acceptor acceptor in acceptors_)
+					acceptor.add_profiles(info, ior);
+			return ORB_impl.objectFromIOR(ior.value_Renamed, orb_);
 		}
 
 		internal void stop()
 		{
-			listener_.Stop();
+			if (listener_ != null)
+				listener_.Stop();
+			lock (acceptors_)
+				foreach (Acceptor acceptor in acceptors_)
+					acceptor.close();
+		}
+
+		// Serves the connections an OCI plug-in's acceptor accepts; a failed accept (a refused handshake) drops only that one.
+		internal void listen(Acceptor acceptor)
+		{
+			lock (acceptors_)
+				acceptors_.Add(acceptor);
+			Thread t = new Thread(delegate()
+			{
+				while (true)
+				{
+					try
+					{
+						Connection c = new Connection(acceptor.accept(true));
+						Thread s = new Thread(delegate() { serve(c); });
+						s.IsBackground = true;
+						s.Start();
+					}
+					catch (BusinessObjects.ThirdParty.OMG.CORBA.SystemException)
+					{
+					}
+					catch (System.Exception)
+					{
+						return;     // the acceptor was closed
+					}
+				}
+			});
+			t.IsBackground = true;
+			t.Start();
 		}
 
 		private void accept()
@@ -106,7 +149,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 				{
 					Socket socket = listener_.AcceptSocket();
 					socket.NoDelay = true;
-					Thread t = new Thread(delegate() { serve(socket); });
+					Thread t = new Thread(delegate() { serve(new Connection(socket)); });
 					t.IsBackground = true;
 					t.Start();
 				}
@@ -118,8 +161,9 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBPortableServer
 		}
 
 		// One connection: its requests one after the other, each reply sent before the next request is read.
-		private void serve(Socket socket)
+		private void serve(Connection socket)
 		{
+			OCI_impl.current_ = socket.transport_ == null ? null : socket.transport_.get_info();
 			try
 			{
 				byte type;
