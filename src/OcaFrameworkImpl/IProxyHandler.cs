@@ -7,6 +7,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 	/* Defines proxy handlers that cooperate with ServiceMgr. */
 	internal interface IProxyHandler
 	{
+		object invoke(System.Reflection.MethodInfo method, object[] args, IDictionary context);
 	}
 	
 	public struct IProxyHandler_Fields
