@@ -1,12 +1,13 @@
 using System;
 using System.IO;
 using BusinessObjects.ThirdParty.OMG.CORBA;
+using BusinessObjects.ThirdParty.BELRALIN.FSSL;
 
 namespace BusinessObjects.Enterprise.OcaFramework
 {
 	/// <summary>
-	/// Loads the SSL files that OCIParameters names for the ORB. The SSL engine that
-	/// would take them (the FSSL plug-in's implementation) is not part of this SDK.
+	/// Starts the ORB's SSL plug-in (FSSL) with the files OCIParameters names: the ORB's SSL context shows the own
+	/// certificate and key (a PKCS#12 file, its passphrase in the passphrase file) and trusts peers showing the trusted certificate.
 	/// </summary>
 	class SSLConfig
 	{
@@ -24,7 +25,29 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					throw new OCAFrameworkException.SSLFileOpenError(ociParams.CertDir + name, e);
 				}
 			}
-			throw new NotSupportedException("no SSL engine is available to the ORB");
+			Manager_impl manager = (Manager_impl) FSSL.init(orb, args, new FSSLImpl(), ociParams.SystemProperties);
+			TrustDecider decider = new TrustedCertificate(manager.create_certificate(FSSL.load_file(ociParams.CertDir + ociParams.TrustedCertificate)));
+			Certificate[] chain = { manager.create_certificate(FSSL.load_file(ociParams.CertDir + ociParams.MyCertificate)) };
+			manager.set_context(manager.create_context(chain, FSSL.load_file(ociParams.CertDir + ociParams.MyKey), FSSL.load_file_trim(ociParams.CertDir + ociParams.MyKeyPassphrase), decider, FSSL.get_RSA_ciphers()));
+		}
+
+		// Trusts a peer whose certificate chain holds the trusted certificate.
+		private class TrustedCertificate : TrustDecider
+		{
+			private byte[] m_trusted;
+
+			internal TrustedCertificate(Certificate trusted)
+			{
+				m_trusted = trusted.getEncoded();
+			}
+
+			public bool isTrusted(Certificate[] chain)
+			{
+				foreach (Certificate c in chain)
+					if (System.Linq.Enumerable.SequenceEqual(c.getEncoded(), m_trusted))
+						return true;
+				return false;
+			}
 		}
 	}
 }
