@@ -7,7 +7,7 @@ using NUnit.Framework;
 namespace BusinessObjects.Enterprise.Search.Test
 {
 	[TestFixture]
-	public class SearchTest
+	public class SearchTest : BusinessObjects.Enterprise.Test.CrystalTestCase
 	{
 		[Test]
 		public virtual void  testSession()
@@ -15,7 +15,7 @@ namespace BusinessObjects.Enterprise.Search.Test
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();
 			Assert.IsTrue(mgr != null);
 			
-			IEnterpriseSession session = mgr.Logon("administrator", "", "cms01.example", "secEnterprise");
+			IEnterpriseSession session = mgr.Logon("administrator", "", getParameter("MACHINE"), "secEnterprise");
 			Assert.IsNotNull(session);
 
 			IInfoStore store = (IInfoStore)session.GetService("InfoStore");
@@ -29,13 +29,13 @@ namespace BusinessObjects.Enterprise.Search.Test
 			Console.Out.WriteLine(((System.Collections.ICollection)objs).Count + " objects retrieved.");
 		}
 		
-		[Test]
+		[Test][Ignore("Needs the stand-in search server, which comes with the ras-search issue.")]
 		public virtual void  testNewSearch()
 		{
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();
 			Assert.IsTrue(mgr != null);
 			
-			IEnterpriseSession session = mgr.Logon("administrator", "", "cms02.example:6400", "secEnterprise");
+			IEnterpriseSession session = mgr.Logon("administrator", "", getParameter("MACHINE"), "secEnterprise");
 			Assert.IsNotNull(session);
 
 			ISearchService service = SearchService.GetService(session);
@@ -57,13 +57,13 @@ namespace BusinessObjects.Enterprise.Search.Test
 			
 		}
 
-		[Test]
+		[Test][Ignore("Needs the stand-in search server, which comes with the ras-search issue.")]
 		public virtual void  testSearch()
 		{
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();
 			Assert.IsTrue(mgr != null);
 			
-			IEnterpriseSession session = mgr.Logon("administrator", "", "cms02.example:6400", "secEnterprise");
+			IEnterpriseSession session = mgr.Logon("administrator", "", getParameter("MACHINE"), "secEnterprise");
 			Assert.IsNotNull(session);
 			
 
