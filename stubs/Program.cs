@@ -35,6 +35,8 @@ namespace BusinessObjects.Enterprise.Stubs
 			Cms cms = new Cms("127.0.0.1" + suffix, repository);
 			string ior = Cms.Orb.object_to_string(new OSCAFactoryServant(cms).Ref);
 			repository.AddServer("aps", "127.0.0.1" + suffix, ior).Props["SI_NAME"] = "localhost" + suffix;
+			ReportAppServer.Start(cms);
+			SearchServant.Start(cms, "127.0.0.1" + suffix, "localhost" + suffix);
 			new Bootstrap(port, ior, "127.0.0.1:" + port).Start();
 			return cms;
 		}

@@ -1,0 +1,62 @@
+// Stands in for the OSCAFactory of the servers beside the CMS (report application, search): it lists
+// the services its server hosts and makes them on newService; the server's objects in the repository
+// hold its IOR.
+using System;
+using BusinessObjects.ThirdParty.OMG.CORBA.portable;
+using BusinessObjects.Enterprise.OcaFramework.Oca;
+using BusinessObjects.Enterprise.OcaFramework.ImplServ;
+using BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage;
+using CorbaObject = BusinessObjects.ThirdParty.OMG.CORBA.Object;
+
+namespace BusinessObjects.Enterprise.Stubs
+{
+	public class ServerFactoryServant : CmsServant
+	{
+		private readonly string[] m_services;
+		private readonly Func<string, CorbaObject> m_newService;
+
+		/// <summary>A factory of the services named, each made by newService from its name.</summary>
+		public ServerFactoryServant(Cms cms, string[] services, Func<string, CorbaObject> newService)
+			: base(cms, OSCAFactoryHelper.id(), "IDL:img.dalvetiasoftware.com/ImplServ/OSCAFactory:3.1")
+		{
+			m_services = services;
+			m_newService = newService;
+		}
+
+		/// <summary>Registers a server object of this factory, of a kind and under a name.</summary>
+		public void Register(string kind, string name)
+		{
+			m_cms.Repository.AddServer(kind, name, Cms.Orb.object_to_string(Ref));
+		}
+
+		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
+		{
+			OutputStream out_Renamed;
+			switch (op)
+			{
+				case "getServices":
+					out_Renamed = handler.createReply();
+					SeqNamesHelper.write(out_Renamed, m_services);
+					return out_Renamed;
+				case "newService":
+					string svc = in_Renamed.read_wstring();
+					in_Renamed.read_wstring();
+					if (Array.IndexOf(m_services, svc) < 0)
+					{
+						out_Renamed = handler.createExceptionReply();
+						connection_failureHelper.write(out_Renamed, new connection_failure(1, severity.sev_error, "no service " + svc));
+						return out_Renamed;
+					}
+					out_Renamed = handler.createReply();
+					out_Renamed.write_Object(m_newService(svc));
+					return out_Renamed;
+				case "versionInfo":
+				case "getVersion":
+					out_Renamed = handler.createReply();
+					out_Renamed.write_wstring(OSCAFactoryServant.VERSION);
+					return out_Renamed;
+			}
+			throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION(op);
+		}
+	}
+}
