@@ -223,7 +223,6 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 			Assert.IsNotNull(ss);
 		}
 
-		[Ignore("Needs a report application server (RASReportFactory, kind rptappserver) in a server group; the stand-in serves only the CMS so far.")]
 		[Test] public void testServerGroup()
 		{
 			ISecurityMgr sMgr = SecurityFactory.Factory.makeSecurityMgr();

@@ -29,7 +29,7 @@ namespace BusinessObjects.Enterprise.Search.Test
 			Console.Out.WriteLine(((System.Collections.ICollection)objs).Count + " objects retrieved.");
 		}
 		
-		[Test][Ignore("Needs the stand-in search server, which comes with the ras-search issue.")]
+		[Test]
 		public virtual void  testNewSearch()
 		{
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();
@@ -57,7 +57,7 @@ namespace BusinessObjects.Enterprise.Search.Test
 			
 		}
 
-		[Test][Ignore("Needs the stand-in search server, which comes with the ras-search issue.")]
+		[Test]
 		public virtual void  testSearch()
 		{
 			ISessionMgr mgr = BusinessObjects.Enterprise.Framework.Factory.GetSessionMgr();

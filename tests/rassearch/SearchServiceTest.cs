@@ -1,0 +1,64 @@
+// The search service through SearchService, against the stand-in search server (stubs/) that the
+// stand-in CMS at the MACHINE of testparams-ce.xml registers.
+using BusinessObjects.Enterprise.Framework;
+using BusinessObjects.Enterprise.Infostore;
+using BusinessObjects.Enterprise.Search;
+using NUnit.Framework;
+
+namespace BusinessObjects.Enterprise.Test
+{
+	[TestFixture]
+	public class SearchServiceTest : CrystalTestCase
+	{
+		private IEnterpriseSession m_session;
+		private ISearchService m_search;
+
+		public SearchServiceTest()
+		{
+			m_testCaseName = "SearchServiceTest";
+		}
+
+		[SetUp]
+		public void logon()
+		{
+			m_session = Factory.GetSessionMgr().Logon(getParameter("USERNAME"), getParameter("PASSWORD"), getParameter("MACHINE"), getParameter("AUTHTYPE"));
+			m_search = SearchService.GetService(m_session);
+		}
+
+		[TearDown]
+		public void logoff()
+		{
+			m_session.Logoff();
+		}
+
+		[Test]
+		public void CreateDocumentThenFindIt()
+		{
+			IInfoStore infoStore = (IInfoStore) m_session.GetService("InfoStore");
+			CreateDocumentRequest request = m_search.NewCreateDocumentRequest();
+			request.UniverseCUID = (string) infoStore.Query("SELECT SI_CUID FROM CI_INFOOBJECTS WHERE SI_ID = 23")[0].Properties.GetProperty("SI_CUID").Value;
+			request.Title = "Margin Analysis 2026";
+			request.addResultObjectName("Revenue");
+			request.addFilter("Year", new string[] { "2026" });
+			string cuid = request.perform();
+			Assert.AreEqual("Margin Analysis 2026", infoStore.Query("SELECT SI_NAME FROM CI_INFOOBJECTS WHERE SI_CUID = '" + cuid + "'")[0].Title);
+
+			SearchResult found = m_search.search("analysis MARGIN", new string[0]);
+			Assert.AreEqual(1, found.HitObjects.ResultSize);
+			Assert.AreEqual("Margin Analysis 2026", found.HitObjects[0].Title);
+			Assert.AreEqual(0, m_search.search("margin", new string[] { "Folder" }).HitObjects.ResultSize);
+			StringAssert.Contains(cuid, m_search.search("margin", ""));
+			StringAssert.EndsWith(" words", m_search.index());
+			Assert.AreEqual(0, m_search.search("margin report", new string[0]).TotalDocCount);
+		}
+
+		[Test]
+		public void ServerErrorsRaised()
+		{
+			CreateDocumentRequest request = m_search.NewCreateDocumentRequest();
+			request.UniverseCUID = "NoSuchCuid";
+			StringAssert.Contains("NoSuchCuid", Assert.Throws<SearchServiceException>(delegate { request.perform(); }).Message);
+			Assert.AreEqual(SearchServiceException.INVALID_SEARCH, Assert.Throws<SearchServiceException>(delegate { m_search.search(" ", ""); }).ID);
+		}
+	}
+}
