@@ -1,6 +1,6 @@
 // Stands in for the search server (server kind "Search Engine", service SearchService): ISearch's one
-// operation, pleaseDoIt, takes the SDK's XML commands (read with the SDK's own command classes where
-// they can read) from a logged-on session and answers <content> or <error errorid>: makeIndex indexes
+// operation, pleaseDoIt, takes the SDK's XML commands (a search read with the SDK's own
+// ExecuteSearchCommand) from a logged-on session and answers <content> or <error errorid>: makeIndex indexes
 // the words of the names and descriptions of the repository's CI_INFOOBJECTS; executeSearch answers
 // the indexed objects holding all words searched, as the WireOb3 bag SearchResult reads; createDocument
 // adds a Report object on an existing universe (any object, by CUID) and indexes it.
@@ -58,15 +58,13 @@ namespace BusinessObjects.Enterprise.Stubs
 			doc.LoadXml(request);
 			XmlElement cmd = doc.DocumentElement;
 			Session session = sessionOf(cmd.GetAttribute("ltoken"));
-			XmlTextReader reader = new XmlTextReader(new StringReader(request));
 			switch (cmd.GetAttribute("id"))
 			{
 				case "0":
-					new MakeIndexCommand().parseXmlArgs(reader);
 					return reindex();
 				case "1":
 					ExecuteSearchCommand search = new ExecuteSearchCommand();
-					search.parseXmlArgs(reader);
+					search.parseXmlArgs(new XmlTextReader(new StringReader(request)));
 					return WireOb.Pack(result(search));
 				case "2":
 					return create(session, (XmlElement) cmd.SelectSingleNode("param/newDoc"));
@@ -133,7 +131,7 @@ namespace BusinessObjects.Enterprise.Stubs
 							suggestions.Add(known);
 				}
 			if (ids == null)
-				throw Cms.Abuse(SearchServiceException.INVALID_SEARCH, "Nothing to search in: " + search.queryString);
+				throw Cms.Abuse(SearchServiceException.INVALID_SEARCH, "No words to search for: " + search.queryString);
 			List<InfoObject> docs = new List<InfoObject>(), universes = new List<InfoObject>();
 			Bag categories = new Bag();
 			foreach (int id in ids)
