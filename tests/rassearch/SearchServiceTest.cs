@@ -37,19 +37,21 @@ namespace BusinessObjects.Enterprise.Test
 			IInfoStore infoStore = (IInfoStore) m_session.GetService("InfoStore");
 			CreateDocumentRequest request = m_search.NewCreateDocumentRequest();
 			request.UniverseCUID = (string) infoStore.Query("SELECT SI_CUID FROM CI_INFOOBJECTS WHERE SI_ID = 23")[0].Properties.GetProperty("SI_CUID").Value;
-			request.Title = "Margin Analysis 2026";
+			string word = "w" + System.Guid.NewGuid().ToString("N");
+			request.Title = "Margin Analysis " + word;
 			request.addResultObjectName("Revenue");
 			request.addFilter("Year", new string[] { "2026" });
 			string cuid = request.perform();
-			Assert.AreEqual("Margin Analysis 2026", infoStore.Query("SELECT SI_NAME FROM CI_INFOOBJECTS WHERE SI_CUID = '" + cuid + "'")[0].Title);
+			Assert.AreEqual(request.Title, infoStore.Query("SELECT SI_NAME FROM CI_INFOOBJECTS WHERE SI_CUID = '" + cuid + "'")[0].Title);
 
-			SearchResult found = m_search.search("analysis MARGIN", new string[0]);
+			SearchResult found = m_search.search(word.ToUpper() + " margin", new string[0]);
 			Assert.AreEqual(1, found.HitObjects.ResultSize);
-			Assert.AreEqual("Margin Analysis 2026", found.HitObjects[0].Title);
-			Assert.AreEqual(0, m_search.search("margin", new string[] { "Folder" }).HitObjects.ResultSize);
-			StringAssert.Contains(cuid, m_search.search("margin", ""));
+			Assert.AreEqual(request.Title, found.HitObjects[0].Title);
+			Assert.AreEqual(0, m_search.search(word, new string[] { "Folder" }).HitObjects.ResultSize);
+			StringAssert.Contains(cuid, m_search.search(word, ""));
 			StringAssert.EndsWith(" words", m_search.index());
-			Assert.AreEqual(0, m_search.search("margin report", new string[0]).TotalDocCount);
+			Assert.AreEqual(1, m_search.search(word, new string[0]).TotalDocCount);
+			Assert.AreEqual(0, m_search.search(word + " report", new string[0]).TotalDocCount);
 		}
 
 		[Test]
