@@ -4,7 +4,8 @@
 // and loads the document it names (an info object by id or CUID, a server file by name, the client
 // file's bytes, or a new empty document). Each BlockingDocumentConnection runs the processing requests
 // posted to it: "read" answers the document's title and bytes, "write" replaces its bytes,
-// "saveas:<title>" stores it as a new Report object and hands the client over to that one.
+// "saveas:<title>" stores it as a new Report object and hands the client over to that one. Its
+// RASReportFactory service hands out the same repository.
 using System.Collections.Generic;
 using System.Globalization;
 using BusinessObjects.Enterprise.OcaFramework.Oca;
