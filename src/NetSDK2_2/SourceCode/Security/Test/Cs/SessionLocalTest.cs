@@ -10,7 +10,6 @@ using BusinessObjects.Enterprise.Security;
 namespace BusinessObjects.Enterprise.Security.Test
 {
 	[TestFixture]
-	[Ignore("By its design its fixture set-up logs on with the parameters SDKTestBase reads only in the per-test set-up: they are still null there.")]
 	public class SessionLocalTest : SDKTestBase
 	{
 		private static int s_counter;
@@ -27,7 +26,7 @@ namespace BusinessObjects.Enterprise.Security.Test
 		[TestFixtureSetUp]
 		public override void fixtureSetUp()
 		{
-			base.fixtureSetUp();
+			testSetUp();
 			ISecurityMgr security = SecurityFactory.Factory.makeSecurityMgr();
 			m_session1 = security.userLogon(m_username, m_passwd, m_aps, "", "", m_auth);
 			m_session2 = security.userLogon(m_username, m_passwd, m_aps, "", "", m_auth);
