@@ -568,7 +568,12 @@ namespace BusinessObjects.Enterprise.Stubs
 	/// <summary>OCAAdministrator: the services this server hosts.</summary>
 	public class AdministratorServant : CmsServant
 	{
-		public AdministratorServant(Cms cms) : base(cms, OCAAdministratorHelper.id()) { }
+		private readonly string[] m_services;
+
+		public AdministratorServant(Cms cms, string[] services = null) : base(cms, OCAAdministratorHelper.id())
+		{
+			m_services = services ?? OSCAFactoryServant.SERVICES;
+		}
 
 		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
 		{
@@ -577,7 +582,7 @@ namespace BusinessObjects.Enterprise.Stubs
 			{
 				case "getServices":
 					out_Renamed = handler.createReply();
-					SeqNamesHelper.write(out_Renamed, OSCAFactoryServant.SERVICES);
+					SeqNamesHelper.write(out_Renamed, m_services);
 					return out_Renamed;
 				case "versionInfo":
 				case "getVersion":

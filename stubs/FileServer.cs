@@ -1,97 +1,32 @@
 // Stands in for the file repository servers (kind "fileserver", "Input.fileserver" and "Output.fileserver"):
-// their OSCAFactory and OCAAdministrator, FileStore over a folder of their own, and the FileSeqWriter and
-// FileSeqReader that move a file's bytes in chunks.
+// FileStore over a folder of their own, and the FileSeqWriter and FileSeqReader that move a file's bytes in chunks.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using BusinessObjects.ThirdParty.OMG.CORBA;
 using BusinessObjects.ThirdParty.OMG.CORBA.portable;
-using BusinessObjects.Enterprise.OcaFramework.Oca;
-using BusinessObjects.Enterprise.OcaFramework.Oca.Admin;
 using BusinessObjects.Enterprise.OcaFramework.Oca.FileStore;
 using BusinessObjects.Enterprise.OcaFramework.Oca.Ftp;
-using BusinessObjects.Enterprise.OcaFramework.ImplServ;
-using BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage;
 
 namespace BusinessObjects.Enterprise.Stubs
 {
-	/// <summary>A file repository server's OSCAFactory: it makes the FileStore and OCAAdministrator services.</summary>
-	public class FileServerServant : CmsServant
+	/// <summary>The file repository servers: each an OSCAFactory making FileStore services over a folder of its own.</summary>
+	public static class FileServer
 	{
-		public static readonly string[] SERVICES = { "FileStoreV2", "OCAAdministrator" };
-		/// <summary>The logical name ("Input"), as the host of the frs:// URLs of its files.</summary>
-		public readonly string Name;
-		/// <summary>The folder holding its files.</summary>
-		public readonly string Root;
-
-		public FileServerServant(Cms cms, string name, string root) : base(cms, OSCAFactoryHelper.id())
-		{
-			Name = name;
-			Root = Path.GetFullPath(root);
-			Directory.CreateDirectory(Root);
-		}
-
 		/// <summary>Registers the Input and Output servers in the CMS, their files in a folder each under root.</summary>
 		public static void Register(Cms cms, string root)
 		{
 			foreach (string name in new string[] { "Input", "Output" })
 			{
-				FileServerServant s = new FileServerServant(cms, name, Path.Combine(root, name));
-				InfoObject o = cms.Repository.AddServer("fileserver", name + ".fileserver", Cms.Orb.object_to_string(s.Ref));
+				string folder = Path.GetFullPath(Path.Combine(root, name));
+				Directory.CreateDirectory(folder);
+				InfoObject o = new ServerFactoryServant(cms, new string[] { "FileStoreV2" }, delegate { return new FileStoreServant(name, folder).Ref; })
+					.Register("fileserver", name + ".fileserver");
 				o.Props["SI_SERVER_IS_ALIVE"] = 1;
 				o.Props["SI_SERVER_DESCRIPTOR"] = name + ".fileserver." + DateTime.UtcNow.Ticks;
 			}
 			Console.WriteLine("file repository servers Input, Output in " + Path.GetFullPath(root));
-		}
-
-		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
-		{
-			OutputStream out_Renamed = handler.createReply();
-			switch (op)
-			{
-				case "getServices":
-					SeqNamesHelper.write(out_Renamed, SERVICES);
-					return out_Renamed;
-				case "newService":
-					string svc = in_Renamed.read_wstring();
-					in_Renamed.read_wstring();
-					if (svc == "FileStoreV2")
-						out_Renamed.write_Object(new FileStoreServant(this).Ref);
-					else if (svc == "OCAAdministrator")
-						out_Renamed.write_Object(new FileServerAdminServant(m_cms).Ref);
-					else
-					{
-						out_Renamed = handler.createExceptionReply();
-						connection_failureHelper.write(out_Renamed, new connection_failure(1, BusinessObjects.Enterprise.OcaFramework.Oca.severity.sev_error, "no service " + svc + " on " + Name));
-					}
-					return out_Renamed;
-				case "versionInfo":
-				case "getVersion":
-					out_Renamed.write_wstring(OSCAFactoryServant.VERSION);
-					return out_Renamed;
-			}
-			throw new BAD_OPERATION(op);
-		}
-	}
-
-	/// <summary>A file repository server's OCAAdministrator: the services it hosts.</summary>
-	public class FileServerAdminServant : CmsServant
-	{
-		public FileServerAdminServant(Cms cms) : base(cms, OCAAdministratorHelper.id()) { }
-
-		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
-		{
-			if (op == "free")
-				return free(handler);
-			OutputStream out_Renamed = handler.createReply();
-			if (op == "getServices")
-				SeqNamesHelper.write(out_Renamed, FileServerServant.SERVICES);
-			else if (op == "getVersion" || op == "versionInfo")
-				out_Renamed.write_wstring(OSCAFactoryServant.VERSION);
-			else
-				throw new BAD_OPERATION(op);
-			return out_Renamed;
 		}
 	}
 
@@ -99,11 +34,15 @@ namespace BusinessObjects.Enterprise.Stubs
 	public class FileStoreServant : CmsServant
 	{
 		private static readonly string[] NO_PATH = { "getLocalHostname", "getLogicalName", "getRootPath", "getVersion", "counts", "bytes" };
-		private readonly FileServerServant m_server;
+		/// <summary>The logical name ("Input"), as the host of the frs:// URLs of its files.</summary>
+		private readonly string m_name;
+		/// <summary>The folder holding its files.</summary>
+		private readonly string m_root;
 
-		public FileStoreServant(FileServerServant server) : base(null, FileStoreHelper.id())
+		public FileStoreServant(string name, string root) : base(null, FileStoreHelper.id())
 		{
-			m_server = server;
+			m_name = name;
+			m_root = root;
 		}
 
 		/// <summary>The local path of an FRS path or URL.</summary>
@@ -111,7 +50,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		{
 			if (path.StartsWith("frs://"))
 				path = path.Substring(path.IndexOf('/', 6));
-			return Path.Combine(m_server.Root, path.TrimStart('/'));
+			return Path.Combine(m_root, path.TrimStart('/'));
 		}
 
 		private string existing(string path)
@@ -133,13 +72,13 @@ namespace BusinessObjects.Enterprise.Stubs
 				return free(handler);
 			string path = Array.IndexOf(NO_PATH, op) >= 0 ? null : in_Renamed.read_wstring();
 			OutputStream out_Renamed = handler.createReply();
-			string[] all = op == "counts" || op == "bytes" ? Directory.GetFiles(m_server.Root, "*", SearchOption.AllDirectories) : null;
+			string[] all = op == "counts" || op == "bytes" ? Directory.GetFiles(m_root, "*", SearchOption.AllDirectories) : null;
 			long total = 0;
 			switch (op)
 			{
 				case "getLocalHostname": out_Renamed.write_wstring(Dns.GetHostName()); break;
-				case "getLogicalName": out_Renamed.write_wstring(m_server.Name); break;
-				case "getRootPath": out_Renamed.write_wstring(m_server.Root); break;
+				case "getLogicalName": out_Renamed.write_wstring(m_name); break;
+				case "getRootPath": out_Renamed.write_wstring(m_root); break;
 				case "getVersion": out_Renamed.write_wstring(OSCAFactoryServant.VERSION); break;
 				case "counts": out_Renamed.write_long(all.Length); break;
 				case "bytes":
