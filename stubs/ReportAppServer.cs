@@ -25,12 +25,12 @@ namespace BusinessObjects.Enterprise.Stubs
 		/// <summary>The bytes of the documents saved, by object id.</summary>
 		internal static readonly Dictionary<int, byte[]> Saved = new Dictionary<int, byte[]>();
 
-		/// <summary>Starts the RAS and registers it as "&lt;cms&gt;.RAS" of the kinds rptappserver and dpscacheReport.</summary>
+		/// <summary>Starts the RAS and registers it as "&lt;cms&gt;.RAS.rptappserver" of the kind rptappserver and "&lt;cms&gt;.RAS" of the kind dpscacheReport.</summary>
 		public static void Start(Cms cms)
 		{
 			ServerFactoryServant factory = new ServerFactoryServant(cms, new string[] { "BlockingDocumentConnectionRepository", "RASReportFactory" },
 				delegate { return new DocumentRepositoryServant(cms)._this(Cms.Orb); });
-			factory.Register("rptappserver", cms.Name + ".RAS");
+			factory.Register("rptappserver", cms.Name + ".RAS.rptappserver");
 			factory.Register("dpscache" + KIND, cms.Name + ".RAS");
 		}
 

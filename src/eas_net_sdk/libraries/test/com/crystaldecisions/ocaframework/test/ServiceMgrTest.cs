@@ -300,7 +300,6 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 			}
 		}
 
-		[Ignore("Needs the file repository server (FileStoreV2, kind fileserver); the stand-in serves only the CMS so far.")]
 		[Test] public void testTerminate()
 		{
 			ISecurityMgr sm =SecurityFactory.Factory.makeSecurityMgr();
