@@ -61,6 +61,14 @@ namespace BusinessObjects.Enterprise.Stubs
 			return file;
 		}
 
+		private string file(string path)
+		{
+			string file = existing(path);
+			if (!File.Exists(file))
+				throw Cms.Abuse(10801, "Not a file: " + path);
+			return file;
+		}
+
 		private static Int64sWire wire(long n)
 		{
 			return new Int64sWire((int) (n >> 32), (int) n);
@@ -93,10 +101,8 @@ namespace BusinessObjects.Enterprise.Stubs
 				case "listing": FilePropSeqHelper.write(out_Renamed, listing(path)); break;
 				case "put":
 				case "checkout":
-					double size = in_Renamed.read_double();
-					if (op == "checkout" && !File.Exists(existing(path)))
-						throw Cms.Abuse(10801, "Not a file: " + path);
-					out_Renamed.write_Object(new FileSeqWriterServant(local(path)).Ref);
+					in_Renamed.read_double();
+					out_Renamed.write_Object(new FileSeqWriterServant(op == "put" ? local(path) : file(path)).Ref);
 					if (op == "put")
 						out_Renamed.write_wstring(path);
 					break;
@@ -113,9 +119,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					out_Renamed.write_wstring(id);
 					break;
 				case "get":
-					if (!File.Exists(existing(path)))
-						throw Cms.Abuse(10801, "Not a file: " + path);
-					out_Renamed.write_Object(new FileSeqReaderServant(File.ReadAllBytes(local(path))).Ref);
+					out_Renamed.write_Object(new FileSeqReaderServant(File.ReadAllBytes(file(path))).Ref);
 					break;
 				case "copy":
 					string dest = in_Renamed.read_wstring();

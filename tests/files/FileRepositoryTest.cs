@@ -51,9 +51,12 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.AreEqual("Input", m_frs.Name);
 			Assert.AreEqual(folder + "a.bin", m_frs.put(content(70000), folder + "a.bin").commit());
 			Assert.AreEqual(count + 1, m_frs.Count);
+			Assert.IsFalse(m_frs.exists(folder + "b.txt"));
 			Assert.AreEqual(total + 70000, m_frs.TotalSize);
 			Assert.IsTrue(m_frs.exists("frs://Input" + folder + "a.bin"));
-			IFileEntry[] entries = m_frs.listing(folder);
+			m_frs.put(new byte[1], folder + "b.txt").commit();
+			Assert.AreEqual(2, m_frs.listing(folder).Length);
+			IFileEntry[] entries = m_frs.listing(folder + "*.bin");
 			Assert.AreEqual(1, entries.Length);
 			Assert.AreEqual("a.bin", entries[0].getFilename());
 			Assert.AreEqual(70000, entries[0].getSize());
@@ -126,6 +129,14 @@ namespace BusinessObjects.Enterprise.Test
 			string name = folder() + "f";
 			m_frs.put(content(10), name).commit();
 			Assert.Throws<SDKException.StreamReadException>(delegate { m_frs.get_Renamed(name).download(new byte[9]).commit(); });
+		}
+
+		[Test]
+		public void DestroyedUploadLeavesNoFile()
+		{
+			string name = folder() + "f";
+			m_frs.put(content(10), name).destroy();
+			Assert.IsFalse(m_frs.exists(name));
 		}
 
 		[Test]
