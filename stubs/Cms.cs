@@ -69,6 +69,9 @@ namespace BusinessObjects.Enterprise.Stubs
 			lock (m_sessions)
 				if (reattach && m_sessions.ContainsKey(t.Session.ID))
 					return t.Session;
+			// the session's own token logs on anew; as a failover or WCA token it re-attaches only to a live session
+			if (reattach)
+				throw Abuse(10509, "The session is not valid or has expired: " + t.Session.ID);
 			return open(t.Session.User);
 		}
 

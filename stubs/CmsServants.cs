@@ -261,7 +261,7 @@ namespace BusinessObjects.Enterprise.Stubs
 				case "free":
 					return free(handler);
 			}
-			throw new BAD_OPERATION(op);
+			return SessionAccount.Invoke(m_session, op, in_Renamed, handler) ?? throw new BAD_OPERATION(op);
 		}
 
 		/// <summary>One answer per request: on an existing object the Administrators group and the object's
@@ -583,6 +583,11 @@ namespace BusinessObjects.Enterprise.Stubs
 				case "getVersion":
 					out_Renamed = handler.createReply();
 					out_Renamed.write_wstring(OSCAFactoryServant.VERSION);
+					return out_Renamed;
+				case "getServiceAdmin":
+					CmsServant admin = new ServiceAdminServant(m_cms, in_Renamed.read_wstring());
+					out_Renamed = handler.createReply();
+					out_Renamed.write_Object(admin.Ref);
 					return out_Renamed;
 				case "free":
 					return free(handler);

@@ -16,7 +16,6 @@ namespace BusinessObjects.Enterprise.Security.Internal
 	internal class LogonService : ILogonService
 	{
 		private static readonly ILogger LOG = TraceManager.getLogger(typeof(LogonService).FullName);
-		private static readonly int SI_PASSWORD = IDHelper.define("SI_PASSWORD");
 		private static readonly IHelperFactory s_helperFactory = new LogonHelperFactory();
 		private string m_aps;
 
@@ -29,7 +28,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		{
 			PropertyBag credentials = new PropertyBag();
 			credentials.addItem(OcaPropertyIDs.SI_NAME, user, 0);
-			credentials.addItem(SI_PASSWORD, pwd, 0);
+			credentials.addItem(IDHelper.nameToID("SI_PASSWORD"), pwd, 0); // by name at use: IDHelper.Clear() renumbers run-time ids
 			string packed = (string) new WireOb3Packer().pack(credentials, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK, true);
 			BusinessObjects.ThirdParty.OMG.CORBA.StringHolder logonInfo = new BusinessObjects.ThirdParty.OMG.CORBA.StringHolder();
 			try

@@ -1,0 +1,152 @@
+// Session services through the SDK's public calls against the stand-in CMS (stubs/) named by testparams:
+// logon tokens, a serialized session, the user account, plugins, administration, session facts.
+using System;
+using BusinessObjects.Enterprise.Admin;
+using BusinessObjects.Enterprise.Exception;
+using BusinessObjects.Enterprise.Framework;
+using BusinessObjects.Enterprise.Framework.Internal;
+using BusinessObjects.Enterprise.Infostore;
+using BusinessObjects.Enterprise.Lib.Properties;
+using BusinessObjects.Enterprise.Plugin;
+using BusinessObjects.Enterprise.Security;
+using NUnit.Framework;
+
+namespace BusinessObjects.Enterprise.Test
+{
+	[TestFixture]
+	public class SessionServicesTest : CrystalTestCase
+	{
+		public SessionServicesTest()
+		{
+			m_testCaseName = "SessionServicesTest";
+		}
+
+		private IEnterpriseSession logon(string user, string password)
+		{
+			return Factory.GetSessionMgr().Logon(user, password, getParameter("MACHINE"), getParameter("AUTHTYPE"));
+		}
+
+		private int connections(IEnterpriseSession session)
+		{
+			return ((IInfoStore) session.GetService("InfoStore")).Query("SELECT SI_ID FROM CI_SYSTEMOBJECTS WHERE SI_KIND = 'Connection'").Count;
+		}
+
+		[Test]
+		public void LogonTokens()
+		{
+			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
+			ISessionMgr mgr = Factory.GetSessionMgr();
+			ILogonTokenMgr tokens = session.LogonTokenMgr;
+			string once = tokens.CreateLogonToken("", 10, 1);
+			mgr.LogonWithToken(once).Logoff();
+			Assert.Catch<SDKException>(delegate { mgr.LogonWithToken(once); });
+			string released = tokens.CreateLogonToken("", 10, -1);
+			tokens.ReleaseToken(released);
+			Assert.Catch<SDKException>(delegate { mgr.LogonWithToken(released); });
+			// a WCA token re-attaches to its session: no new connection
+			int before = connections(session);
+			IEnterpriseSession same = mgr.LogonWithToken(tokens.CreateWCAToken("", 10, -1));
+			Assert.AreEqual(before, connections(same));
+			string defaultToken = tokens.DefaultToken;
+			session.Logoff();
+			mgr.LogonWithToken(defaultToken).Logoff();
+		}
+
+		[Test]
+		public void SerializedSessionUsedAgainUntilLogoff()
+		{
+			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
+			string serialized = ((IEnterpriseSessionSecurity) session).SecuritySession.SessionID;
+			IEnterpriseSession again = Factory.GetSessionMgr().getSession(serialized);
+			Assert.AreEqual(session.UserInfo.UserId, again.UserInfo.UserId);
+			Assert.Greater(connections(again), 0);
+			session.Logoff();
+			// the session's failover token no longer re-attaches once it is logged off
+			Assert.Catch<SDKException>(delegate { connections(Factory.GetSessionMgr().getSession(serialized)); });
+		}
+
+		[Test]
+		public void UserAccount()
+		{
+			IEnterpriseSession guest = logon("Guest", "");
+			IUserInfo user = guest.UserInfo;
+			Assert.AreEqual(3650, user.PasswordExpiry);
+			Assert.Catch<SDKException>(delegate { user.SetPassword("wrong", "secret"); });
+			user.SetPassword("", "secret");
+			try
+			{
+				Assert.Catch<SDKException>(delegate { logon("Guest", ""); });
+				IEnterpriseSession next = logon("Guest", "secret");
+				user.SetSecondaryCredential("DBPASSWORD", "db-secret");
+				Assert.AreEqual("db-secret", next.UserInfo.GetSecondaryCredential("DBPASSWORD"));
+				next.Logoff();
+			}
+			finally
+			{
+				user.SetPassword("secret", "");
+				guest.Logoff();
+			}
+		}
+
+		[Test]
+		public void PasswordReachesServerAfterIDHelperClear()
+		{
+			IDHelper.Clear();
+			Assert.Catch<SDKException>(delegate { logon(getParameter("USERNAME"), "not-the-password"); });
+		}
+
+		[Test]
+		public void Plugins()
+		{
+			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
+			IPluginMgr plugins = session.PluginManager;
+			IPluginInfo[] auth = plugins.GetPlugins("auth");
+			Assert.AreEqual(1, auth.Length);
+			Assert.AreEqual("WeltaRen.secEnterprise", auth[0].ProgID);
+			IPluginInfo report = plugins.GetPluginInfo(2);
+			Assert.AreEqual("WeltaRen.Report", report.ProgID);
+			Assert.AreEqual("desktop", report.Category);
+			Assert.IsTrue(report.IsSchedulable);
+			Assert.Catch<SDKException.PluginNotFoundException>(delegate { plugins.GetPluginInfo("WeltaRen.NoSuchPlugin"); });
+			session.Logoff();
+		}
+
+		[Test]
+		public void Administration()
+		{
+			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
+			IAdministrator admin = (IAdministrator) session.GetService("OCAAdministrator");
+			Assert.AreEqual("11.5.0.0", admin.Version);
+			CollectionAssert.Contains(admin.ServiceAdminNames, "InfoStore");
+			IServiceAdmin svc = admin.ServiceAdmin;
+			CollectionAssert.Contains(svc.MetricNames, "NUM_SESSIONS");
+			Assert.AreEqual(connections(session), svc.getMetric("NUM_SESSIONS"));
+			Assert.AreEqual(new object[] { getParameter("MACHINE"), Environment.ProcessorCount }, svc.getMetrics(new string[] { "ISPROP_GEN_APSNAME", "ISPROP_GEN_MACH_CUPQUANTITY" }));
+			int name = IDHelper.nameToID("ISPROP_GEN_FRIENDLYNAME");
+			svc.setServerProperty(name, "renamed " + DateTime.Now.Ticks);
+			object set = svc.getServerProperty(name);
+			svc.commit();
+			Assert.AreEqual(set, ((IAdministrator) session.GetService("OCAAdministrator")).ServiceAdmin.getServerProperty(name));
+			IServerGeneralMetrics general = admin.ServerGeneralAdmin;
+			Assert.AreEqual(Environment.ProcessorCount, general.CPUCount);
+			Assert.LessOrEqual(general.StartTime, general.CurrentTime);
+			Assert.Greater(general.DiskSpaceTotal, general.DiskSpaceAvailable);
+			session.Logoff();
+		}
+
+		[Test]
+		public void SessionFacts()
+		{
+			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
+			Assert.AreEqual(getParameter("MACHINE"), session.CmsName);
+			Assert.AreEqual(getParameter("USERNAME"), session.UserInfo.UserName);
+			Assert.AreEqual(int.Parse(getParameter("USER_ID")), session.UserInfo.UserId);
+			IInfoObjects servers = ((IInfoStore) session.GetService("InfoStore")).Query("SELECT SI_NAME FROM CI_SYSTEMOBJECTS WHERE SI_KIND = 'Server'");
+			Assert.AreEqual(new string[] { servers[0].Title }, session.ServerNames);
+			CollectionAssert.Contains(session.GetServiceNames("", 0), "InfoStore");
+			CollectionAssert.Contains(session.ClusterMembers, getParameter("MACHINE"));
+			Assert.AreEqual(1150, session.EnterpriseVersion);
+			session.Logoff();
+		}
+	}
+}
