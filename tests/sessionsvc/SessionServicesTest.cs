@@ -45,10 +45,12 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.Catch<SDKException>(delegate { mgr.LogonWithToken(released); });
 			// a WCA token re-attaches to its session: no new connection
 			int before = connections(session);
-			IEnterpriseSession same = mgr.LogonWithToken(tokens.CreateWCAToken("", 10, -1));
-			Assert.AreEqual(before, connections(same));
+			string wca = tokens.CreateWCAToken("", 10, -1);
+			Assert.AreEqual(before, connections(mgr.LogonWithToken(wca)));
 			string defaultToken = tokens.DefaultToken;
 			session.Logoff();
+			// after the logoff a re-attaching token is refused, the session's default token logs on anew
+			Assert.Catch<SDKException>(delegate { mgr.LogonWithToken(wca); });
 			mgr.LogonWithToken(defaultToken).Logoff();
 		}
 
@@ -61,7 +63,7 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.AreEqual(session.UserInfo.UserId, again.UserInfo.UserId);
 			Assert.Greater(connections(again), 0);
 			session.Logoff();
-			// the session's failover token no longer re-attaches once it is logged off
+			// a logged-off session is not handed over again
 			Assert.Catch<SDKException>(delegate { connections(Factory.GetSessionMgr().getSession(serialized)); });
 		}
 
