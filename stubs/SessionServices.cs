@@ -103,7 +103,9 @@ namespace BusinessObjects.Enterprise.Stubs
 
 		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
 		{
-			Bag p = s_params[m_name];
+			Bag p;
+			lock (s_params)
+				p = s_params[m_name];
 			string[] names = null;
 			property[] props = null;
 			switch (op)
