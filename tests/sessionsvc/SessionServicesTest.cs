@@ -144,7 +144,10 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.AreEqual(getParameter("USERNAME"), session.UserInfo.UserName);
 			Assert.AreEqual(int.Parse(getParameter("USER_ID")), session.UserInfo.UserId);
 			IInfoObjects servers = ((IInfoStore) session.GetService("InfoStore")).Query("SELECT SI_NAME FROM CI_SYSTEMOBJECTS WHERE SI_KIND = 'Server'");
-			Assert.AreEqual(new string[] { servers[0].Title }, session.ServerNames);
+			string[] names = new string[servers.Count];
+			for (int i = 0; i < names.Length; i++)
+				names[i] = servers[i].Title;
+			CollectionAssert.AreEquivalent(names, session.ServerNames);
 			CollectionAssert.Contains(session.GetServiceNames("", 0), "InfoStore");
 			CollectionAssert.Contains(session.ClusterMembers, getParameter("MACHINE"));
 			Assert.AreEqual(1150, session.EnterpriseVersion);
