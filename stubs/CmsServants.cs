@@ -256,69 +256,12 @@ namespace BusinessObjects.Enterprise.Stubs
 				case "Process":
 					BatchInChunk[] input = BatchInStreamHelper.read(in_Renamed);
 					out_Renamed = handler.createReply();
-					BatchOutStreamHelper.write(out_Renamed, process(input));
+					BatchOutStreamHelper.write(out_Renamed, new RightsBatch(m_cms.Repository, m_session).Process(input));
 					return out_Renamed;
 				case "free":
 					return free(handler);
 			}
 			throw new BAD_OPERATION(op);
-		}
-
-		/// <summary>One answer per request: on an existing object the Administrators group and the object's
-		/// owner hold the system rights (ids below 100), no one holds any other right.</summary>
-		private BatchOutChunk[] process(BatchInChunk[] input)
-		{
-			BatchOutChunk[] output = new BatchOutChunk[input.Length];
-			for (int i = 0; i < input.Length; i++)
-			{
-				BatchOutChunk o = new BatchOutChunk();
-				int tag = input[i].discriminator().value_Renamed();
-				if (tag <= 2)
-				{
-					LoadCacheInStruct load = tag == 0 ? input[i].LoadCacheBool() : tag == 1 ? input[i].LoadCacheDWord() : input[i].LoadCacheString();
-					int id;
-					InfoObject target = int.TryParse(load.ObjectID.TrimStart('#'), out id) ? m_cms.Repository.Find(id) : null;
-					bool granted = target != null && load.RightID < 100
-						&& (m_cms.IsAdministrator(m_session) || Convert.ToInt32(target.Props["SI_OWNERID"]) == m_session.User.ID);
-					if (target == null)
-						o.RightInfo(new RightInfoOutStruct(1));
-					else if (tag == 0)
-						o.LoadCacheBool(new LoadCacheBoolOutStruct(granted));
-					else if (tag == 1)
-						o.LoadCacheDWord(new LoadCacheDWordOutStruct(granted ? int.MaxValue : 0, granted ? int.MaxValue : 0));
-					else
-						o.LoadCacheString(new LoadCacheStringOutStruct(new string[0]));
-				}
-				else if (tag == 10 || tag == 11)
-				{
-					string objectID = tag == 10 ? input[i].GetPrincipals().ObjectID : input[i].GetProgIdsWithCustomRights().ObjectID;
-					int id;
-					InfoObject target = int.TryParse(objectID.TrimStart('#'), out id) ? m_cms.Repository.Find(id) : null;
-					if (target == null)
-						o.RightInfo(new RightInfoOutStruct(1));
-					else if (tag == 11)
-						o.Progids(new ProgIdsWithCustomRightsOutStruct(new string[0]));
-					else
-						o.Principals(new PrincipalsOutStruct(principals(target)));
-				}
-				else
-					o.CallFailure(new CallFailureOutStruct(input[i].discriminator(), i, 1));
-				output[i] = o;
-			}
-			return output;
-		}
-
-		/// <summary>The principals holding rights on an object: the Administrators group and its owner.</summary>
-		private nameValuePair[] principals(InfoObject target)
-		{
-			List<nameValuePair> result = new List<nameValuePair>();
-			foreach (int id in new int[] { Repository.ADMINISTRATORS, Convert.ToInt32(target.Props["SI_OWNERID"]) })
-			{
-				InfoObject p = m_cms.Repository.Find(id);
-				if (p != null && result.Find(delegate(nameValuePair n) { return n.name == "#" + id; }) == null)
-					result.Add(new nameValuePair("#" + id, (string) p.Props["SI_NAME"]));
-			}
-			return result.ToArray();
 		}
 	}
 

@@ -32,6 +32,7 @@ namespace BusinessObjects.Enterprise.Stubs
 			// object answers to both, as its SI_NAME and its SI_SERVER_NAME
 			string suffix = port == 6400 ? "" : ":" + port;
 			Repository repository = new Repository("127.0.0.1:" + port);
+			RightsBatch.Seed(repository);
 			Cms cms = new Cms("127.0.0.1" + suffix, repository);
 			string ior = Cms.Orb.object_to_string(new OSCAFactoryServant(cms).Ref);
 			repository.AddServer("aps", "127.0.0.1" + suffix, ior).Props["SI_NAME"] = "localhost" + suffix;

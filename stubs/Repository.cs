@@ -13,6 +13,8 @@ namespace BusinessObjects.Enterprise.Stubs
 		public Bag Props = new Bag();
 		/// <summary>The password of a user object (never sent to a client).</summary>
 		public string Password;
+		/// <summary>The rights principals hold on the object (Rights.cs).</summary>
+		public readonly Acl Acl = new Acl();
 
 		public int ID { get { return Convert.ToInt32(Props["SI_ID"]); } }
 

@@ -148,7 +148,6 @@ namespace BusinessObjects.Enterprise.Security.Test
 			}
 		}
 
-		[Ignore("Sets and removes rights (rights administration in SessionBatch.Process), which the stand-in does not do yet.")]
 		[Test]
 		public void testRights()
 		{
@@ -219,7 +218,6 @@ namespace BusinessObjects.Enterprise.Security.Test
 				CeSecStatus.CE_SEC_NOT_EXIST);
 		}
 
-		[Ignore("Sets and removes rights (rights administration in SessionBatch.Process), which the stand-in does not do yet.")]
 		[Test]
 		public void testBooleanAggregation()
 		{

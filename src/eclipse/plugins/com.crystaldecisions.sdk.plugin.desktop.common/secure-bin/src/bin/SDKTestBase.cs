@@ -72,6 +72,7 @@ namespace BusinessObjects.Enterprise.Test
 			m_objectFactory = TestObjectFactory.getFactory();
 			DefaultTestObjectInitializer temp_DefaultTestObjectInitializer = new DefaultTestObjectInitializer();
 			m_objectFactory.initialize(m_username, m_passwd, m_aps, m_auth, m_frs, temp_DefaultTestObjectInitializer);
+			m_infoStore = m_objectFactory.InfoStore;
 
 			//Check if the test folder already exists.
 			IInfoObjects io = m_objectFactory.m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_NAME='" + (m_testFolderName == null ? null : m_testFolderName.Replace("'", "''")) + "' and SI_PROGID='WeltaRen.Folder'");

@@ -185,7 +185,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		
-		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testChangeRights()
 		{
@@ -257,7 +256,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			}
 		}
 		
-		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testAddRealPrincipal()
 		{
@@ -280,7 +278,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			Assert.IsTrue(m_object.SecurityInfo.ObjectPrincipals.get_Renamed(m_user.ID).Role == role);
 		}
 		
-		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testSetInheritedFalse()
 		{
@@ -301,7 +298,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 		
 		
-		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testSetLimit()
 		{
@@ -338,7 +334,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		
 		
 		//	remove group/user
-		[Ignore("By its design it uses m_infoStore, which nothing assigns (NullReferenceException).")]
 		[Test]
 		public void  testRemoveRealPrincipal()
 		{
@@ -367,7 +362,6 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			}
 		}
 		
-		[Ignore("By its design it runs testAddRealPrincipal, which uses m_infoStore, which nothing assigns.")]
 		[Test]
 		public void  testAdvancedInherit()
 		{

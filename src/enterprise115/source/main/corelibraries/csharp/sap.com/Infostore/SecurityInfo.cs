@@ -159,9 +159,10 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
     }
 
     internal virtual void  removeNonExistent() {
-        foreach (AbstractRight nextRight in m_values.Values) {
+        foreach (AbstractRight nextRight in new System.Collections.ArrayList(m_values.Values)) {
             if (nextRight.Existing)
                 continue;
+            m_values.Remove(((System.Int32) nextRight.ID));
         }
     }
 

@@ -455,7 +455,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
                     m_map[key] = entry;
                 }
 
-                if (ito_out.MoveNext())
+                if (j < totalOut - 1 && ito_out.MoveNext())
                 {
                     if (j < totalOut - 1)  //not for the last iteration
                     {
