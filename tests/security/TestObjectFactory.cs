@@ -62,17 +62,18 @@ namespace BusinessObjects.Enterprise.Test
 			get { return m_session; }
 		}
 
-		public IInfoObject createObject(string progID, bool commit)
+		public IInfoObject createObject(string progID, bool temporary)
 		{
-			return createObject(progID, m_initializer, commit);
+			return createObject(progID, m_initializer, temporary);
 		}
 
-		public IInfoObject createObject(string progID, ITestObjectInitializer initializer, bool commit)
+		/// <summary>Creates and commits an object; a temporary one is deleted by cleanUp(), others stay (the test folder).</summary>
+		public IInfoObject createObject(string progID, ITestObjectInitializer initializer, bool temporary)
 		{
-			IInfoObject obj = m_objs.Add(progID);
+			IInfoObjects objs = temporary ? m_objs : m_infoStore.NewInfoObjectCollection();
+			IInfoObject obj = objs.Add(progID);
 			initializer.setDefaultProperties(obj, progID, m_count++);
-			if (commit)
-				m_infoStore.Commit(m_objs);
+			m_infoStore.Commit(objs);
 			return obj;
 		}
 
