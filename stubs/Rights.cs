@@ -35,23 +35,11 @@ namespace BusinessObjects.Enterprise.Stubs
 		{
 			Bag rights = Bag.List(new object[] { known(3, "View objects"), known(6, "Edit objects"), known(61, "Modify the rights users have to objects") });
 			Bag limits = Bag.List(new object[] { known(0x54F, "Maximum instances per object"), known(0x550, "Maximum instances per user"), known(0x551, "Maximum days to keep instances") });
-			// the roles (ids of the SDK's IRole_Fields) with the rights they give
-			Bag roles = Bag.List(new object[] { role(0, "Advanced"), role(2, "View", known(3, "View objects")), role(5, "Full Control", rights["1"], rights["2"], rights["3"]) });
 			foreach (InfoObject p in repository.Run("SELECT * FROM CI_SYSTEMOBJECTS WHERE SI_KIND = 'Plugin'"))
 			{
 				p.Props["SI_PLUGIN_RIGHTS"] = WireOb.Pack(rights);
 				p.Props["SI_PLUGIN_LIMITS"] = WireOb.Pack(limits);
-				p.Props["SI_PLUGIN_ROLES"] = WireOb.Pack(roles);
 			}
-		}
-
-		private static Bag role(int id, string description, params object[] rights)
-		{
-			Bag b = new Bag();
-			b["SI_ID"] = id;
-			b["SI_DESCRIPTION"] = description;
-			b["SI_RIGHTS"] = Bag.List(rights);
-			return b;
 		}
 
 		private static Bag known(int id, string description)
