@@ -127,6 +127,7 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.IsNull(guest.Rights.get(MODIFY_RIGHTS));
 			Assert.AreEqual(5, guest.Limits.GetLimit(MAX_INSTANCES).Value);
 			Assert.IsFalse(guest.AdvancedInheritFolders);
+			Assert.AreSame(IRole_Fields.ADVANCED, guest.Role);
 
 			IRights rights = logon("Guest").Rights;
 			Assert.AreEqual(CeSecStatus.CE_SEC_GRANTED, rights.checkBool(VIEW, "#" + id, ""));
