@@ -135,12 +135,14 @@ namespace BusinessObjects.Enterprise.Stubs
 				Bag list = todo[i].Props.ContainsKey("SI_USERGROUPS") ? todo[i].Props["SI_USERGROUPS"] as Bag : null;
 				if (list != null)
 					foreach (KeyValuePair<string, object> g in list)
-						if (g.Key != "SI_TOTAL" && !result.Contains(Convert.ToInt32(g.Value)) && Convert.ToInt32(g.Value) != principal.ID)
-						{
-							result.Add(Convert.ToInt32(g.Value));
-							if (m_repository.Find(Convert.ToInt32(g.Value)) != null)
-								todo.Add(m_repository.Find(Convert.ToInt32(g.Value)));
-						}
+					{
+						int id = g.Key == "SI_TOTAL" ? principal.ID : Convert.ToInt32(g.Value);
+						if (id == principal.ID || result.Contains(id))
+							continue;
+						result.Add(id);
+						if (m_repository.Find(id) != null)
+							todo.Add(m_repository.Find(id));
+					}
 			}
 			return result;
 		}
