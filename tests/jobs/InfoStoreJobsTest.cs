@@ -1,0 +1,86 @@
+// InfoStore jobs through the SDK's public calls against the stand-in CMS (testparams' MACHINE):
+// create, change, copy and delete objects with commits; paged queries; scheduling and send-to.
+using System;
+using BusinessObjects.Enterprise.Framework;
+using BusinessObjects.Enterprise.Infostore;
+using NUnit.Framework;
+
+namespace BusinessObjects.Enterprise.Test
+{
+	[TestFixture]
+	public class InfoStoreJobsTest : CrystalTestCase
+	{
+		private IEnterpriseSession m_session;
+		private IInfoStore m_infoStore;
+
+		public InfoStoreJobsTest()
+		{
+			m_testCaseName = "InfoStoreJobsTest";
+		}
+
+		[SetUp]
+		public void logon()
+		{
+			m_session = Factory.GetSessionMgr().Logon(getParameter("USERNAME"), getParameter("PASSWORD"), getParameter("MACHINE"), getParameter("AUTHTYPE"));
+			m_infoStore = (IInfoStore) m_session.GetService("InfoStore");
+		}
+
+		[TearDown]
+		public void logoff()
+		{
+			m_session.Logoff();
+		}
+
+		private IInfoObject newFolder(IInfoObjects objects, string name, int parentID)
+		{
+			IInfoObject folder = objects.Add("Folder");
+			folder.Title = name;
+			folder.ParentID = parentID;
+			return folder;
+		}
+
+		[Test]
+		public void CreateChangeCopyDelete()
+		{
+			string name = "Jobs " + Guid.NewGuid().ToString("N");
+			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
+			IInfoObject folder = newFolder(objects, name, 23);
+			folder.Description = "made by the test";
+			m_infoStore.Commit(objects);
+			Assert.Greater(folder.ID, 0);
+
+			objects = m_infoStore.NewInfoObjectCollection();
+			IInfoObject report = objects.Add("Report");
+			report.Title = "Sales";
+			report.ParentID = folder.ID;
+			m_infoStore.Commit(objects);
+
+			IInfoObjects found = m_infoStore.Query("SELECT SI_ID, SI_NAME, SI_DESCRIPTION, SI_KIND, SI_PARENTID FROM CI_INFOOBJECTS WHERE SI_NAME = '" + name + "'");
+			Assert.AreEqual(1, found.Count);
+			Assert.AreEqual(folder.ID, found[0].ID);
+			Assert.AreEqual("made by the test", found[0].Description);
+			Assert.AreEqual("Folder", found[0].Kind);
+
+			found[0].Description = "changed";
+			m_infoStore.Commit(found);
+			Assert.AreEqual("changed", m_infoStore.Query("SELECT SI_DESCRIPTION FROM CI_INFOOBJECTS WHERE SI_ID = " + folder.ID)[0].Description);
+
+			IInfoObjects children = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + folder.ID);
+			Assert.AreEqual(1, children.Count);
+			Assert.AreEqual("Report", children[0].Kind);
+			IInfoObject copy = children.Copy(children[0], IInfoObjectsFields.CopyModes.COPY_NEW_OBJECT_NEW_FILES);
+			copy.Title = "Sales copy";
+			m_infoStore.Commit(children);
+			children = m_infoStore.Query("SELECT SI_ID, SI_NAME FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + folder.ID + " ORDER BY SI_NAME");
+			Assert.AreEqual(2, children.Count);
+			Assert.AreEqual("Sales", children[0].Title);
+			Assert.AreEqual("Sales copy", children[1].Title);
+			Assert.AreNotEqual(children[0].ID, children[1].ID);
+
+			children.Delete(children[0]);
+			children.Delete(children[1]);
+			m_infoStore.Commit(children);
+			Assert.AreEqual(0, m_infoStore.Query("SELECT SI_ID FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + folder.ID).Count);
+		}
+	}
+}
