@@ -22,6 +22,8 @@ namespace BusinessObjects.Enterprise.Stubs
 		public Condition Where;
 		public List<KeyValuePair<string, bool>> OrderBy = new List<KeyValuePair<string, bool>>();
 		public int Top = -1;
+		/// <summary>How many objects the last run matched before TOP cut them (SI_RESULT_SIZE).</summary>
+		public int Matched;
 
 		private List<string> m_tokens;
 		private int m_pos;
@@ -182,6 +184,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					return unsorted.IndexOf(a) - unsorted.IndexOf(b);
 				});
 			}
+			Matched = result.Count;
 			if (Top >= 0 && result.Count > Top)
 				result.RemoveRange(Top, result.Count - Top);
 			return result;

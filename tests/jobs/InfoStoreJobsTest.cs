@@ -82,5 +82,40 @@ namespace BusinessObjects.Enterprise.Test
 			m_infoStore.Commit(children);
 			Assert.AreEqual(0, m_infoStore.Query("SELECT SI_ID FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + folder.ID).Count);
 		}
+			[Test]
+		public void PagedQueryReturnsEveryObjectOnceInOrder()
+		{
+			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
+			IInfoObject folder = newFolder(objects, "Paged " + Guid.NewGuid().ToString("N"), 23);
+			m_infoStore.Commit(objects);
+			objects = m_infoStore.NewInfoObjectCollection();
+			for (int i = 24; i >= 0; i--)
+				newFolder(objects, "Item " + i.ToString("00"), folder.ID);
+			m_infoStore.Commit(objects);
+
+			IPagingQuery query = m_infoStore.PagingQuery;
+			query.ItemsPerPage = 4;
+			query.PagesPerRange = 2;
+			SearchPattern pattern = new SearchPattern();
+			pattern.ParentID = folder.ID;
+			query.setParameters("CI_INFOOBJECTS", IPagingQueryBaseFields.PropertySet.DefaultProps, pattern, new SortType(SortType.NAME_ASC));
+			System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+			int pages = 0;
+			while (true)
+			{
+				IInfoObjects page = query.getPage();
+				pages++;
+				Assert.LessOrEqual(page.Count, 4);
+				foreach (IInfoObject o in page)
+					names.Add(o.Title);
+				if (!query.HasNextPage)
+					break;
+				query.moveToNextPage();
+			}
+			Assert.AreEqual(7, pages);
+			Assert.AreEqual(25, names.Count);
+			for (int i = 0; i < 25; i++)
+				Assert.AreEqual("Item " + i.ToString("00"), names[i]);
+		}
 	}
 }
