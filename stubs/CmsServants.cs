@@ -411,7 +411,7 @@ namespace BusinessObjects.Enterprise.Stubs
 						bag[top] = v;
 				}
 			return new info_wire_ob3(o.ID, Convert.ToInt32(o.Props["SI_PARENTID"]), (string) o.Props["SI_NAME"], Convert.ToInt16(o.Props["SI_OBTYPE"]),
-				0, 0, WireOb.Pack(bag), "", "");
+				0, 0, WireOb.Pack(bag), bag.ContainsKey("SI_SCHEDULEINFO") ? WireOb.Pack((Bag) bag["SI_SCHEDULEINFO"]) : "", "");
 		}
 
 		/// <summary>The id-0 object that tells a TOP query how many objects matched in all (SI_RESULT_SIZE).</summary>
@@ -434,6 +434,12 @@ namespace BusinessObjects.Enterprise.Stubs
 				{
 					if (o != null)
 						repository.Remove(w.uid);
+					continue;
+				}
+				if ((w.options & (Jobs.SCHEDULE | Jobs.SEND_TO)) != 0)
+				{
+					Jobs.Instance(repository, m_session, o, w);
+					result.Add(Pack(o, null));
 					continue;
 				}
 				Bag props = WireOb.Unpack(w.propBag);

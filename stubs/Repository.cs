@@ -85,6 +85,7 @@ namespace BusinessObjects.Enterprise.Stubs
 				o.Props["SI_PLUGIN_ROOTFOLDERID"] = int.Parse(f[3]);
 				o.Props["SI_PLUGIN_ROOTFOLDERIDS"] = "0=" + f[3];
 				o.Props["SI_PLUGIN_OBJECTS_CAN_BE_SCHEDULED"] = f[0] == "Report" ? 1 : 0;
+				o.Props["SI_PLUGIN_OBJECTS_CAN_BE_SENT_TO_DEST"] = f[0] == "Report" ? 1 : 0;
 				o.Props["SI_PLUGIN_VERSION"] = "11.5.0.0";
 			}
 			InfoObject cluster = Add(4, SYSTEMOBJECTS, "Cluster", clusterName, 0);

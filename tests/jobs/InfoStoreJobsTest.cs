@@ -3,7 +3,9 @@
 using System;
 using BusinessObjects.Enterprise.Framework;
 using BusinessObjects.Enterprise.Infostore;
+using BusinessObjects.Enterprise.Properties;
 using NUnit.Framework;
+using DayOfWeek = BusinessObjects.Enterprise.Infostore.DayOfWeek;
 
 namespace BusinessObjects.Enterprise.Test
 {
@@ -116,6 +118,70 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.AreEqual(25, names.Count);
 			for (int i = 0; i < 25; i++)
 				Assert.AreEqual("Item " + i.ToString("00"), names[i]);
+		}
+			// a destination plugin as a caller fills it: its kind and options
+		private class DestinationPlugin : IDestinationPlugin
+		{
+			private IProperties m_properties;
+			public DestinationPlugin(IInfoStore store, string progID)
+			{
+				m_properties = store.NewPropertyCollection();
+				m_properties.Add("SI_PROGID", progID, 0);
+			}
+			public IProperties Properties { get { return m_properties; } }
+		}
+
+		private IInfoObjects instancesOf(IInfoObject report)
+		{
+			return m_infoStore.Query("SELECT SI_ID, SI_NAME, SI_SCHEDULE_STATUS, SI_SCHEDULEINFO FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + report.ID + " AND SI_INSTANCE = 1 ORDER BY SI_ID");
+		}
+
+		[Test]
+		public void ScheduleAndSendToStoreInstances()
+		{
+			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
+			IInfoObject report = objects.Add("Report");
+			report.Title = "Scheduled " + Guid.NewGuid().ToString("N");
+			report.ParentID = 23;
+			IInfoObject trigger = objects.Add("Event");
+			trigger.Title = "File arrived";
+			trigger.ParentID = 21;
+			m_infoStore.Commit(objects);
+
+			IInfoObjects found = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + report.ID);
+			Assert.IsTrue(found[0].SchedulingInfo.RightNow);
+			m_infoStore.Schedule(found);
+			Assert.AreEqual(1, instancesOf(report).Count);
+
+			found = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + report.ID);
+			ISchedulingInfo schedule = found[0].SchedulingInfo;
+			schedule.RightNow = false;
+			schedule.Type = ScheduleType.Calendar;
+			schedule.CalendarRunDays.Add(DayOfMonth.Day1, MonthOfYear.January, 2027, DayOfMonth.Day7, MonthOfYear.January, 2027, DayOfWeek.Monday, WeekOfMonth.All);
+			schedule.Destination.setFromPlugin(new DestinationPlugin(m_infoStore, "WeltaRen.Managed"));
+			schedule.Notifications.DestinationsOnSuccess.add("WeltaRen.Smtp");
+			schedule.Dependencies.Add(trigger.ID);
+			m_infoStore.Schedule(found);
+
+			IInfoObjects instances = instancesOf(report);
+			Assert.AreEqual(2, instances.Count);
+			Assert.IsTrue(instances[0].SchedulingInfo.RightNow);
+			ISchedulingInfo stored = instances[1].SchedulingInfo;
+			Assert.IsFalse(stored.RightNow);
+			Assert.AreEqual(ScheduleType.Calendar, stored.Type);
+			Assert.AreEqual(ScheduleStatus.PENDING, stored.Status);
+			Assert.AreEqual(DayOfWeek.Monday, ((ICalendarDay) stored.CalendarRunDays[0]).DayOfWeek);
+			Assert.AreEqual("WeltaRen.Managed", stored.Destination.Name);
+			Assert.AreEqual("WeltaRen.Smtp", ((IDestination) stored.Notifications.DestinationsOnSuccess[0]).Name);
+			Assert.AreEqual(trigger.ID, stored.Dependencies[0]);
+
+			found = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + report.ID);
+			found[0].SchedulingInfo.Destination.setFromPlugin(new DestinationPlugin(m_infoStore, "WeltaRen.Managed"));
+			m_infoStore.SendTo(found);
+			instances = instancesOf(report);
+			Assert.AreEqual(3, instances.Count);
+			Assert.IsTrue(instances[2].SchedulingInfo.RightNow);
+			Assert.AreEqual("WeltaRen.Managed", instances[2].SchedulingInfo.Destination.Name);
 		}
 	}
 }

@@ -112,7 +112,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				ISchedulingInfo retVal_Renamed = (ISchedulingInfo) null;
+				if (m_schedulingInfo == null)
+				{
+					m_schedulingInfo = new SchedulingInfo();
+					m_schedulingInfo.initialize(this, m_session);
+				}
+				ISchedulingInfo retVal_Renamed = m_schedulingInfo;
 				return retVal_Renamed;
 			}
 		}
@@ -420,6 +425,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		private int m_lastPropertiesSet;
 		private SDKPropertyBag m_props;
 		private SecurityInfo m_securityInfo;
+		private SchedulingInfo m_schedulingInfo;
 		private Files m_fileObjects;
 		private bool m_isNew;
 		private bool m_isUpdate;
@@ -629,7 +635,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
 			// if render device or job object is set 
 			IProcessingInfo processInfo = ProcessingInfo;
-			ISchedulingInfo scheduleInfo = SchedulingInfo;
+			ISchedulingInfo scheduleInfo = m_schedulingInfo;
 			
 			System.String processInfoBag = "";
 			System.String scheduleInfoBag = "";
@@ -658,6 +664,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			unpacker.initialize(obj.propBag);
 			// unpack main bag
 			m_props.unpack(unpacker);
+			if (obj.scheduleInfo.Length > 0)
+			{
+				m_schedulingInfo = new SchedulingInfo();
+				unpacker.initialize(obj.scheduleInfo);
+				m_schedulingInfo.unpack(unpacker, this, session);
+			}
 			
 			if (LOG.isDebugEnabled())
 			{
@@ -1116,6 +1128,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					throw new SDKException.InvalidOperationException();
 				}
 				InfoObject.checkSendable(infoObj, event_Renamed.InfoStore);
+				((SchedulingInfo) infoObj.SchedulingInfo).prepareSendTo();
 			}
 			public AnonymousClassAbstractInfoObjectEventListener1()
 			{

@@ -20,7 +20,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			BusinessObjects.Enterprise.Lib.Properties.PropertyBag dBag = ((BusinessObjects.Enterprise.Lib.Properties.PropertyBag) m_bag.Add(null, 134217728).PropertyBag);
 			dBag.SetProperty(PropertyIds.SI_PROGID, name);
-			throw new System.SystemException();
+			return (IDestination) AddNewObjectToCollection();
 		}
 	} //end class Destinations
 }

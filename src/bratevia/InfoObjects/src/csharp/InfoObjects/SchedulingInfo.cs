@@ -293,13 +293,13 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             set
             {
-                SetProperty(SCHEDULE_TYPE, value);
+                SetProperty(SCHEDULE_TYPE, (int) value);
                 fixupStartTime(BeginDate);
             }
             get
             {
                 BusinessObjects.Enterprise.Properties.IProperty prop = GetProperty(SCHEDULE_TYPE);
-                ScheduleType result = (prop != null ? (ScheduleType)prop.Value : DEFAULT_SCHEDULE_TYPE);
+                ScheduleType result = (prop != null ? (ScheduleType)Convert.ToInt32(prop.Value) : DEFAULT_SCHEDULE_TYPE);
                 return result;
             }
         }
@@ -375,7 +375,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 {
                     throw new BusinessObjects.Enterprise.Exception.SDKException.PropertyNotFoundException(PropertyIds.SI_SCHEDULE_STATUS);
                 }
-                ScheduleStatus result = (ScheduleStatus)prop.Value;
+                ScheduleStatus result = (ScheduleStatus)(int)prop.Value;
                 return result;
             }
         }
@@ -465,7 +465,6 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 if (container == null)
                 {
                     container = addItem(PropertyIds.SI_NOTIFICATION, null, 134217728).PropertyBag;
-                    throw new SystemException();
                 }
                 notifications.update((IProperties) container, this);
                 INotifications result = notifications;
@@ -555,7 +554,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             SetPropertyWithoutOverwrite(INTERVAL_NTHDAY, 0);
             SetPropertyWithoutOverwrite(ENDTIME, m_defaultEndtime);
             SetPropertyWithoutOverwrite(STARTTIME, m_defaultStartTime);
-            SetPropertyWithoutOverwrite(SCHEDULE_TYPE, DEFAULT_SCHEDULE_TYPE);
+            SetPropertyWithoutOverwrite(SCHEDULE_TYPE, (int) DEFAULT_SCHEDULE_TYPE);
             SetPropertyWithoutOverwrite(TIMEZONE_ID, TimeZoneConversion.convertToID(m_timeZone));
             SetPropertyWithoutOverwrite(SCHED_NOW, true);
 

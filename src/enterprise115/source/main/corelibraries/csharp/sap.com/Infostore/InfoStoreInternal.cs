@@ -205,6 +205,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
     private void prepareSchedule() {
         checkFilesBag();
         m_processingProps.touchAll();
+        ((SchedulingInfo) SchedulingInfo).prepareSchedule();
         LOG.debug("exit: prepareSchedule()");
     }
 
