@@ -95,6 +95,10 @@ namespace BusinessObjects.Enterprise.Test
 				newFolder(objects, "Item " + i.ToString("00"), folder.ID);
 			m_infoStore.Commit(objects);
 
+			IInfoObjects top = m_infoStore.Query("SELECT TOP 5 SI_ID FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + folder.ID);
+			Assert.AreEqual(5, top.Count);
+			Assert.AreEqual(25, top.ResultSize);
+
 			IPagingQuery query = m_infoStore.PagingQuery;
 			query.ItemsPerPage = 4;
 			query.PagesPerRange = 2;
@@ -119,7 +123,64 @@ namespace BusinessObjects.Enterprise.Test
 			for (int i = 0; i < 25; i++)
 				Assert.AreEqual("Item " + i.ToString("00"), names[i]);
 		}
-			// a destination plugin as a caller fills it: its kind and options
+			[Test]
+		public void OneCommitAddsChangesAndDeletes()
+		{
+			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
+			IInfoObject parent = newFolder(objects, "Mixed " + Guid.NewGuid().ToString("N"), 23);
+			m_infoStore.Commit(objects);
+			objects = m_infoStore.NewInfoObjectCollection();
+			newFolder(objects, "Kept", parent.ID);
+			newFolder(objects, "Dropped", parent.ID);
+			m_infoStore.Commit(objects);
+
+			IInfoObjects children = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + parent.ID + " ORDER BY SI_NAME");
+			children[1].Title = "Renamed";
+			children.Delete(children[0]);
+			IInfoObject added = newFolder(children, "Added", parent.ID);
+			m_infoStore.Commit(children);
+
+			children = m_infoStore.Query("SELECT SI_ID, SI_NAME FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + parent.ID + " ORDER BY SI_NAME");
+			Assert.AreEqual(2, children.Count);
+			Assert.AreEqual("Added", children[0].Title);
+			Assert.AreEqual(added.ID, children[0].ID);
+			Assert.AreEqual("Renamed", children[1].Title);
+		}
+
+		[Test]
+		public void WhereBindsAndBeforeOr()
+		{
+			string tag = Guid.NewGuid().ToString("N");
+			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
+			IInfoObject parent = newFolder(objects, "Where " + tag, 23);
+			m_infoStore.Commit(objects);
+			objects = m_infoStore.NewInfoObjectCollection();
+			foreach (string name in new string[] { "A", "B", "C" })
+				newFolder(objects, name, parent.ID).Description = name == "B" ? "other " + tag : tag;
+			m_infoStore.Commit(objects);
+
+			string inParent = "SELECT SI_NAME FROM CI_INFOOBJECTS WHERE SI_PARENTID = " + parent.ID;
+			IInfoObjects found = m_infoStore.Query(inParent + " AND (SI_NAME = 'B' OR SI_DESCRIPTION = '" + tag + "') AND NOT SI_NAME = 'C' ORDER BY SI_NAME");
+			Assert.AreEqual(new string[] { "A", "B" }, new string[] { found[0].Title, found[1].Title });
+			Assert.AreEqual(2, found.Count);
+			found = m_infoStore.Query("SELECT SI_NAME FROM CI_INFOOBJECTS WHERE SI_DESCRIPTION = 'other " + tag + "' OR SI_NAME = 'C' AND SI_PARENTID = " + parent.ID + " ORDER BY SI_NAME DESC");
+			Assert.AreEqual(2, found.Count);
+			Assert.AreEqual("C", found[0].Title);
+			Assert.AreEqual("B", found[1].Title);
+		}
+
+		[Test]
+		public void SendToRefusesObjectsThatAreNotSendable()
+		{
+			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
+			newFolder(objects, "Unsent " + Guid.NewGuid().ToString("N"), 23);
+			Assert.Throws<BusinessObjects.Enterprise.Exception.SDKException.InvalidOperationException>(delegate { m_infoStore.SendTo(objects); });
+			m_infoStore.Commit(objects);
+			IInfoObjects folder = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + objects[0].ID);
+			Assert.Throws<BusinessObjects.Enterprise.Exception.SDKException.InvalidOperationException>(delegate { m_infoStore.SendTo(folder); });
+		}
+
+		// a destination plugin as a caller fills it: its kind and options
 		private class DestinationPlugin : IDestinationPlugin
 		{
 			private IProperties m_properties;
