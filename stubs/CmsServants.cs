@@ -360,7 +360,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					foreach (InfoObject o in found)
 						wire.Add(Pack(o, query.Properties));
 					if (query.Top >= 0)
-						wire.Add(ResultSize(query.Matched));
+						wire.Add(Jobs.ResultSize(query.Matched));
 					out_Renamed = handler.createReply();
 					out_Renamed.write_long(0);
 					InfoWireObjects3Helper.write(out_Renamed, wire.GetRange(0, Math.Min(BATCH, wire.Count)).ToArray());
@@ -412,14 +412,6 @@ namespace BusinessObjects.Enterprise.Stubs
 				}
 			return new info_wire_ob3(o.ID, Convert.ToInt32(o.Props["SI_PARENTID"]), (string) o.Props["SI_NAME"], Convert.ToInt16(o.Props["SI_OBTYPE"]),
 				0, 0, WireOb.Pack(bag), bag.ContainsKey("SI_SCHEDULEINFO") ? WireOb.Pack((Bag) bag["SI_SCHEDULEINFO"]) : "", "");
-		}
-
-		/// <summary>The id-0 object that tells a TOP query how many objects matched in all (SI_RESULT_SIZE).</summary>
-		public static info_wire_ob3 ResultSize(int matched)
-		{
-			Bag bag = new Bag();
-			bag["SI_RESULT_SIZE"] = matched;
-			return new info_wire_ob3(0, 0, "", 0, 0, 0, WireOb.Pack(bag), "", "");
 		}
 
 		/// <summary>Adds, changes and deletes the objects sent; answers them as stored.</summary>

@@ -1,4 +1,5 @@
-// Stands in for the CMS: what a schedule or send-to commit makes: the object's instance, stored under it.
+// Stands in for the CMS: what a schedule or send-to commit makes (the object's instance, stored under it),
+// and the result size a TOP query answers.
 using System;
 using System.Collections.Generic;
 using BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore;
@@ -12,6 +13,14 @@ namespace BusinessObjects.Enterprise.Stubs
 		private static readonly string[] OWN = { "SI_ID", "SI_PARENTID", "SI_CUID", "SI_GUID", "SI_RUID", "SI_NEW_JOB_ID" };
 		/// <summary>SI_SCHEDULE_STATUS of an instance waiting for its job server.</summary>
 		public const int PENDING = 9;
+
+		/// <summary>The id-0 object that tells a TOP query how many objects matched in all (SI_RESULT_SIZE).</summary>
+		public static info_wire_ob3 ResultSize(int matched)
+		{
+			Bag bag = new Bag();
+			bag["SI_RESULT_SIZE"] = matched;
+			return new info_wire_ob3(0, 0, "", 0, 0, 0, WireOb.Pack(bag), "", "");
+		}
 
 		/// <summary>Stores a new instance of the scheduled (or sent) object: its properties as sent, SI_INSTANCE, the schedule
 		/// bag sent as SI_SCHEDULEINFO, pending; the object keeps the instance's id as SI_NEW_JOB_ID.</summary>
