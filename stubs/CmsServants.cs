@@ -302,6 +302,8 @@ namespace BusinessObjects.Enterprise.Stubs
 					List<info_wire_ob3> wire = new List<info_wire_ob3>();
 					foreach (InfoObject o in found)
 						wire.Add(Pack(o, query.Properties));
+					if (query.Top >= 0)
+						wire.Add(Jobs.ResultSize(query.Matched));
 					out_Renamed = handler.createReply();
 					out_Renamed.write_long(0);
 					InfoWireObjects3Helper.write(out_Renamed, wire.GetRange(0, Math.Min(BATCH, wire.Count)).ToArray());
@@ -352,7 +354,7 @@ namespace BusinessObjects.Enterprise.Stubs
 						bag[top] = v;
 				}
 			return new info_wire_ob3(o.ID, Convert.ToInt32(o.Props["SI_PARENTID"]), (string) o.Props["SI_NAME"], Convert.ToInt16(o.Props["SI_OBTYPE"]),
-				0, 0, WireOb.Pack(bag), "", "");
+				0, 0, WireOb.Pack(bag), bag.ContainsKey("SI_SCHEDULEINFO") ? WireOb.Pack((Bag) bag["SI_SCHEDULEINFO"]) : "", "");
 		}
 
 		/// <summary>Adds, changes and deletes the objects sent; answers them as stored.</summary>
@@ -367,6 +369,12 @@ namespace BusinessObjects.Enterprise.Stubs
 				{
 					if (o != null)
 						repository.Remove(w.uid);
+					continue;
+				}
+				if ((w.options & (Jobs.SCHEDULE | Jobs.SEND_TO)) != 0)
+				{
+					Jobs.Instance(repository, m_session, o, w);
+					result.Add(Pack(o, null));
 					continue;
 				}
 				Bag props = WireOb.Unpack(w.propBag);
