@@ -117,6 +117,10 @@ namespace BusinessObjects.Enterprise.Test
 			IFiles copy = files.Copy(folder);
 			copy.Commit();
 			Assert.AreEqual(folder + files[0].Name, ((IRemoteFile) copy[0]).URL);
+			int enumerated = 0;
+			foreach (IRemoteFile file in copy)
+				enumerated += file.URL.StartsWith(folder) ? 1 : 0;
+			Assert.AreEqual(1, enumerated);
 			byte[] back = new byte[content.Length];
 			m_frs.get_Renamed(folder + files[0].Name).download(back).commit();
 			CollectionAssert.AreEqual(content, back);

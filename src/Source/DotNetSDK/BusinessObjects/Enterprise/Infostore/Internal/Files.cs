@@ -1167,6 +1167,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
         }
 
+        public override IEnumerator GetEnumerator()
+        {
+            ArrayList files = new ArrayList(m_elements.Count);
+            for (int i = 0; i < m_elements.Count; i++)
+                files.Add(Get(i));
+            return files.GetEnumerator();
+        }
+
         public override Object Get(int index)
         {
             Object r = m_elements[index];
