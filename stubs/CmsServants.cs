@@ -90,52 +90,20 @@ namespace BusinessObjects.Enterprise.Stubs
 	}
 
 	/// <summary>The CMS's OSCAFactory: lists its services and makes them for a session.</summary>
-	public class OSCAFactoryServant : CmsServant
+	public class OSCAFactoryServant : ServerFactoryServant
 	{
 		public const string VERSION = "11.5.0.0";
 		public static readonly string[] SERVICES = { "InfoStore", "Logon", "OCAAdministrator", "Pinger", "PluginDistribution", "Session" };
 
-		public OSCAFactoryServant(Cms cms) : base(cms, OSCAFactoryHelper.id(), "IDL:img.dalvetiasoftware.com/ImplServ/OSCAFactory:3.1") { }
+		public OSCAFactoryServant(Cms cms) : base(cms, SERVICES, null) { }
 
-		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
-		{
-			OutputStream out_Renamed;
-			switch (op)
-			{
-				case "getServices":
-					out_Renamed = handler.createReply();
-					SeqNamesHelper.write(out_Renamed, SERVICES);
-					return out_Renamed;
-				case "newService":
-					string svc = in_Renamed.read_wstring();
-					string uri = in_Renamed.read_wstring();
-					CmsServant s = newService(svc, uri);
-					if (s == null)
-					{
-						out_Renamed = handler.createExceptionReply();
-						connection_failureHelper.write(out_Renamed, new connection_failure(1, severity.sev_error, "no service " + svc + " for " + uri));
-						return out_Renamed;
-					}
-					out_Renamed = handler.createReply();
-					out_Renamed.write_Object(s.Ref);
-					return out_Renamed;
-				case "versionInfo":
-				case "getVersion":
-					out_Renamed = handler.createReply();
-					out_Renamed.write_wstring(VERSION);
-					return out_Renamed;
-			}
-			throw new BAD_OPERATION(op);
-		}
-
-		private CmsServant newService(string svc, string uri)
+		protected override BusinessObjects.ThirdParty.OMG.CORBA.Object newService(string svc, string uri)
 		{
 			switch (svc)
 			{
-				case "Logon": return new LogonServant(m_cms);
-				case "Pinger": return new PingerServant(m_cms);
-				case "OCAAdministrator": return new AdministratorServant(m_cms);
-				case "PluginDistribution": return new PluginDistributionServant(m_cms);
+				case "Logon": return new LogonServant(m_cms).Ref;
+				case "Pinger": return new PingerServant(m_cms).Ref;
+				case "PluginDistribution": return new PluginDistributionServant(m_cms).Ref;
 			}
 			Session session;
 			try
@@ -150,8 +118,8 @@ namespace BusinessObjects.Enterprise.Stubs
 				return null;
 			switch (svc)
 			{
-				case "Session": return new SessionServant(m_cms, session);
-				case "InfoStore": return new InfoStoreServant(m_cms, session);
+				case "Session": return new SessionServant(m_cms, session).Ref;
+				case "InfoStore": return new InfoStoreServant(m_cms, session).Ref;
 			}
 			return null;
 		}

@@ -1,4 +1,4 @@
-// Stands in for the OSCAFactory of the servers beside the CMS (report application, search): it lists
+// Stands in for the OSCAFactory of the CMS and of the servers beside it (report application, search): it lists
 // the services its server hosts and makes them on newService; the server's objects in the repository
 // hold its IOR. Each also hosts OCAAdministrator, which lists the same services.
 using System;
@@ -19,9 +19,13 @@ namespace BusinessObjects.Enterprise.Stubs
 		public ServerFactoryServant(Cms cms, string[] services, Func<string, CorbaObject> newService)
 			: base(cms, OSCAFactoryHelper.id(), "IDL:img.dalvetiasoftware.com/ImplServ/OSCAFactory:3.1")
 		{
-			m_services = new string[services.Length + 1];
-			services.CopyTo(m_services, 0);
-			m_services[services.Length] = "OCAAdministrator";
+			m_services = services;
+			if (Array.IndexOf(services, "OCAAdministrator") < 0)
+			{
+				m_services = new string[services.Length + 1];
+				services.CopyTo(m_services, 0);
+				m_services[services.Length] = "OCAAdministrator";
+			}
 			m_newService = newService;
 		}
 
@@ -29,6 +33,12 @@ namespace BusinessObjects.Enterprise.Stubs
 		public InfoObject Register(string kind, string name)
 		{
 			return m_cms.Repository.AddServer(kind, name, Cms.Orb.object_to_string(Ref));
+		}
+
+		/// <summary>The object of a service this factory lists (other than OCAAdministrator) for a caller's URI; null refuses it.</summary>
+		protected virtual CorbaObject newService(string svc, string uri)
+		{
+			return m_newService(svc);
 		}
 
 		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
@@ -42,15 +52,17 @@ namespace BusinessObjects.Enterprise.Stubs
 					return out_Renamed;
 				case "newService":
 					string svc = in_Renamed.read_wstring();
-					in_Renamed.read_wstring();
-					if (Array.IndexOf(m_services, svc) < 0)
+					string uri = in_Renamed.read_wstring();
+					CorbaObject s = Array.IndexOf(m_services, svc) < 0 ? null
+						: svc == "OCAAdministrator" ? new AdministratorServant(m_cms, m_services).Ref : newService(svc, uri);
+					if (s == null)
 					{
 						out_Renamed = handler.createExceptionReply();
-						connection_failureHelper.write(out_Renamed, new connection_failure(1, severity.sev_error, "no service " + svc));
+						connection_failureHelper.write(out_Renamed, new connection_failure(1, severity.sev_error, "no service " + svc + " for " + uri));
 						return out_Renamed;
 					}
 					out_Renamed = handler.createReply();
-					out_Renamed.write_Object(svc == "OCAAdministrator" ? new AdministratorServant(m_cms, m_services).Ref : m_newService(svc));
+					out_Renamed.write_Object(s);
 					return out_Renamed;
 				case "versionInfo":
 				case "getVersion":
