@@ -187,7 +187,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
                             {
                                 case (int) BusinessObjects.Enterprise.Lib.Properties.DataType.E_INTEGER:
                                 case (int) BusinessObjects.Enterprise.Lib.Properties.DataType.E_LEGACYINT:
-                                    val = IntegerConversion.parseInteger(value);
+                                    val = value.Length == 0 ? 0 : IntegerConversion.parseInteger(value); // a zero int travels as an empty value
                                     if (val == null)
                                     {
                                         throw new System.FormatException(value);

@@ -14,8 +14,6 @@ namespace BusinessObjects.CELIB.Conversion
 		public static object parseInteger(string s)
 		{
 			int result;
-			if (s != null && s.Length == 0)
-				return 0; // WireOb3 writes a zero int as an empty value
 			if (s == null || !int.TryParse(s, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out result))
 				return null;
 			return result;
