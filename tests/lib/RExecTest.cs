@@ -1,8 +1,8 @@
+extern alias stubs;
 using System;
 using System.IO;
 using System.Text;
 using BusinessObjects.Enterprise.Lib.rexec;
-using BusinessObjects.Enterprise.Stubs;
 using NUnit.Framework;
 
 namespace BusinessObjects.Enterprise.Lib.Test
@@ -11,12 +11,12 @@ namespace BusinessObjects.Enterprise.Lib.Test
 	[TestFixture]
 	public class RExecTest
 	{
-		private RexecDaemon m_daemon;
+		private stubs::BusinessObjects.Enterprise.Stubs.RexecDaemon m_daemon;
 
 		[OneTimeSetUp]
 		public void StartDaemon()
 		{
-			m_daemon = new RexecDaemon(512, "tester", "secret");
+			m_daemon = new stubs::BusinessObjects.Enterprise.Stubs.RexecDaemon(512, "tester", "secret");
 			m_daemon.Start();
 		}
 
