@@ -15,6 +15,8 @@ namespace BusinessObjects.Enterprise.Stubs
 		/// <summary>The Connection object standing for the session in the repository.</summary>
 		public InfoObject Connection;
 		public string Authentication = "secEnterprise";
+		/// <summary>Set on log off: from then on the session's services refuse its calls.</summary>
+		public bool LoggedOff;
 	}
 
 	public class Cms
@@ -129,6 +131,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		{
 			lock (m_sessions)
 				m_sessions.Remove(s.ID);
+			s.LoggedOff = true;
 			if (s.Connection != null)
 				Repository.Remove(s.Connection.ID);
 			Console.WriteLine("logoff: session=" + s.ID);
@@ -154,6 +157,13 @@ namespace BusinessObjects.Enterprise.Stubs
 			if (s == null)
 				throw Abuse(10509, "The session is not valid or has expired: " + id);
 			return s;
+		}
+
+		/// <summary>The error a CMS answers the calls of a session that has logged off; free() still goes through.</summary>
+		public static void CheckLoggedOn(Session s, string op)
+		{
+			if (s.LoggedOff && !op.StartsWith("free"))
+				throw Abuse(10509, "The session is not valid or has expired: " + s.ID);
 		}
 
 		/// <summary>Marks the sessions named alive (a ping).</summary>

@@ -93,7 +93,9 @@ namespace BusinessObjects.Enterprise.Stubs
 	public class OSCAFactoryServant : ServerFactoryServant
 	{
 		public const string VERSION = "11.5.0.0";
-		public static readonly string[] SERVICES = { "InfoStore", "Logon", "OCAAdministrator", "Pinger", "PluginDistribution", "Session" };
+		public static readonly string[] SERVICES = { "InfoStore", "Logon", "OCAAdministrator", "Pinger", "PluginDistribution", "SearchService", "Session" };
+		/// <summary>The search server's service, made here too (SearchServant.Start).</summary>
+		public SearchServant Search;
 
 		public OSCAFactoryServant(Cms cms) : base(cms, SERVICES, null) { }
 
@@ -104,6 +106,7 @@ namespace BusinessObjects.Enterprise.Stubs
 				case "Logon": return new LogonServant(m_cms).Ref;
 				case "Pinger": return new PingerServant(m_cms).Ref;
 				case "PluginDistribution": return new PluginDistributionServant(m_cms).Ref;
+				case "SearchService": return Search.Ref;
 			}
 			Session session;
 			try
@@ -188,6 +191,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
 		{
 			OutputStream out_Renamed;
+			Cms.CheckLoggedOn(m_session, op);
 			switch (op)
 			{
 				case "UserLogoff":
@@ -249,6 +253,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
 		{
 			OutputStream out_Renamed;
+			Cms.CheckLoggedOn(m_session, op);
 			switch (op)
 			{
 				case "queryEx3":

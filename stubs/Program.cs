@@ -61,10 +61,11 @@ namespace BusinessObjects.Enterprise.Stubs
 			Repository repository = new Repository("127.0.0.1:" + port);
 			RightsBatch.Seed(repository);
 			Cms cms = new Cms("127.0.0.1" + suffix, repository);
-			string ior = Cms.Orb.object_to_string(new OSCAFactoryServant(cms).Ref);
+			OSCAFactoryServant factory = new OSCAFactoryServant(cms);
+			string ior = Cms.Orb.object_to_string(factory.Ref);
 			repository.AddServer("aps", "127.0.0.1" + suffix, ior).Props["SI_NAME"] = "localhost" + suffix;
 			ReportAppServer.Start(cms);
-			SearchServant.Start(cms, "127.0.0.1" + suffix, "localhost" + suffix);
+			factory.Search = SearchServant.Start(cms, ior, "127.0.0.1" + suffix, "localhost" + suffix);
 			new Bootstrap(port, ior, "127.0.0.1:" + port).Start();
 			return cms;
 		}

@@ -23,14 +23,15 @@ namespace BusinessObjects.Enterprise.Stubs
 
 		public SearchServant(Cms cms) : base(cms, ISearchHelper.id()) { }
 
-		/// <summary>Starts the search server; its server objects are named as the CMS is (both its names).</summary>
-		public static void Start(Cms cms, params string[] names)
+		/// <summary>Starts the search server; its server objects are named as the CMS is (both its names) and hold the
+		/// IOR of the CMS's OSCAFactory, which makes SearchService too: the SDK keeps one list of services a server name.</summary>
+		public static SearchServant Start(Cms cms, string ior, params string[] names)
 		{
 			SearchServant search = new SearchServant(cms);
 			search.reindex();
-			ServerFactoryServant factory = new ServerFactoryServant(cms, new string[] { "SearchService" }, delegate { return search.Ref; });
 			foreach (string name in names)
-				factory.Register("Search Engine", name);
+				cms.Repository.AddServer("Search Engine", name, ior);
+			return search;
 		}
 
 		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)

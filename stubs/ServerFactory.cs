@@ -1,4 +1,4 @@
-// Stands in for the OSCAFactory of the CMS and of the servers beside it (report application, search): it lists
+// Stands in for the OSCAFactory of the CMS and of the servers beside it (report application, file repository): it lists
 // the services its server hosts and makes them on newService; the server's objects in the repository
 // hold its IOR. Each also hosts OCAAdministrator, which lists the same services.
 using System;

@@ -1,5 +1,6 @@
 // The search service through SearchService, against the stand-in search server (stubs/) that the
 // stand-in CMS at the MACHINE of testparams-ce.xml registers.
+using System;
 using BusinessObjects.Enterprise.Framework;
 using BusinessObjects.Enterprise.Infostore;
 using BusinessObjects.Enterprise.Search;
@@ -52,6 +53,40 @@ namespace BusinessObjects.Enterprise.Test
 			StringAssert.EndsWith(" words", m_search.index());
 			Assert.AreEqual(1, m_search.search(word, new string[0]).TotalDocCount);
 			Assert.AreEqual(0, m_search.search(word + " report", new string[0]).TotalDocCount);
+		}
+
+		[Test]
+		public void FoundWhenLoggedOnAsLocalhost()
+		{
+			// in a domain of its own, as a caller's program: an SDK whose service lists no other test has cached
+			string cluster = getParameter("CLUSTER");
+			AppDomain caller = AppDomain.CreateDomain("caller", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				caller.SetData("logon", new string[] { getParameter("USERNAME"), getParameter("PASSWORD"), "localhost" + cluster.Substring(cluster.LastIndexOf(':')), getParameter("AUTHTYPE") });
+				caller.DoCallBack(createThenFind);
+			}
+			finally
+			{
+				AppDomain.Unload(caller);
+			}
+		}
+
+		private static void createThenFind()
+		{
+			string[] logon = (string[]) AppDomain.CurrentDomain.GetData("logon");
+			IEnterpriseSession session = Factory.GetSessionMgr().Logon(logon[0], logon[1], logon[2], logon[3]);
+			IInfoStore infoStore = (IInfoStore) session.GetService("InfoStore");
+			IInfoObjects objects = infoStore.NewInfoObjectCollection();
+			string word = "w" + Guid.NewGuid().ToString("N");
+			objects.Add("Folder").Title = "Folder " + word;
+			infoStore.Commit(objects);
+			ISearchService search = SearchService.GetService(session);
+			search.index();
+			Assert.AreEqual(objects[0].Title, search.search(word, new string[0]).HitObjects[0].Title);
+			objects.Delete(objects[0]);
+			infoStore.Commit(objects);
+			session.Logoff();
 		}
 
 		[Test]

@@ -26,6 +26,13 @@ namespace BusinessObjects.Enterprise.Test
 			return Factory.GetSessionMgr().Logon(user, password, getParameter("MACHINE"), getParameter("AUTHTYPE"));
 		}
 
+		/// <summary>A logon to the CMS named "localhost:port", as the README's example names it.</summary>
+		private IEnterpriseSession logonAsLocalhost()
+		{
+			string cluster = getParameter("CLUSTER");
+			return Factory.GetSessionMgr().Logon(getParameter("USERNAME"), getParameter("PASSWORD"), "localhost" + cluster.Substring(cluster.LastIndexOf(':')), getParameter("AUTHTYPE"));
+		}
+
 		private int connections(IEnterpriseSession session)
 		{
 			return ((IInfoStore) session.GetService("InfoStore")).Query("SELECT SI_ID FROM CI_SYSTEMOBJECTS WHERE SI_KIND = 'Connection'").Count;
@@ -57,14 +64,23 @@ namespace BusinessObjects.Enterprise.Test
 		[Test]
 		public void SerializedSessionUsedAgainUntilLogoff()
 		{
-			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
-			string serialized = ((IEnterpriseSessionSecurity) session).SecuritySession.SessionID;
+			IEnterpriseSession session = logonAsLocalhost();
+			string serialized = session.SerializedSession;
 			IEnterpriseSession again = Factory.GetSessionMgr().getSession(serialized);
 			Assert.AreEqual(session.UserInfo.UserId, again.UserInfo.UserId);
 			Assert.Greater(connections(again), 0);
 			session.Logoff();
 			// a logged-off session is not handed over again
 			Assert.Catch<SDKException>(delegate { connections(Factory.GetSessionMgr().getSession(serialized)); });
+		}
+
+		[Test]
+		public void LoggedOffSessionIsRefused()
+		{
+			IEnterpriseSession session = logonAsLocalhost();
+			session.Logoff();
+			Assert.Catch<SDKException>(delegate { session.LogonTokenMgr.CreateLogonToken("", 10, 1); });
+			Assert.Catch<SDKException>(delegate { Console.WriteLine(session.UserInfo.PasswordExpiry); });
 		}
 
 		[Test]

@@ -296,7 +296,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         }
 
         public virtual String SerializedSession {
-            get { throw new System.Exception(); }
+            get { return m_logon.SessionID; }
         }
 
         #region IEnterpriseSessionObjectLifetime Members
