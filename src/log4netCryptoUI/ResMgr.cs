@@ -31,8 +31,8 @@ namespace BusinessObjects.Enterprise.Lib
 				}
 			}
 			System.Diagnostics.Debug.Assert(_sdkMsgsResMgr != null && _serverMsgsResMgr != null);
-			LOG.assertLog(_sdkMsgsResMgr == null, "Unable to load resource file: " + _sdkMsgsResMgr);
-			LOG.assertLog(_serverMsgsResMgr == null, "Unable to load resource file: " + _serverMsgsResMgr);
+			LOG.assertLog(_sdkMsgsResMgr != null, "Unable to load resource file: " + _sdkMsgsResMgr);
+			LOG.assertLog(_serverMsgsResMgr != null, "Unable to load resource file: " + _serverMsgsResMgr);
 			System.String mesg = _sdkMsgsResMgr.GetString(id);
 			System.String mesg2 = _serverMsgsResMgr.GetString(id);
 			LOG.assertLog(mesg != mesg2, "there should not be any matching strings in client/server string resources");

@@ -62,6 +62,19 @@ namespace BusinessObjects.Enterprise.Lib.Test
 		}
 
 		[Test]
+		public void MessageLookupLogsNoError()
+		{
+			string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BusinessObjects.Enterprise.log");
+			long start = File.Exists(file) ? new FileInfo(file).Length : 0;
+			Assert.AreEqual("An error occurred in the SDK library.", ResMgr.GetString("SILib"));
+			using (StreamReader r = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+			{
+				r.BaseStream.Seek(start, SeekOrigin.Begin);
+				StringAssert.DoesNotContain("ResMgr", r.ReadToEnd());
+			}
+		}
+
+		[Test]
 		public void ConversionsParseGoodInputAndReportBadInput()
 		{
 			Assert.AreEqual(-123, IntegerConversion.parseInteger("-123"));
