@@ -13,7 +13,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 		private static PropertyBag makeBag()
 		{
 			PropertyBag pb = new PropertyBag();
-			pb.addItem("SI_NAME", "a&b=c, {d} 50% \u00e9\u4e2d", 0);
+			pb.addItem("SI_NAME", "a&b=c, {d} 50% +\u00e9\u4e2d", 0);
 			pb.addItem("SI_ID", 4, 0);
 			pb.addItem("SI_SIZE", -5000000000L, 0);
 			pb.addItem("SI_ENABLED", true, 0);
@@ -39,7 +39,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 
 		private static void check(PropertyBag pb)
 		{
-			Assert.AreEqual("a&b=c, {d} 50% \u00e9\u4e2d", pb.GetString("SI_NAME"));
+			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
 			Assert.AreEqual(4, pb.getItem("SI_ID").Value);
 			Assert.AreEqual(-5000000000L, pb.getItem("SI_SIZE").Value);
 			Assert.AreEqual(true, pb.getItem("SI_ENABLED").Value);
@@ -76,6 +76,16 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 		public void WireWithAny()
 		{
 			check(roundTrip(new WirePacker(), new WireUnpacker()));
+		}
+
+		[Test]
+		public void UrlAndObUrl()
+		{
+			PropertyBag pb = roundTrip(new URLPacker(), new URLUnpacker());
+			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
+			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
+			Assert.AreEqual(10, pb.Count);
+			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", roundTrip(new ObURLPacker(), new ObURLUnpacker()).GetString("SI_NAME"));
 		}
 
 		[Test]

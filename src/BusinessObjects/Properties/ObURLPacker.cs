@@ -145,7 +145,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 							}
 							else if (v is String) 
 							{
-								w.Write((string)v);
+								new Lib.IO.URLEncodingWriter(w).Write((string)v);
 							}
 							else if (v is DateTime) 
 							{

@@ -89,7 +89,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 								im, 
 								em,
 								recursive,
-								w);
+								uEncWriter);
 						}
 						else
 						{
