@@ -136,7 +136,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
                 object result;
                 if (m_v2Unpacker != null)
                 {
-                    result = m_v2Unpacker.MoveNext();
+                    result = m_v2Unpacker.Current;
                 }
                 else
                 {

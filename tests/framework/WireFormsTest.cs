@@ -89,6 +89,18 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 		}
 
 		[Test]
+		public void WireOb2ThroughWireOb3()
+		{
+			WireOb3Unpacker unpacker = new WireOb3Unpacker();
+			unpacker.initialize(new WireOb2Packer().pack(makeBag(), IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK, true));
+			PropertyBag pb = new PropertyBag();
+			pb.unpack(unpacker);
+			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
+			Assert.AreEqual(4, pb.getItem("SI_ID").Value);
+			Assert.AreEqual(10, pb.Count);
+		}
+
+		[Test]
 		public void DeletedAndExcludedProperties()
 		{
 			PropertyBag pb = makeBag();
