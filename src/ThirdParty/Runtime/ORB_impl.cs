@@ -115,7 +115,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 
 		public override Object string_to_object(string str)
 		{
-			if (str == null || !str.StartsWith("IOR:", StringComparison.OrdinalIgnoreCase) || str.Length % 2 != 0)
+			if (str == null || !str.StartsWith("IOR:", StringComparison.OrdinalIgnoreCase) || str.Length % 2 != 0 || !System.Text.RegularExpressions.Regex.IsMatch(str.Substring(4), "^[0-9a-fA-F]*\\z"))
 				throw new BAD_PARAM("not an IOR string: " + str);
 			byte[] data = new byte[str.Length / 2 - 2];
 			for (int i = 0; i < data.Length; i++)
