@@ -77,7 +77,7 @@ namespace BusinessObjects.Enterprise.Stubs
 						return;
 					}
 					s.WriteByte(0);
-					ProcessStartInfo info = new ProcessStartInfo("/bin/sh", "-c \"" + command.Replace("\"", "\\\"") + "\"");
+					ProcessStartInfo info = new ProcessStartInfo("/bin/sh", "-c '" + command.Replace("'", "'\\''") + "'");
 					info.UseShellExecute = false;
 					info.RedirectStandardOutput = true;
 					info.RedirectStandardError = true;
