@@ -85,7 +85,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
 			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
 			Assert.AreEqual(10, pb.Count);
-			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", roundTrip(new ObURLPacker(), new ObURLUnpacker()).GetString("SI_NAME"));
+			pb = roundTrip(new ObURLPacker(), new ObURLUnpacker());
+			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
+			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
+			Assert.AreEqual(10, pb.Count);
 		}
 
 		[Test]

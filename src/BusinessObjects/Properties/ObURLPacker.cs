@@ -112,11 +112,11 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 									nestedIncludeMask,
 									nestedExcludeMask, 
 									recursive, 
-									w);
+									new Lib.IO.URLEncodingWriter(w));
 							}
 							else 
 							{
-								w.Write(packer.pack(pb, nestedIncludeMask, nestedExcludeMask, recursive).ToString());
+								new Lib.IO.URLEncodingWriter(w).Write(packer.pack(pb, nestedIncludeMask, nestedExcludeMask, recursive).ToString());
 							}
 						}
 						else 
