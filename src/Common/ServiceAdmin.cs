@@ -140,9 +140,10 @@ namespace BusinessObjects.Enterprise.Admin.Internal
                     ensureProperties();
 
                     m_propNames = new System.String[m_properties.Count];
+                    System.Collections.ArrayList ids = new System.Collections.ArrayList(m_properties.Keys);
                     for (int i = 0; i < m_properties.Count; i++) 
                     {
-                        m_propNames.SetValue(IDHelper.idToName(i),i);
+                        m_propNames.SetValue(IDHelper.idToName((int) ids[i]),i);
                     }
                 }
                 return m_propNames;
