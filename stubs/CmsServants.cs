@@ -488,10 +488,12 @@ namespace BusinessObjects.Enterprise.Stubs
 	public class AdministratorServant : CmsServant
 	{
 		private readonly string[] m_services;
+		private readonly string m_server;
 
-		public AdministratorServant(Cms cms, string[] services = null) : base(cms, OCAAdministratorHelper.id())
+		public AdministratorServant(Cms cms, string[] services = null, string server = null) : base(cms, OCAAdministratorHelper.id())
 		{
 			m_services = services ?? OSCAFactoryServant.SERVICES;
+			m_server = server;
 		}
 
 		protected override OutputStream invoke(string op, InputStream in_Renamed, ResponseHandler handler)
@@ -509,7 +511,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					out_Renamed.write_wstring(OSCAFactoryServant.VERSION);
 					return out_Renamed;
 				case "getServiceAdmin":
-					CmsServant admin = new ServiceAdminServant(m_cms, in_Renamed.read_wstring());
+					CmsServant admin = new ServiceAdminServant(m_cms, in_Renamed.read_wstring(), m_server);
 					out_Renamed = handler.createReply();
 					out_Renamed.write_Object(admin.Ref);
 					return out_Renamed;

@@ -14,6 +14,8 @@ namespace BusinessObjects.Enterprise.Stubs
 	{
 		private readonly string[] m_services;
 		private readonly Func<string, CorbaObject> m_newService;
+		/// <summary>The name it was first registered under; null for the CMS.</summary>
+		private string m_name;
 
 		/// <summary>A factory of the services named, each made by newService from its name.</summary>
 		public ServerFactoryServant(Cms cms, string[] services, Func<string, CorbaObject> newService)
@@ -32,6 +34,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		/// <summary>Registers a server object of this factory, of a kind and under a name.</summary>
 		public InfoObject Register(string kind, string name)
 		{
+			m_name = m_name ?? name;
 			return m_cms.Repository.AddServer(kind, name, Cms.Orb.object_to_string(Ref));
 		}
 
@@ -54,7 +57,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					string svc = in_Renamed.read_wstring();
 					string uri = in_Renamed.read_wstring();
 					CorbaObject s = Array.IndexOf(m_services, svc) < 0 ? null
-						: svc == "OCAAdministrator" ? new AdministratorServant(m_cms, m_services).Ref : newService(svc, uri);
+						: svc == "OCAAdministrator" ? new AdministratorServant(m_cms, m_services, m_name).Ref : newService(svc, uri);
 					if (s == null)
 					{
 						out_Renamed = handler.createExceptionReply();

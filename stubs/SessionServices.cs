@@ -1,6 +1,6 @@
 // Stands in for the CMS: a session's user account operations (password, secondary credentials) and
 // the server's service administration (OCAServiceAdmin: metrics computed from the machine and the
-// repository, parameters kept per service and changed by setNVParams).
+// repository, parameters kept per server and service and changed by setNVParams).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -61,22 +61,24 @@ namespace BusinessObjects.Enterprise.Stubs
 	public class ServiceAdminServant : CmsServant
 	{
 		private static readonly DateTime START = DateTime.Now;
-		/// <summary>The parameters of each service admin, by service name.</summary>
+		/// <summary>The parameters of each service admin, by server and service name.</summary>
 		private static readonly Dictionary<string, Bag> s_params = new Dictionary<string, Bag>();
 		private readonly string m_name;
+		private readonly string m_key;
 
-		public ServiceAdminServant(Cms cms, string name) : base(cms, OCAServiceAdminHelper.id())
+		public ServiceAdminServant(Cms cms, string name, string server) : base(cms, OCAServiceAdminHelper.id())
 		{
 			if (name != "" && Array.IndexOf(OSCAFactoryServant.SERVICES, name) < 0)
 				throw Cms.Abuse(10800, "No administration for service " + name);
 			m_name = name;
+			m_key = server + "/" + name;
 			lock (s_params)
-				if (!s_params.ContainsKey(name))
+				if (!s_params.ContainsKey(m_key))
 				{
 					Bag p = new Bag();
-					p["ISPROP_GEN_FRIENDLYNAME"] = name == "" ? cms.Name : name;
+					p["ISPROP_GEN_FRIENDLYNAME"] = name == "" ? server ?? cms.Name : name;
 					p["ISPROP_GEN_DISABLED"] = false;
-					s_params[name] = p;
+					s_params[m_key] = p;
 				}
 		}
 
@@ -105,7 +107,7 @@ namespace BusinessObjects.Enterprise.Stubs
 		{
 			Bag p;
 			lock (s_params)
-				p = s_params[m_name];
+				p = s_params[m_key];
 			string[] names = null;
 			property[] props = null;
 			switch (op)
