@@ -137,6 +137,27 @@ namespace BusinessObjects.Enterprise.Test
 		}
 
 		[Test]
+		public void AdministerServers()
+		{
+			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
+			string[] servers = { "", getParameter("MACHINE") + ".RAS.rptappserver", "Input.fileserver" };
+			object[] renamed = new object[servers.Length];
+			int name = IDHelper.nameToID("ISPROP_GEN_FRIENDLYNAME");
+			for (int i = 0; i < servers.Length; i++)
+			{
+				IServiceAdmin svc = ((IAdministrator) session.GetService(servers[i], "OCAAdministrator")).ServiceAdmin;
+				CollectionAssert.AreEquivalent(new string[] { "ISPROP_GEN_FRIENDLYNAME", "ISPROP_GEN_DISABLED" }, svc.ServerPropertyNames);
+				renamed[i] = svc.getServerProperty(name) + "+";
+				svc.setServerProperty(name, renamed[i]);
+				svc.commit();
+			}
+			// each server keeps its own parameters
+			for (int i = 0; i < servers.Length; i++)
+				Assert.AreEqual(renamed[i], ((IAdministrator) session.GetService(servers[i], "OCAAdministrator")).ServiceAdmin.getServerProperty(name));
+			session.Logoff();
+		}
+
+		[Test]
 		public void SessionFacts()
 		{
 			IEnterpriseSession session = logon(getParameter("USERNAME"), getParameter("PASSWORD"));
