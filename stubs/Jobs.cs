@@ -35,6 +35,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					if (Array.IndexOf(OWN, p.Key.ToUpperInvariant()) < 0 && p.Value != null)
 						instance.Props[p.Key] = p.Value;
 			instance.Props["SI_INSTANCE"] = true;
+			instance.Props["SI_OBTYPE"] = (int) (short) (Convert.ToInt32(source.Props["SI_OBTYPE"]) | 1 << 15);
 			instance.Props["SI_SCHEDULEINFO"] = WireOb.Unpack(w.scheduleInfo);
 			instance.Props["SI_SCHEDULE_STATUS"] = PENDING;
 			instance.Props["SI_SUBMITTERID"] = session.User.ID;

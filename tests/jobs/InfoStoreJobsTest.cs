@@ -244,5 +244,18 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.IsTrue(instances[2].SchedulingInfo.RightNow);
 			Assert.AreEqual("WeltaRen.Managed", instances[2].SchedulingInfo.Destination.Name);
 		}
+
+		[Test]
+		public void InstancesReadBackAsInstances()
+		{
+			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
+			IInfoObject report = objects.Add("Report");
+			report.Title = "Instance " + Guid.NewGuid().ToString("N");
+			report.ParentID = 23;
+			m_infoStore.Commit(objects);
+			m_infoStore.Schedule(m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + report.ID));
+			Assert.IsTrue(instancesOf(report)[0].Instance);
+			Assert.IsFalse(m_infoStore.Query("SELECT SI_ID FROM CI_INFOOBJECTS WHERE SI_ID = " + report.ID)[0].Instance);
+		}
 	}
 }
