@@ -44,6 +44,17 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 
 		[Test]
+		public void CalendarDaysAreEnumeratedAsTheIndexerMakesThem()
+		{
+			SchedulingInfo info = new SchedulingInfo();
+			info.CalendarRunDays.Add(DayOfMonth.Day1, MonthOfYear.March, 2027, DayOfMonth.Day7, MonthOfYear.March, 2027, DayOfWeek.Monday, WeekOfMonth.All);
+			int mondays = 0;
+			foreach (ICalendarDay day in info.CalendarRunDays)
+				mondays += day.DayOfWeek == DayOfWeek.Monday ? 1 : 0;
+			Assert.AreEqual(1, mondays);
+		}
+
+		[Test]
 		public void ServerGroupChoiceOutsideTheChoicesIsRefused()
 		{
 			SchedulingInfo info = new SchedulingInfo();

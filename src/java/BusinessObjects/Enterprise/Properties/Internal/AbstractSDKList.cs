@@ -285,7 +285,10 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		/// <returns>An enumerator for this list.</returns>
 		public IEnumerator GetEnumerator()
 		{
-			return m_elements.GetEnumerator();
+			ArrayList elements = new ArrayList(m_elements.Count);
+			for (int i = 0; i < m_elements.Count; i++)
+				elements.Add(this[i]);
+			return elements.GetEnumerator();
 		}
 
 		/// <summary>
