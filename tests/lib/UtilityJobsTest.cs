@@ -78,6 +78,19 @@ namespace BusinessObjects.Enterprise.Lib.Test
 		}
 
 		[Test]
+		public void TimeZonesConvertToIDsAndBack()
+		{
+			Assert.AreEqual(0, TimeZoneConversion.convertToID(TimeZone.CurrentTimeZone));
+			TimeZone berlin = TimeZoneConversion.convertToTimeZone(2);
+			Assert.AreEqual(TimeSpan.FromHours(2), berlin.GetUtcOffset(new DateTime(2027, 7, 1)));
+			Assert.AreEqual(2, TimeZoneConversion.convertToID(berlin));
+			Assert.AreEqual(1, TimeZoneConversion.convertToID(TimeZoneConversion.convertToTimeZone(1)));
+			TimeZone raw = TimeZoneConversion.convertToTimeZone(TimeZoneConversion.ID_BASE - 2 * 150);
+			Assert.AreEqual(TimeSpan.FromMinutes(-150), raw.GetUtcOffset(new DateTime(2027, 7, 1)));
+			Assert.AreEqual(TimeZoneConversion.ID_BASE - 300, TimeZoneConversion.convertToID(raw));
+		}
+
+		[Test]
 		public void CommandLineWritesAndReadsArguments()
 		{
 			ArgsWriter args = new ArgsWriter("prog");

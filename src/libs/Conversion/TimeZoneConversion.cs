@@ -102,11 +102,15 @@ namespace BusinessObjects.CELIB.Conversion
 			{
 				return 0;
 			}
-			for (int i=0; i<s_timezones.Length; i++) 
+			for (int i=1; i<s_timezones.Length; i++) 
 			{
 				string id = s_timezones[i];
+				if (timezone is Zone && id == ((Zone) timezone).m_zone.Id)
+					return i;
 			}
-			return 0;
+			int year = DateTime.Now.Year;	// the raw offset: the offset outside daylight time, on either side of the equator
+			long raw = Math.Min(timezone.GetUtcOffset(new DateTime(year, 1, 1)).Ticks, timezone.GetUtcOffset(new DateTime(year, 7, 1)).Ticks);
+			return ID_BASE + 2 * (int) (raw / TimeSpan.TicksPerMinute);
 		}
 
 		/// <summary>
@@ -120,8 +124,48 @@ namespace BusinessObjects.CELIB.Conversion
 			{
 				return TimeZone.CurrentTimeZone;
 			}
+			if (id < s_timezones.Length && !s_timezones[id].StartsWith("GMT-"))
+				return new Zone(TimeZoneInfo.FindSystemTimeZoneById(s_timezones[id]));
 			int rawOffsetMinutes = (id - ID_BASE) / 2;
-			return null;
+			if (id < s_timezones.Length)	// GMT-3, GMT-12: Java's ids of a raw offset in hours
+				rawOffsetMinutes = 60 * int.Parse(s_timezones[id].Substring(3));
+			string name = id < s_timezones.Length ? s_timezones[id] : "GMT" + (rawOffsetMinutes < 0 ? "-" : "+") + TimeSpan.FromMinutes(Math.Abs(rawOffsetMinutes)).ToString(@"hh\:mm");
+			return new Zone(TimeZoneInfo.CreateCustomTimeZone(name, TimeSpan.FromMinutes(rawOffsetMinutes), name, name));
+		}
+
+		/// <summary>
+		/// A System.TimeZone over a TimeZoneInfo (System.TimeZone has no public way to make one)
+		/// </summary>
+		private class Zone : TimeZone
+		{
+			internal readonly TimeZoneInfo m_zone;
+
+			internal Zone(TimeZoneInfo zone)
+			{
+				m_zone = zone;
+			}
+
+			public override string StandardName { get { return m_zone.StandardName; } }
+
+			public override string DaylightName { get { return m_zone.DaylightName; } }
+
+			public override TimeSpan GetUtcOffset(DateTime time)
+			{
+				return m_zone.GetUtcOffset(time);
+			}
+
+			public override System.Globalization.DaylightTime GetDaylightChanges(int year)
+			{
+				// the UTC instants daylight time starts and ends: by the day, then by the quarter hour on a day that changes
+				DateTime start = DateTime.MinValue, end = DateTime.MinValue;
+				for (DateTime u = new DateTime(year, 1, 1, 0, 0, 0, DateTimeKind.Utc); u.Year == year; u = u.AddMinutes(m_zone.IsDaylightSavingTime(u) == m_zone.IsDaylightSavingTime(u.AddDays(1)) ? 1440 : 15))
+					if (m_zone.IsDaylightSavingTime(u) != m_zone.IsDaylightSavingTime(u.AddMinutes(-15)))
+						if (m_zone.IsDaylightSavingTime(u)) start = u; else end = u;
+				if (start == DateTime.MinValue || end == DateTime.MinValue)
+					return new System.Globalization.DaylightTime(DateTime.MinValue, DateTime.MinValue, TimeSpan.Zero);
+				TimeSpan delta = m_zone.GetUtcOffset(start) - m_zone.BaseUtcOffset;
+				return new System.Globalization.DaylightTime(new DateTime(start.Ticks) + m_zone.BaseUtcOffset, new DateTime(end.Ticks) + m_zone.BaseUtcOffset + delta, delta);
+			}
 		}
 
 		public const int ID_BASE = 46000;
