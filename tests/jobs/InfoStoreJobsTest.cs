@@ -218,6 +218,7 @@ namespace BusinessObjects.Enterprise.Test
 			ISchedulingInfo schedule = found[0].SchedulingInfo;
 			schedule.RightNow = false;
 			schedule.Type = ScheduleType.Calendar;
+			schedule.TimeZone = BusinessObjects.CELIB.Conversion.TimeZoneConversion.convertToTimeZone(32);
 			schedule.CalendarRunDays.Add(DayOfMonth.Day1, MonthOfYear.January, 2027, DayOfMonth.Day7, MonthOfYear.January, 2027, DayOfWeek.Monday, WeekOfMonth.All);
 			schedule.Destination.setFromPlugin(new DestinationPlugin(m_infoStore, "WeltaRen.Managed"));
 			schedule.Notifications.DestinationsOnSuccess.add("WeltaRen.Smtp");
@@ -226,10 +227,13 @@ namespace BusinessObjects.Enterprise.Test
 
 			IInfoObjects instances = instancesOf(report);
 			Assert.AreEqual(2, instances.Count);
+			Assert.IsTrue(instances[0].Instance);
+			Assert.IsFalse(found[0].Instance);
 			Assert.IsTrue(instances[0].SchedulingInfo.RightNow);
 			ISchedulingInfo stored = instances[1].SchedulingInfo;
 			Assert.IsFalse(stored.RightNow);
 			Assert.AreEqual(ScheduleType.Calendar, stored.Type);
+			Assert.AreEqual(TimeSpan.FromHours(9), stored.TimeZone.GetUtcOffset(DateTime.UtcNow));
 			Assert.AreEqual(ScheduleStatus.PENDING, stored.Status);
 			Assert.AreEqual(DayOfWeek.Monday, ((ICalendarDay) stored.CalendarRunDays[0]).DayOfWeek);
 			Assert.AreEqual("WeltaRen.Managed", stored.Destination.Name);
@@ -243,19 +247,6 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.AreEqual(3, instances.Count);
 			Assert.IsTrue(instances[2].SchedulingInfo.RightNow);
 			Assert.AreEqual("WeltaRen.Managed", instances[2].SchedulingInfo.Destination.Name);
-		}
-
-		[Test]
-		public void InstancesReadBackAsInstances()
-		{
-			IInfoObjects objects = m_infoStore.NewInfoObjectCollection();
-			IInfoObject report = objects.Add("Report");
-			report.Title = "Instance " + Guid.NewGuid().ToString("N");
-			report.ParentID = 23;
-			m_infoStore.Commit(objects);
-			m_infoStore.Schedule(m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + report.ID));
-			Assert.IsTrue(instancesOf(report)[0].Instance);
-			Assert.IsFalse(m_infoStore.Query("SELECT SI_ID FROM CI_INFOOBJECTS WHERE SI_ID = " + report.ID)[0].Instance);
 		}
 	}
 }
