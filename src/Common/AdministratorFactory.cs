@@ -30,8 +30,9 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             try
             {
+                int dot = server.LastIndexOf('.');
                 OCAAdministrator oca = OCAAdministratorHelper.narrow(ServiceMgrFactory.ServiceMgr.getUnmanagedService(ServiceNames.OCA_A_IOCAADMINISTRATOR,
-                    new ServerSpec(server, server.LastIndexOf('.') != -1 ? server.Substring(server.LastIndexOf('.') + 1) : "aps", session.APSName, session.ClusterName), session.UserUri));
+                    new ServerSpec(server, dot != -1 ? server.Substring(dot + 1) : "aps", session.APSName, session.ClusterName), session.UserUri));
                 Administrator admin = new Administrator();
                 admin.initialize(server.Length == 0 ? session.APSName : server, oca, session.UserUri, null);
                 admin.initServiceAdmin("");

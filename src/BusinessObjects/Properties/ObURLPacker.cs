@@ -62,6 +62,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 			try 
 			{
 				Property cn = properties.getItem(CLASS_NAME);
+				Lib.IO.URLEncodingWriter uEncWriter = new Lib.IO.URLEncodingWriter(w);
 
 				int remain = 0;
 				int allCount = properties.Count + properties.hiddenValues().Count;
@@ -112,11 +113,11 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 									nestedIncludeMask,
 									nestedExcludeMask, 
 									recursive, 
-									new Lib.IO.URLEncodingWriter(w));
+									uEncWriter);
 							}
 							else 
 							{
-								new Lib.IO.URLEncodingWriter(w).Write(packer.pack(pb, nestedIncludeMask, nestedExcludeMask, recursive).ToString());
+								uEncWriter.Write(packer.pack(pb, nestedIncludeMask, nestedExcludeMask, recursive).ToString());
 							}
 						}
 						else 
@@ -145,7 +146,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 							}
 							else if (v is String) 
 							{
-								new Lib.IO.URLEncodingWriter(w).Write((string)v);
+								uEncWriter.Write((string)v);
 							}
 							else if (v is DateTime) 
 							{
