@@ -124,6 +124,10 @@ namespace BusinessObjects.Enterprise.Stubs
 			b["SI_USERID"] = s.User.ID.ToString();
 			b["SI_AUTHEN_METHOD"] = s.Authentication;
 			b["SI_DESCRIPTION"] = s.User.Get("SI_DESCRIPTION");
+			// the locale and time zone the user stored as profile strings, as ints
+			foreach (string name in new string[] { "SI_LOCALE", "SI_TIMEZONE" })
+				if (SessionAccount.Credential(s.User, name) != null)
+					b[name] = int.Parse(SessionAccount.Credential(s.User, name));
 			return WireOb.Pack(b);
 		}
 

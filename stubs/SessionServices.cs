@@ -19,6 +19,17 @@ namespace BusinessObjects.Enterprise.Stubs
 		/// <summary>Secondary credentials (profile strings) of each user, kept off the user's properties.</summary>
 		private static readonly Dictionary<InfoObject, Dictionary<string, string>> s_credentials = new Dictionary<InfoObject, Dictionary<string, string>>();
 
+		/// <summary>A secondary credential the user has stored; null if none.</summary>
+		public static string Credential(InfoObject user, string name)
+		{
+			string value = null;
+			Dictionary<string, string> credentials;
+			lock (s_credentials)
+				if (s_credentials.TryGetValue(user, out credentials))
+					credentials.TryGetValue(name, out value);
+			return value;
+		}
+
 		public static OutputStream Invoke(Session session, string op, InputStream in_Renamed, ResponseHandler handler)
 		{
 			InfoObject user = session.User;

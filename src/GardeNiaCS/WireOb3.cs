@@ -18,7 +18,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				IBagUnpackerFactory result = s_unpackerFactory;
+				IBagUnpackerFactory result = m_v2Unpacker != null ? m_v2Unpacker.NestedUnpackerFactory : s_unpackerFactory;
 				return result;
 			}			
 			

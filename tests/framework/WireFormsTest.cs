@@ -100,6 +100,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			pb.unpack(unpacker);
 			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
 			Assert.AreEqual(4, pb.getItem("SI_ID").Value);
+			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
 			Assert.AreEqual(10, pb.Count);
 		}
 

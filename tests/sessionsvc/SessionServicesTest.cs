@@ -1,6 +1,8 @@
 // Session services through the SDK's public calls against the stand-in CMS (stubs/) named by testparams:
-// logon tokens, a serialized session, the user account, plugins, administration, session facts.
+// logon tokens, a serialized session, the user account and its preferences, plugins, administration, session facts.
 using System;
+using System.Globalization;
+using BusinessObjects.CELIB.Conversion;
 using BusinessObjects.Enterprise.Admin;
 using BusinessObjects.Enterprise.Exception;
 using BusinessObjects.Enterprise.Framework;
@@ -89,18 +91,26 @@ namespace BusinessObjects.Enterprise.Test
 			IEnterpriseSession guest = logon("Guest", "");
 			IUserInfo user = guest.UserInfo;
 			Assert.AreEqual(3650, user.PasswordExpiry);
+			Assert.IsTrue(user.isUserDefaultLocale());
+			Assert.AreEqual(0, TimeZoneConversion.convertToID(user.getTimeZone()));
 			Assert.Catch<SDKException>(delegate { user.SetPassword("wrong", "secret"); });
 			user.SetPassword("", "secret");
 			try
 			{
 				Assert.Catch<SDKException>(delegate { logon("Guest", ""); });
+				user.setLocale(new CultureInfo("de-DE"));
+				user.setTimeZone(TimeZoneConversion.convertToTimeZone(32));
 				IEnterpriseSession next = logon("Guest", "secret");
 				user.SetSecondaryCredential("DBPASSWORD", "db-secret");
 				Assert.AreEqual("db-secret", next.UserInfo.GetSecondaryCredential("DBPASSWORD"));
+				Assert.AreEqual(0x0407, LocaleConversion.convertToID(next.UserInfo.getLocale()));
+				Assert.AreEqual(32, TimeZoneConversion.convertToID(next.UserInfo.getTimeZone()));
 				next.Logoff();
 			}
 			finally
 			{
+				user.setUserDefaultLocale();
+				user.setTimeZone(TimeZoneConversion.convertToTimeZone(0));
 				user.SetPassword("secret", "");
 				guest.Logoff();
 			}
