@@ -126,8 +126,11 @@ namespace BusinessObjects.Enterprise.Stubs
 			b["SI_DESCRIPTION"] = s.User.Get("SI_DESCRIPTION");
 			// the locale and time zone the user stored as profile strings, as ints
 			foreach (string name in new string[] { "SI_LOCALE", "SI_TIMEZONE" })
-				if (SessionAccount.Credential(s.User, name) != null)
-					b[name] = int.Parse(SessionAccount.Credential(s.User, name));
+			{
+				string value = SessionAccount.Credential(s.User, name);
+				if (value != null)
+					b[name] = int.Parse(value);
+			}
 			return WireOb.Pack(b);
 		}
 
