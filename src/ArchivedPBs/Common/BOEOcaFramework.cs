@@ -383,7 +383,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 						}
 
 						service.kill(e);
-						keysToRemove.Add(service);
+						keysToRemove.Add(key);
 					}
 					else if (!service.getSvr().isReplaceable())
 					{
