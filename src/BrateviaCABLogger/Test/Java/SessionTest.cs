@@ -132,6 +132,10 @@ using CeSecStatus = BusinessObjects.Enterprise.Security.Internal.CeSecStatus;
 				store.Query("SELECT TOP 1 * FROM CI_INFOOBJECTS");
 				Assert.IsTrue(false);
 			}
+			catch (AssertionException)
+			{
+				throw;
+			}
 			catch (System.Exception e)
 			{
 				SupportClassSDK.WriteStackTrace(e, Console.Error);
@@ -140,6 +144,10 @@ using CeSecStatus = BusinessObjects.Enterprise.Security.Internal.CeSecStatus;
 			{
 				session.GetService(INFOSTORE);
 				Assert.IsTrue(false);
+			}
+			catch (AssertionException)
+			{
+				throw;
 			}
 			catch (System.Exception e)
 			{
@@ -392,6 +400,7 @@ using CeSecStatus = BusinessObjects.Enterprise.Security.Internal.CeSecStatus;
 			catch (System.Exception e)
 			{
 				Console.Out.WriteLine(e);
+				throw;
 			}
 			finally
 			{
