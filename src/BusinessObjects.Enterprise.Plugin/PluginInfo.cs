@@ -229,7 +229,10 @@ namespace BusinessObjects.Enterprise.Plugin.Internal
                     }
                 }
 
-                factoryName = (string) factories[ProgID];
+                lock (factories.SyncRoot)
+                {
+                    factoryName = (string) factories[ProgID];
+                }
                 LOG.assertNotNull(factoryName, "can't find " + ProgID + " factory in plugin factory cache. is it in the xml file?");
 
                 if (null != factoryName)
