@@ -70,7 +70,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
 			if (comp != null)
 			{
-				m_indexes[id] = new SortedList(comp);
+				m_indexes[id] = new Hashtable(null, comp);
 				m_comparators[id] = comp;
 			}
 			else
