@@ -19,9 +19,13 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
 		public override bool Equals(object obj)
 		{
-			if (obj is string)
+			if (obj is StringKey)
 			{
-				return string.Compare(m_key, (string) obj) == 0;
+				return string.Compare(m_key, ((StringKey) obj).m_key) == 0;
+			}
+			else if (obj is string)
+			{
+				return string.Compare(m_key, (string) obj, true) == 0;
 			}
 			else
 			{
