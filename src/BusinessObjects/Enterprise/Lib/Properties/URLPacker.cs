@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using BusinessObjects.Enterprise.Lib.IO;
 using BusinessObjects.Enterprise.Lib.Tracing;
 
@@ -118,7 +119,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 						}
 						else if (value is double)
 						{
-							w.Write(value.ToString());
+							w.Write(((double) value).ToString(CultureInfo.InvariantCulture));
 						}
 						else if (value is string)
 						{
@@ -128,7 +129,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 						{
 							double dateDbl = ((DateTime) value).ToOADate();
 							//NOTE: generally this is the prefered way to serialzing dateTime
-							w.Write(dateDbl.ToString());
+							w.Write(dateDbl.ToString(CultureInfo.InvariantCulture));
 						}
 					} //if
 				} //foreach
