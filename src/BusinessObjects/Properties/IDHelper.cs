@@ -52,7 +52,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		/// <returns> null, if id does not correspond to a known prop ID </returns>
 		public static string idToName(int id) 
 		{
-			if (0 <= id && id <= REGULAR_ID_BASE) 
+			if (0 <= id && id < REGULAR_ID_BASE) 
 			{
 				return id.ToString();
 			}
