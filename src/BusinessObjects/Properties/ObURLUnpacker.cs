@@ -92,6 +92,11 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 							m_offset = q + 1;
 							return new Output(ObURLPacker.CLASS_NAME, s, 0);
 						}
+						else if (m_url.IndexOf('=') == -1) 
+						{
+							m_offset = m_url.Length;
+							return new Output(ObURLPacker.CLASS_NAME, m_url, 0);
+						}
 					}
 				}
 
