@@ -152,7 +152,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				{
 					m_value = unpackBag(m_value);
 				}
-				else if (Binary && !(m_value is byte[])) 
+				else if (Binary && m_value != null && !(m_value is byte[])) 
 				{
 					m_value = Convert.FromBase64String((string)m_value);
 				}
