@@ -264,8 +264,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             sb.Append(' ');
             sb.Append(m_description);
             sb.Append(' ');
-            foreach (int right in m_rights) {
-                sb.Append(right);
+            foreach (IRightID right in m_rights) {
+                sb.Append(right.ID);
                 sb.Append(' ');
             }
             sb.Append(')');
