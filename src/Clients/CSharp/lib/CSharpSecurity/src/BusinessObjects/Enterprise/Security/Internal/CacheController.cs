@@ -19,6 +19,8 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
 
     protected internal static readonly long MAX_CACHE_AGE = (new TimeSpan(0, 0, 1)).Ticks;
 
+    private const string PROGIDS_KEY_GROUP = "#progids";
+
 
     private CacheController()
     {
@@ -402,7 +404,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
     {
         lock (this)
         {
-            CacheKey entryKey = new CacheKey(objectID, objectType);
+            CacheKey entryKey = new CacheKey(0, PROGIDS_KEY_GROUP, objectID, objectType, false, false);
             CacheEntry entry = (CacheEntry) m_map[entryKey];
             if (entry == null)
             {
@@ -505,7 +507,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
                 break;
             case 11:
                 ProgIdsWithCustomRightsInStruct progStruct = chunk.GetProgIdsWithCustomRights();
-                key = new CacheKey(progStruct.ObjectID, progStruct.ObjectType);
+                key = new CacheKey(0, PROGIDS_KEY_GROUP, progStruct.ObjectID, progStruct.ObjectType, false, false);
                 break;
             default:
                 LOG.assertLog(false, "Assertion failed");
