@@ -530,7 +530,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             if (m_properties == null) 
             {
-                m_properties = new BusinessObjects.Enterprise.Properties.Internal.SDKPropertyBag();
+                BusinessObjects.Enterprise.Lib.Properties.PropertyBag bag = new BusinessObjects.Enterprise.Properties.Internal.SDKPropertyBag();
                 try 
                 {
                     String [] names = m_ocaServiceAdmin.getAvailableParameters();
@@ -539,8 +539,9 @@ namespace BusinessObjects.Enterprise.Admin.Internal
                         CR.property[] props = m_ocaServiceAdmin.getNVParams(names);
                         WireUnpacker wireUnpacker = new WireUnpacker(); 
                         wireUnpacker.initialize(props);
-                        m_properties.unpack(wireUnpacker);
+                        bag.unpack(wireUnpacker);
                     }
+                    m_properties = bag;
                 } 
                 catch (CR.oca_abuse fsExp2) 
                 {
