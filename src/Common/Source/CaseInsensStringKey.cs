@@ -26,17 +26,25 @@ namespace BusinessObjects.Enterprise.Lib.Properties
             {
                 return (string.Compare(m_key, (string)obj, true) == 0);
             }
+            if (obj is CaseInsensStringKey)
+            {
+                return (string.Compare(m_key, ((CaseInsensStringKey)obj).m_key, true) == 0);
+            }
             return false;
         }
 
         public static bool operator ==(CaseInsensStringKey l, CaseInsensStringKey r)
         {
+            if (ReferenceEquals(l, null))
+            {
+                return ReferenceEquals(r, null);
+            }
             return l.Equals(r);
         }
 
         public static bool operator !=(CaseInsensStringKey l, CaseInsensStringKey r)
         {
-            return !l.Equals(r);
+            return !(l == r);
         }
 
         public object Clone()
