@@ -100,6 +100,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			m_bag = (PropertyBag) propBag;
 			m_schedulingInfo = schedulingInfo;
+			m_onSuccess = null;
+			m_onFailure = null;
 		}
     }
 }
