@@ -118,7 +118,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
         return System.Convert.ToString(i);
       }
       long L = i;
-      L &= unchecked((int)0xffffffff);
+      L &= 0xffffffffL;
       return System.Convert.ToString(L);
     }
   } // class CryptoUtil
