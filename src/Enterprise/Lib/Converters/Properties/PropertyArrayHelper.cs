@@ -272,7 +272,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
                     m_bag.delete(destP.ID);
             } else {
                 if (destP == null)
-                    destP = m_bag.addItem(getIndexID(src), srcP.RawValue, flags);
+                    destP = m_bag.addItem(getIndexID(dest), srcP.RawValue, flags);
                 destP.RawValue = srcP.RawValue;
             }
         }
@@ -375,10 +375,10 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// <param name="type">The type that the Array contains.</param>
         /// <returns>The Array containing the elements of type type in the set.</returns>
         public Array ToArray(Type type) {
-            Array objArr = Array.CreateInstance(type, m_bag.Count);
-            IEnumerator keysEnum = m_bag.Keys.GetEnumerator();
-            for (int i=0; i<m_bag.Count && keysEnum.MoveNext(); i++) {
-                objArr.SetValue(m_bag[keysEnum.Current], i);
+            int cnt = Count;
+            Array objArr = Array.CreateInstance(type, cnt);
+            for (int i=0; i<cnt; i++) {
+                objArr.SetValue(m_bag[getIndexID(i)], i);
             }
             return objArr;
         }
@@ -440,8 +440,8 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// Copies the elements from this set into the array.
         /// </summary>
         public void CopyTo(Array array, int index) {
-            for (int i = index; i < Count; i++) {
-                array.SetValue(get(i), i);
+            for (int i = 0; i < Count; i++) {
+                array.SetValue(get(i), index + i);
             }
         }
 
