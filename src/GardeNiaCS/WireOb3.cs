@@ -106,6 +106,11 @@ namespace BusinessObjects.Enterprise.OcaFramework
         {
             LOG.assertLog(src is String, "initialize(): src should be string");
             String str = (String) src;
+            if (str.StartsWith("2:"))
+            {
+                initialize(src);
+                return;
+            }
             if (str.Length > 0)
             {
                 bool test = str.StartsWith("3&");
