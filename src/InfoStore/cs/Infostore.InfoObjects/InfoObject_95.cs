@@ -52,7 +52,10 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String retVal_Renamed = (System.String) m_props.getItem(PropIds.SI_DESCRIPTION).Value;
+				BusinessObjects.Enterprise.Lib.Properties.Property descProp = m_props.getItem(PropIds.SI_DESCRIPTION);
+				if (descProp == null)
+					throw new SDKException.PropertyNotFoundException(PropIds.SI_DESCRIPTION);
+				System.String retVal_Renamed = (System.String) descProp.Value;
 				return retVal_Renamed;
 			}
 			
