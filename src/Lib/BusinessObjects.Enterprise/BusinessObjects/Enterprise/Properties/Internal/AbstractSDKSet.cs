@@ -135,8 +135,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 				get
 				{
 					object result;
-					if (m_pos < Enclosing_Instance.Count) {
-						m_last = m_pos++;
+					if (m_last >= 0 && m_last < Enclosing_Instance.Count) {
 						result = Enclosing_Instance[m_last];
 					}
 					else 
@@ -157,6 +156,8 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 			public bool MoveNext()
 			{
 				bool result = m_pos < Enclosing_Instance.Count;
+				if (result)
+					m_last = m_pos++;
 				return result;
             }
 
