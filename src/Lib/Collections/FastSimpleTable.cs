@@ -47,7 +47,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
         {
             foreach (object key in m_map.Keys)
             {
-                m_preloadMap.Add(key, m_map[key]);
+                m_preloadMap[key] = m_map[key];
             }
             m_map.Clear();
         }
@@ -90,8 +90,9 @@ namespace BusinessObjects.Enterprise.Lib.Collections
                     if (val == null)
                     {
                         m_map[key] = value_Renamed;
+                        return value_Renamed;
                     }
-                    return value_Renamed;
+                    return val;
                 }
                 else
                 {
