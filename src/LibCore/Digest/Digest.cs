@@ -148,7 +148,7 @@ namespace BusinessObjects.Enterprise.Lib.Digest
         /// <returns>hash code</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ToString().GetHashCode();
         }
         #endregion // Public Overrides
 
