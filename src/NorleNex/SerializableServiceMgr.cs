@@ -61,7 +61,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		/// <param name="in_Renamed">the input stream to reconstruct the service mgr from</param>
 		public void readExternal(System.IO.BinaryReader in_Renamed)
         {
-            object[] o = new object[1];
+            object[] o = (object[]) BusinessObjects.Enterprise.Lib.SupportClassCELIB.Deserialize(in_Renamed);
             foreach(object wire in o)
             {
                 IBagUnpacker unpacker = new WireOb3Unpacker();
