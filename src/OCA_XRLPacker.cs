@@ -116,7 +116,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 						else if (value_Renamed is System.Double)
 						{
 							dataType = (int) DataType.E_DOUBLE;
-							w.Write(value_Renamed.ToString());
+							w.Write(((double) value_Renamed).ToString(System.Globalization.CultureInfo.InvariantCulture));
 						}
 						else if (value_Renamed is System.String)
 						{
@@ -128,7 +128,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 							// store as double, store its special type as ((1 << 28) & flags) != 0
 							dataType = (int) DataType.E_DOUBLE;
 							double db = ((DateTime) value_Renamed).ToOADate();
-							w.Write(db.ToString());
+							w.Write(db.ToString(System.Globalization.CultureInfo.InvariantCulture));
 						}
 					}
 					
