@@ -196,12 +196,9 @@ internal sealed class Transport_impl : BusinessObjects.ThirdParty.BELRALIN.CORBA
 	        socket_.Send(buf.data(), buf.pos(), buf.rest_length(), SocketFlags.None);
 	        buf.pos(buf.length());
 	    }
-	    catch(System.IO.IOException ex)
+	    catch(System.IO.IOException)
 	    {
-            throw new COMM_FAILURE(MinorCodes.describeCommFailure(1330577419) +
-                                   ": " + ex.ToString(),
-                                          1330577419,
-                                          CompletionStatus.COMPLETED_NO);
+            return false;
 	    }
 	    catch(System.NullReferenceException)
 	    {
