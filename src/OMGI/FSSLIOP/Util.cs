@@ -298,7 +298,7 @@ internal class Util
                 inStream._OB_readEndian();
                 BELRALIN.FSSLIOP.ProfileBody body = BELRALIN.FSSLIOP.ProfileBodyHelper.read(inStream);
 
-                ph ^= body.port;
+                ph ^= body.port & 0xffff;
 
                 for (int j = 0; j + 1 < body.object_key.Length; j += 2)
                 {
