@@ -32,7 +32,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				locale = Thread.CurrentThread.CurrentCulture;
 			}
 
-			Thread.CurrentThread.CurrentUICulture = locale;
 			string resourceBase = "RAS21Resources"; // app base name
 			ResourceManager manager =
 				ResourceManager.CreateFileBasedResourceManager(resourceBase, ".", null);
@@ -40,7 +39,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			String retValue = "";
 			try
 			{
-				retValue = manager.GetString(id);
+				retValue = manager.GetString(id, locale);
 			}
 			catch (MissingManifestResourceException mr)
 			{
