@@ -85,7 +85,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 		{
 	       	for (int i = off; i < off + len; i++)
 	       	{
-				Write(cbuf[i]);
+				Write((int)cbuf[i]);
 		   	}			    
 		}
 
