@@ -709,7 +709,7 @@ namespace BusinessObjects.Enterprise.Lib
 							case 3: date = date.AddHours(fieldValue - date.Hour); break;
 							case 6: date = date.AddMilliseconds(fieldValue - date.Millisecond); break;
 							case 4: date = date.AddMinutes(fieldValue - date.Minute); break;
-							case 1: date = date.AddMonths(fieldValue -(date.Month + 1)); break;
+							case 1: date = date.AddMonths(fieldValue -(date.Month - 1)); break;
 							case 5: date = date.AddSeconds(fieldValue - date.Second); break;
 							case 0: date = date.AddYears(fieldValue - date.Year); break;
 							case 7: date = date.AddDays(fieldValue - date.Day); break;
@@ -746,7 +746,7 @@ namespace BusinessObjects.Enterprise.Lib
 							case 8: return (int)((CalendarProperties) this[calendar]).dateTime.DayOfWeek;
 							case 9: return ((CalendarProperties) this[calendar]).dateTime.Hour;
 							case 10: dateInInt = ((CalendarProperties) this[calendar]).dateTime.Hour;
-								return dateInInt > PM ? PM : AM;
+								return dateInInt >= PM ? PM : AM;
 							default: return 0;
 						}
 					}
@@ -767,10 +767,10 @@ namespace BusinessObjects.Enterprise.Lib
 						return ((CalendarProperties) this[calendar]).dateTimeFormat.FirstDayOfWeek;
 					else 
 					{
-						CalendarProperties properties = new CalendarProperties();
+						CalendarProperties properties = this[calendar] != null ? (CalendarProperties) this[calendar] : new CalendarProperties();
 						properties.dateTimeFormat = new DateTimeFormatInfo();
 						properties.dateTimeFormat.FirstDayOfWeek = System.DayOfWeek.Sunday;
-						this.Add(calendar, properties);
+						this[calendar] = properties;
 						return GetFirstDayOfWeek(calendar) ;
 					}
 				}
@@ -783,9 +783,9 @@ namespace BusinessObjects.Enterprise.Lib
 					}
 					else 
 					{
-						CalendarProperties properties = new CalendarProperties();
+						CalendarProperties properties = this[calendar] != null ? (CalendarProperties) this[calendar] : new CalendarProperties();
 						properties.dateTimeFormat = new DateTimeFormatInfo();
-						this.Add(calendar, properties);
+						this[calendar] = properties;
 						SetFirstDayOfWeek(calendar, firstDayOfWeek);
 					}
 				}
