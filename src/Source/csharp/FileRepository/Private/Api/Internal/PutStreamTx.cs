@@ -61,6 +61,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
             if (stream != null)
             {
                 FileTxHelper.putStream(stream, m_writer);
+                m_size += stream.Length;
             }
         }
 
@@ -70,6 +71,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
             if (stream != null)
             {
                 FileTxHelper.putStream(stream, off, len, m_writer);
+                m_size += len;
             }
         }
 
