@@ -131,9 +131,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				get
 				{
 					System.Object value;
-					if (MoveNext())
+					if (m_last >= 0 && m_last < Enclosing_Instance.Count)
 					{
-						m_last = m_pos++;
 						value = Enclosing_Instance.get_Renamed(m_last);
 					}
 					else
@@ -166,6 +165,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			virtual public bool MoveNext()
 			{
 				bool result = m_pos < Enclosing_Instance.Count;
+				if (result)
+					m_last = m_pos++;
 				return result;
 			}
 			
@@ -212,8 +213,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				
 				PropertyArrayHelper groupBagHelper = GroupBagHelper;
 				
-				Object obj = groupBagHelper.get(groupId);
-				if (obj == null)
+				if (indexOf(groupBagHelper, groupId) < 0)
 				{
 					groupBagHelper.Add(groupId);
 					
@@ -226,7 +226,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					if (remBag != null)
 					{
 						PropertyArrayHelper remList = RemBagHelper;
-						existsInRemovedList = (System.Boolean) remList.Remove(groupId);
+						int remPos = indexOf(remList, groupId);
+						existsInRemovedList = (remPos >= 0 && remList.Remove(remPos) != null);
 					}
 					
 					//if nothing has been removed let's assume
@@ -254,6 +255,18 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			System.Collections.IEnumerator iterator = new AssociatesIterator(this);
 			return iterator;
+		}
+		
+		private static int indexOf(PropertyArrayHelper list, System.Object value)
+		{
+			for (int i = 0; i < list.size(); i++)
+			{
+				if (System.Object.Equals(value, list.get(i)))
+				{
+					return i;
+				}
+			}
+			return - 1;
 		}
 		
 		private System.Object get_Renamed(int index)
@@ -294,7 +307,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				if (addedBag != null)
 				{
 					PropertyArrayHelper addList = AddBagHelper;
-					System.Object x = addList.Remove((System.Int32) obj);
+					int addPos = indexOf(addList, obj);
+					System.Object x = addPos >= 0 ? addList.Remove(addPos) : null;
 					existsInAddedList = (x != null);
 				}
 				
