@@ -125,8 +125,10 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 			switch (d)
 			{
 				case 0:
-					byte[] key = new byte[in_Renamed.read_ulong()];
-					in_Renamed.read_octet_array(key, 0, key.Length);
+					long len = in_Renamed.read_ulong();
+					if (len < 0)
+						throw new MARSHAL();
+					byte[] key = ReadOctets(in_Renamed, len);
 					val.object_key(key);
 					break;
 				case 1:
@@ -139,6 +141,19 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 					throw new MARSHAL();
 			}
 			return val;
+		}
+
+		private static byte[] ReadOctets(InputStream in_Renamed, long len)
+		{
+			System.IO.MemoryStream buf = new System.IO.MemoryStream();
+			byte[] chunk = new byte[(int) System.Math.Min(len, 8192L)];
+			while (buf.Length < len)
+			{
+				int n = (int) System.Math.Min((long) chunk.Length, len - buf.Length);
+				in_Renamed.read_octet_array(chunk, 0, n);
+				buf.Write(chunk, 0, n);
+			}
+			return buf.ToArray();
 		}
 
 		public static void write(OutputStream out_Renamed, TargetAddress val)
