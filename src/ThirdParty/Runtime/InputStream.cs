@@ -63,6 +63,8 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 			int n = read_ulong();
 			if (n == 0)
 				return "";
+			if (n < 0 || n > (buf_.len_ - buf_.pos_) / 2)
+				throw new MARSHAL("read past the end of the data", 0, CompletionStatus.COMPLETED_NO);
 			char[] c = new char[n];
 			read_wchar_array(c, 0, n);
 			return new string(c, 0, c[n - 1] == '\0' ? n - 1 : n);
