@@ -154,7 +154,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OBCORBA
 				transport_.receive_timeout(buf, timeout_);
 			else if (!transport_.receive_detect(buf, true))
 				return 0;
-			return len;
+			return buf.pos() - off;
 		}
 
 		internal void Close()
