@@ -46,7 +46,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal {
             }
 
             public override bool Equals(object obj) {
-                bool equal = CompareTo(obj) == 0;
+                bool equal = ReferenceEquals(this, obj);
                 return equal;
             }
 
@@ -61,13 +61,16 @@ namespace BusinessObjects.Enterprise.Properties.Internal {
             }
 
             public int CompareTo(Object o) {
+                if (o == null) {
+                    return 1;
+                }
                 if (o is SDKProperty) {
                     SDKProperty sdkp = (SDKProperty)o;
 
                     if (this == sdkp) {
                         return 0;
                     } else {
-                        throw new InvalidCastException();
+                        return base.CompareTo(sdkp);
                     }
                 } else {
                     throw new InvalidCastException(
