@@ -109,15 +109,16 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 				try
 				{
 					String sOverrideConfig = (String)props["crystal.enterprise.trace.override"];
-					if (sOverrideConfig == null || sOverrideConfig.ToUpper() == "FALSE")
+					String logFormat = DEFAULT_CONFIGURATION;
+					if (sOverrideConfig != null && sOverrideConfig.ToUpper() == "TRUE")
 					{
-						String logFormat = (String)props["crystal.enterprise.trace.configuration"];
+						logFormat = (String)props["crystal.enterprise.trace.configuration"];
 						if (logFormat == null)
 						{
 							logFormat = DEFAULT_CONFIGURATION;
 						}
-						resetAndConfigure(logFormat);
 					}
+					resetAndConfigure(logFormat);
 				}
 				catch (System.Exception)
 				{
