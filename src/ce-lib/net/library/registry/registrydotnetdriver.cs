@@ -150,7 +150,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		private static Microsoft.Win32.RegistryKey openKey(int pObject, bool create)
 		{
 			RegObject reg = regObject(pObject);
-			Microsoft.Win32.RegistryKey key = create ? reg.m_hive.CreateSubKey(reg.Path) : reg.m_hive.OpenSubKey(reg.Path, true);
+			Microsoft.Win32.RegistryKey key = create ? reg.m_hive.CreateSubKey(reg.Path) : reg.m_hive.OpenSubKey(reg.Path, false);
 			return key;
 		}
 
@@ -198,7 +198,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		}		
 		private static bool deleteValue(int pObject, System.String name)
 		{
-			using (Microsoft.Win32.RegistryKey key = openKey(pObject, false))
+			using (Microsoft.Win32.RegistryKey key = regObject(pObject).m_hive.OpenSubKey(regObject(pObject).Path, true))
 			{
 				bool deleted = key != null && key.GetValue(name) != null;
 				if (deleted)
