@@ -200,9 +200,31 @@ namespace BusinessObjects.Enterprise.Lib.rexec
 			
 			if (checker == NULL)
 			{
-				output = read(m_in);
+				System.Threading.Thread errThread = null;
+				System.Exception errFailure = null;
 				if (m_errInput != null)
-					m_error = read(m_errInput);
+				{
+					errThread = new System.Threading.Thread(delegate()
+					{
+						try
+						{
+							m_error = read(m_errInput);
+						}
+						catch (System.Exception e)
+						{
+							errFailure = e;
+						}
+					});
+					errThread.IsBackground = true;
+					errThread.Start();
+				}
+				output = read(m_in);
+				if (errThread != null)
+				{
+					errThread.Join();
+					if (errFailure != null)
+						throw errFailure;
+				}
 			}
 			else
 			{
