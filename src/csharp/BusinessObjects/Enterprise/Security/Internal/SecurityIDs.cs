@@ -505,7 +505,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		/// <summary>Get the plugin type from the plugin specific right ID</summary>
 		public static int getPluginType(int rightID)
 		{
-			return rightID >> 16;
+			return (rightID & PLUGIN_RIGHT) >> 16;
 		}
 
 		/// <summary>Get the right ID with the object type embedded in the higher word
