@@ -129,7 +129,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				// Cache the rights we are about to load.
 				((IBatch) cache).batch();
-				for (; it.MoveNext() && (itemNum < (batch + 1) * PRINCIPAL_COMMIT_LIMIT); itemNum++)
+				for (; (itemNum < (batch + 1) * PRINCIPAL_COMMIT_LIMIT) && it.MoveNext(); itemNum++)
 				{
 					ObjectPrincipal item = (ObjectPrincipal) it.Current;
 					item.preloadRights(cache, objectID, type);
