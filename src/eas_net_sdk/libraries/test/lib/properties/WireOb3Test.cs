@@ -130,7 +130,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.UnitTest
 			PropertyBag newPb = new PropertyBag();
 			newPb.unpack(wu);
 
-			string orderedBagContentsNew = pb.ToString();
+			string orderedBagContentsNew = newPb.ToString();
 
 			Assert.AreEqual(orderedBagContents, orderedBagContentsNew);
 
