@@ -72,6 +72,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				}
 				System.Array.Copy(m_buf, m_pos, b, off, avail);
 				m_pos += avail;
+				off += avail;
 				i += avail;
 				if (i < len && !fetch())
 				{
