@@ -24,7 +24,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				// extract out the batch error
 				Any any = ((oca_abuse)Cause).supplErrInfo;
-				if ((any.type().kind().value_Renamed() == 15) && (any.type().equivalent(BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.BatchErrorHelper.type())))
+				if ((any != null) && (any.type().kind().value_Renamed() == 15) && (any.type().equivalent(BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.BatchErrorHelper.type())))
 				{
 					BatchError be = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.BatchErrorHelper.extract(any);
 					// only one failure - the aborted (i.e. first) one
@@ -47,7 +47,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				if (t.Equals(message_type.mt_id))
 				{
 					message_id id = messages[0].msgId();
-					if (id.num_strings == 0 && id.msgId == IDS_ERR_I_COMMIT)
+					if ((any != null) && id.num_strings == 0 && id.msgId == IDS_ERR_I_COMMIT)
 					{
 						BatchError batchException = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.BatchErrorHelper.extract(any);
 						int[] errorCodes = new int[batchException.failureCodes.Length];
