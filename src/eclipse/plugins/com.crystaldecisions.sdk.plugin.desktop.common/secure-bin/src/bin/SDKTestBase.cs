@@ -103,7 +103,7 @@ namespace BusinessObjects.Enterprise.Test
 		{
 			IInfoObject io = m_objectFactory.createObject(progID, false);
 			Assert.IsNotNull(io);
-			Assert.IsTrue(io.GetType() == expectedInterface);
+			Assert.IsTrue(expectedInterface.IsInstanceOfType(io));
 			IInfoObjects ios = m_objectFactory.m_objs;
 			ios.Delete(io);
 			m_infoStore.Commit(ios);
