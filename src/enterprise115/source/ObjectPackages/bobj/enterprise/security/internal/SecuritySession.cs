@@ -221,6 +221,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 				if (firstDot < 0)
 				{
 					majorAPSVersion = System.Int32.Parse(apsVersion);
+					apsVersion = "";
 				}
 				else
 				{
@@ -234,6 +235,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 					if (firstDot < 0)
 					{
 						minorAPSVersion = System.Int32.Parse(apsVersion);
+						apsVersion = "";
 					}
 					else
 					{
@@ -342,6 +344,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		{
 			get
 			{
+				ensureCacheController();
 				return (ICacheControllerAdmin)m_cache;
 			}
 		}
