@@ -170,6 +170,7 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
         foreach (AbstractRight nextRight in m_values.Values) {
             m_removed[((System.Int32) nextRight.ID)] = new RemovedRight(nextRight.ID);
         }
+        m_values.Clear();
     }
 
     internal virtual void  removeValue(int id) {
@@ -229,7 +230,7 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
 
         public SecuritySetIterator(AbstractSecuritySet enclosingInstance) {
             InitBlock(enclosingInstance);
-            m_internal = Enclosing_Instance.m_values.Values.GetEnumerator();
+            m_internal = new System.Collections.ArrayList(Enclosing_Instance.m_values.Values).GetEnumerator();
         }
 
         public virtual bool MoveNext() {
@@ -238,7 +239,7 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
         }
 
         public void  remove() {
-            Enclosing_Instance.m_removed[((System.Int32) m_last.ID)] = new RemovedRight(m_last.ID);
+            Enclosing_Instance.removeValue(m_last.ID);
         }
 
         public virtual void  Reset() {
