@@ -50,8 +50,13 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP {
                     socket_.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReceiveTimeout, 0);
                 }
 
+                if (!block && !socket_.Poll(1000, System.Net.Sockets.SelectMode.SelectRead)) {
+                    return null;
+                }
                 s = socket_.Accept();
             } catch (System.IO.IOException e) {
+                throw new OMG.CORBA.COMM_FAILURE(BELRALIN.OB.MinorCodes.describeCommFailure (1330577419) + ": " + e, 1330577419, OMG.CORBA.CompletionStatus.COMPLETED_NO);
+            } catch (System.Net.Sockets.SocketException e) {
                 throw new OMG.CORBA.COMM_FAILURE(BELRALIN.OB.MinorCodes.describeCommFailure (1330577419) + ": " + e, 1330577419, OMG.CORBA.CompletionStatus.COMPLETED_NO);
             }
 
@@ -209,6 +214,12 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP {
                 port_ = ((System.Net.IPEndPoint)socket_.LocalEndPoint).Port;
             } catch (System.IO.IOException e) {
                 throw new OMG.CORBA.COMM_FAILURE(BELRALIN.OB.MinorCodes.describeCommFailure(1330577413) + ": " + e, 1330577413, OMG.CORBA.CompletionStatus.COMPLETED_NO);
+            } catch (System.Net.Sockets.SocketException e) {
+                if (socket_ != null) {
+                    socket_.Close();
+                    socket_ = null;
+                }
+                throw new OMG.CORBA.COMM_FAILURE(BELRALIN.OB.MinorCodes.describeCommFailure(1330577413) + ": " + e, 1330577413, OMG.CORBA.CompletionStatus.COMPLETED_NO);
             }
         }
         
@@ -234,6 +245,12 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP {
                 socket_.Listen(backlog);
                 port_ = ((System.Net.IPEndPoint)socket_.LocalEndPoint).Port;
             } catch (System.IO.IOException e) {
+                throw new OMG.CORBA.COMM_FAILURE(BELRALIN.OB.MinorCodes.describeCommFailure(1330577413) + ": " + e, 1330577413, OMG.CORBA.CompletionStatus.COMPLETED_NO);
+            } catch (System.Net.Sockets.SocketException e) {
+                if (socket_ != null) {
+                    socket_.Close();
+                    socket_ = null;
+                }
                 throw new OMG.CORBA.COMM_FAILURE(BELRALIN.OB.MinorCodes.describeCommFailure(1330577413) + ": " + e, 1330577413, OMG.CORBA.CompletionStatus.COMPLETED_NO);
             }
         }
