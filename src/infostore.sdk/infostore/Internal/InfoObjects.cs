@@ -654,7 +654,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             if (inCluster)
             {
                 type = ((InfoObject) source).ObjType;
-                key = type & 63; // last 6 bits
+                key = type & 32767; // CEID can be up to 15 bits.
             }
             else
             {
