@@ -40,7 +40,7 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 				if (ef >= 0)
 				{
 					result.Add(in_Renamed.Substring(i, (ef) - (i)));
-					if (ef == end)
+					if (ef + separator.Length - 1 == end)
 					{
 						// special case to deal with "x,".split(",")
 						// this should return two empty strings
@@ -53,7 +53,7 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 						// change the comparison of the while loop
 						break;
 					}
-					i = ef + 1;
+					i = ef + separator.Length;
 				}
 				else
 				{
