@@ -254,7 +254,7 @@ namespace BusinessObjects.Enterprise.Search
             catch (oca_abuse _ex)
             {
                 SupportClassSDK.WriteStackTrace(_ex, Console.Error);
-                answer = "not good";
+                throw new SearchServiceException(SearchServiceException.UNKNOWN_ERROR, _ex.details);
             }
             return answer;
         }
