@@ -58,11 +58,11 @@ namespace BusinessObjects.Enterprise.OcaFramework {
       return rv;
     }
     public static Boolean operator ==(ServiceKey l, ServiceKey r) {
-      Boolean rv = l.Equals(r);
+      Boolean rv = System.Object.Equals(l, r);
       return rv;
     }
     public static Boolean operator !=(ServiceKey l, ServiceKey r) {
-      Boolean rv = !l.Equals(r);
+      Boolean rv = !System.Object.Equals(l, r);
       return rv;
     }
     public override System.Int32 GetHashCode() {
