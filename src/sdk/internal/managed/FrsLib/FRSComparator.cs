@@ -6,8 +6,13 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 	/// <summary>
 	/// File Repository Comparator
 	/// </summary>
-	internal class FRSComparator : System.Collections.CaseInsensitiveComparer
+	internal class FRSComparator : System.Collections.CaseInsensitiveComparer, System.Collections.IComparer
 	{
+		int System.Collections.IComparer.Compare(System.Object o1, System.Object o2)
+		{
+			return compare(o1, o2);
+		}
+		
 		public virtual int compare(System.Object o1, System.Object o2)
 		{
 			int ret;
