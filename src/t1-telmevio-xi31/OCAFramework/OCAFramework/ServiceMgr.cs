@@ -245,7 +245,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					regularServices = (String[])m_serviceMap[spec.Name];
 					LOG.assertNotNull(regularServices, "regular");
 				}
-				String[] adminServices = (String[])m_adminServiceMap[spec.Name];
+				String[] adminServices = (String[])m_adminServiceMap[spec.Name] ?? new String[0];
 				LOG.assertNotNull(adminServices, "admin");
 				String[] result = new String[regularServices.Length + adminServices.Length];
 				Array.Copy(regularServices, 0, result, 0, regularServices.Length);
@@ -485,6 +485,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			}
 			catch (System.Exception e)
 			{
+				disconnected = true;
 				if (LOG.isInfoEnabled())
 				{
 					LOG.info("(verifyServerStatus:873) server properly down, spec:" + spec, e);
