@@ -81,7 +81,7 @@ namespace BusinessObjects.Enterprise.Test
 				{
 					try
 					{
-						d = System.Double.Parse(value_Renamed);
+						d = System.Double.Parse(value_Renamed, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					catch (System.FormatException e)
 					{
@@ -265,7 +265,7 @@ namespace BusinessObjects.Enterprise.Test
 						else
 						{
 							XmlNodeList tnl = el.ChildNodes;
-							value_Renamed = tnl.Item(0).Value;
+							value_Renamed = tnl.Count > 0 && tnl.Item(0).Value != null ? tnl.Item(0).Value : "";
 						}
 						if (m_parameters[name] == null)
 						{
@@ -314,7 +314,7 @@ namespace BusinessObjects.Enterprise.Test
 						{
 							fis = new System.IO.FileStream(propFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 						}
-						catch (System.IO.FileNotFoundException ex)
+						catch (System.IO.IOException ex)
 						{
 							Console.Out.WriteLine(ex.Message);
 							if (m_configDir != null)
@@ -324,7 +324,7 @@ namespace BusinessObjects.Enterprise.Test
 								{
 									fis = new System.IO.FileStream(m_configDir + System.IO.Path.DirectorySeparatorChar + propFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 								}
-								catch (System.IO.FileNotFoundException)
+								catch (System.IO.IOException)
 								{
 									Console.Out.WriteLine(ex.Message);
 									continue;
