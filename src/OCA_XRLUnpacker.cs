@@ -124,11 +124,11 @@ namespace BusinessObjects.Enterprise.OcaFramework
                         if ((flags & (1 << 28)) != 0)
                         {
                             // double was stored as the result from DateTime.toOADate()
-                            val = System.DateTime.FromOADate(Double.Parse(value));
+                            val = System.DateTime.FromOADate(Double.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
                         }
                         else
                         {
-                            val = Double.Parse(value);
+                            val = Double.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         break;
                     case (int) BusinessObjects.Enterprise.Lib.Properties.DataType.E_STRING_LIST:
