@@ -60,6 +60,8 @@ namespace BusinessObjects.ThirdParty.OMG.IOP
 			TaggedProfile result = new TaggedProfile();
 			result.tag = ProfileIdHelper.read(in_Renamed);
 			int profile_data_size = in_Renamed.read_ulong();
+			if (profile_data_size < 0 || profile_data_size > in_Renamed.buf_.len_ - in_Renamed.buf_.pos_)
+				throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();
 			result.profile_data = new byte[profile_data_size];
 			in_Renamed.read_octet_array(result.profile_data, 0, profile_data_size);
 			return result;
