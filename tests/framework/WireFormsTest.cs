@@ -70,6 +70,16 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 		public void Xrl()
 		{
 			check(roundTrip(new XRLPacker(), new XRLUnpacker()));
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				check(roundTrip(new XRLPacker(), new XRLUnpacker()));
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Test]
@@ -81,6 +91,16 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 		[Test]
 		public void UrlAndObUrl()
 		{
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.AreEqual(0.1, roundTrip(new URLPacker(), new URLUnpacker()).getItem("SI_RATIO").Double);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 			PropertyBag pb = roundTrip(new URLPacker(), new URLUnpacker());
 			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
 			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
@@ -89,6 +109,13 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
 			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
 			Assert.AreEqual(10, pb.Count);
+			PropertyBag named = new PropertyBag();
+			named.addItem(ObURLPacker.CLASS_NAME, "WeltaRen.Folder");
+			ObURLUnpacker unpacker = new ObURLUnpacker();
+			unpacker.initialize(new ObURLPacker().pack(named, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK, true));
+			pb = new PropertyBag();
+			pb.unpack(unpacker);
+			Assert.AreEqual("WeltaRen.Folder", pb.GetString(ObURLPacker.CLASS_NAME));
 		}
 
 		[Test]
@@ -102,6 +129,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			Assert.AreEqual(4, pb.getItem("SI_ID").Value);
 			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
 			Assert.AreEqual(10, pb.Count);
+			// the same string through the IBagUnpacker interface, as the SDK's callers hold the unpacker
+			check(roundTrip(new WireOb2Packer(), new WireOb3Unpacker()));
 		}
 
 		[Test]
@@ -110,6 +139,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			PropertyBag pb = makeBag();
 			pb.getItem("SI_NAME").Value = null;
 			pb.getItem("SI_ID").setFlag(Property.HIDDEN);
+			pb.addItem("SI_DATA", new byte[] { 1, 2 }).Value = null;
 			String wire = (String) new WireOb3Packer().pack(pb, IBagPacker_Fields.DEFAULT_MASK, Property.HIDDEN, false);
 			WireOb3Unpacker unpacker = new WireOb3Unpacker();
 			unpacker.initialize(wire);
@@ -118,6 +148,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			Assert.IsNull(back.getItem("SI_ID"));
 			Assert.IsTrue(back.getItem("SI_NAME").isFlagSet(Property.DELETE));
 			Assert.IsNull(back.getItem("SI_NAME").Value);
+			Assert.IsNull(back.getItem("SI_DATA").Value);
 		}
 	}
 }

@@ -52,6 +52,11 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			foreach (ICalendarDay day in info.CalendarRunDays)
 				mondays += day.DayOfWeek == DayOfWeek.Monday ? 1 : 0;
 			Assert.AreEqual(1, mondays);
+
+			// run now, once: the calendar days go
+			info.RightNow = true;
+			Assert.AreEqual(0, info.CalendarRunDays.Count);
+			Assert.AreEqual(0, info.GetPropertyBag(PropertyIds.SI_RUN_ON_TEMPLATE).GetInt(PropertyIds.SI_NUM_TEMPLATE_DAYS));
 		}
 
 		[Test]

@@ -62,6 +62,10 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.AreEqual(folder.ID, found[0].ID);
 			Assert.AreEqual("made by the test", found[0].Description);
 			Assert.AreEqual("Folder", found[0].Kind);
+			System.Collections.ArrayList props = new System.Collections.ArrayList();
+			foreach (IProperty p in found[0].Properties)
+				props.Add(p);
+			Assert.AreEqual(props.Count - 1, props.IndexOf(props[props.Count - 1]));
 
 			found[0].Description = "changed";
 			m_infoStore.Commit(found);

@@ -32,6 +32,11 @@ namespace BusinessObjects.Enterprise.Lib.Test
 			RExecClient client = new RExecClient("127.0.0.1", "tester", "secret", "echo out; echo err 1>&2", 5000);
 			Assert.AreEqual("out\n", Encoding.ASCII.GetString(client.exec()));
 			Assert.AreEqual("err\n", client.ErrorMessage);
+
+			// more on the error stream than the sockets hold: the output still comes back
+			client = new RExecClient("127.0.0.1", "tester", "secret", "head -c 16000000 /dev/zero 1>&2; echo out", 5000);
+			Assert.AreEqual("out\n", Encoding.ASCII.GetString(client.exec()));
+			Assert.AreEqual(16000000, client.Error.Length);
 		}
 
 		[Test]

@@ -74,6 +74,7 @@ namespace BusinessObjects.Enterprise.Test
 			guest.SecCache.cacheBool(EDIT, folder, "");
 			guest.SecCache.cacheBool(VIEW, "#999999", "");
 			guest.SecCache.commit();
+			Assert.IsNotNull(logon("Guest").SecCacheAdmin);
 			Assert.AreEqual(CeSecStatus.CE_SEC_GRANTED, guest.Rights.checkBool(VIEW, folder, ""));
 			Assert.AreEqual(CeSecStatus.CE_SEC_DENIED, guest.Rights.checkBool(EDIT, folder, ""));
 			Assert.AreEqual(CeSecStatus.CE_SEC_NOT_EXIST, guest.Rights.checkBool(VIEW, "#999999", ""));
@@ -133,6 +134,13 @@ namespace BusinessObjects.Enterprise.Test
 			Assert.AreEqual(CeSecStatus.CE_SEC_GRANTED, rights.checkBool(VIEW, "#" + id, ""));
 			Assert.AreEqual(CeSecStatus.CE_SEC_DENIED, rights.checkBool(EDIT, "#" + id, ""));
 			Assert.AreEqual(CeSecStatus.CE_SEC_DENIED, rights.checkBool(MODIFY_RIGHTS, "#" + id, ""));
+
+			objects = store.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + id);
+			principals = objects[0].SecurityInfo.ObjectPrincipals;
+			principals.get_Renamed(11).Rights.get(EDIT).Granted = true;
+			principals.remove(11);
+			store.Commit(objects);
+			Assert.IsNull(store.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + id)[0].SecurityInfo.ObjectPrincipals.get_Renamed(11));
 		}
 	}
 }
