@@ -22,8 +22,7 @@ public static class Example
 			try
 			{
 				IInfoStore infoStore = (IInfoStore) session.GetService("InfoStore");
-				IInfoObjects objects = infoStore.Query(args.Length > 4 ? args[4] : DEFAULT_QUERY);
-				foreach (IInfoObject o in objects)
+				foreach (IInfoObject o in infoStore.Query(args.Length > 4 ? args[4] : DEFAULT_QUERY))
 					Console.WriteLine(o.ID + "\t" + o.Title + "\t" + o.Kind);
 			}
 			finally

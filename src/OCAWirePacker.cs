@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-                IBagPacker nestedPacker = new WireOb3Packer();
-                return nestedPacker;
+                return new WireOb3Packer();
 			}
 			
 		}
@@ -129,8 +128,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		// Simple overloaded version for Recursive/NonRecursive - calling the default signature above
         public virtual object pack(BusinessObjects.Enterprise.Lib.Properties.PropertyBag properties, int includeMask, int excludeMask, bool recursive)
 		{
-			object arr = pack(properties, includeMask, excludeMask, recursive, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK);
-			return arr;
+			return pack(properties, includeMask, excludeMask, recursive, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK);
 		}
         #endregion
 	    

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				IBagUnpackerFactory result = s_unpackerFactory;
-				return result;
+				return s_unpackerFactory;
 			}
 		}
 		
@@ -33,8 +32,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			
 			public virtual IBagUnpacker makeUnpacker()
 			{
-				IBagUnpacker repacker = new WireOb3Unpacker();
-				return repacker;
+				return new WireOb3Unpacker();
 			}
 		}
 		
@@ -57,8 +55,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		/// <returns>bool</returns>
 		public bool MoveNext()
 		{
-			bool hasNext = m_index < m_properties.Length;
-		    return hasNext;
+			return m_index < m_properties.Length;
 		}
 
         public void Reset()
@@ -77,8 +74,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
                     Oca.property next = m_properties[m_index];
                     Object value_Renamed = null;
                     
-                    int oldType = next.value_Renamed.type().kind().value_Renamed();
-                    switch (oldType)
+                    switch (next.value_Renamed.type().kind().value_Renamed())
                     {
                         case (int) DataType.E_INTEGER:
                             value_Renamed = IntegerConversion.getDefaultInteger(next.value_Renamed.extract_long());

@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-            IBagPacker nestedPacker = this;
-				return nestedPacker;
+            return this;
 			}
 			
 		}
@@ -33,8 +32,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			StringWriter w = new System.IO.StringWriter();
 			packToStream(properties, includeMask, excludeMask, recursive, w, clearMask, setMask);
-			object result = w.ToString();
-			return result;
+			return w.ToString();
 		}
 
 		public virtual void packToStream(PropertyBag properties, int includeMask, int excludeMask, bool recursive, TextWriter w, int clearMask, int setMask)
@@ -153,8 +151,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		// Simple overloaded version for Recursive/NonRecursive - calling the default signature above
 		public virtual object pack(PropertyBag properties, int includeMask, int excludeMask, bool recursive)
 		{
-			object result = pack(properties, includeMask, excludeMask, recursive, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK);
-			return result;
+			return pack(properties, includeMask, excludeMask, recursive, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK);
 		}
         #endregion
 	}

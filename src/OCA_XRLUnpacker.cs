@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         {
             get
             {
-                IBagUnpackerFactory result = s_bagUnpackerFactory;
-                return result;
+                return s_bagUnpackerFactory;
             }
         }
         
@@ -35,8 +34,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
             
             public virtual IBagUnpacker makeUnpacker()
             {
-                IBagUnpacker unpacker = new XRLUnpacker();
-                return unpacker;
+                return new XRLUnpacker();
             }
         }
 
@@ -44,15 +42,13 @@ namespace BusinessObjects.Enterprise.OcaFramework
         {
             get
             {
-                object result = next();
-                return result;
+                return next();
             }
         }
 
         public bool MoveNext()
         {
-            bool result = hasNext();
-            return result;
+            return hasNext();
         }
 
         public void Reset()
@@ -76,8 +72,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         public virtual bool hasNext()
         {
             LOG.assertNotNull(m_xrl, "m_xrl");
-            bool ret = m_offset < m_xrl.Length;
-            return ret;
+            return m_offset < m_xrl.Length;
         }
 
         public virtual object next()

@@ -79,8 +79,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			String[] strs = new String[1];
 			strs[0] = arg1;
 
-			String resultStr = getString(id, locale, strs);
-			return resultStr;
+			return getString(id, locale, strs);
 		}
 
 		internal static String getString(String id, CultureInfo locale, String arg1, String arg2)
@@ -88,8 +87,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			String[] strs = new String[2];
 			strs[0] = arg1; strs[1] = arg2;
 
-			String resultStr = getString(id, locale, strs);
-			return resultStr;
+			return getString(id, locale, strs);
 		}
 
 		internal static String getString(String id, CultureInfo locale, String arg1, String arg2, String arg3)
@@ -99,8 +97,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			strs[1] = arg2;
 			strs[2] = arg3;
 
-			String resultStr = getString(id, locale, strs);
-			return resultStr;
+			return getString(id, locale, strs);
 		}
 
 	}

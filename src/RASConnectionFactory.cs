@@ -75,8 +75,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"3",
 				i_sCUID);
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -84,7 +83,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				l_oConfig);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionCUID(
@@ -105,8 +103,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"3",
 				i_sCUID);
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -114,7 +111,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				i_configuration);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionObjectId(
@@ -135,8 +131,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"4",
 				"" + (i_nObjectId));
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -144,7 +139,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				l_oConfig);
-			return l_rasConn;
 		}
 
 
@@ -166,8 +160,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"4",
 				"" + (i_nObjectId));
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -175,7 +168,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				i_configuration);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionServerFile(
@@ -197,8 +189,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"1",
 				i_sFileName);
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -206,7 +197,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				l_oConfig);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionServerFile(
@@ -228,8 +218,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"1",
 				i_sFileName);
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -237,7 +226,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				i_configuration);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionClientFile(
@@ -262,8 +250,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"2",
 				i_sClientFileName);
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -271,7 +258,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				i_documentStream,
 				null,
 				l_oConfig);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionClientFile(
@@ -296,8 +282,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"2",
 				i_sClientFileName);
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -305,7 +290,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				i_documentStream,
 				null,
 				i_configuration);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionNewDocument(
@@ -324,8 +308,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"5",
 				"");
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -333,7 +316,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				l_oConfig);
-			return l_rasConn;
 		}
 
 		public IRASConnection getRASConnectionNewDocument(
@@ -352,8 +334,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				"5",
 				"");
 
-			IRASConnection l_rasConn =
-				getRASConnection(
+			return getRASConnection(
 				i_sServerKind,
 				i_locale,
 				i_secSession,
@@ -361,7 +342,6 @@ namespace BusinessObjects.Enterprise.Ras21
 				null,
 				null,
 				i_configuration);
-			return l_rasConn;
 		}
 
 		public string serializeRASConnection(IRASConnection i_rasConn)
@@ -391,8 +371,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			l_serializer.setString(RASCONN_SERVER_KIND, l_rasConn.getServerKind());
 			l_serializer.setObject(RASCONN_INIT_SERVICE, l_rasConn.getInitService());
 
-			string l_sData = l_serializer.SerializedString;
-			return l_sData;
+			return l_serializer.SerializedString;
 		}
 
 		public IRASConnection deserializeRASConnection(
@@ -435,15 +414,13 @@ namespace BusinessObjects.Enterprise.Ras21
 				RASConnection.getEmptyInitService(),
 				i_locale);
 
-			IRASConnection l_rasConn =
-				new RASConnection(
+			return new RASConnection(
 				l_sServerKind,
 				l_oGetConn,
 				i_documentStream,
 				l_initService,
 				m_serializationFactory,
 				m_serializationFactory);
-			return l_rasConn;
 		}
 
 		private IRASConnection getRASConnection(
@@ -480,15 +457,13 @@ namespace BusinessObjects.Enterprise.Ras21
 				TRACER.Info("Full server kind is " + l_sFullServerKind);
 			}
 
-			IRASConnection l_rasConn =
-				new RASConnection(
+			return new RASConnection(
 				l_sFullServerKind,
 				l_oGetConn,
 				i_documentStream,
 				i_initService,
 				m_serializationFactory,
 				m_serializationFactory);
-			return l_rasConn;
 		}
 	}
 } // end of BusinessObjects.Enterprise.Ras21

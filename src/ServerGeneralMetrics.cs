@@ -9,8 +9,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
 		{
 			get
 			{
-				String result = m_name;
-				return result;
+				return m_name;
 			}
 		}
 		
@@ -64,8 +63,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
 		{
 			get
 			{
-				IServiceAdmin result = m_svcAdm;
-				return result;
+				return m_svcAdm;
 			}
 		}
 
@@ -158,8 +156,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
 		
 		protected internal virtual System.Object getOCAServiceAdmin()
 		{
-			System.Object obj = m_ocaServiceAdmin;
-			return obj;
+			return m_ocaServiceAdmin;
 		}
 		
 		protected internal virtual System.String getStringProp(System.String key)
@@ -169,14 +166,12 @@ namespace BusinessObjects.Enterprise.Admin.Internal
 		
 		protected internal virtual System.String getStringProp(int key)
 		{
-            String stringOut = (System.String) m_svcAdm.getServerProperty(key);
-			return stringOut;
+            return (System.String) m_svcAdm.getServerProperty(key);
 		}
 
 		protected internal virtual System.String getStringMetric(System.String key)
 		{
-			System.String stringOut = (System.String) m_svcAdm.getMetric(key);
-			return stringOut;
+			return (System.String) m_svcAdm.getMetric(key);
 		}
 		
 		protected internal virtual int getIntProp(System.String key)
@@ -186,50 +181,42 @@ namespace BusinessObjects.Enterprise.Admin.Internal
 		
 		protected internal virtual int getIntProp(int key)
 		{
-			int intOut = m_svcAdm.getIntProp(key);
-			return intOut;
+			return m_svcAdm.getIntProp(key);
 		}
 
 		protected internal virtual int getIntMetric(System.String key)
 		{
-			int intOut = m_svcAdm.getIntMetric(key);
-			return intOut;
+			return m_svcAdm.getIntMetric(key);
 		}
 		
 		protected internal virtual long getLongProp(int key)
 		{
-			long longOut = m_svcAdm.getLongProp(key);
-			return longOut;
+			return m_svcAdm.getLongProp(key);
 		}
 
 		protected internal virtual long getLongMetric(System.String key)
 		{
-			long longOut = m_svcAdm.getLongMetric(key);
-			return longOut;
+			return m_svcAdm.getLongMetric(key);
 		}
 
 		protected internal virtual bool getBoolProp(int key)
 		{
-			bool boolOut = m_svcAdm.getBoolProp(key);
-			return boolOut;
+			return m_svcAdm.getBoolProp(key);
 		}
 
 		protected internal virtual bool getBoolMetric(System.String key)
 		{
-			bool boolOut = m_svcAdm.getBoolMetric(key);
-			return boolOut;
+			return m_svcAdm.getBoolMetric(key);
 		}
 
 		protected internal virtual double getDoubleProp(int key)
 		{
-			double dblOut = m_svcAdm.getDoubleProp(key);
-			return dblOut;
+			return m_svcAdm.getDoubleProp(key);
 		}
 
 		protected internal virtual double getDoubleMetric(System.String key)
 		{
-			double dblOut = m_svcAdm.getDoubleMetric(key);
-			return dblOut;
+			return m_svcAdm.getDoubleMetric(key);
 		}
 	} //end Administrator
 }

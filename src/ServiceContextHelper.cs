@@ -51,8 +51,7 @@ namespace BusinessObjects.ThirdParty.OMG.IOP
 		
 		public static string id()
 		{
-			System.String _id = "IDL:omg.org/IOP/ServiceContext:1.0";
-			return _id;
+			return "IDL:omg.org/IOP/ServiceContext:1.0";
 		}
 		
 		public static ServiceContext read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)

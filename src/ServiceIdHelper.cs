@@ -42,14 +42,12 @@ namespace BusinessObjects.ThirdParty.OMG.IOP
 		
 		public static string id()
 		{
-			System.String _id = "IDL:omg.org/IOP/ServiceId:1.0";
-			return _id;
+			return "IDL:omg.org/IOP/ServiceId:1.0";
 		}
 		
 		public static int read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			int result = in_Renamed.read_ulong();
-			return result;
+			return in_Renamed.read_ulong();
 		}
 		
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, int val)

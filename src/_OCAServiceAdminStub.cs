@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 					try {
 						OutputStream _output = _request("getName", true);
 						_input = _invoke(_output);
-						System.String __result = _input.read_wstring();
-						return __result;
+						return _input.read_wstring();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -50,8 +49,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 					try {
 						OutputStream _output = _request("getAvailableMetrics", true);
 						_input = _invoke(_output);
-						System.String[] __result = SeqNamesHelper.read(_input);
-						return __result;
+						return SeqNamesHelper.read(_input);
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -85,8 +83,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OutputStream _output = _request("getNVMetrics", true);
 						SeqNamesHelper.write(_output, a0);
 						_input = _invoke(_output);
-						property[] __result = SeqPropertyHelper.read(_input);
-						return __result;
+						return SeqPropertyHelper.read(_input);
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -120,8 +117,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OutputStream _output = _request("getMetric", true);
 						_output.write_wstring(a0);
 						_input = _invoke(_output);
-						Any __result = _input.read_any();
-						return __result;
+						return _input.read_any();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -156,8 +152,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OCAListenerHelper.write(_output, a0);
 						SeqNamesHelper.write(_output, a1);
 						_input = _invoke(_output);
-						bool __result = _input.read_boolean();
-						return __result;
+						return _input.read_boolean();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -191,8 +186,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OutputStream _output = _request("unregisterMetricsListener", true);
 						OCAListenerHelper.write(_output, a0);
 						_input = _invoke(_output);
-						bool __result = _input.read_boolean();
-						return __result;
+						return _input.read_boolean();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -227,8 +221,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OCAListenerHelper.write(_output, a0);
 						SeqNamesHelper.write(_output, a1);
 						_input = _invoke(_output);
-						bool __result = _input.read_boolean();
-						return __result;
+						return _input.read_boolean();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -261,8 +254,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 					try {
 						OutputStream _output = _request("getAvailableParameters", true);
 						_input = _invoke(_output);
-						System.String[] __result = SeqNamesHelper.read(_input);
-						return __result;
+						return SeqNamesHelper.read(_input);
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -296,8 +288,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OutputStream _output = _request("getParam", true);
 						_output.write_wstring(a0);
 						_input = _invoke(_output);
-						Any __result = _input.read_any();
-						return __result;
+						return _input.read_any();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -331,8 +322,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OutputStream _output = _request("getNVParams", true);
 						SeqNamesHelper.write(_output, a0);
 						_input = _invoke(_output);
-						property[] __result = SeqPropertyHelper.read(_input);
-						return __result;
+						return SeqPropertyHelper.read(_input);
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -436,8 +426,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 					try {
 						OutputStream _output = _request("getAvailableParamObjs", true);
 						_input = _invoke(_output);
-						System.String[] __result = SeqNamesHelper.read(_input);
-						return __result;
+						return SeqNamesHelper.read(_input);
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -471,8 +460,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OutputStream _output = _request("getParamObj", true);
 						_output.write_wstring(a0);
 						_input = _invoke(_output);
-						BusinessObjects.ThirdParty.OMG.CORBA.Object __result = _input.read_Object();
-						return __result;
+						return _input.read_Object();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -507,8 +495,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OCAListenerHelper.write(_output, a0);
 						SeqNamesHelper.write(_output, a1);
 						_input = _invoke(_output);
-						bool __result = _input.read_boolean();
-						return __result;
+						return _input.read_boolean();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -542,8 +529,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OutputStream _output = _request("unregisterParamsListener", true);
 						OCAListenerHelper.write(_output, a0);
 						_input = _invoke(_output);
-						bool __result = _input.read_boolean();
-						return __result;
+						return _input.read_boolean();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {
@@ -578,8 +564,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 						OCAListenerHelper.write(_output, a0);
 						SeqNamesHelper.write(_output, a1);
 						_input = _invoke(_output);
-						bool __result = _input.read_boolean();
-						return __result;
+						return _input.read_boolean();
 					} catch (RemarshalException) {
 						continue;
 					} catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {

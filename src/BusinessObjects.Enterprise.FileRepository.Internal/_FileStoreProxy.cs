@@ -58,8 +58,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 		private IProxyHandler m_handler;
 		private IDictionary m_context;
 		public virtual IDictionary Context { get{
-			IDictionary result = m_context;
-			return result; } set {
+			return m_context; } set {
 			m_context = value;
 		}}
 		public virtual string getLocalHostname() {

@@ -43,8 +43,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
     public virtual System.Collections.IDictionary Context {
       get {
-        System.Collections.IDictionary result = m_context;
-        return result;
+        return m_context;
       }
       set {
         m_context = value;

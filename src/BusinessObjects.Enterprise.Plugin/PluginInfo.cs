@@ -66,9 +66,7 @@ namespace BusinessObjects.Enterprise.Plugin.Internal
         {
             get
             {
-                int catID = m_properties.GetInt(PropertyIds.SI_PLUGIN_CAT);
-
-                switch (catID)
+                switch (m_properties.GetInt(PropertyIds.SI_PLUGIN_CAT))
                 {
                     case 1:
                         return "desktop";

@@ -50,14 +50,12 @@ namespace BusinessObjects.Enterprise.Plugin.Internal
 
             public override int GetHashCode()
             {
-                int retval = m_clusterName.GetHashCode() + m_realKey.GetHashCode();
-                return retval;
+                return m_clusterName.GetHashCode() + m_realKey.GetHashCode();
             }
 
             public override String ToString()
             {
-                string retval = string.Format("{0}:{1}", m_clusterName, m_realKey);
-                return retval;
+                return string.Format("{0}:{1}", m_clusterName, m_realKey);
             }
         }
 

@@ -35,8 +35,7 @@ namespace BusinessObjects.Enterprise.Plugin.Internal
 
 		public static int getRightMask(int obType, bool isMetaPlugin)
 		{
-			int retval = isMetaPlugin ? 0: (obType << 16);
-			return retval;
+			return isMetaPlugin ? 0: (obType << 16);
 		}
 
 		private void loadRole(PropertyBag properties)

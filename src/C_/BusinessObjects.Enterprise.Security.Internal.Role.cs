@@ -22,8 +22,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         /// </summary>
         public virtual int ID {
             get {
-                int result = m_id;
-                return result;
+                return m_id;
             }
         }
 
@@ -33,8 +32,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         /// <returns></returns>
         public virtual string DescriptionID {
             get {
-                string result = m_description;
-                return result;
+                return m_description;
             }
         }
 
@@ -149,8 +147,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                     // this should be not constructed lite but simply be
                     // immutable.
                     int[] tmpOTHER_RIGHTS = new int[0];
-                    IRole takeOutSpace = new Role(id, descrption, tmpOTHER_RIGHTS);
-                    return takeOutSpace;
+                    return new Role(id, descrption, tmpOTHER_RIGHTS);
                 }
             }
 
@@ -253,8 +250,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         public override int GetHashCode() {
-            int result = m_id;
-            return result;
+            return m_id;
         }
 
         public override String ToString() {
@@ -269,8 +265,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                 sb.Append(' ');
             }
             sb.Append(')');
-            String result = sb.ToString();
-            return result;
+            return sb.ToString();
         }
 
         private static readonly int[] OTHER_RIGHTS = {

@@ -54,8 +54,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             get 
             {
-                string version = (string)getMetric(ISPROP_GEN_VERSION);
-                return version;
+                return (string)getMetric(ISPROP_GEN_VERSION);
             }
         }
 
@@ -68,8 +67,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             get 
             {
-                string os = (string)getMetric(ISPROP_GEN_MACH_OSNAME);
-                return os;
+                return (string)getMetric(ISPROP_GEN_MACH_OSNAME);
             }
 
         }
@@ -81,8 +79,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             get 
             {
-                string cpu = (string)getMetric(ISPROP_GEN_MACH_PROCESSERNAME);
-                return cpu;
+                return (string)getMetric(ISPROP_GEN_MACH_PROCESSERNAME);
             }
         }
 
@@ -93,8 +90,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             get 
             {
-                int count = (int)getMetric(ISPROP_GEN_MACH_CUPQUANTITY);
-                return count;
+                return (int)getMetric(ISPROP_GEN_MACH_CUPQUANTITY);
             }
         }
 
@@ -106,8 +102,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
             get 
             {
                 double value = (double)getMetric(ISPROP_GEN_MACH_MEMORYSIZE);
-                long memory = (long)value;
-                return memory;
+                return (long)value;
             }
         }
 
@@ -118,8 +113,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             get 
             {
-                double space =(double)getMetric(ISPROP_GEN_DISKSPACE_TOTAL);
-                return space;
+                return (double)getMetric(ISPROP_GEN_DISKSPACE_TOTAL);
             }
         }
 
@@ -131,9 +125,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
             get 
             {
                 double used = (double)getMetric(ISPROP_GEN_DISKSPACE_USED);
-                double space = DiskSpaceTotal-used;
-                
-                return space;
+                return DiskSpaceTotal - used;
             }
         }
 
@@ -145,8 +137,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
             get 
             {
                 double val = (double)getMetric(ISPROP_GEN_STARTTIME);
-                System.DateTime start = System.DateTime.FromOADate(val);
-                return start;
+                return System.DateTime.FromOADate(val);
             }
         }
 
@@ -158,8 +149,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
             get 
             {
                 double val = (double)getMetric(ISPROP_GEN_CURTIME);
-                System.DateTime current = System.DateTime.FromOADate(val);
-                return current;
+                return System.DateTime.FromOADate(val);
             }
         }
         #endregion

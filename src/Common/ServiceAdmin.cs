@@ -388,8 +388,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         internal virtual int getIntMetric(System.String key) 
         {
             Object val1 = getMetric(key);
-            int val = val1 != null ? (int) val1 : 0;
-            return val;
+            return val1 != null ? (int) val1 : 0;
         }
 
         /// <summary>
@@ -454,8 +453,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
                     val = (bool) val1;
                 else if (val1 is System.String) 
                 {
-                    bool equal = ((String) val1).ToUpper().Equals("TRUE");
-                    val = equal;
+                    val = ((String) val1).ToUpper().Equals("TRUE");
                 }
             }
             return val;
@@ -502,8 +500,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         internal virtual double getDoubleProp(int key) 
         {
             Object val1 = getServerProperty(key);
-            double val = val1 != null ? (double) val1 : 0;
-            return val;
+            return val1 != null ? (double) val1 : 0;
         }
 
         /// <summary>
@@ -519,8 +516,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         internal virtual double getDoubleMetric(System.String key) 
         {
             Object val1 = getMetric(key);
-            double val = val1 != null ? (double) val1 : 0;
-            return val;
+            return val1 != null ? (double) val1 : 0;
         }
 
         /// <summary>

@@ -111,14 +111,12 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 				l_buf.Append(x(BitConverter.ToInt64(m_key, 0)));
 			}
 			l_buf.Append('}');
-			String l_ret = l_buf.ToString();
-			return l_ret;
+			return l_buf.ToString();
 		}
 		internal static String x(long l)
 		{
 			String into = "0000000000000000" + System.Convert.ToString(l, 16);
-			String l_ret = into.Substring(into.Length - 16);
-			return l_ret;
+			return into.Substring(into.Length - 16);
 		}
 
 		public void Dispose()

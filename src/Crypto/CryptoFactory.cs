@@ -68,8 +68,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 
         public static CryptoSystem getCrypto() 
 		{
-            CryptoSystem ret = s_cryptXOR;		
-			return ret;
+            return s_cryptXOR;
 		} // getCrypto()
 
 	} // class CryptoFactory

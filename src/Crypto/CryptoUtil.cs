@@ -39,8 +39,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 			cb /= 3;
 			cb *= 4;
 			cb += 4; /* to include length encoded in header */
-			int ret = cb;
-			return ret;
+			return cb;
 		} // lengthInAscii(int)
 
 		internal static void pack4(char[] in_Renamed, int indexIn, char[] out_Renamed, int indexOut)
@@ -74,8 +73,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
     /// </summary>
     public static long b2l(byte[] in_Renamed, int index)
     {
-      long ret = b2l(in_Renamed, index, 8);
-      return ret;
+      return b2l(in_Renamed, index, 8);
     }
 
     public static void l2b(long in_Renamed, byte[] out_Renamed, int index)

@@ -59,8 +59,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 			for (int n = 0; n < l_len; n++)
 			{
 				byte l_clear = i_cleartext[n+i_clearoffset];
-				byte l_cypher = (byte)(l_clear ^ i_key[l_keyoff]);
-				o_cyphertext[n+i_cypheroffset]= l_cypher;
+				o_cyphertext[n+i_cypheroffset]= (byte)(l_clear ^ i_key[l_keyoff]);
 				l_keyoff = (l_keyoff + 1) % i_key.Length;
 			}
 		} // encrypt(byte[],byte[],int,long,byte[],int)

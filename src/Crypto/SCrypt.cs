@@ -27,8 +27,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 
 		public object Clone()
 		{
-			object ret = this.MemberwiseClone();
-			return ret;
+			return this.MemberwiseClone();
 		} // Clone()
 
 		public virtual int KeySize
@@ -90,8 +89,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 			int l_minKeyLen = m_crypto.KeySize;
 			int l_minPassphraseLen = l_minKeyLen + (l_minKeyLen/2) + 1;
 			String l_passphrase = makePassPhrase(keyin, l_minPassphraseLen);
-			byte[] l_ret = makeKey(l_passphrase);
-			return l_ret;
+			return makeKey(l_passphrase);
 		} // makeKey(int)
 
 		public virtual String makePassPhrase(int key, int minimumLength)
@@ -105,8 +103,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 			{
 				ret.Append(l_current);
 			}
-			string l_ret2 = ret.ToString();
-			return l_ret2;
+			return ret.ToString();
 		} // makePassPhrase(int,int)
 
 		public virtual String encrypt(string cleartext, byte[] key)
@@ -161,9 +158,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 
 				m_crypto.encrypt (key, cyphertextArray, 0, rand, input, HEADERSIZE);
 
-				String answer = BinToAscii.ToAscii(input);
-
-				return answer;
+				return BinToAscii.ToAscii(input);
 			}
 			catch(System.Exception t)
 			{
@@ -175,15 +170,13 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 		public virtual String encrypt(String cleartext, String strkey)
 		{
 			byte[] key = makeKey(strkey);
-			String ret = encrypt (cleartext, key);
-			return ret;
+			return encrypt (cleartext, key);
 		} // encrypt(String cleartext, String strkey)
 
 		public virtual String decrypt(String cyphertext, String strkey)
 		{
 			byte[] key = makeKey(strkey);
-			String ret = decrypt (cyphertext, key);
-			return ret;
+			return decrypt (cyphertext, key);
 		} // decrypt(String,String)
 
 		public virtual String decrypt(String cyphertext, byte[] key)

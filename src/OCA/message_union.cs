@@ -9,8 +9,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca
 
 		internal static bool _OB_check(int d0, int d1)
 		{
-			bool result = d0 == d1;
-			return result;
+			return d0 == d1;
 		}
 		
 		public message_union()
@@ -24,8 +23,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca
 			{
 				throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
 			}
-            message_type discriminator = message_type.from_int(_ob_d_);
-			return discriminator;
+            return message_type.from_int(_ob_d_);
 		}
 		
 		public message_id msgId()
@@ -38,8 +36,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca
 			{
 				throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
 			}
-            message_id msgId = ((message_id) _ob_v_);
-			return msgId;
+            return ((message_id) _ob_v_);
 		}
 		
 		public void  msgId(message_id val)
@@ -59,8 +56,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca
 			{
 				throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
 			}
-			System.String msgString = ((System.String) _ob_v_);
-			return msgString;
+			return ((System.String) _ob_v_);
 		}
 		
 		public void  msgString(System.String val)

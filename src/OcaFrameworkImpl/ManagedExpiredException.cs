@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         {
             get
             {
-                string message = ((OCAFrameworkException) m_cause).getMessage();
-                return message;
+                return ((OCAFrameworkException) m_cause).getMessage();
             }
         }
 
@@ -26,8 +25,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
         public virtual string getMessage()
         {
-            string message = ((OCAFrameworkException) m_cause).getMessage();
-            return message;
+            return ((OCAFrameworkException) m_cause).getMessage();
         }
     }
 }

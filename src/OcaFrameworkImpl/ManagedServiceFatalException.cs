@@ -10,8 +10,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				string cause = "FatalException occured. The cause was : " + m_cause;
-				return cause;
+				return "FatalException occured. The cause was : " + m_cause;
 			}
 		}
 		private System.Exception m_cause;

@@ -37,8 +37,7 @@ namespace BusinessObjects.Enterprise.Lib.Parser
 		
 		public virtual System.String getValue()
 		{
-			System.String value_Renamed = m_value;
-			return value_Renamed;
+			return m_value;
 		}
 		
 		protected internal virtual void  setValue(System.String value_Renamed)

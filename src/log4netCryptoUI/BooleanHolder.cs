@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.Lib.Holder
 		
 		public virtual bool get_Renamed()
 		{
-			bool object_Renamed = m_wrapped;
-			return object_Renamed;
+			return m_wrapped;
 		}
 		
 		public virtual void set_Renamed(bool in_Renamed)

@@ -8,8 +8,7 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 			char[] temp_char_array = new char[1];
 			temp_char_array[0] = value_Renamed;
 			char[] array = temp_char_array;
-			System.String returnValue = new System.String(array);
-			return returnValue;
+			return new System.String(array);
 		}
 	}
 }

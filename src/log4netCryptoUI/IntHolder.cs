@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.Lib.Holder
 		
 		public virtual int get_Renamed()
 		{
-			int object_Renamed = m_wrapped;
-			return object_Renamed;
+			return m_wrapped;
 		}
 		
 		public virtual void set_Renamed(int in_Renamed)

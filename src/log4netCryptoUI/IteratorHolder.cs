@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.Lib.Holder
 		
 		public virtual System.Collections.IEnumerator get_Renamed()
 		{
-			System.Collections.IEnumerator object_Renamed = m_wrapped;
-			return object_Renamed;
+			return m_wrapped;
 		}
 		
 		public virtual void set_Renamed(System.Collections.IEnumerator in_Renamed)

@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.Lib.Holder
 		
 		public virtual long get_Renamed()
 		{
-			long object_Renamed = m_wrapped;
-			return object_Renamed;
+			return m_wrapped;
 		}
 		
 		public virtual void set_Renamed(long in_Renamed)

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.Lib.Holder
 		
 		public virtual System.Object get_Renamed()
 		{
-			System.Object object_Renamed = m_wrapped;
-			return object_Renamed;
+			return m_wrapped;
 		}
 		
 		public virtual void set_Renamed(System.Object in_Renamed)

@@ -40,8 +40,7 @@ namespace com.crystaldecisions.celib.io
 					continue;
 				}
 
-				System.String value_Renamed = line.Substring(equalPos + 1).Trim();
-				properties[name] = value_Renamed;
+				properties[name] = line.Substring(equalPos + 1).Trim();
 			}
 			
 			return properties;

@@ -11,8 +11,7 @@ namespace BusinessObjects.Enterprise.Lib
 		/// </summary>
 		public static System.String GetString(int id)
 		{
-			System.String mesg = GetString(id.ToString());
-			return mesg;
+			return GetString(id.ToString());
 		}
 		
 		/// <summary>

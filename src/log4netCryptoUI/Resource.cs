@@ -22,8 +22,7 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 		/// </summary>
 		public static System.IO.StreamReader getResource(Assembly assembly, System.String resourceName)
 		{
-			StreamReader stream = getResource(assembly, resourceName, System.Text.Encoding.UTF8);
-			return stream;
+			return getResource(assembly, resourceName, System.Text.Encoding.UTF8);
 		}
 		
        
@@ -61,9 +60,9 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 				System.Diagnostics.Debug.WriteLine("-----------------------");
 				System.Diagnostics.Debug.WriteLine("Listing resource names in assembly: " + assembly.GetName().FullName);
 				System.Diagnostics.Debug.Indent();
-				System.String[] resourceNames = assembly.GetManifestResourceNames();
+				
 				// print resource names
-				foreach (string name in resourceNames)
+				foreach (string name in assembly.GetManifestResourceNames())
 					System.Diagnostics.Debug.WriteLine(name);
 				System.Diagnostics.Debug.Unindent();
 				System.Diagnostics.Debug.WriteLine("------------------------");

@@ -24,9 +24,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 		public System.String encrypt(System.String unencryptedPassword)
 		{
 			System.String bin = encryptPassword(unencryptedPassword);
-			System.String s = "z" + binToAscii(bin);
-			System.String enc = s;
-			return enc;
+			return "z" + binToAscii(bin);
 		}
 		private static System.String decryptPassword(System.String encryptedPassword)
 		{
@@ -52,8 +50,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 					}
 				}
 				
-				System.String str = System.Text.Encoding.UTF8.GetString(output);
-				return str;
+				return System.Text.Encoding.UTF8.GetString(output);
 			}
 			catch (System.IO.IOException e)
 			{
@@ -182,15 +179,12 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 			}
 			
 			// We are done!
-			System.String str = new System.String(result);
-			return str;
+			return new System.String(result);
 		}
 		private static short[] dummy()
 		{
 			// Key table placeholder: supply the 128 real entries here.
-			short[] s = new short[128];
-			short[] output = s;
-			return output;
+			return new short[128];
 		}
 	}
 }

@@ -18,64 +18,55 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(bool b)
 		{
-			int sizeOfParam = SZ_BOOL;
-			return sizeOfParam;
+			return SZ_BOOL;
 		}
 		
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(byte b)
 		{
-			int sizeOfParam = SZ_BYTE;
-			return sizeOfParam;
+			return SZ_BYTE;
 		}
 		
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(char c)
 		{
-			int sizeOfParam = SZ_CHAR;
-			return sizeOfParam;
+			return SZ_CHAR;
 		}
 		
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(short s)
 		{
-			int sizeOfParam = SZ_SHORT;
-			return sizeOfParam;
+			return SZ_SHORT;
 		}
 		
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(int i)
 		{
-			int sizeOfParam = SZ_INT;
-			return sizeOfParam;
+			return SZ_INT;
 		}
 		
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(long l)
 		{
-			int sizeOfParam = SZ_LONG;
-			return sizeOfParam;
+			return SZ_LONG;
 		}
 		
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(float f)
 		{
-			int sizeOfParam = SZ_FLOAT;
-			return sizeOfParam;
+			return SZ_FLOAT;
 		}
 		
 		/// <summary> Return the size of given primitive parameter. </summary>
 		public static int sizeof_Renamed(double d)
 		{
-			int sizeOfParam = SZ_DOUBLE;
-			return sizeOfParam;
+			return SZ_DOUBLE;
 		}
 		
 		/// <summary> Return the size of given String parameter. </summary>
 		public static int sizeof_Renamed(System.String s)
 		{
-			int sizeOfParam = 2 * (s.Length);
-			return sizeOfParam;
+			return 2 * (s.Length);
 		}
 		
 		/// <summary> Return the size of given arbitrary object. </summary>

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.Lib.Holder
 		
 		public virtual System.String @get()
 		{
-			System.String object_Renamed = m_wrapped;
-			return object_Renamed;
+			return m_wrapped;
 		}
 		
 		public virtual void  @set(System.String in_Renamed)

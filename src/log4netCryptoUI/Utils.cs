@@ -48,8 +48,7 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 			///</summary>
 			public static string BinToHexString(object binValue)
 			{
-				string hexString = BinToHexWithSpaces(binValue, 0);
-				return hexString;
+				return BinToHexWithSpaces(binValue, 0);
 			}
 
 
@@ -78,8 +77,7 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 						}
 					}
 				}
-				string returnString = buf.ToString();
-				return returnString;
+				return buf.ToString();
 			}
 		
 			///<summary>
@@ -105,8 +103,7 @@ namespace BusinessObjects.Enterprise.Lib.Misc
 						count++;
 					}
 				}
-				object returnValue = result;
-				return returnValue;
+				return result;
 			}
 		}
 	}

@@ -48,8 +48,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		
 		public static System.String id()
 		{
-			string result = "IDL:Pinger:1.0";
-			return result;
+			return "IDL:Pinger:1.0";
 		}
 		
 		public static Pinger read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
@@ -165,8 +164,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		
 		public static System.String id()
 		{
-			string result = "IDL:SeqSessionIds:1.0";
-			return result;
+			return "IDL:SeqSessionIds:1.0";
 		}
 		
 		public static System.String[] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
@@ -403,8 +401,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					{
 						_output = this._request("GetAll", true);
 						_input = this._invoke(_output);
-						nameValuePair[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNVPairHelper.read(_input);
-						return _result;
+						return BusinessObjects.Enterprise.OcaFramework.Oca.SeqNVPairHelper.read(_input);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -682,8 +679,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 		
 		public static System.String id()
 		{
-			string result = "IDL:img.galteto.com/ImplServ/OSCAFactory:3.1";
-			return result;
+			return "IDL:img.galteto.com/ImplServ/OSCAFactory:3.1";
 		}
 		
 		public static OSCAFactory read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)

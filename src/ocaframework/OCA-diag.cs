@@ -27,8 +27,7 @@ internal class SeqTopicVerbosityHelper {
 		return typeCode_;
 	}
 	public static string id() {
-		string result = "IDL:img.galteto.com/OCA/OCAdiag/SeqTopicVerbosity:1.0";
-		return result;
+		return "IDL:img.galteto.com/OCA/OCAdiag/SeqTopicVerbosity:1.0";
 	}
 	public static topic_verbosity[] read(InputStream input) {
 		topic_verbosity[] result;

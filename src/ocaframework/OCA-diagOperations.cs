@@ -17,8 +17,7 @@ internal class SeqTopicVerbosityHolder : Streamable {
 		SeqTopicVerbosityHelper.write(out_Renamed, value_Renamed);
 	}
 	public TypeCode _type() {
-		TypeCode tmp = SeqTopicVerbosityHelper.type();
-		return tmp;
+		return SeqTopicVerbosityHelper.type();
 	}
 } // class SeqTopicVerbosityHolder
 

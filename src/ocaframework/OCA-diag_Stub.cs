@@ -6,8 +6,7 @@ using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 internal class _OCADiagnosticsListenerStub : ObjectImpl, OCADiagnosticsListener, OCADiagnosticsListenerOperations, Object, BusinessObjects.ThirdParty.OMG.CORBA.portable.IDLEntity
 {
   public override string[] _ids() {
-    string[] __ob_ids = __ob_ids_;
-    return __ob_ids;
+    return __ob_ids_;
   }
   public virtual void connectionTerminated(abort_reason _ob_a0, string _ob_a1) {
     
@@ -56,8 +55,7 @@ internal class _OCADiagnosticsListenerStub : ObjectImpl, OCADiagnosticsListener,
           _ob_os = _request(_ob_name, true);
           _ob_os.write_wstring(_ob_a0);
           _ob_is = _invoke(_ob_os);
-          bool _ob_r = _ob_is.read_boolean();
-          return _ob_r;
+          return _ob_is.read_boolean();
         } catch(RemarshalException _ob_rx) {
           continue;
         } catch(ApplicationException _ob_ax) {
@@ -78,8 +76,7 @@ internal class _OCADiagnosticsListenerStub : ObjectImpl, OCADiagnosticsListener,
         continue;
       OCADiagnosticsListenerOperations _ob_self = (OCADiagnosticsListenerOperations) _ob_so.servant;
       try {
-        bool _ob_r = _ob_self.msgBroadcast(_ob_a0);
-        return _ob_r;
+        return _ob_self.msgBroadcast(_ob_a0);
       } finally {
         _servant_postinvoke(_ob_so);
       }

@@ -34,8 +34,7 @@ internal class topic_verbosityHelper {
 		return typeCode_;
 	}
 	public static string id() {
-		string result = "IDL:img.galteto.com/OCA/OCAdiag/topic_verbosity:1.0";
-		return result;
+		return "IDL:img.galteto.com/OCA/OCAdiag/topic_verbosity:1.0";
 	}
 	public static topic_verbosity read(InputStream input) {
 		 topic_verbosity result = new topic_verbosity();

@@ -27,12 +27,10 @@ internal class topic_verbosity_TYPEHelper {
 		return typeCode_;
 	}
 	public static string id() {
-		string result = "IDL:img.galteto.com/OCA/OCAdiag/topic_verbosity_TYPE:1.0";
-		return result;
+		return "IDL:img.galteto.com/OCA/OCAdiag/topic_verbosity_TYPE:1.0";
 	}
 	public static topic_verbosity read(InputStream input) {
-		topic_verbosity result = topic_verbosityHelper.read(input);
-		return result;
+		return topic_verbosityHelper.read(input);
 	}
 	public static void write(OutputStream output, topic_verbosity val) {
 		topic_verbosityHelper.write(output, val);

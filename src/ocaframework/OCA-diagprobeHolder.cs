@@ -18,8 +18,7 @@ internal class topic_verbosityHolder : Streamable
 		topic_verbosityHelper.write(out_Renamed, value_Renamed);
 	}
 	public TypeCode _type() {
-		TypeCode tmp = topic_verbosityHelper.type();
-		return tmp;
+		return topic_verbosityHelper.type();
 	}
 } // class topic_verbosityHolder
 

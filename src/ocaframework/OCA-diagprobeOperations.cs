@@ -18,8 +18,7 @@ internal class OCADiagnosticsProbeListenerHolder : Streamable
 		OCADiagnosticsProbeListenerHelper.write(out_Renamed, value_Renamed);
 	}
 	public TypeCode _type() {
-		TypeCode tmp = OCADiagnosticsProbeListenerHelper.type();
-		return tmp;
+		return OCADiagnosticsProbeListenerHelper.type();
 	}
 } // class OCADiagnosticsProbeListenerHolder
 

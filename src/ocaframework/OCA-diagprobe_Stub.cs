@@ -6,8 +6,7 @@ using BusinessObjects.ThirdParty.OMG.CORBA.portable;
 internal class _OCADiagnosticsProbeListenerStub : ObjectImpl, OCADiagnosticsProbeListener, OCADiagnosticsProbeListenerOperations, Object, BusinessObjects.ThirdParty.OMG.CORBA.portable.IDLEntity
 {
   public override string[] _ids() {
-    string[] __ob_ids = __ob_ids_;
-    return __ob_ids;
+    return __ob_ids_;
   }
   public virtual void diagnosticMessage(string _ob_a0, short _ob_a1, string _ob_a2) {
 

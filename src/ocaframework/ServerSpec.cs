@@ -162,8 +162,7 @@ namespace BusinessObjects.Enterprise.OcaFramework {
     }
 
     public override System.Int32 GetHashCode() {
-      Int32 hash = m_cms.GetHashCode() + m_cluster.GetHashCode() + m_name.GetHashCode() + m_kind.GetHashCode() + Group + GroupMode;
-      return hash;
+      return m_cms.GetHashCode() + m_cluster.GetHashCode() + m_name.GetHashCode() + m_kind.GetHashCode() + Group + GroupMode;
     }
 
     public virtual System.Object Clone() {

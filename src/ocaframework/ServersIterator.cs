@@ -18,8 +18,7 @@ namespace BusinessObjects.Enterprise.OcaFramework {
         IPropertyBag bag = (IPropertyBag)m_clusters.Current;
         ServerSpec spec = new ServerSpec("", "", "");
         m_handler.fillServerSpec(bag, spec);
-        System.Object rv = spec;
-        return rv;
+        return spec;
       }
     }
 

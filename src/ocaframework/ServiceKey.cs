@@ -58,16 +58,13 @@ namespace BusinessObjects.Enterprise.OcaFramework {
       return rv;
     }
     public static Boolean operator ==(ServiceKey l, ServiceKey r) {
-      Boolean rv = System.Object.Equals(l, r);
-      return rv;
+      return System.Object.Equals(l, r);
     }
     public static Boolean operator !=(ServiceKey l, ServiceKey r) {
-      Boolean rv = !System.Object.Equals(l, r);
-      return rv;
+      return !System.Object.Equals(l, r);
     }
     public override System.Int32 GetHashCode() {
-      Int32 rv = m_id.GetHashCode() + m_svc.GetHashCode() + m_svr.GetHashCode() + m_aps.GetHashCode() + m_uri.GetHashCode() + m_group + m_groupMode;
-      return rv;
+      return m_id.GetHashCode() + m_svc.GetHashCode() + m_svr.GetHashCode() + m_aps.GetHashCode() + m_uri.GetHashCode() + m_group + m_groupMode;
     }
   } //ServiceKey
 } //namespace

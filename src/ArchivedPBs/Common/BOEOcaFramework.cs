@@ -681,8 +681,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		}
 		public override int GetHashCode()
 		{
-			int hash = this.m_aps.GetHashCode()+ m_uri.GetHashCode();
-			return hash;
+			return this.m_aps.GetHashCode()+ m_uri.GetHashCode();
 		}
 
 		private void putService(ManagedService service)
@@ -716,9 +715,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			ServiceKey key=new ServiceKey(id, service, server ,  
 				String.Empty, String.Empty, group,groupMode);
 
-			ManagedService fromCache = (ManagedService)m_services[key];
-
-			return fromCache;
+			return (ManagedService)m_services[key];
 		}
 
 		private ManagedService newService(ServerSpec spec, String id, String svc,
@@ -902,8 +899,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         private ServiceKey createSessionKey(ServerSpec spec, string uri)
         {
             // we don't differentiate a cluster from a CMS
-            ServiceKey key = new ServiceKey("", "", "", spec.APS, uri, 0, 0);
-            return key;
+            return new ServiceKey("", "", "", spec.APS, uri, 0, 0);
         }
         
 		/// <summary>
@@ -1168,8 +1164,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					}
 
 					Hashtable serverMap = new Hashtable();
-					Hashtable copy = new Hashtable(m_sessions);
-					foreach (DictionaryEntry entry in copy)
+					foreach (DictionaryEntry entry in new Hashtable(m_sessions))
 					{
 						SessionRef reference = (SessionRef)entry.Value;
 

@@ -46,8 +46,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
         {
             get
             {
-                System.Collections.IDictionary context = m_context;
-                return context;
+                return m_context;
             }
             set
             {

@@ -33,8 +33,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging
 		
 		public TypeCode _type()
 		{
-			TypeCode _result = RequestEndTimePolicyHelper.type();
-			return _result;
+			return RequestEndTimePolicyHelper.type();
 		}
 	} // RequestEndTimePolicyHolder class
 	#endregion

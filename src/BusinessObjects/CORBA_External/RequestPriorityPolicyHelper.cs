@@ -47,8 +47,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging
 		
 		public static string id()
 		{
-			string _result = "IDL:omg.org/Messaging/RequestPriorityPolicy:1.0";
-			return _result;
+			return "IDL:omg.org/Messaging/RequestPriorityPolicy:1.0";
 		}
 
 		public static RequestPriorityPolicy read(InputStream _in)

@@ -33,8 +33,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging
 		
 		public TypeCode _type()
 		{
-			TypeCode _result = RequestPriorityPolicyHelper.type();
-			return _result;
+			return RequestPriorityPolicyHelper.type();
 		}
 	} // RequestPriorityPolicyHolder class
 	#endregion

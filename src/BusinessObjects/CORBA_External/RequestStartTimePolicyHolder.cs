@@ -33,8 +33,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging
 		
 		public TypeCode _type()
 		{
-			TypeCode _result = RequestStartTimePolicyHelper.type();
-			return _result;
+			return RequestStartTimePolicyHelper.type();
 		}
 	} // RequestStartTimePolicyHolder class
 	#endregion

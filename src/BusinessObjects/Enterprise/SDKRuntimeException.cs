@@ -59,8 +59,7 @@ namespace BusinessObjects.Enterprise
         {
             get
             {
-                System.String message = GetMessage();
-                return message;
+                return GetMessage();
             }
         }
 

@@ -33,8 +33,7 @@ namespace BusinessObjects.Enterprise
 		{
 			get
 			{
-				int id = 0;
-				return id;
+				return 0;
 			}			
 		}
 

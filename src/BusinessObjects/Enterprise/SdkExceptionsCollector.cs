@@ -43,8 +43,7 @@ namespace BusinessObjects.Enterprise
 
 	    public virtual SDKException get_Renamed(int index)
 	    {
-		    SDKException e = (SDKException) m_list[index];
-		    return e;
+		    return (SDKException) m_list[index];
 	    }
 
 	    public virtual int size()

@@ -175,8 +175,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
 		public virtual object pack(PropertyBag properties, int includeMask, int excludeMask, bool recursive, int clearMask, int setMask) 
 		{
-			object pb = pack(properties, includeMask, excludeMask, recursive);
-			return pb;
+			return pack(properties, includeMask, excludeMask, recursive);
 		}
 	}
 }

@@ -56,8 +56,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		public virtual void initialize(object src) 
 		{
 			LOG.assertLog(src is string, "initialize(): src should be String");
-			string s = (string)src;
-			m_url = s;
+			m_url = (string)src;
 			m_offset = 0;
 		}
 

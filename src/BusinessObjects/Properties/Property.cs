@@ -132,8 +132,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				}
 				else 
 				{
-					PropertyBag retBag = unpackBag(m_value);
-					return retBag;
+					return unpackBag(m_value);
 				}
 			}
 		}
@@ -292,15 +291,12 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				Array.Copy(vv, (byte[]) val, vv.Length);
 			}
 
-			Property newProp =
-				container.Factory.makeProperty(
+			return container.Factory.makeProperty(
 					m_id, 
 					val, 
 					m_flags | DIRTY,
 					m_type,
 					container);
-			
-			return newProp;
 		}
 
 		internal virtual void cloneFrom(Property other) 

@@ -70,8 +70,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get 
             {
-                System.Object srcObj = m_source;
-                return srcObj;
+                return m_source;
             }
         }
 
@@ -82,8 +81,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get 
             {
-                System.Object destObj = m_destPath;
-                return destObj;
+                return m_destPath;
             }
         }
 

@@ -47,8 +47,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         /// </summary>
         public virtual System.String getFilename() 
         {
-            string returnStr = m_fileName;
-            return returnStr;
+            return m_fileName;
         }
 
         /// <summary>
@@ -56,8 +55,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         /// </summary>
         public virtual bool isDirectory() 
         {
-            bool returnBool = m_isDirectory;
-            return returnBool;
+            return m_isDirectory;
         }
 
         /// <summary>
@@ -65,8 +63,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         /// </summary>
         public virtual int getSize() 
         {
-            int returnInt = m_size;
-            return returnInt;
+            return m_size;
         }
 
         #endregion

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
         public override int GetHashCode()
         {
-            int hash = m_key.GetHashCode();
-            return hash;
+            return m_key.GetHashCode();
         }
 
         public override bool Equals(object obj)
@@ -49,8 +48,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
         public object Clone()
         {
-            object newObj = MemberwiseClone();
-            return newObj;
+            return MemberwiseClone();
         }
     }
 }

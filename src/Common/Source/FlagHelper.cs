@@ -12,8 +12,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// <returns></returns>
         public static int setFlag(int existingFlag, int newFlag)
         {
-            int newFlags = existingFlag | newFlag;
-            return newFlags;
+            return existingFlag | newFlag;
         }
 
         /// <summary>
@@ -24,9 +23,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// <returns></returns>
         public static int unsetFlag(int existingFlag, int removeFlag)
         {
-            int newFlags = existingFlag & ~removeFlag;
-
-            return newFlags;
+            return existingFlag & ~removeFlag;
         }
 
         /// <summary>

@@ -29,8 +29,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int temp_int = m_bag.GetInt(PropertyIds.SI_AUDIT);
-				return temp_int;
+				return m_bag.GetInt(PropertyIds.SI_AUDIT);
 			}
 			
 			set
@@ -58,8 +57,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					}
 					m_onSuccess = new Destinations(succBag, m_schedulingInfo);
 				}
-				IDestinations temp_iDestinations = m_onSuccess;
-				return temp_iDestinations;
+				return m_onSuccess;
 			}
 			
 		}
@@ -78,8 +76,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					}
 					m_onFailure = new Destinations(failBag, m_schedulingInfo);
 				}
-				IDestinations temp_iDestinations = m_onFailure;
-				return temp_iDestinations;
+				return m_onFailure;
 			}
 			
 		}

@@ -42,8 +42,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int retInt = m_id;
-				return retInt;
+				return m_id;
 			}
 			
 		}
@@ -51,8 +50,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool retBool = m_principalOnParent;
-				return retBool;
+				return m_principalOnParent;
 			}
 			
 			set
@@ -74,8 +72,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string retString = m_name;
-				return retString;
+				return m_name;
 			}
 			
 		}
@@ -83,8 +80,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				ISecurityRights temp_iSecurityRights = m_rights;
-				return temp_iSecurityRights;
+				return m_rights;
 			}
 			
 		}
@@ -94,8 +90,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				if (m_role == null)
 					m_role = BusinessObjects.Enterprise.Infostore.Internal.Role.getRoleForRights(m_knownRoles, m_principalOnParent ? m_rightsOnParent : m_rights, m_effectiveRights, m_principalOnParent);
-				IRole temp_ceRole = m_role;
-				return temp_ceRole;
+				return m_role;
 			}
 			
             
@@ -157,8 +152,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				ISecurityRights temp_iSecurityRights = m_inheritedRights;
-				return temp_iSecurityRights;
+				return m_inheritedRights;
 			}
 			
 		}
@@ -166,9 +160,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool result = ((m_NoInheritGroupsRight == null) || (m_NoInheritGroupsRight.Granted == false));
-				bool temp_bool = result;
-				return temp_bool;
+				return ((m_NoInheritGroupsRight == null) || (m_NoInheritGroupsRight.Granted == false));
 			}
 			
 			set
@@ -198,9 +190,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool result = ((m_NoInheritFoldersRight == null) || (m_NoInheritFoldersRight.Granted == false));
-				bool temp_bool = result;
-				return temp_bool;
+				return ((m_NoInheritFoldersRight == null) || (m_NoInheritFoldersRight.Granted == false));
 			}
 			
 			set
@@ -230,8 +220,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int retInt = (m_isRightsPrincipal?IObjectPrincipal_Fields.RIGHTS:0) | (m_isLimitsPrincipal?IObjectPrincipal_Fields.LIMITS:0);
-				return retInt;
+				return (m_isRightsPrincipal?IObjectPrincipal_Fields.RIGHTS:0) | (m_isLimitsPrincipal?IObjectPrincipal_Fields.LIMITS:0);
 			}
 			
 		}
@@ -239,8 +228,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				ISecurityLimits temp_ceSecurityLimits = m_limits;
-				return temp_ceSecurityLimits;
+				return m_limits;
 			}
 			
 		}
@@ -276,8 +264,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			tmp.Append(' ');
 			tmp.Append(m_id);
 			tmp.Append(')');
-		    string result = tmp.ToString();
-			return result;
+		    return tmp.ToString();
 		}
 		
 		public virtual void  preloadRights(ICacheControllerAdmin cacheAdmin, int objectID, string type)

@@ -328,13 +328,11 @@ namespace BusinessObjects.Enterprise.Infostore
 
         public static string idToName(int id)
         {
-            string result = IDHelper.idToName(id);
-            return result;
+            return IDHelper.idToName(id);
         }
         public static int define(string name)
         {
-            int result = IDHelper.define(name);
-            return result;
+            return IDHelper.define(name);
         }
     }
 }

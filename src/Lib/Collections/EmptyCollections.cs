@@ -25,14 +25,12 @@ namespace BusinessObjects.Enterprise.Lib.Collections
         {
             public int Count {
                 get {
-                    int result = 0;
-                    return result;
+                    return 0;
                 }
             }
             public bool Contains ( object obj )
             {
-                bool result = false;
-                return result;
+                return false;
             }
             public override object Get ( int index )
             {
@@ -40,28 +38,23 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             }
             public bool Remove ( object o )
             {
-                bool result = false;
-                return result;
+                return false;
             }
             public override IEnumerator GetEnumerator ()
             {
-                IEnumerator result = (IEnumerator)ITERATOR;
-                return result;
+                return (IEnumerator)ITERATOR;
             }
             public override int IndexOf ( object o )
             {
-                int result = - 1;
-                return result;
+                return - 1;
             }
             public override int LastIndexOf ( object o )
             {
-                int result = - 1;
-                return result;
+                return - 1;
             }
             public override IEnumerator ListIterator ( int index )
             {
-                IEnumerator result = (IEnumerator)LIST_ITERATOR;
-                return result;
+                return (IEnumerator)LIST_ITERATOR;
             }
         }
 		
@@ -74,8 +67,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             }
             public virtual bool MoveNext()
             {
-                bool result = false;
-                return result;
+                return false;
             }
             public void remove()
             {
@@ -95,13 +87,11 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             }
             public int nextIndex()
             {
-                int result = 0;
-                return result;
+                return 0;
             }
             public int previousIndex()
             {
-                int result = - 1;
-                return result;
+                return - 1;
             }
             public void remove()
             {
@@ -109,13 +99,11 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             }
             public virtual bool MoveNext()
             {
-                bool result = false;
-                return result;
+                return false;
             }
             public bool hasPrevious()
             {
-                bool result = false;
-                return result;
+                return false;
             }
             public object previous()
             {

@@ -49,8 +49,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
 
         public System.Collections.IEnumerator GetEnumerator()
         {
-            System.Collections.IEnumerator itr = new SetEnumerator(this);
-            return itr;
+            return new SetEnumerator(this);
         }
 
         public override void Add(System.Object key, System.Object value)

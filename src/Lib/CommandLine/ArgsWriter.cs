@@ -148,9 +148,7 @@ namespace BusinessObjects.Enterprise.Lib.CommandLine
             LOG.assertNotNull(name, "name");
 
             int idx = m_names.IndexOf(name);
-            String result = idx >= 0 ? (String)m_values[idx] : null;
-
-            return result;
+            return idx >= 0 ? (String)m_values[idx] : null;
         }
 
         /// <summary>
@@ -178,8 +176,7 @@ namespace BusinessObjects.Enterprise.Lib.CommandLine
         /// </summary>
         public override string ToString()
         {
-            string result = this.CommandLine;
-            return result;
+            return this.CommandLine;
         }
 
         /// <summary>

@@ -49,8 +49,7 @@ namespace BusinessObjects.Enterprise.Lib.CommandLine
         /// <returns>the property associated with the provided name</returns>
         public virtual string getProperty(string key)
         {
-            string value_Renamed = getProperty(key, null);
-            return value_Renamed;
+            return getProperty(key, null);
         }
 
         /// <summary>
@@ -63,8 +62,7 @@ namespace BusinessObjects.Enterprise.Lib.CommandLine
         {
             if (m_activated)
             {
-                string result = getPropertyInternal(key, def);
-                return result;
+                return getPropertyInternal(key, def);
             }
 
             /*
@@ -73,8 +71,7 @@ namespace BusinessObjects.Enterprise.Lib.CommandLine
              */
             lock (this)
             {
-                string result = getPropertyInternal(key, def);
-                return result;
+                return getPropertyInternal(key, def);
             }
         }
 
@@ -87,9 +84,7 @@ namespace BusinessObjects.Enterprise.Lib.CommandLine
         private string getPropertyInternal(string key, string def)
         {
             object value_Renamed = m_properties[key];
-            string result = (value_Renamed == null) ? def : ((string)value_Renamed);
-
-            return result;
+            return (value_Renamed == null) ? def : ((string)value_Renamed);
         }
 
         /// <summary>

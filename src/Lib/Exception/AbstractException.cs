@@ -139,8 +139,7 @@ namespace BusinessObjects.Enterprise.Lib.Exception
 
 		public virtual System.Object Clone()
 		{
-			System.Object _ = this.MemberwiseClone();
-			return _;
+			return this.MemberwiseClone();
 		}
 	}
 }

@@ -306,8 +306,7 @@ internal class Util
                 }
             }
         }
-	   int ret = ph % (maximum + 1);
-        return ret;
+	   return ph % (maximum + 1);
     }
 }
 }

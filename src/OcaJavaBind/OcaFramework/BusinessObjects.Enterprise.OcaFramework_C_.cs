@@ -17,8 +17,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				QBSet sts = m_servers;
-				return sts;
+				return m_servers;
 			}
 			
 			set
@@ -244,8 +243,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			ServerSpec clusterSpec = new ServerSpec(spec);
 			clusterSpec.Name = "";
-			Set result = queryServer(clusterSpec, validOnly);
-			return result;
+			return queryServer(clusterSpec, validOnly);
 		}
 		
 		/// <seealso cref="IServerHandler#seleteServer">
@@ -371,8 +369,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				}
 				svrQuery.addTerm((int) entry.Key, entry.Value);
 			}
-			Set result = m_servers.query(svrQuery);
-			return result;
+			return m_servers.query(svrQuery);
 		}
 
 		protected internal virtual void  addServer(IPropertyBag serverInfo)
@@ -382,9 +379,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 		public override System.String ToString()
 		{
-			System.String result = "AbstractServerHandler: servers=" + m_servers;
-			
-			return result;
+			return "AbstractServerHandler: servers=" + m_servers;
 		}
 	}
 	
@@ -660,8 +655,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			
 			public override System.String ToString()
 			{
-				System.String result = m_aps + ":" + m_port;
-				return result;
+				return m_aps + ":" + m_port;
 			}
 
 
@@ -700,8 +694,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 			public override int GetHashCode()
 			{
-				int result = m_hashCode;
-				return result;
+				return m_hashCode;
 			}
 			
 			private const int DEFAULT_PORT = 6400;

@@ -75,10 +75,10 @@ namespace BusinessObjects.Enterprise.Ras21
 		/// </summary>
 		public static IRASConnectionInitService getEmptyInitService()
 		{
-			IRASConnectionInitService serverInit = new RASConnectionInitService();
+			
 
 			// Returned
-			return serverInit;
+			return new RASConnectionInitService();
 		}
 		/// <summary>
 		/// Constructor.   This constructor is package protected because RASConnections must be
@@ -255,19 +255,19 @@ namespace BusinessObjects.Enterprise.Ras21
 		/// Returns a copy of the current GetConnection object of this connection
 		/// </summary>
 		public GetConnection getGetConnection() {
-			GetConnection getConn = new GetConnection(m_getConnection);
+			
 
 			// Returned
-			return getConn;
+			return new GetConnection(m_getConnection);
 		}
 		/// <summary>
 		/// Returns the RAS server kind that this document connection is going to.
 		/// </summary>
 		public string getServerKind() {
-			string sServerKind = m_sServerKind;
+			
 
 			// Returned
-			return sServerKind;
+			return m_sServerKind;
 		}
 		/// <summary>
 		/// This method returns a IRASConnectionInitService so that the RASConnection can be
@@ -367,9 +367,7 @@ namespace BusinessObjects.Enterprise.Ras21
 
 					prop = props.GetProperty(PropertyIds.SI_MACHINE);
 					if (prop != null) {
-						int nMachineID = (int) prop.Value;
-
-						serverSpec.Group = nMachineID;
+						serverSpec.Group = (int) prop.Value;
 
 						switch(nMachineMode) {
 							case 1:
@@ -507,9 +505,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			// IHelperFactory implementation
 			//
 			public IStubHelper makeHelper() {
-				IStubHelper helper = new RepositoryServiceHelper();
-
-				return helper;
+				return new RepositoryServiceHelper();
 			}
 		} // End class RepositoryHelperFactory
 		
@@ -525,10 +521,10 @@ namespace BusinessObjects.Enterprise.Ras21
 			// StubHelper implementation
 			//
 			public override object narrow (BusinessObjects.ThirdParty.OMG.CORBA.Object obj) {
-				object narrowed = BlockingDocumentConnectionRepositoryHelper.narrow (obj);
+				
 				
 				// Returned
-				return narrowed;
+				return BlockingDocumentConnectionRepositoryHelper.narrow (obj);
 			} // End narrow()
 
 			public override void release (object obj) {
@@ -540,23 +536,21 @@ namespace BusinessObjects.Enterprise.Ras21
 
 			public BusinessObjects.ThirdParty.OMG.CORBA.Object getService(string svc, ServerSpec spec,
 				string uri, string token) {
-				BusinessObjects.ThirdParty.OMG.CORBA.Object obj = base.getService(svc, spec, uri, token);
-
-				return obj;
+				return base.getService(svc, spec, uri, token);
 			} // End getService()
 
 			public override bool isRecoverable (System.Exception t) {
-				bool isRecoverable = base.isRecoverable(t);
+				
 
 				// Returned
-				return isRecoverable;
+				return base.isRecoverable(t);
 			} // End isRecoverable()
 
 			public override bool isStateful () {
-				bool isStateful = false;
+				
 
 				// Returned
-				return isStateful;
+				return false;
 			} // End isStateful()
 		} // End class RepositoryServiceHelper
 
@@ -651,17 +645,17 @@ namespace BusinessObjects.Enterprise.Ras21
 			/// Returns the cached CORBA object representing the document connection
 			/// </summary>
 			public BlockingDocumentConnection getCORBAService() {
-				BlockingDocumentConnection docService = m_service;
+				
 
 				// Returned
-				return docService;
+				return m_service;
 			} // End getCORBAService()
 			
 			public override object narrow (BusinessObjects.ThirdParty.OMG.CORBA.Object obj) {
-				object narrowed = BlockingDocumentConnectionHelper.narrow(obj);
+				
 
 				// Returned
-				return narrowed;
+				return BlockingDocumentConnectionHelper.narrow(obj);
 			} // End narrow()
 
 			public override void release (object obj) {
@@ -734,17 +728,17 @@ namespace BusinessObjects.Enterprise.Ras21
 			} // End getService()
 
 			public override bool isRecoverable (System.Exception t) {
-				bool isRecoverable = base.isRecoverable(t);
+				
 
 				// Returned
-				return isRecoverable;
+				return base.isRecoverable(t);
 			} // End isRecoverable()
 
 			public override bool isStateful () {
-				bool isStateful = false;
+				
 
 				// Returned
-				return isStateful;
+				return false;
 			} // End isStateful()
 
 			/// <summary>
@@ -828,10 +822,10 @@ namespace BusinessObjects.Enterprise.Ras21
 			/// Returns the service held by this instance
 			/// </summary>
 			public BlockingDocumentConnection getService() {
-				BlockingDocumentConnection service = m_service;
+				
 
 				// Returned
-				return service;
+				return m_service;
 			} // End getService()
 			//
 			// IServerSerializable implementation

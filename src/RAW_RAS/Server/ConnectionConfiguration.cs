@@ -145,14 +145,12 @@ namespace BusinessObjects.Enterprise.Ras21
 			
             public bool get(string i_name)
             {
-                bool returnValue = (bool)m_properties[i_name];
-                return returnValue;
+                return (bool)m_properties[i_name];
             }
 			
             public ICollection getKeys()
             {
-                ICollection keys = m_properties.Keys;
-                return keys;
+                return m_properties.Keys;
             }
 			
 			/**
@@ -214,14 +212,12 @@ namespace BusinessObjects.Enterprise.Ras21
 			
             public int get(string i_name)
             {
-                int returnValue = (int)m_properties[i_name];
-                return returnValue;
+                return (int)m_properties[i_name];
             }
 			
             public ICollection getKeys()
             {
-                ICollection keys = m_properties.Keys;
-                return keys;
+                return m_properties.Keys;
             }
 			
 			/**
@@ -283,14 +279,12 @@ namespace BusinessObjects.Enterprise.Ras21
 			
             public string get(string i_name)
             {
-                string returnValue = (string)m_properties[i_name];
-                return returnValue;
+                return (string)m_properties[i_name];
             }
 			
             public ICollection getKeys()
             {
-                ICollection keys = m_properties.Keys;
-                return keys;
+                return m_properties.Keys;
             }
 			
 			/**

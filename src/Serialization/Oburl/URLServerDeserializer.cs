@@ -55,9 +55,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 		{
 			Object oValue = m_propMap[sName];
 			
-			String returned = (String)oValue;
-
-			return returned;
+			return (String)oValue;
 		}
 
 		/// <summary>
@@ -68,8 +66,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 		public override int getInteger(String sName, CultureInfo locale)
 		{
 			Object theValue = m_propMap[sName];
-			int returnedValue = System.Int32.Parse((String)theValue);
-			return returnedValue;
+			return System.Int32.Parse((String)theValue);
 		}
 		
 		/// <summary>

@@ -39,10 +39,8 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             {
                 // classid is the object name, asking the bag for CLSID name 
                 // should map it to ID
-                String objName = m_propertyBag.GetString(
+                return m_propertyBag.GetString(
                     WireObServerSerializer.CLASS_ID_NAME );
-                
-                return objName;
             }
         }
         
@@ -223,9 +221,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
 
         public override String getString(String i_sName, CultureInfo i_locale) 
         {
-            String returned = m_propertyBag.GetString( i_sName );
-
-            return returned;
+            return m_propertyBag.GetString( i_sName );
         }
 
         public override String[] getStringArray(String i_sName, CultureInfo i_locale) 

@@ -29,9 +29,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             {       
                 IBagPacker packer = new WireOb3Packer();
 
-                String result = (String) packer.pack( m_propertyBag, 0, 0, false );
-
-                return result;
+                return (String) packer.pack( m_propertyBag, 0, 0, false );
             }
         }
 

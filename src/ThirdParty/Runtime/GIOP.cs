@@ -121,8 +121,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		public static TargetAddress read(InputStream in_Renamed)
 		{
 			TargetAddress val = new TargetAddress();
-			short d = AddressingDispositionHelper.read(in_Renamed);
-			switch (d)
+			switch (AddressingDispositionHelper.read(in_Renamed))
 			{
 				case 0:
 					long len = in_Renamed.read_ulong();

@@ -39,9 +39,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session {
 		
 		internal static System.String id()
 		{
-			string id= "IDL:OCA/OCAs/Batch:3.0";
-			
-            return id;
+			return "IDL:OCA/OCAs/Batch:3.0";
 		}
 
 		internal static Batch read(InputStream in_Renamed)

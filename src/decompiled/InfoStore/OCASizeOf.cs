@@ -43,8 +43,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				totalsize += sizeof_Renamed(wireob.processingInfo[i]);
 			}
 			
-			long result = totalsize;
-			return result;
+			return totalsize;
 		}
 		
 		// id
@@ -67,8 +66,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			totalsize += SizeOf.sizeof_Renamed(wireob.scheduleInfo);
 			totalsize += SizeOf.sizeof_Renamed(wireob.processingInfo);
 			
-			long result = totalsize;
-			return result;
+			return totalsize;
 		}
 		
 		// property members:
@@ -77,8 +75,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         public static long sizeof_Renamed(property prop)
         {
             long totalsize = (long)PROPERTY_SIZE + SizeOf.sizeof_Renamed(prop.name);
-            int type = (int)prop.value_Renamed.type().kind().value_Renamed();
-            switch (type)
+            switch ((int)prop.value_Renamed.type().kind().value_Renamed())
             {
 
                 case 8:

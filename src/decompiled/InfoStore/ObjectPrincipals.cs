@@ -20,8 +20,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		public int gettype()
 		{
-			int result = m_type;
-			return result;
+			return m_type;
 		}
 
 		public ObjectPrincipals(IRightID[] knownRights, IRightID[] knownLimits, System.Collections.Hashtable knownRoles, BusinessObjects.Enterprise.Security.Internal.ISecuritySession session)
@@ -49,20 +48,17 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				principal.Role = IRole_Fields.ADVANCED;
 			}
 			
-			IObjectPrincipal result = principal;
-			return result;
+			return principal;
 		}
 		
 		public virtual IObjectPrincipal get_Renamed(int id)
 		{
-			IObjectPrincipal result = (IObjectPrincipal) m_principals[id];
-			return result;
+			return (IObjectPrincipal) m_principals[id];
 		}
 		
 		public virtual System.Collections.IEnumerator iterator()
 		{
-			System.Collections.IEnumerator result = m_principals.Values.GetEnumerator();
-			return result;
+			return m_principals.Values.GetEnumerator();
 		}
 		
 		public virtual void  remove(int id)
@@ -76,8 +72,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		public virtual int size()
 		{
-			int result = m_principals.Count;
-			return result;
+			return m_principals.Count;
 		}
 		
 		public override System.String ToString()
@@ -92,16 +87,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			}
 			
 			buff.Append(')');
-			System.String result = buff.ToString();
-			return result;
+			return buff.ToString();
 		}
 		
 		internal virtual IObjectPrincipal add(int id, System.String name)
 		{
 			ObjectPrincipal principal = new ObjectPrincipal(id, name, m_knownRights, m_knownLimits, m_knownRoles, m_session);
 			m_principals[id] = principal;
-			IObjectPrincipal result = principal;
-			return result;
+			return principal;
 		}
 		
 		internal virtual void  preloadRights(ICacheControllerAdmin cache, int objectID, System.String type)
@@ -184,8 +177,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				get
 				{
 					m_lastRight = (AbstractRight) m_internal.Current;
-					System.Object result = m_lastRight;
-					return result;
+					return m_lastRight;
 				}
 				
 			}
@@ -193,8 +185,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				get
 				{
-					ObjectPrincipals result = enclosingInstance;
-					return result;
+					return enclosingInstance;
 				}
 				
 			}
@@ -209,8 +200,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			
 			public virtual bool MoveNext()
 			{
-				bool result = m_internal.MoveNext();
-				return result;
+				return m_internal.MoveNext();
 			}
 			
 			public void  remove()

@@ -11,8 +11,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 	    {
 	        get
 	        {
-	            System.Collections.IList result = this.m_queryFilter;
-	            return result;
+	            return this.m_queryFilter;
 	        }
 			
 	    }

@@ -43,16 +43,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				SortByInfo si = new SortByInfo("SI_ID", true);
 				resList.Add(si);
 				
-				System.Collections.IList result = resList;
-				return result;
+				return resList;
             }
         }
 		public virtual IInfoStore InfoStore
 		{
 			get
 			{
-				IInfoStore result = m_infostore;
-				return result;
+				return m_infostore;
 			}
 			
 		}
@@ -60,8 +58,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string result = m_tables;
-				return result;
+				return m_tables;
 			}
 			
 		}
@@ -130,8 +127,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int result = m_itemsPerPage;
-				return result;
+				return m_itemsPerPage;
 			}
 			set
 			{
@@ -147,8 +143,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int result = m_pagesPerRange;
-				return result;
+				return m_pagesPerRange;
 			}
 			set
 			{
@@ -345,8 +340,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			System.DateTime propDateTime = ((PropertyBag) properties).GetDate(propertyName);
 
 			//Format values like '1999-12-31 23:59:59'			
-			string result = DateConversion.convertToQueryString(propDateTime, null);
-			return result;
+			return DateConversion.convertToQueryString(propDateTime, null);
 		}
 		
 		private string getPropStr(IInfoObject item, System.String propertyName)
@@ -355,8 +349,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			IProperties properties = item.Properties;
 			IProperty prop = properties.GetProperty(propertyName);
 			
-			string result = prop.Value.ToString();
-			return result;
+			return prop.Value.ToString();
 		}
 
 		public virtual bool initialize(IInfoStore store)
@@ -371,20 +364,17 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			
 			m_loadedPagingState = new PagingState(this);
 			
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		public virtual int pagesPerRange()
 		{
-			int result = m_pagesPerRange;
-			return result;
+			return m_pagesPerRange;
 		}
 
 		public virtual int itemsPerPage()
 		{
-			int result = m_itemsPerPage;
-			return result;
+			return m_itemsPerPage;
 		}
 
 		public virtual void  populatePageIndices(IInfoObjects items, System.Collections.IList pageIndices)
@@ -537,8 +527,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			sImposedFilter = sImposedFilter + pageIndexFilter[lastOrderByIndex];
 			sImposedFilter += sClosedParenthesis;
 			
-			string result = sImposedFilter;
-			return result;
+			return sImposedFilter;
 		}
 
 		public virtual void  setParameters(System.String tables, int propSet, SearchPattern pattern, SortType sortBy)
@@ -578,8 +567,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				valid = m_loadedPagingState.ensureCurrPage();
 				if (!valid)
 				{
-					var infoObjects = m_infostore.NewInfoObjectCollection();
-				    return infoObjects;
+					return m_infostore.NewInfoObjectCollection();
 				}
                 where_part = new System.Text.StringBuilder().ToString();
 				PageIndex pageIndex = m_loadedPagingState.CurrPageIndex;

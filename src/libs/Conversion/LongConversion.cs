@@ -21,8 +21,7 @@ namespace BusinessObjects.CELIB.Conversion
         /// <returns>the long value represented by the string argument in decimal</returns>
         public static long parseLong(string s)
 		{
-			long parseLongReturn = parseLong(s, 10);
-			return parseLongReturn;
+			return parseLong(s, 10);
 		}
 
 		/// <summary>
@@ -142,8 +141,7 @@ namespace BusinessObjects.CELIB.Conversion
 
 		public static long getDefaultLong(long value)
 		{
-			long getDefaultLongReturn = value != 0?value:0;
-			return getDefaultLongReturn;
+			return value != 0?value:0;
 		} // getDefaultLongValue method
     } // LongConversion class
 } // BusinessObjects.CELIB.Conversion namespace

@@ -566,8 +566,7 @@ namespace BusinessObjects.Enterprise.Test
 				slashCount++;
 			}
             
-			bool result = ((slashCount % 2) == 1);
-			return result;
+			return ((slashCount % 2) == 1);
 		}
 		#endregion
 		

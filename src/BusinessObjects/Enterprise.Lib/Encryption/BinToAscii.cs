@@ -83,8 +83,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
                 tmp_out_index += 4;
             }
 
-            string ret = new String(out_Renamed);
-            return ret;
+            return new String(out_Renamed);
         }
     }
 }

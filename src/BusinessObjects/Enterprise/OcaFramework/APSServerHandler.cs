@@ -92,8 +92,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		
 		public override System.Collections.IEnumerator serversIterator(ServerSpec spec, string uri, IDirectory directory)
 		{
-			System.Collections.IEnumerator serverIterator = new ServersIterator(spec, this);
-			return serverIterator;
+			return new ServersIterator(spec, this);
 		}
 		
 		public override void  fillServerSpec(IPropertyBag bag, ServerSpec spec)

@@ -12,20 +12,17 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			public virtual PropertyBag makePropertyBag()
 			{
-				PropertyBag value_Renamed = new FrameworkPropertyBag();
-				return value_Renamed;
+				return new FrameworkPropertyBag();
 			}
 			
 			public virtual BusinessObjects.Enterprise.Lib.Properties.Property makeProperty(int id, object value, int flags, PropertyBag container)
 			{
-				BusinessObjects.Enterprise.Lib.Properties.Property value_Renamed_1 = (new FrameworkProperty(id, value, flags, container));
-				return value_Renamed_1;
+				return (new FrameworkProperty(id, value, flags, container));
 			}
 			
 			public virtual BusinessObjects.Enterprise.Lib.Properties.Property makeProperty(int id, object value_Renamed, int flags, int type, PropertyBag container)
 			{
-				BusinessObjects.Enterprise.Lib.Properties.Property value_Renamed_1 = (new FrameworkProperty(id, value_Renamed, flags, type, container));
-				return value_Renamed_1;
+				return (new FrameworkProperty(id, value_Renamed, flags, type, container));
 			}
 		}
 		
@@ -46,20 +43,17 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		
 		public virtual BusinessObjects.Enterprise.Properties.IProperty GetProperty(object id)
 		{
-			BusinessObjects.Enterprise.Properties.IProperty value_Renamed = (BusinessObjects.Enterprise.Properties.IProperty) getItem(id);
-			return value_Renamed;
+			return (BusinessObjects.Enterprise.Properties.IProperty) getItem(id);
 		}
 		
 		public virtual IPropertyBag GetBag(object id)
 		{
-			IPropertyBag value_Renamed = (IPropertyBag) GetPropertyBag(id);
-			return value_Renamed;
+			return (IPropertyBag) GetPropertyBag(id);
 		}
 		
 		public int size()
 		{
-			int value_Renamed = this.Count;
-			return value_Renamed;
+			return this.Count;
 		}
 	}
 }

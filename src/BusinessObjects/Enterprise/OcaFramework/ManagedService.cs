@@ -34,8 +34,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				string value_Renamed = m_spec.APS;
-				return value_Renamed;
+				return m_spec.APS;
 			}
 			
 		}
@@ -43,8 +42,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				string value_Renamed = m_session.Uri;
-				return value_Renamed;
+				return m_session.Uri;
 			}
 			
 		}
@@ -52,8 +50,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				string value_Renamed = m_session.Token;
-				return value_Renamed;
+				return m_session.Token;
 			}
 			
 		}
@@ -61,8 +58,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				string value_Renamed = m_id;
-				return value_Renamed;
+				return m_id;
 			}
 			
 			set
@@ -90,8 +86,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				IStubHelper value_Renamed = m_helper;
-				return value_Renamed;
+				return m_helper;
 			}
 			
 		}
@@ -115,8 +110,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				ManagedSession value_Renamed = m_session;
-				return value_Renamed;
+				return m_session;
 			}
 		}
 		private bool TESTS_ENABLED;
@@ -135,14 +129,12 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		
 		public virtual string getSvc()
 		{
-			string value_Renamed = m_svc;
-			return value_Renamed;
+			return m_svc;
 		}
 		
 		public ServerSpec getSvr()
 		{
-			ServerSpec value_Renamed = m_spec;
-			return value_Renamed;
+			return m_spec;
 		}
 		
 		public virtual System.Object invoke(MethodInfo method, System.Object[] args, IDictionary context)
@@ -324,8 +316,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		
 		public virtual int getRecoverState()
 		{
-		    int recoverState = m_helper.isStateful() ? DEAD : SUSPENDED;
-			return recoverState;
+		    return m_helper.isStateful() ? DEAD : SUSPENDED;
 		}
 		
 		internal virtual void  invalidate()

@@ -13,8 +13,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 	{
 		public virtual void initializeSSL(ORB orb, OCIParameters ociParams, String[] args)
 		{
-			String[] files = ociParams.SSLServer ? new String[] { ociParams.TrustedCertificate, ociParams.MyCertificate, ociParams.MyKey } : new String[] { ociParams.TrustedCertificate };
-			foreach (String name in files)
+			foreach (String name in ociParams.SSLServer ? new String[] { ociParams.TrustedCertificate, ociParams.MyCertificate, ociParams.MyKey } : new String[] { ociParams.TrustedCertificate })
 			{
 				try
 				{

@@ -61,8 +61,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		/// <param name="in_Renamed">the input stream to reconstruct the service mgr from</param>
 		public void readExternal(System.IO.BinaryReader in_Renamed)
         {
-            object[] o = (object[]) BusinessObjects.Enterprise.Lib.SupportClassCELIB.Deserialize(in_Renamed);
-            foreach(object wire in o)
+            foreach(object wire in (object[]) BusinessObjects.Enterprise.Lib.SupportClassCELIB.Deserialize(in_Renamed))
             {
                 IBagUnpacker unpacker = new WireOb3Unpacker();
                 unpacker.initialize(wire);

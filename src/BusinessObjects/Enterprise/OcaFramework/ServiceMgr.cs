@@ -41,8 +41,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				ORB result = m_orb;
-				return result;
+				return m_orb;
 			}
 		}
 
@@ -155,8 +154,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				String result = m_ociParams.CommandLineOptions;
-				return result;
+				return m_ociParams.CommandLineOptions;
 			}
 		}
 
@@ -199,8 +197,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		public IManagedService getManagedService(String id, String svc, ServerSpec spec,
 			String uri, String token, IHelperFactory narrower)
 		{
-			IManagedService result = m_managed.getService(id, svc, spec, uri, token, narrower);
-			return result;
+			return m_managed.getService(id, svc, spec, uri, token, narrower);
 		}
 
 		public virtual void removeManagedService(String id, String svc, ServerSpec spec, String uri)
@@ -211,8 +208,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		public OSCAFactory getOSCAFactory(String uri, ServerSpec spec)
 		{
 			String ior = getOSCAFactoryIOR(spec, uri);
-			OSCAFactory result = OSCAFactoryHelper.narrow(m_orb.string_to_object(ior));
-			return result;
+			return OSCAFactoryHelper.narrow(m_orb.string_to_object(ior));
 		}
 
 		public String getOSCAFactoryIOR(ServerSpec spec, String uri)
@@ -221,8 +217,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			{
 				LOG.debug("getOSCAFactoryIOR(): spec=" + spec + ",uri=" + uri);
 			}
-			String result = m_controller.getOSCAFactoryIOR(spec, uri);
-			return result;
+			return m_controller.getOSCAFactoryIOR(spec, uri);
 		}
 
 		public String[] getServiceNames(ServerSpec spec, String uri, bool adminOnly)
@@ -388,14 +383,12 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 		public virtual String[] getClusterMembers(ServerSpec spec)
 		{
-			String[] result = m_controller.getClusterMembers(spec);
-			return result;
+			return m_controller.getClusterMembers(spec);
 		}
 
 		public virtual int getServerCount(ServerSpec spec, bool validOnly)
 		{
-			int result = m_controller.getServerCount(spec, validOnly);
-			return result;
+			return m_controller.getServerCount(spec, validOnly);
 		}
 		#endregion
 
@@ -448,8 +441,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 		internal bool isServerValid(ServerSpec spec)
 		{
-			bool result = m_controller.isServerValid(spec);
-			return result;
+			return m_controller.isServerValid(spec);
 		}
 
 		internal void redirectServer(ServerSpec spec, String uri)
@@ -464,8 +456,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 		internal String validateServer(ServerSpec spec, String uri)
 		{
-			String result = m_controller.validateServer(spec, uri);
-			return result;
+			return m_controller.validateServer(spec, uri);
 		}
 
 		internal virtual void verifyServerStatus(ServerSpec spec, String uri)
@@ -515,9 +506,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			{
 				ReleaseLock();
 			}
-			bool result = Array.BinarySearch(services, svc) >= 0;
-
-			return result;
+			return Array.BinarySearch(services, svc) >= 0;
 		}
 
 		private void ensureAdminServiceInfo(ServerSpec spec, String uri)
@@ -642,8 +631,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		#region Serializable support methods
 		public object writeReplace()
 		{
-			System.Object result = m_serializable;
-			return result;
+			return m_serializable;
 		}
 		#endregion
 	}

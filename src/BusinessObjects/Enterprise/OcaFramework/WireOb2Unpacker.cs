@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			public virtual IBagUnpacker makeUnpacker()
 			{
-				IBagUnpacker unpacker = new WireOb2Unpacker();
-				return unpacker;
+				return new WireOb2Unpacker();
 			}
 		}
 
@@ -23,8 +22,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				IBagUnpackerFactory result = s_v2UnpackerFactory;
-				return result;
+				return s_v2UnpackerFactory;
 			}
 		}
 
@@ -37,8 +35,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 		protected internal override int unpackID(String name)
 		{
-			int id = IDHelper.nameToID(name);
-			return id;
+			return IDHelper.nameToID(name);
 		}
 	}
 }

@@ -18,8 +18,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				IBagUnpackerFactory result = m_v2Unpacker != null ? m_v2Unpacker.NestedUnpackerFactory : s_unpackerFactory;
-				return result;
+				return m_v2Unpacker != null ? m_v2Unpacker.NestedUnpackerFactory : s_unpackerFactory;
 			}			
 			
 		}
@@ -42,8 +41,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			
 			public virtual IBagUnpacker makeUnpacker()
 			{
-				IBagUnpacker unpacker = new WireOb3Unpacker();
-				return unpacker;
+				return new WireOb3Unpacker();
 			}
 		}
 		
@@ -275,8 +273,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			String value = m_wireob;
 			for (int len = value.Length; offset < len; offset++)
 			{
-				char ch = value[offset];
-				switch (ch)
+				switch (value[offset])
 				{
 					
 					case '{': 

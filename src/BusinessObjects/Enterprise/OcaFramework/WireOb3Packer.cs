@@ -17,8 +17,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			get
 			{
-				IBagPacker nestedPacker = this;
-				return nestedPacker;
+				return this;
 			}
 		}
 
@@ -32,8 +31,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 		public virtual object pack(PropertyBag properties, int includeMask, int excludeMask, bool recursive)
 		{
-			object result = pack(properties, includeMask, excludeMask, recursive, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK);
-			return result;
+			return pack(properties, includeMask, excludeMask, recursive, IBagPacker_Fields.DEFAULT_MASK, IBagPacker_Fields.DEFAULT_MASK);
 		}
 
 		public virtual object pack(PropertyBag properties, int includeMask, int excludeMask, bool recursive, int clearMask, int setMask)

@@ -19,8 +19,7 @@ namespace BusinessObjects.Enterprise.Ras21
     {
       get
       {
-        System.Collections.IDictionary context = m_context;
-        return context;
+        return m_context;
       }
 
       set
@@ -45,8 +44,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_CREATE_REQUEST_CJCCCC, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Request result = (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -66,8 +64,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_CREATE_REQUEST_CJCC, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Request result = (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -85,8 +82,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_DUPLICATE, null, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Object result = (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -104,8 +100,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_GET_DOMAIN_MANAGERS, null, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[] result = (BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[]) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[]) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -123,8 +118,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_GET_INTERFACE_DEF, null, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Object result = (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -143,8 +137,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_GET_POLICY_I, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Policy result = (BusinessObjects.ThirdParty.OMG.CORBA.Policy) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Policy) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -163,8 +156,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_HASH_I, objArray, m_context);
-        System.Int32 result = (System.Int32) tempObject;
-        return result;
+        return (System.Int32) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -183,8 +175,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_IS_A_J, objArray, m_context);
-        System.Boolean result = (System.Boolean) tempObject;
-        return result;
+        return (System.Boolean) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -203,8 +194,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_IS_EQUIVALENT_C, objArray, m_context);
-        System.Boolean result = (System.Boolean) tempObject;
-        return result;
+        return (System.Boolean) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -222,8 +212,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_NON_EXISTENT, null, m_context);
-        System.Boolean result = (System.Boolean) tempObject;
-        return result;
+        return (System.Boolean) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -259,8 +248,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_REQUEST_J, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Request result = (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -279,8 +267,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_SET_POLICY_OVERRIDE_CC, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Object result = (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -348,8 +335,7 @@ namespace BusinessObjects.Enterprise.Ras21
     {
       get
       {
-        System.Collections.IDictionary context = m_context;
-        return context;
+        return m_context;
       }
 
       set
@@ -374,8 +360,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_CREATE_REQUEST_CJCCCC, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Request result = (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -394,8 +379,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_CREATE_REQUEST_CJCC, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Request result = (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -413,8 +397,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_DUPLICATE, null, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Object result = (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -432,8 +415,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_GET_DOMAIN_MANAGERS, null, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[] result = (BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[]) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[]) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -451,8 +433,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_GET_INTERFACE_DEF, null, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Object result = (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -471,8 +452,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_GET_POLICY_I, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Policy result = (BusinessObjects.ThirdParty.OMG.CORBA.Policy) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Policy) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -491,8 +471,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_HASH_I, objArray, m_context);
-        System.Int32 result = (System.Int32) tempObject;
-        return result;
+        return (System.Int32) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -511,8 +490,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_IS_A_J, objArray, m_context);
-        System.Boolean result = (System.Boolean) tempObject;
-        return result;
+        return (System.Boolean) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -531,8 +509,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_IS_EQUIVALENT_C, objArray, m_context);
-        System.Boolean result = (System.Boolean) tempObject;
-        return result;
+        return (System.Boolean) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -550,8 +527,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_NON_EXISTENT, null, m_context);
-        System.Boolean result = (System.Boolean) tempObject;
-        return result;
+        return (System.Boolean) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -587,8 +563,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_REQUEST_J, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Request result = (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Request) tempObject;
       }
       catch (System.Exception ex)
       {
@@ -607,8 +582,7 @@ namespace BusinessObjects.Enterprise.Ras21
       {
         System.Object tempObject;
         tempObject = m_handler.invoke(_SET_POLICY_OVERRIDE_CC, objArray, m_context);
-        BusinessObjects.ThirdParty.OMG.CORBA.Object result = (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
-        return result;
+        return (BusinessObjects.ThirdParty.OMG.CORBA.Object) tempObject;
       }
       catch (System.Exception ex)
       {

@@ -4,8 +4,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 	{
 		public override string[] _ids()
 		{
-			string[] _ob___ids = _ob_ids_;
-			return _ob___ids;
+			return _ob_ids_;
 		}
 
 		#region Contained_I

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		{
 			get
 			{
-				IDictionary result = m_context;
-				return result;
+				return m_context;
 			}
 			set
 			{

@@ -41,8 +41,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		}
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAi/ObjectID_Ex:1.0";
-			return result;
+			return "IDL:OCA/OCAi/ObjectID_Ex:1.0";
 		}
 		public static ObjectID_Ex read(InputStream in_Renamed)
 		{

@@ -32,13 +32,11 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		}
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAi/UID:1.0";
-			return result;
+			return "IDL:OCA/OCAi/UID:1.0";
 		}
 		public static int read(InputStream in_Renamed)
 		{
-			int result = in_Renamed.read_ulong();
-			return result;
+			return in_Renamed.read_ulong();
 		}
 		public static void write(OutputStream out_Renamed, int val)
 		{

@@ -32,8 +32,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		}
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAi/UIDs:1.0";
-			return result;
+			return "IDL:OCA/OCAi/UIDs:1.0";
 		}
 		public static string[] read(InputStream in_Renamed)
 		{
@@ -45,8 +44,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 			{
 				values[i] = in_Renamed.read_wstring();
 			}
-            string[] result = values;
-			return result;
+            return values;
 		}
 		public static void write(OutputStream out_Renamed, string[] val)
 		{

@@ -9,8 +9,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		public static readonly System.Type _ob_opsClass = typeof(InfoCollectionListenerOperations);
 		public override string[] _ids()
 		{
-			string[] result = _ob_ids_;
-			return result;
+			return _ob_ids_;
 		}
 		public virtual void push(int _ob_a0, info_wire_ob[] _ob_a1)
 		{

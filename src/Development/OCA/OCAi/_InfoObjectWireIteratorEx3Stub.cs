@@ -20,8 +20,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					{
 						_output = this._request("getQueryString", true);
 						_input = this._invoke(_output);
-						string _result = _input.read_wstring();
-						return _result;
+						return _input.read_wstring();
 					}
 					catch (RemarshalException)
 					{
@@ -64,8 +63,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		}
 		public override string[] _ids()
 		{
-			string[] result = _ob_ids_;
-			return result;
+			return _ob_ids_;
 		}
 		public virtual int getNextBatchEx3(int _ob_a0, InfoWireObjects3Holder _ob_ah1, BooleanHolder _ob_ah2)
 		{
@@ -198,8 +196,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					{
 						_output = this._request("moreData", true);
 						_input = this._invoke(_output);
-						bool _result = _input.read_boolean();
-						return _result;
+						return _input.read_boolean();
 					}
 					catch (RemarshalException)
 					{

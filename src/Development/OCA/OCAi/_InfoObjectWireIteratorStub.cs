@@ -9,8 +9,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		public static readonly System.Type _ob_opsClass = typeof(InfoObjectWireIteratorOperations);
 		public override string[] _ids()
 		{
-			string[] result = _ob_ids_;
-			return result;
+			return _ob_ids_;
 		}
 		public virtual string getQueryString()
 		{
@@ -24,8 +23,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					{
 						_output = this._request("getQueryString", true);
 						_input = this._invoke(_output);
-						string _result = _input.read_wstring();
-						return _result;
+						return _input.read_wstring();
 					}
 					catch (RemarshalException)
 					{
@@ -140,8 +138,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 					{
 						_output = this._request("moreData", true);
 						_input = this._invoke(_output);
-						bool _result = _input.read_boolean();
-						return _result;
+						return _input.read_boolean();
 					}
 					catch (RemarshalException)
 					{

@@ -54,8 +54,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		{
 			get
 			{
-				System.Collections.IDictionary tmp = m_context;
-				return tmp;
+				return m_context;
 			}
 			
 			set

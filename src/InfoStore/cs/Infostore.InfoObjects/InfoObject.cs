@@ -34,8 +34,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool retVal_Renamed = !((m_options & (IPersistInfoObjectFields.Flags) 7864320) == 0);
-				return retVal_Renamed;
+				return !((m_options & (IPersistInfoObjectFields.Flags) 7864320) == 0);
 			}
 			
 		}
@@ -43,8 +42,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool retVal_Renamed = false; //For now InfoStoreService does not support this.
-                return retVal_Renamed;
+				//For now InfoStoreService does not support this.
+                return false;
 			}
 			
 		}
@@ -55,8 +54,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				BusinessObjects.Enterprise.Lib.Properties.Property descProp = m_props.getItem(PropIds.SI_DESCRIPTION);
 				if (descProp == null)
 					throw new SDKException.PropertyNotFoundException(PropIds.SI_DESCRIPTION);
-				System.String retVal_Renamed = (System.String) descProp.Value;
-				return retVal_Renamed;
+				return (System.String) descProp.Value;
 			}
 			
 			set
@@ -69,8 +67,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int retVal_Renamed = m_uid;
-				return retVal_Renamed;
+				return m_uid;
 			}
 			
 		}
@@ -78,8 +75,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool retVal_Renamed = !((m_objType & InfoObject.INSTANCE_MASK) == 0);
-				return retVal_Renamed;
+				return !((m_objType & InfoObject.INSTANCE_MASK) == 0);
 			}
 			
 		}
@@ -92,8 +88,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				{
 					m_parentId = (int) prop.Value;
 				}
-				int retVal_Renamed = m_parentId;
-				return retVal_Renamed;
+				return m_parentId;
 			}
 			
 			set
@@ -107,8 +102,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				IProcessingInfo retVal_Renamed = (IProcessingInfo) null;
-			    return retVal_Renamed;
+				return (IProcessingInfo) null;
 			}
 		}
 		public virtual ISchedulingInfo SchedulingInfo
@@ -120,8 +114,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					m_schedulingInfo = new SchedulingInfo();
 					m_schedulingInfo.initialize(this, m_session);
 				}
-				ISchedulingInfo retVal_Renamed = m_schedulingInfo;
-				return retVal_Renamed;
+				return m_schedulingInfo;
 			}
 		}
 		public virtual ISecurityInfo SecurityInfo
@@ -133,8 +126,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				{
 					m_securityInfo = new SecurityInfo(this, m_session);
 				}
-				ISecurityInfo retVal_Renamed = m_securityInfo;
-				return retVal_Renamed;
+				return m_securityInfo;
 			}
 			
 		}
@@ -142,8 +134,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String retVal_Renamed = m_name;
-				return retVal_Renamed;
+				return m_name;
 			}
 			
 			set
@@ -187,8 +178,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					}
 				}
 				
-				IFiles retVal_Renamed = m_fileObjects;
-				return retVal_Renamed;
+				return m_fileObjects;
 			}
 			
 		}
@@ -196,8 +186,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				IBagUnpacker retVal_Renamed = new WireOb3Unpacker();
-				return retVal_Renamed;
+				return new WireOb3Unpacker();
 			}
 			
 		}
@@ -205,8 +194,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				IBagPacker retVal_Renamed = new WireOb3Packer();
-				return retVal_Renamed;
+				return new WireOb3Packer();
 			}
 			
 		}
@@ -230,8 +218,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				}
 				path.Append(ID);
 				path.Append("/");
-				System.String retVal_Renamed = path.ToString();
-				return retVal_Renamed;
+				return path.ToString();
 			}
 			
 		}
@@ -239,8 +226,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String retVal_Renamed = InfoObject.DEFAULT_FRS_FRIENDLY_NAME;
-				return retVal_Renamed;
+				return InfoObject.DEFAULT_FRS_FRIENDLY_NAME;
 			}
 			
 		}
@@ -248,8 +234,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				IFiles retVal_Renamed = m_fileObjects;
-				return retVal_Renamed;
+				return m_fileObjects;
 			}
 			
 		}
@@ -331,8 +316,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					m_corporateCategoryIDs = new AnonymousClassObjectRelatives(this);
 					((ObjectRelatives) m_corporateCategoryIDs).initialize(PropIds.SI_CORPORATE_CATEGORIES, Properties, false, IsNew);
 				}
-				Set retVal_Renamed = m_corporateCategoryIDs;
-				return retVal_Renamed;
+				return m_corporateCategoryIDs;
 			}
 			
 		}
@@ -345,8 +329,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					m_personalCategoryIDs = new AnonymousClassObjectRelatives1(this);
 					((ObjectRelatives) m_personalCategoryIDs).initialize(PropIds.SI_PERSONAL_CATEGORIES, Properties, false, IsNew);
 				}
-				Set retVal_Renamed = m_personalCategoryIDs;
-				return retVal_Renamed;
+				return m_personalCategoryIDs;
 			}
 			
 		}
@@ -379,8 +362,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			get
 			{
 				System.String k = m_props.GetString(PropIds.SI_KEYWORD);
-				System.String retVal_Renamed = (k == null) ? "" : k;
-				return retVal_Renamed;
+				return (k == null) ? "" : k;
 			}
 			
 			set
@@ -406,8 +388,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				IPluginMgr plugins = infostore.PluginMgr;
 				IPluginInfo pluginInfo = plugins.GetPluginInfo(ProgID);
 				kind = pluginInfo.Kind;
-			    System.String retVal_Renamed = kind;
-				return retVal_Renamed;
+			    return kind;
 			}
 			
 		}
@@ -415,8 +396,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
             {
-                bool retVal_Renamed = m_props.GetBoolean(PropIds.SI_MARKED_AS_READ);
-				return retVal_Renamed;
+                return m_props.GetBoolean(PropIds.SI_MARKED_AS_READ);
 			}
 			
 			set
@@ -764,28 +744,24 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				{
 					ids.Add(e.Current);
 				}
-				int[] retVal_Renamed = (int[]) ids.ToArray(typeof(int));
-				return retVal_Renamed;
+				return (int[]) ids.ToArray(typeof(int));
 			}
 			
 		}
 		
 		public virtual IProperty getProperty(System.Object id)
 		{
-			IProperty retVal_Renamed = m_props.GetProperty(id);
-			return retVal_Renamed;
+			return m_props.GetProperty(id);
 		}
 		public static bool isCopyNewObject(IInfoObjectsFields.CopyModes mode)
 		{
-			bool retVal_Renamed = InfoObjects.isCopyNewObject(mode);
-			return retVal_Renamed;
+			return InfoObjects.isCopyNewObject(mode);
 		}
 		public virtual IProperties Properties
 		{
 			get
 			{
-				IProperties retVal_Renamed = m_props;
-				return retVal_Renamed;
+				return m_props;
 			}
 			
 		}
@@ -845,8 +821,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				get
 				{
-					InfoObject retVal_Renamed = this.enclosingInstance;
-				    return retVal_Renamed;
+					return this.enclosingInstance;
 				}
 				
 			}
@@ -887,8 +862,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				get
 				{
-					InfoObject retVal_Renamed = this.enclosingInstance;
-				    return retVal_Renamed;
+					return this.enclosingInstance;
 				}
 				
 			}
@@ -938,8 +912,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				get
 				{
-					InfoObject retVal_Renamed = this.enclosingInstance;
-				    return retVal_Renamed;
+					return this.enclosingInstance;
 				}
 				
 			}
@@ -974,8 +947,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				get
 				{
-					InfoObject retVal_Renamed = this.enclosingInstance;
-				    return retVal_Renamed;
+					return this.enclosingInstance;
 				}
 				
 			}
@@ -988,16 +960,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </returns>
 		protected internal virtual ISecuritySession getSession()
 		{
-			ISecuritySession retVal_Renamed = m_session;
-			return retVal_Renamed;
+			return m_session;
 		}
 
 		protected internal virtual bool IsNew
 		{
 			get
 			{
-				bool retVal_Renamed = m_isNew;
-				return retVal_Renamed;
+				return m_isNew;
 			}
 			
 		}
@@ -1006,8 +976,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int retVal_Renamed = m_objType;
-				return retVal_Renamed;
+				return m_objType;
 			}
 			
 			set
@@ -1189,8 +1158,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		// Helpers
 		protected internal virtual IProperty getProp(System.Object id)
 		{
-			IProperty retVal_Renamed = m_props.GetProperty(id);
-			return retVal_Renamed;
+			return m_props.GetProperty(id);
 		}
 		protected internal virtual void  setProp(System.Object id, System.Object value_Renamed)
 		{
@@ -1203,8 +1171,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		internal bool isFlagSet(IPersistInfoObjectFields.Flags option)
 		{
-			bool retVal_Renamed = !((m_options & option) == 0);
-			return retVal_Renamed;
+			return !((m_options & option) == 0);
 		}
 		internal virtual void  setFlag(IPersistInfoObjectFields.Flags option)
 		{

@@ -67,8 +67,7 @@ namespace BusinessObjects.Enterprise.Lib.Digest.Test
         /// </summary>
         private TestData[] GetTestStrings()
         {
-            TestData[] m_Strings = 
-                {
+            return new TestData[]                {
                 // login password MD5 encoded
                 	new TestData ("something:else:56:more", "38f73fe06068d38bff543bd117dc5f2e"),
                 	
@@ -97,7 +96,7 @@ namespace BusinessObjects.Enterprise.Lib.Digest.Test
                         "c5b549377c826cc3712418b064fc417e"),
                     new TestData ("1234567890123456789012345678901234567890123456789012345678901",
                         "931844f87f22a0ac1b7167979c8bea99"),
-                    new TestData ("12345678901234567890123456789012345678901234567890123456789012", 
+                    new TestData ("12345678901234567890123456789012345678901234567890123456789012",
                         "a29fba1f76305e4754853afb94525918"),
                     new TestData ("123456789012345678901234567890123456789012345678901234567890123",
                         "c3eb67ece68488bb394241d4f6a54244"),
@@ -108,11 +107,9 @@ namespace BusinessObjects.Enterprise.Lib.Digest.Test
                     new TestData ("123456789012345678901234567890123456789012345678901234567890123456",
                         "df8da95407c62887e88df922874538bc"),
                     new TestData ("this is a really long string. What is important is that it is longer than "
-                        + "64 bytes, but it doesn't hurt to be much longer so that we properly test the iterations " 
+                        + "64 bytes, but it doesn't hurt to be much longer so that we properly test the iterations "
                         + "of the MD5 algorithm.",
                         "8219a740502271cc1ab7e6951ca719bf") };
-
-            return m_Strings;
         }
 
         private class TestData

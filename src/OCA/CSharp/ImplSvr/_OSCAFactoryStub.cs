@@ -20,8 +20,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("getVersion", true);
 			            _input = _invoke(_output);
-			            System.String _result = _input.read_wstring();
-			            return _result;
+			            return _input.read_wstring();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -81,8 +80,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("getOCASchema", true);
 			            _input = _invoke(_output);
-			            System.Single _result = _input.read_float();
-			            return _result;
+			            return _input.read_float();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -142,8 +140,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("isServerReady", true);
 			            _input = _invoke(_output);
-			            System.Boolean _result = _input.read_boolean();
-			            return _result;
+			            return _input.read_boolean();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -203,8 +200,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("isServerShutdownPending", true);
 			            _input = _invoke(_output);
-			            System.Boolean _result = _input.read_boolean();
-			            return _result;
+			            return _input.read_boolean();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -264,8 +260,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("isShareable", true);
 			            _input = _invoke(_output);
-			            System.Boolean _result = _input.read_boolean();
-			            return _result;
+			            return _input.read_boolean();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -325,8 +320,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("isTerminateOnIdle", true);
 			            _input = _invoke(_output);
-			            System.Boolean _result = _input.read_boolean();
-			            return _result;
+			            return _input.read_boolean();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -385,8 +379,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 		            {
 		                _output = _request("getServices", true);
 		                _input = _invoke(_output);
-		                System.String[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
-		                return _result;
+		                return BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
 		            }
 		            catch (RemarshalException)
 		            {
@@ -447,8 +440,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			            _output.write_wstring(_ob_a0);
 			            _output.write_wstring(_ob_a1);
 			            _input = _invoke(_output);
-			            Object _result = _input.read_Object();
-			            return _result;
+			            return _input.read_Object();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -508,8 +500,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("versionInfo", true);
 			            _input = _invoke(_output);
-			            System.String _result = _input.read_wstring();
-			            return _result;
+			            return _input.read_wstring();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -569,8 +560,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("startTime", true);
 			            _input = _invoke(_output);
-			            System.String _result = _input.read_wstring();
-			            return _result;
+			            return _input.read_wstring();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -632,8 +622,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			            _output.write_wstring(_ob_a0);
 			            _output.write_wstring(_ob_a1);
 			            _input = _invoke(_output);
-			            Object _result = _input.read_Object();
-			            return _result;
+			            return _input.read_Object();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -747,8 +736,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("maxConnects", true);
 			            _input = _invoke(_output);
-			            System.Int32 _result = _input.read_long();
-			            return _result;
+			            return _input.read_long();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -808,8 +796,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			        {
 			            _output = _request("currentConnects", true);
 			            _input = _invoke(_output);
-			            System.Int32 _result = _input.read_long();
-			            return _result;
+			            return _input.read_long();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -870,8 +857,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			            _output = _request("getServiceSchema", true);
 			            _output.write_wstring(_ob_a0);
 			            _input = _invoke(_output);
-			            System.Single _result = _input.read_float();
-			            return _result;
+			            return _input.read_float();
 			        }
 			        catch (RemarshalException)
 			        {
@@ -933,8 +919,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.ImplServ
 			            BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.write(_output, _ob_a0);
 			            BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.write(_output, _ob_a1);
 			            _input = _invoke(_output);
-			            Object[] _result = BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage.SeqObjectsHelper.read(_input);
-			            return _result;
+			            return BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage.SeqObjectsHelper.read(_input);
 			        }
 			        catch (RemarshalException)
 			        {

@@ -23,8 +23,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				{
 					m_file = new FileInfo(m_localFile);
 				}
-				FileInfo temp_file = m_file;
-				return temp_file;
+				return m_file;
 			}
 		}
 		public virtual Stream OutputStream
@@ -35,8 +34,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				{
 					m_out = new FileStream(File.FullName, FileMode.Create);
 				}
-				Stream temp_out = m_out;
-				return temp_out;
+				return m_out;
 			}
 		}
 		public virtual Stream InputStream
@@ -47,40 +45,35 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				{
 					m_in = new FileStream(File.FullName, FileMode.Open, FileAccess.Read);
 				}
-				Stream temp_in = m_in;
-				return temp_in;
+				return m_in;
 			}
 		}
 		public virtual string Name
 		{
 			get
 			{
-				string temp_name = m_name;
-				return temp_name;
+				return m_name;
 			}
 		}
 		public virtual long Size
 		{
 			get
 			{
-				long temp_long = File.Length;
-				return temp_long;
+				return File.Length;
 			}
 		}
 		internal virtual string DestSubDir
 		{
 			get
 			{
-				string temp_name = m_destSubDir;
-				return temp_name;
+				return m_destSubDir;
 			}
 		}
 		internal virtual string DestPrefix
 		{
 			get
 			{
-				string temp_name = m_destPrefix;
-				return temp_name;
+				return m_destPrefix;
 			}
 		}
 		private string m_localFile;

@@ -35,8 +35,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				Stream temp_in = m_in;
-				return temp_in;
+				return m_in;
 			}
 			
 		}
@@ -45,8 +44,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string temp_name = m_name;
-				return temp_name;
+				return m_name;
 			}
 			
 		}
@@ -62,8 +60,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string temp_name = m_destSubDir;
-				return temp_name;
+				return m_destSubDir;
 			}
 			
 		}
@@ -71,8 +68,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string temp_name = m_destPrefix;
-				return temp_name;
+				return m_destPrefix;
 			}
 			
 		}

@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string temp_name = m_name;
-				return temp_name;
+				return m_name;
 			}
 			
 		}
@@ -23,8 +22,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				long temp_long = m_fileSize;
-				return temp_long;
+				return m_fileSize;
 			}
 			
 		}
@@ -51,8 +49,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			m_fileSize += ret;
 			m_index = m_listener.updateSize(m_index, this, m_fileSize);
 			
-			long retin_long = ret;
-			return retin_long;
+			return ret;
 		}
 		
 		private void  initialize(string prefix, string subdir)
@@ -175,14 +172,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		public string getDestSubDir()
 		{
-			string retString = m_destSubDir;
-			return retString;
+			return m_destSubDir;
 		}
 		
 		public string getDestPrefix()
 		{
-			string retString = m_destPrefix;
-			return retString;
+			return m_destPrefix;
 		}
 	}
 }

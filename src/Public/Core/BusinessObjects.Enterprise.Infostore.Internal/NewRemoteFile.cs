@@ -17,8 +17,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string urlString = m_newFileURL.ToString();
-				return urlString;
+				return m_newFileURL.ToString();
 			}
 			
 		}
@@ -112,26 +111,22 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		public virtual bool download(string localFile)
 		{
-			bool retBool = false;
-			return retBool;
+			return false;
 		}
 		
 		public virtual bool download(Byte[] stream)
 		{
-			bool retBool = false;
-			return retBool;
+			return false;
 		}
 		
 		public virtual bool overwrite(string localFile)
 		{
-			bool retBool = false;
-			return retBool;
+			return false;
 		}
 		
 		public virtual bool overwrite(Byte[] stream)
 		{
-			bool retBool = false;
-			return retBool;
+			return false;
 		}
 		
 		public virtual void  Commit()

@@ -41,8 +41,7 @@ namespace BusinessObjects.Enterprise.Lib
 		public static object Deserialize(BinaryReader binaryReader)
 		{
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
-			object objectReceived = binaryFormatter.Deserialize(binaryReader.BaseStream);
-			return objectReceived;
+			return binaryFormatter.Deserialize(binaryReader.BaseStream);
 		}
 	
 		#region CollectionSupport
@@ -63,8 +62,7 @@ namespace BusinessObjects.Enterprise.Lib
 		{
 			string timePattern = DateTimeFormatManager.manager.GetTimeFormatPattern(format);
 			string datePattern = DateTimeFormatManager.manager.GetDateFormatPattern(format);
-			string result = date.ToString(datePattern + " " + timePattern, format);
-			return result;
+			return date.ToString(datePattern + " " + timePattern, format);
 		}
 	
 		//*******GENERAL OPERATIONS******
@@ -158,8 +156,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool AddAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.AddAll((ICollection)collection);
-				return result;
+				return this.AddAll((ICollection)collection);
 			}
 	
 			public virtual bool ContainsAll(ICollection collection)
@@ -176,14 +173,12 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool ContainsAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.ContainsAll((ICollection)collection);
-				return result;
+				return this.ContainsAll((ICollection)collection);
 			}
 	
 			public virtual bool IsEmpty()
 			{
-				bool result = this.Count == 0;
-				return result;
+				return this.Count == 0;
 			}
 	
 			public virtual bool Remove(object elementToRemove)
@@ -212,8 +207,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool RemoveAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.RemoveAll((ICollection)collection);
-				return result;
+				return this.RemoveAll((ICollection)collection);
 			}
 	
 			public virtual bool RetainAll(ICollection collection)
@@ -234,8 +228,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool RetainAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.RetainAll((ICollection)collection);
-				return result;
+				return this.RetainAll((ICollection)collection);
 			}
 	
 			public virtual object[] ToArray()
@@ -290,8 +283,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool AddAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.AddAll((ICollection)collection);
-				return result;
+				return this.AddAll((ICollection)collection);
 			}
 	
 			public virtual bool Contains(object element)
@@ -313,8 +305,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool ContainsAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.ContainsAll((ICollection)collection);
-				return result;
+				return this.ContainsAll((ICollection)collection);
 			}
 	
 			public virtual bool IsEmpty()
@@ -349,8 +340,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool RemoveAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.RemoveAll((ICollection)collection);
-				return result;
+				return this.RemoveAll((ICollection)collection);
 			}
 	
 			public virtual bool RetainAll(ICollection collection)
@@ -374,8 +364,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool RetainAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.RetainAll((ICollection)collection);
-				return result;
+				return this.RetainAll((ICollection)collection);
 			}
 	
 			public virtual object[] ToArray()
@@ -424,8 +413,7 @@ namespace BusinessObjects.Enterprise.Lib
 			public bool Add(Object valueToInsert)
 			{
 				base.Insert(base.Count, valueToInsert);
-				bool result = true;
-				return result;
+				return true;
 			}
 	
 			public virtual bool AddAll(int index, IList list)
@@ -449,32 +437,27 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool AddAll(IList collection)
 			{
-				bool result = AddAll(this.Count, collection);
-				return result;
+				return AddAll(this.Count, collection);
 			}
 	
 			public virtual bool AddAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.AddAll(this.Count, collection);
-				return result;
+				return this.AddAll(this.Count, collection);
 			}
 	
 			public virtual bool AddAll(int index, SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.AddAll(index, (IList)collection);
-				return result;
+				return this.AddAll(index, (IList)collection);
 			}
 	
 			public virtual object ListCollectionClone()
 			{
-				object result = this.MemberwiseClone();
-				return result;
+				return this.MemberwiseClone();
 			}
 	
 			public virtual IEnumerator ListIterator()
 			{
-				IEnumerator result = GetEnumerator();
-				return result;
+				return GetEnumerator();
 			}
 	
 			public virtual bool RemoveAll(ICollection collection)
@@ -495,8 +478,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool RemoveAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.RemoveAll((ICollection)collection);
-				return result;
+				return this.RemoveAll((ICollection)collection);
 			}
 	
 			public virtual object remove(int index)
@@ -551,8 +533,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool RetainAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.RetainAll((ICollection)collection);
-				return result;
+				return this.RetainAll((ICollection)collection);
 			}
 	
 			public virtual bool ContainsAll(ICollection collection)
@@ -569,8 +550,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual bool ContainsAll(SupportClassCELIB.CollectionSupport collection)
 			{
-				bool result = this.ContainsAll((ICollection)collection);
-				return result;
+				return this.ContainsAll((ICollection)collection);
 			}
 	
 			public virtual ListCollectionSupport SubList(int startIndex, int endIndex)
@@ -610,22 +590,19 @@ namespace BusinessObjects.Enterprise.Lib
 					for (int count = 0; iterator.MoveNext() && count < (index - 1); count++)
 					{;}
 				}
-				IEnumerator iteratorSublist = iterator;
-				return iteratorSublist;
+				return iterator;
 			}
 	
 			public virtual object GetLast()
 			{
 				if (Count == 0)
 					throw new ArgumentOutOfRangeException();
-				object result = this[Count-1];
-				return result;
+				return this[Count-1];
 			}
 	
 			public virtual bool IsEmpty()
 			{
-				bool result = Count == 0;
-				return result;
+				return Count == 0;
 			}
 	
 			public virtual object Set(int index, object element)
@@ -637,8 +614,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 			public virtual object Get(int index)
 			{
-				object result = this[index];
-				return result;
+				return this[index];
 			}
 		}
 		#endregion	
@@ -756,8 +732,7 @@ namespace BusinessObjects.Enterprise.Lib
 						CalendarProperties properties = new CalendarProperties();
 						properties.dateTime = System.DateTime.Now;
 						this.Add(calendar, properties);
-						int result = Get(calendar, field);
-						return result;
+						return Get(calendar, field);
 					}
 				}
 	
@@ -988,8 +963,7 @@ namespace BusinessObjects.Enterprise.Lib
 	
 				public int Compare(object x, object y)
 				{
-					int result = System.String.CompareOrdinal((System.String) x, (System.String) y);
-					return result;
+					return System.String.CompareOrdinal((System.String) x, (System.String) y);
 				}
 	
 				#endregion
@@ -1006,8 +980,7 @@ namespace BusinessObjects.Enterprise.Lib
 			public static IEnumerator Enumeration(ICollection Collection)
 			{
 				ArrayList arrayList = new ArrayList(Collection);
-				IEnumerator EnumeratorCollection = arrayList.GetEnumerator();
-				return EnumeratorCollection;
+				return arrayList.GetEnumerator();
 			}
 	
 			public static  void Fill(IList List, object Element)

@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.DynamicAny
 		{throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_OPERATION();
 		}
 		public static string id()
-		{string _id = "IDL:omg.org/DynamicAny/NameValuePairSeq:1.0";
-			return _id;
+		{return "IDL:omg.org/DynamicAny/NameValuePairSeq:1.0";
 		}
 		public static NameValuePair[] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{throw new BusinessObjects.ThirdParty.OMG.CORBA.MARSHAL();

@@ -36,8 +36,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		return typeCode_;
 		}
 		public static string id()
-		{string _id = "IDL:omg.org/GIOP/AddressingDisposition:1.0";
-			return _id;
+		{return "IDL:omg.org/GIOP/AddressingDisposition:1.0";
 		}
 		public static short read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{

@@ -40,8 +40,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		return typeCode_;
 		}
 		public static string id()
-		{string _id = "IDL:omg.org/GIOP/CancelRequestHeader:1.0";
-			return _id;
+		{return "IDL:omg.org/GIOP/CancelRequestHeader:1.0";
 		}
 		public static CancelRequestHeader read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{

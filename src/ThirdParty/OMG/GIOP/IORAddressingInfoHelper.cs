@@ -43,8 +43,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		return typeCode_;
 		}
 		public static string id()
-		{string _id = "IDL:omg.org/GIOP/IORAddressingInfo:1.0";
-			return _id;
+		{return "IDL:omg.org/GIOP/IORAddressingInfo:1.0";
 		}
 		public static IORAddressingInfo read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{

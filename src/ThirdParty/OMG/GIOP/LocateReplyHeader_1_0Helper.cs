@@ -44,8 +44,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		return typeCode_;
 		}
 		public static string id()
-		{string _id = "IDL:omg.org/GIOP/LocateReplyHeader_1_0:1.0";
-			return _id;
+		{return "IDL:omg.org/GIOP/LocateReplyHeader_1_0:1.0";
 		}
 		public static LocateReplyHeader_1_0 read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{

@@ -22,8 +22,7 @@ namespace BusinessObjects.ThirdParty.OMG.IOP
 		
 		public static int read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			int result = in_Renamed.read_ulong();
-			return result;
+			return in_Renamed.read_ulong();
 		}
 		
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, int val)

@@ -16,8 +16,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging {
     {
         public override String[] _ids ()
         {
-            String[] tmp__ids = _ob_ids_;
-            return tmp__ids;
+            return _ob_ids_;
         }
         public virtual BusinessObjects.ThirdParty.OMG.Messaging.PriorityRange priority_range()
         {
@@ -28,8 +27,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging {
                 try {
                     _output = _request ("_get_priority_range", true);
                     _input = _invoke (_output);
-                    BusinessObjects.ThirdParty.OMG.Messaging.PriorityRange _result = PriorityRangeHelper.read (_input);
-                    return _result;
+                    return PriorityRangeHelper.read (_input);
                 }
                 catch (RemarshalException) {}
                 catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _exception) {
@@ -64,8 +62,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging {
                 try {
                     _output = _request ("_get_policy_type", true);
                     _input = _invoke (_output);
-                    int _result = PolicyTypeHelper.read (_input);
-                    return _result;
+                    return PolicyTypeHelper.read (_input);
                 }
                 catch (RemarshalException) {}
                 catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _exception) {
@@ -100,8 +97,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging {
                 try {
                     _output = _request ("copy", true);
                     _input = _invoke (_output);
-                    BusinessObjects.ThirdParty.OMG.CORBA.Policy _result = BusinessObjects.ThirdParty.OMG.CORBA.PolicyHelper.read (_input);
-                    return _result;
+                    return BusinessObjects.ThirdParty.OMG.CORBA.PolicyHelper.read (_input);
                 }
                 catch (RemarshalException) {}
                 catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _exception) {

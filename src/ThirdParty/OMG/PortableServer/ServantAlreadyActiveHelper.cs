@@ -4,8 +4,7 @@ namespace BusinessObjects.ThirdParty.OMG.PortableServer.POAPackage
 	{
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/PortableServer/POA/ServantAlreadyActive:1.0";
-			return _id;
+			return "IDL:omg.org/PortableServer/POA/ServantAlreadyActive:1.0";
 		}
 	}
 }

@@ -9,8 +9,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 		#region Methods
 		public override string[] _ids()
 		{
-			string[] a = _ob_ids_;
-			return a;
+			return _ob_ids_;
 		}
 
 		public virtual int UserLogoff()
@@ -25,8 +24,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("UserLogoff", true);
 						_ob_is = _invoke(_ob_os);
-						int _ob_r = STATUSHelper.read(_ob_is);
-						return _ob_r;
+						return STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -323,8 +321,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_r = STATUSHelper.read(_ob_is);
-						return _ob_r;
+						return STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -563,8 +560,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_r = STATUSHelper.read(_ob_is);
-						return _ob_r;
+						return STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -621,8 +617,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("ReleaseToken", true);
 						BufferHelper.write(_ob_os, _ob_a0);
 						_ob_is = _invoke(_ob_os);
-						int _ob_r = STATUSHelper.read(_ob_is);
-						return _ob_r;
+						return STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{

@@ -54,8 +54,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                IInfoObject result = (IInfoObject) base.List[index];
-                return result;
+                return (IInfoObject) base.List[index];
             }
             set { base.List[index] = value; }
         }
@@ -71,9 +70,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                IBatchSecurityItems batchSecurityItems = new BatchSecurityItems(m_session);
-
-                return batchSecurityItems;
+                return new BatchSecurityItems(m_session);
             }
         }
 
@@ -103,8 +100,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 {
                     m_securityInfo = new BatchSecurityInfo(this, m_session);
                 }
-                ISecurityInfo securityInfo = m_securityInfo;
-                return securityInfo;
+                return m_securityInfo;
             }
         }
 
@@ -416,8 +412,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         private IInfoObject newInfoObject()
         {
-            IInfoObject result = new InfoObject();
-            return result;
+            return new InfoObject();
         }
 
         /// <summary></summary>
@@ -455,8 +450,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 newObj = newInfoObject();
             }
-            System.Object result = newObj;
-            return result;
+            return newObj;
         }
 
         /// <summary> Finishes an unpacking.</summary>
@@ -563,8 +557,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
             // add to the object list
             InnerList.Add(obj);
-            IInfoObject result = (IInfoObject) obj;
-            return result;
+            return (IInfoObject) obj;
         }
 
         /// <summary>
@@ -625,8 +618,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 deepCopy(source, newId.id, inCluster);
             }
 
-             IInfoObject result = (IInfoObject) impl;
-             return result;
+             return (IInfoObject) impl;
         }
 
         /// <summary>
@@ -683,8 +675,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             ((InfoObject)impl).ObjType = type;
 
             Add((IInfoObject) impl);
-            IPersistInfoObject result = impl;
-            return result;
+            return impl;
         }
 
         /// <summary>
@@ -814,8 +805,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             impl.update(m_session, source);
 
             deepUpdate(source, ((IInfoObject)impl).ID);
-            IInfoObject result = (IInfoObject) impl;
-            return result;
+            return (IInfoObject) impl;
         }
 
         /// <summary>
@@ -825,8 +815,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         /// <returns>true if same cluster or false if not.</returns>
         private bool isObjFromSameDeployment(IInfoObject source)
         {
-            bool result = ((InfoObject) source).getSession().ClusterName.ToUpper().Equals(m_session.ClusterName.ToUpper());
-            return result;
+            return ((InfoObject) source).getSession().ClusterName.ToUpper().Equals(m_session.ClusterName.ToUpper());
         }
 
         private IPersistInfoObject getUpdateCopy(System.String srcCUID)
@@ -842,8 +831,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                     break;
                 }
             }
-            IPersistInfoObject result2 = result;
-            return result2;
+            return result;
         }
 
         /// <summary>
@@ -875,8 +863,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         private IInfoStore getInfoStore(IInfoObject obj)
         {
             ISecuritySession session = ((BusinessObjects.Enterprise.Infostore.Internal.InfoObject) obj).getSession();
-            IInfoStore result = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(session.APSName, session);
-            return result;
+            return (IInfoStore) InfoStoreFactory.Factory.MakeOcca(session.APSName, session);
         }
 
         #endregion
@@ -1059,11 +1046,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         public IInfoObject Add(System.String kind) {
             IPluginInfo info = m_infoStore.PluginMgr.GetPluginInfo(kind);
-            IInfoObject newObj = Add(info);
-            
-
-            
-            return newObj;
+            return Add(info);
         }
         # region "Private Class"
 
@@ -1079,8 +1062,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    IPersistInfoObject result = obj;
-                    return result;
+                    return obj;
                 }
             }
             public AnonymousClassAbstractInfoObjectEvent(IPersistInfoObject obj, InfoObjects enclosingInstance)
@@ -1092,8 +1074,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    InfoObjects result = enclosingInstance;
-                    return result;
+                    return enclosingInstance;
                 }
 
             }
@@ -1112,16 +1093,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    IPersistInfoObject result = obj;
-                    return result;
+                    return obj;
                 }
             }
             override public IInfoStore InfoStore
             {
                 get
                 {
-                    IInfoStore result = Enclosing_Instance.m_infoStore;
-                    return result;
+                    return Enclosing_Instance.m_infoStore;
                 }
 
 
@@ -1135,8 +1114,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    InfoObjects result = enclosingInstance;
-                    return result;
+                    return enclosingInstance;
                 }
 
             }
@@ -1155,8 +1133,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    IPersistInfoObject result = obj;
-                    return result;
+                    return obj;
                 }
             }
             public AnonymousClassAbstractInfoObjectEvent2(IPersistInfoObject obj, InfoObjects enclosingInstance)
@@ -1168,8 +1145,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    InfoObjects result = enclosingInstance;
-                    return result;
+                    return enclosingInstance;
                 }
 
             }
@@ -1188,8 +1164,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    IPersistInfoObject result = obj;
-                    return result;
+                    return obj;
                 }
             }
             public AnonymousClassAbstractInfoObjectEvent3(IPersistInfoObject obj, InfoObjects enclosingInstance)
@@ -1201,8 +1176,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    InfoObjects result = enclosingInstance;
-                    return result;
+                    return enclosingInstance;
                 }
 
             }
@@ -1222,16 +1196,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    IPersistInfoObject result = obj;
-                    return result;
+                    return obj;
                 }
             }
             override public ISecuritySession SecuritySession
             {
                 get
                 {
-                    ISecuritySession result = Enclosing_Instance.m_session;
-                    return result;
+                    return Enclosing_Instance.m_session;
                 }
 
 
@@ -1241,8 +1213,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    CopyModes result = iMode;
-                    return result;
+                    return iMode;
                 }
 
             }
@@ -1255,8 +1226,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             {
                 get
                 {
-                    InfoObjects result = enclosingInstance;
-                    return result;
+                    return enclosingInstance;
                 }
 
             }

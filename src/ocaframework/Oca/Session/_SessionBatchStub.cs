@@ -139,8 +139,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("ReleaseTokenEx", true);
 						_ob_os.write_wstring(_ob_a0);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
-						return _ob_rt;
+						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -192,8 +191,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("UserLogoff", true);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
-						return _ob_rt;
+						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -470,8 +468,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
-						return _ob_rt;
+						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -694,8 +691,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
-						return _ob_rt;
+						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{

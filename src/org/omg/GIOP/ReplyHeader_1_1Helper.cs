@@ -46,8 +46,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 
     public static ReplyHeader_1_0 read(InputStream istream)
     {
-      ReplyHeader_1_0 value_Renamed = ReplyHeader_1_0Helper.read(istream);
-      return value_Renamed;
+      return ReplyHeader_1_0Helper.read(istream);
     }
 
     public static void write(OutputStream ostream, ReplyHeader_1_0 value_Renamed)

@@ -53,8 +53,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 
     public static ReplyStatusType_1_2 read(InputStream istream)
     {
-      ReplyStatusType_1_2 value_Renamed = ReplyStatusType_1_2.from_int(istream.read_ulong());
-      return value_Renamed;
+      return ReplyStatusType_1_2.from_int(istream.read_ulong());
     }
 
     public static void write(OutputStream ostream, ReplyStatusType_1_2 value_Renamed)

@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.TestingUtils
 		{
 			get
 			{
-				object tempValue = base[key];
-				return tempValue;
+				return base[key];
 			}
 			set
 			{

@@ -354,8 +354,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
         public virtual IEnterpriseSession LogonWithToken(string token)
         {
             ISecuritySession securitySession = m_securityMgr.LogonWithToken(token, m_socksURI);
-            IEnterpriseSession enterpriseSession = CEFactory.Factory.makeSession(securitySession);
-            return enterpriseSession;
+            return CEFactory.Factory.makeSession(securitySession);
         }
 
         public virtual string NameFromProgId(string progId)
@@ -366,8 +365,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
                 loadSecurityPluginsInfo(AUTH_PLUGINS);
                 loadSecurityPluginsInfo(AUTH_PLUGIN_EXTS);
             }
-            string name = (string) m_installedAuths[progId];
-            return name;
+            return (string) m_installedAuths[progId];
         }
 
         ///<exclude/>
@@ -424,11 +422,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
             ISecuritySession securitySession = m_securityMgr.getSession(serializedSessionString);
 
             // Enterprise session just provides backwards compatibility
-            IEnterpriseSession enterpriseSession = CEFactory.Factory.makeSession(securitySession);
-
-            IEnterpriseSession result = enterpriseSession;
-
-            return result;
+            return CEFactory.Factory.makeSession(securitySession);
         }
 
         public virtual IEnterprisePrincipal authenticate(string userName, string password, string cmsName,
@@ -449,8 +443,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
             // now, the new token can be used to recreate a security session for this user
             securitySession.Logoff();
             
-            IEnterprisePrincipal principal = new EnterprisePrincipal(token, userName, securitySession.ClusterName);
-            return principal;
+            return new EnterprisePrincipal(token, userName, securitySession.ClusterName);
         }
 
         public virtual void release(IPrincipal principal)
@@ -505,8 +498,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
                     loadSecurityPluginsInfo(AUTH_PLUGIN_EXTS);
                 }
                 Set set = new BusinessObjects.Enterprise.Lib.Collections.Set(m_installedAuths.Keys);
-                string[] keys = (string[])set.ToArray(typeof(string));
-                return keys;
+                return (string[])set.ToArray(typeof(string));
             }
         }
 
@@ -517,8 +509,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
             /// </summary>
             get
             {
-                String result = m_socksURI;
-                return result;
+                return m_socksURI;
             }
             /// <summary>
             /// Set the SOCKS server to use to connect to the CMS

@@ -17,8 +17,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </summary>
 		public virtual IInfoObjects getChildren()
 		{
-			IInfoObjects result = getChildren(IPagingQueryBaseFields.PropertySet.DefaultProps, null, null);
-			return result;
+			return getChildren(IPagingQueryBaseFields.PropertySet.DefaultProps, null, null);
 		}
 		
 		/// <summary> Returns immediate children objects in Enterprise.
@@ -48,8 +47,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			
 			IInfoStore infoStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca("", this.getSession());
 			QuerySettings qr = new QuerySettings(infoStore, "CI_INFOOBJECTS,CI_APPOBJECTS", "SI_ID, SI_NAME, SI_PARENTID, SI_KIND, SI_INSTANCE", sp2.generateWhereClause(), st2.OrderClause);
-			IInfoObjects iosResult = qr.executeQuery();
-			return iosResult;
+			return qr.executeQuery();
 		}
 		
 		/// <summary> Adds folder, shortcut, onDemandReport, or a category to a container.
@@ -69,8 +67,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </summary>
 		public virtual IInfoObjects getContents()
 		{
-			IInfoObjects result = getContents(IPagingQueryBaseFields.PropertySet.DefaultProps, null, null);
-			return result;
+			return getContents(IPagingQueryBaseFields.PropertySet.DefaultProps, null, null);
 		}
 		
 		/// <summary> Returns an IInfoObjects collection containing all of the objects in a container.
@@ -104,8 +101,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			
 			IInfoStore infoStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca("", this.getSession());
 			QuerySettings qr = new QuerySettings(infoStore, "CI_INFOOBJECTS,CI_APPOBJECTS", "SI_ID, SI_NAME, SI_PARENTID, SI_KIND, SI_INSTANCE", whereClause1, st2.OrderClause);
-			IInfoObjects iosResult = qr.executeQuery();
-			return iosResult;
+			return qr.executeQuery();
 		}
 	}
 }

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool res = base.IsDirty;
-				return res;
+				return base.IsDirty;
 			}
 			
 		}
@@ -25,8 +24,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String result_Renamed = base.Description;
-				return result_Renamed;
+				return base.Description;
 			}
 			
 			set
@@ -39,8 +37,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int result_Renamed = base.ID;
-				return result_Renamed;
+				return base.ID;
 			}
 			
 		}
@@ -48,8 +45,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool result_Renamed = base.Instance;
-				return result_Renamed;
+				return base.Instance;
 			}
 			
 		}
@@ -57,8 +53,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int result_Renamed = base.ParentID;
-				return result_Renamed;
+				return base.ParentID;
 			}
 			
 			set
@@ -71,8 +66,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				IProcessingInfo result_Renamed = base.ProcessingInfo;
-				return result_Renamed;
+				return base.ProcessingInfo;
 			}
 			
 		}
@@ -80,8 +74,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				ISchedulingInfo result_Renamed = base.SchedulingInfo;
-				return result_Renamed;
+				return base.SchedulingInfo;
 			}
 			
 		}
@@ -89,8 +82,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				ISecurityInfo result_Renamed = base.SecurityInfo;
-				return result_Renamed;
+				return base.SecurityInfo;
 			}
 			
 		}
@@ -98,8 +90,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String result_Renamed = base.Title;
-				return result_Renamed;
+				return base.Title;
 			}
 			
 			set
@@ -112,8 +103,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				IFiles result_Renamed = base.Files;
-				return result_Renamed;
+				return base.Files;
 			}
 			
 		}
@@ -121,8 +111,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String result_Renamed = base.GUID;
-				return result_Renamed;
+				return base.GUID;
 			}
 			
 		}
@@ -130,8 +119,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String result_Renamed = base.CUID;
-				return result_Renamed;
+				return base.CUID;
 			}
 			
 		}
@@ -139,8 +127,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String result_Renamed = base.RUID;
-				return result_Renamed;
+				return base.RUID;
 			}
 			
 		}
@@ -148,8 +135,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String result_Renamed = base.ProgID;
-				return result_Renamed;
+				return base.ProgID;
 			}
 			
 		}
@@ -157,8 +143,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				BusinessObjects.Enterprise.Lib.Collections.Set result_Renamed = base.CorporateCategories;
-				return result_Renamed;
+				return base.CorporateCategories;
 			}
 			
 		}
@@ -166,8 +151,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				BusinessObjects.Enterprise.Lib.Collections.Set result_Renamed = base.PersonalCategories;
-				return result_Renamed;
+				return base.PersonalCategories;
 			}
 			
 		}
@@ -175,8 +159,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				System.String result_Renamed = base.ParentCUID;
-				return result_Renamed;
+				return base.ParentCUID;
 			}
 			
 		}
@@ -184,8 +167,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool result_Renamed = base.DeepCopySupported;
-				return result_Renamed;
+				return base.DeepCopySupported;
 			}
 			
 		}
@@ -250,8 +232,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </returns>
 		override public info_wire_ob3 pack(bool dirtyOnly)
 		{
-			info_wire_ob3 result_Renamed = base.pack(dirtyOnly);
-			return result_Renamed;
+			return base.pack(dirtyOnly);
 		}
 
 		/// <summary> "unpack" the infostore wire object into this infoobject.
@@ -305,8 +286,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int[] result_Renamed = base.PropertyIds;
-				return result_Renamed;
+				return base.PropertyIds;
 			}
 			
 		}
@@ -314,16 +294,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				BusinessObjects.Enterprise.Properties.IProperties result_Renamed = base.Properties;
-				return result_Renamed;
+				return base.Properties;
 			}
 			
 		}
 
 		override public IInfoObjectEventListener getInfoObjectEventListener(int type)
 		{
-			IInfoObjectEventListener result_Renamed = base.getInfoObjectEventListener(type);
-			return result_Renamed;
+			return base.getInfoObjectEventListener(type);
 		}
 
 		/// <summary> Testing and development support method.
@@ -343,36 +321,31 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		override public BusinessObjects.Enterprise.Properties.IProperty getProperty(System.Object id)
 		{
-			BusinessObjects.Enterprise.Properties.IProperty result_Renamed = base.getProp(id);
-			return result_Renamed;
+			return base.getProp(id);
 		}
 		
 		override protected internal ISecuritySession getSession()
 		{
-			ISecuritySession result_Renamed = base.getSession();
-			return result_Renamed;
+			return base.getSession();
 		}
 
 		protected internal static new bool isCopyNewObject(IInfoObjectsFields.CopyModes mode)
 		{
-			bool result_Renamed = InfoObject.isCopyNewObject(mode);
-			return result_Renamed;
+			return InfoObject.isCopyNewObject(mode);
 		}
 
 		override protected internal bool IsNew
 		{
 			get
 			{
-				bool result_Renamed = base.IsNew;
-				return result_Renamed;
+				return base.IsNew;
 			}
 		}
 		internal override int ObjType
 		{
 			get
 			{
-				int result_Renamed = base.ObjType;
-				return result_Renamed;
+				return base.ObjType;
 			}
 		}
 	}

@@ -12,8 +12,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-		        IInfoStore store = null;
-		        return store;
+		        return null;
 			}
 			
 		}
@@ -21,8 +20,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-                IInfoObjects objects = null;
-                return objects;
+                return null;
 			}
 			
 		}
@@ -30,8 +28,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-		        ISecuritySession session = null;
-		        return session;
+		        return null;
 			}
 			
 		}
@@ -39,8 +36,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				IInfoObjectsFields.CopyModes mode = (IInfoObjectsFields.CopyModes) 0;
-			    return mode;
+				return (IInfoObjectsFields.CopyModes) 0;
 			}
 			
 		}

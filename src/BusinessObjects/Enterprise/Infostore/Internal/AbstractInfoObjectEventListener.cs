@@ -25,8 +25,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-		        IInfoObjectEventListener listener = null;
-		        return listener;
+		        return null;
 			}
 			
 		}

@@ -30,8 +30,7 @@ internal abstract class AbstractSecurityInfo : BusinessObjects.Enterprise.Infost
     public abstract bool  checkRight(int param1);
 
     public virtual bool[] checkRights(int[] rightIDs) {
-        bool[] a = checkRights(rightIDs, false);
-        return a;
+        return checkRights(rightIDs, false);
     }
 
     public abstract bool[] checkRights(int[] param1, bool param2);
@@ -72,8 +71,7 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
 
     public virtual bool PendingRemoval {
         get {
-            bool a = m_removed.Count != 0;
-            return a;
+            return m_removed.Count != 0;
         }
     }
 
@@ -90,14 +88,12 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
     }
 
     protected internal virtual BusinessObjects.Enterprise.Infostore.IRightID findRightByID(int id) {
-        BusinessObjects.Enterprise.Infostore.IRightID right = (BusinessObjects.Enterprise.Infostore.IRightID) m_knownRights[((System.Int32) id)];
-        return right;
+        return (BusinessObjects.Enterprise.Infostore.IRightID) m_knownRights[((System.Int32) id)];
     }
 
     public virtual int Count {
         get {
-            int a = m_values.Count;
-            return a;
+            return m_values.Count;
         }
     }
 
@@ -115,8 +111,7 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
             }
         }
         result.Append(')');
-        System.String tempAux = result.ToString();
-        return tempAux;
+        return result.ToString();
     }
 
     internal virtual void  addValue(BusinessObjects.Enterprise.Infostore.Internal.AbstractRight right) {
@@ -129,16 +124,14 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
     /// <returns> an int
     /// </returns>
     internal virtual int existing() {
-        int a = m_existing;
-        return a;
+        return m_existing;
     }
 
     /// <returns> NULL if the right doesn't exist.
     /// </returns>
     internal virtual BusinessObjects.Enterprise.Infostore.Internal.AbstractRight getValue(int id) {
         BusinessObjects.Enterprise.Infostore.Internal.AbstractRight r = (BusinessObjects.Enterprise.Infostore.Internal.AbstractRight) m_values[((System.Int32) id)];
-        BusinessObjects.Enterprise.Infostore.Internal.AbstractRight b = r is BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet.RemovedRight ? null : r;
-        return b;
+        return r is BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet.RemovedRight ? null : r;
     }
 
     internal virtual void  loadRights(BusinessObjects.Enterprise.Security.Internal.IRightsAdmin rightsAdmin, int objectID, int principalID, System.String type, int aggrMode) {
@@ -192,13 +185,11 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
     }
 
     public virtual int size() {
-        int a = m_values.Count;
-        return a;
+        return m_values.Count;
     }
 
     public virtual System.Collections.IEnumerator GetEnumerator() {
-        System.Collections.IEnumerator a = new SecuritySetIterator(this);
-        return a;
+        return new SecuritySetIterator(this);
     }
 
     internal virtual void copy(AbstractSecuritySet src) {
@@ -217,14 +208,12 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
         public virtual System.Object Current {
             get {
                 m_last = (AbstractRight) m_internal.Current;
-                System.Object tempAux = m_last;
-                return tempAux;
+                return m_last;
             }
         }
         public BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet Enclosing_Instance {
             get {
-                BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet a=enclosingInstance;
-                return a;
+                return enclosingInstance;
             }
         }
 
@@ -234,8 +223,7 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
         }
 
         public virtual bool MoveNext() {
-            bool a = m_internal.MoveNext();
-            return a;
+            return m_internal.MoveNext();
         }
 
         public void  remove() {

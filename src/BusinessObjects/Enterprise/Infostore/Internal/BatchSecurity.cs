@@ -42,8 +42,7 @@ internal class BatchSecurityInfo : BusinessObjects.Enterprise.Infostore.Internal
                     result[i++] = "#" + o.ID;
                 }
             }
-            string[] tempAux = result;
-            return tempAux;
+            return result;
         }
     }
 
@@ -102,8 +101,7 @@ internal class BatchSecurityInfo : BusinessObjects.Enterprise.Infostore.Internal
                 }
             }
         }
-        bool[] tempAux = results;
-        return tempAux;
+        return results;
     }
 
     public override bool[] checkSystemRights(int[] rights, bool useCache) {
@@ -136,20 +134,17 @@ internal class BatchSecurityItem : BusinessObjects.Enterprise.Infostore.IBatchSe
 
     public virtual int ObjectID {
         get {
-            int a=m_objectID;
-            return a;
+            return m_objectID;
         }
     }
     public virtual int RightID {
         get {
-            int a=m_rightID;
-            return a;
+            return m_rightID;
         }
     }
     public virtual string Kind {
         get {
-            string a=m_kind;
-            return a;
+            return m_kind;
         }
     }
 

@@ -17,15 +17,13 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                     m_currPageNumber >= 0
                     && m_currPageNumber < ((ICollection)m_pageIndices).Count,
                     "Current page number is invalid.");
-                PageIndex result = (PageIndex)m_pageIndices[(m_currPageNumber - 1)];
-                return result;
+                return (PageIndex)m_pageIndices[(m_currPageNumber - 1)];
             }
         }
 
         public virtual int CurrRangeNumber {
             get {
-                int result = m_currRangeNumber;
-                return result;
+                return m_currRangeNumber;
             }
             set {
                 m_currRangeNumber = value;
@@ -34,8 +32,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
         internal virtual int RangeFirstPageNumber {
             get {
-                int result = ((m_currRangeNumber - 1) * m_pagingQuery.PagesPerRange) + 1;
-                return result;
+                return ((m_currRangeNumber - 1) * m_pagingQuery.PagesPerRange) + 1;
             }
         }
 
@@ -59,13 +56,11 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         public virtual bool hasMorePageIndices() {
-            bool result = ((ICollection)m_morePageIndicesFilter).Count > 0;
-            return result;
+            return ((ICollection)m_morePageIndicesFilter).Count > 0;
         }
 
         public virtual int getCurrPageNumber() {
-            int result = m_currPageNumber;
-            return result;
+            return m_currPageNumber;
         }
 
         /// <summary>
@@ -76,8 +71,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         public virtual bool hasPrevPage() {
-            bool result = m_currPageNumber > 1;
-            return result;
+            return m_currPageNumber > 1;
         }
 
         public virtual bool hasNextPage() {
@@ -107,8 +101,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         internal virtual bool hasPrevRange() {
-            bool result = m_currRangeNumber > 1;
-            return result;
+            return m_currRangeNumber > 1;
         }
 
         internal virtual bool hasNextRange() {
@@ -212,8 +205,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             if (m_currRangeNumber > numRangesLoaded) {
                 m_currRangeNumber = numRangesLoaded;
             }
-            bool rangeExists = (m_currRangeNumber >= 1);
-            return rangeExists;
+            return (m_currRangeNumber >= 1);
         }
 
         internal virtual bool ensureCurrPage() {
@@ -237,8 +229,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             if (m_currPageNumber > lastPageOfRange) {
                 m_currPageNumber = lastPageOfRange;
             }
-            bool pageExists = (m_currPageNumber >= 1);
-            return pageExists;
+            return (m_currPageNumber >= 1);
         }
 
         internal virtual void reset() {
@@ -250,8 +241,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
         internal virtual bool moveFirstPage() {
             m_currPageNumber = 1;
-            bool result = ensureCurrPage();
-            return result;
+            return ensureCurrPage();
         }
 
         internal virtual bool movePreviousPage() {
@@ -308,8 +298,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
         internal virtual bool moveLastPage() {
             m_currPageNumber = Int32.MaxValue;
-            bool result = ensureCurrPage();
-            return result;
+            return ensureCurrPage();
         }
 
         private static readonly ILogger LOG = TraceManager.getLogger(

@@ -146,8 +146,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         public virtual IInfoObjects executeQuery(AbstractInfoObjects objects) {
             string query = buildQuery();
             InfoStore infoStore = (InfoStore)m_infoStore;
-            IInfoObjects results = infoStore.queryHelper(query, objects);
-            return results;
+            return infoStore.queryHelper(query, objects);
         }
 
 
@@ -159,8 +158,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         public virtual IInfoObjects executeQuery() {
             string query = buildQuery();
             Debug.WriteLine(query);
-            IInfoObjects results = m_infoStore.Query(query);
-            return results;
+            return m_infoStore.Query(query);
         }
 
 
@@ -183,9 +181,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                 queryString.Append(" ORDER BY ");
                 queryString.Append(m_orderBy);
             }
-            string query = queryString.ToString();
-
-            return query;
+            return queryString.ToString();
         }
 
         /// <summary>

@@ -36,8 +36,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             get {
                 getFileObject(false);
 
-                string result = m_fileObject.URL;
-                return result;
+                return m_fileObject.URL;
             }
         }
 
@@ -49,8 +48,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             get {
                 getFileObject(false);
 
-                string result = m_fileObject.RemoteFilePath;
-                return result;
+                return m_fileObject.RemoteFilePath;
             }
         }
 
@@ -64,8 +62,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
                     m_fileSize = m_fileObject.Size;
                 }
-                long result = m_fileSize;
-                return result;
+                return m_fileSize;
             }
         }
 
@@ -76,8 +73,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             get {
                 getFileObject(false);
 
-                string result = m_fileObject.RootPath;
-                return result;
+                return m_fileObject.RootPath;
             }
         }
 
@@ -88,8 +84,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             get {
                 getFileObject(false);
 
-                string result = m_fileObject.LocalFilePath;
-                return result;
+                return m_fileObject.LocalFilePath;
             }
         }
 
@@ -119,9 +114,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
                 getFileObject(false);
 
-                IStreamingFile result = new StreamingFile(
+                return new StreamingFile(
                     m_fileObject);
-                return result;
             }
         }
 
@@ -304,9 +298,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
             getFileObject(false);
 
-            IStreamingDownloadFile result =
-                new StreamingDownloadFile(m_fileObject, chunkSize);
-            return result;
+            return new StreamingDownloadFile(m_fileObject, chunkSize);
         }
 
         /// <summary>
@@ -317,8 +309,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         /// presumed it is full-sized or grew.
         /// </summary>
         public virtual IStreamingUploadFile getStreamingUploadFile() {
-            IStreamingUploadFile result = getStreamingUploadFile(0);
-            return result;
+            return getStreamingUploadFile(0);
         }
 
         /// <summary>
@@ -343,8 +334,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                 m_fileTx = m_fileObject.overwrite(size);
             }
 
-            IStreamingUploadFile result = new RemoteStreamingUploadFile(m_fileTx, this);
-            return result;
+            return new RemoteStreamingUploadFile(m_fileTx, this);
         }
 
         /// <summary>
@@ -355,9 +345,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             streamFile.openFile();
 
             // Create an adapter input stream to implement the actual read/write etc
-            Stream result = new FRSInputStream(streamFile);
-
-            return result;
+            return new FRSInputStream(streamFile);
         }
 
         /// <summary>
@@ -388,8 +376,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             m_fileSize = newSize;
 
             // Update the InfoObject
-            int result = m_index = m_listener.updateSize(m_index, this, m_fileSize);
-            return result;
+            return m_index = m_listener.updateSize(m_index, this, m_fileSize);
         }
     }
 
@@ -464,8 +451,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                 return true;
             }
 
-            bool result = putContent(stream, 0, stream.Length);
-            return result;
+            return putContent(stream, 0, stream.Length);
         }
     }
 }

@@ -46,8 +46,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		public ICalendarDay Add()
 		{
 			// Initialize the calendar day to invalid data.
-			ICalendarDay day = Add((DayOfMonth)(-1), (MonthOfYear)(-1), -1, (DayOfMonth)(-1), (MonthOfYear)(-1), -1, (DayOfWeek) (-1), (WeekOfMonth) (-1));
-			return day;
+			return Add((DayOfMonth)(-1), (MonthOfYear)(-1), -1, (DayOfMonth)(-1), (MonthOfYear)(-1), -1, (DayOfWeek) (-1), (WeekOfMonth) (-1));
 		}
 
 		/// <summary>
@@ -55,8 +54,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </summary>
 		protected override object createCollectionObject(int index)
 		{
-			Object inst = new CalendarDay((BusinessObjects.Enterprise.Properties.IProperties)m_bag.get(index));
-			return inst; 
+			return new CalendarDay((BusinessObjects.Enterprise.Properties.IProperties)m_bag.get(index)); 
 		}
 
 		/// <summary>

@@ -13,8 +13,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				string tempString = (string) m_Bag.GetString(SI_PROGID);
-				return tempString;
+				return (string) m_Bag.GetString(SI_PROGID);
 			}
 			set
 			{
@@ -31,8 +30,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			get
 			{
 				PropertyBag options = m_Bag.GetPropertyBag(PropertyIds.SI_DEST_SCHEDULEOPTIONS);
-				bool useDefaults = (options == null || options.Count <= 0);
-				return useDefaults;
+				return (options == null || options.Count <= 0);
 			}
 		}
 
@@ -70,8 +68,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				bool tempBool = m_scheduingInfo.Cleanup;
-				return tempBool;
+				return m_scheduingInfo.Cleanup;
 			}
 			set
 			{
@@ -89,8 +86,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				BusinessObjects.Enterprise.Properties.IProperties tempIProperties = (BusinessObjects.Enterprise.Properties.IProperties) m_Bag;
-				return tempIProperties;
+				return (BusinessObjects.Enterprise.Properties.IProperties) m_Bag;
 			}
 		}
 

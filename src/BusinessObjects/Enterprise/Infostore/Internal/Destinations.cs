@@ -13,8 +13,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		protected override object createCollectionObject(int index)
 		{
-			object tempCollectioObject = new Destination((BusinessObjects.Enterprise.Lib.Properties.PropertyBag) m_bag.get(index), m_schedulingInfo);
-			return tempCollectioObject;
+			return new Destination((BusinessObjects.Enterprise.Lib.Properties.PropertyBag) m_bag.get(index), m_schedulingInfo);
 		}
 		public IDestination add(string name)
 		{

@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				throw new SDKRuntimeException.UnexpectedException();
 			}
-			object tempObject = n;
-			return tempObject;
+			return n;
 		}
 		public void Add(int eventID)
 		{

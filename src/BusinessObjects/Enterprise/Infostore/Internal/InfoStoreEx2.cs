@@ -12,8 +12,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 		private IDictionary m_context;
 		public virtual IDictionary Context {
 			get {
-				IDictionary local = m_context;
-				return local;
+				return m_context;
 			}
 			set {
 				m_context = value;
@@ -34,8 +33,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1, p2, p3};
 			try {
 				object __result = m_handler.invoke(_CREATE_REQUEST_CJCC, args, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.Request __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.Request)(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.Request)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -45,8 +43,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1, p2, p3, p4, p5};
 			try {
 				object __result = m_handler.invoke(_CREATE_REQUEST_CJCCCC, args, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.Request __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.Request)(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.Request)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -55,8 +52,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 		public virtual BusinessObjects.ThirdParty.OMG.CORBA.Object _duplicate() {
 			try {
 				object __result = m_handler.invoke(_DUPLICATE, null, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.Object __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.Object)(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.Object)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -65,8 +61,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 		public virtual BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[] _get_domain_managers() {
 			try {
 				object __result = m_handler.invoke(_GET_DOMAIN_MANAGERS, null, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[] __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[])(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.DomainManager[])(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -75,8 +70,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 		public virtual BusinessObjects.ThirdParty.OMG.CORBA.Object _get_interface_def() {
 			try {
 				object __result = m_handler.invoke(_GET_INTERFACE_DEF, null, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.Object __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.Object)(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.Object)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -86,8 +80,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0};
 			try {
 				object __result = m_handler.invoke(_GET_POLICY_I, args, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.Policy __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.Policy)(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.Policy)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -97,8 +90,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0};
 			try {
 				object __result = m_handler.invoke(_HASH_I, args, m_context);
-				int __return_value = (int)(__result);
-				return __return_value;
+				return (int)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -108,8 +100,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0};
 			try {
 				object __result = m_handler.invoke(_IS_A_J, args, m_context);
-				bool __return_value = (bool)(__result);
-				return __return_value;
+				return (bool)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -119,8 +110,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0};
 			try {
 				object __result = m_handler.invoke(_IS_EQUIVALENT_C, args, m_context);
-				bool __return_value = (bool)(__result);
-				return __return_value;
+				return (bool)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -129,8 +119,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 		public virtual bool _non_existent() {
 			try {
 				object __result = m_handler.invoke(_NON_EXISTENT, null, m_context);
-				bool __return_value = (bool)(__result);
-				return __return_value;
+				return (bool)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -148,8 +137,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0};
 			try {
 				object __result = m_handler.invoke(_REQUEST_J, args, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.Request __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.Request)(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.Request)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -159,8 +147,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1};
 			try {
 				object __result = m_handler.invoke(_SET_POLICY_OVERRIDE_CC, args, m_context);
-				BusinessObjects.ThirdParty.OMG.CORBA.Object __return_value = (BusinessObjects.ThirdParty.OMG.CORBA.Object)(__result);
-				return __return_value;
+				return (BusinessObjects.ThirdParty.OMG.CORBA.Object)(__result);
 			} catch (System.Exception e) {
 				throw (System.SystemException)e;
 			}
@@ -170,8 +157,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1, p2};
 			try {
 				object __result = m_handler.invoke(COMMIT_ICC, args, m_context);
-				int __return_value = (int)(__result);
-				return __return_value;
+				return (int)(__result);
 			} catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
 				throw e;
 			} catch (System.Exception e) {
@@ -202,8 +188,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1};
 			try {
 				object __result = m_handler.invoke(PREPARE_COMMIT_IC, args, m_context);
-				int __return_value = (int)(__result);
-				return __return_value;
+				return (int)(__result);
 			} catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
 				throw e;
 			} catch (System.Exception e) {
@@ -215,8 +200,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1};
 			try {
 				object __result = m_handler.invoke(PREPARE_COMMIT_EX2_IC, args, m_context);
-				int __return_value = (int)(__result);
-				return __return_value;
+				return (int)(__result);
 			} catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
 				throw e;
 			} catch (System.Exception e) {
@@ -228,8 +212,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1, p2};
 			try {
 				object __result = m_handler.invoke(QUERY_IJC, args, m_context);
-				int __return_value = (int)(__result);
-				return __return_value;
+				return (int)(__result);
 			} catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
 				throw e;
 			} catch (System.Exception e) {
@@ -241,8 +224,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1, p2, p3};
 			try {
 				object __result = m_handler.invoke(QUERY_EX_IJCC, args, m_context);
-				int __return_value = (int)(__result);
-				return __return_value;
+				return (int)(__result);
 			} catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
 				throw e;
 			} catch (System.Exception e) {
@@ -254,8 +236,7 @@ internal class _InfoStoreEx2Proxy : BusinessObjects.Enterprise.OcaFramework.Oca.
 			object[] args = new object[] {p0, p1, p2, p3};
 			try {
 				object __result = m_handler.invoke(REGISTER_QUERY_IJIC, args, m_context);
-				int __return_value = (int)(__result);
-				return __return_value;
+				return (int)(__result);
 			} catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e) {
 				throw e;
 			} catch (System.Exception e) {

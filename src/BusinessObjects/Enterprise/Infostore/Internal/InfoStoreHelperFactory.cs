@@ -23,8 +23,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </summary>
 		public IStubHelper makeHelper()
 		{
-			IStubHelper stubHelper = new StubHelper();
-			return stubHelper;
+			return new StubHelper();
 		}
 
 		private class StubHelper : AbstractStubHelper

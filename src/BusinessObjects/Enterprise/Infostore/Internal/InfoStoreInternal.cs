@@ -19,36 +19,31 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     public override BusinessObjects.Enterprise.Infostore.IProcessingInfo ProcessingInfo {
         get {
-            BusinessObjects.Enterprise.Infostore.IProcessingInfo a = (BusinessObjects.Enterprise.Infostore.IProcessingInfo)(BusinessObjects.Enterprise.Infostore.IProcessingInfo) m_processingProps;
-            return a;
+            return (BusinessObjects.Enterprise.Infostore.IProcessingInfo)(BusinessObjects.Enterprise.Infostore.IProcessingInfo) m_processingProps;
         }
     }
 
     public override string GUID {
         get {
-            string a = base.GUID;
-            return a;
+            return base.GUID;
         }
     }
 
     public override string CUID {
         get {
-            string a = base.CUID;
-            return a;
+            return base.CUID;
         }
     }
 
     public override string RUID {
         get {
-            string a = base.RUID;
-            return a;
+            return base.RUID;
         }
     }
 
     public override string Description {
         get {
-            string a = base.Description;
-            return a;
+            return base.Description;
         }
         set {
             base.Description = value;
@@ -57,22 +52,19 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     public override int ID {
         get {
-            int a = base.ID;
-            return a;
+            return base.ID;
         }
     }
 
     public override bool Instance {
         get {
-            bool a = base.Instance;
-            return a;
+            return base.Instance;
         }
     }
 
     public override int ParentID {
         get {
-            int a = base.ParentID;
-            return a;
+            return base.ParentID;
         }
         set {
             base.ParentID = value;
@@ -81,15 +73,13 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     public override BusinessObjects.Enterprise.Infostore.ISecurityInfo SecurityInfo {
         get {
-            BusinessObjects.Enterprise.Infostore.ISecurityInfo a = base.SecurityInfo;
-            return a;
+            return base.SecurityInfo;
         }
     }
 
     public override string Title {
         get {
-            string a = base.Title;
-            return a;
+            return base.Title;
         }
         set {
             base.Title = value;
@@ -98,43 +88,37 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     public override BusinessObjects.Enterprise.Infostore.IFiles Files {
         get {
-            BusinessObjects.Enterprise.Infostore.IFiles a = base.Files;
-            return a;
+            return base.Files;
         }
     }
 
     public override string ProgID {
         get {
-            string a = base.ProgID;
-            return a;
+            return base.ProgID;
         }
     }
 
     public override string ParentCUID {
         get {
-            string a = base.ParentCUID;
-            return a;
+            return base.ParentCUID;
         }
     }
 
     public override bool DeepCopySupported {
         get {
-            bool a = base.DeepCopySupported;
-            return a;
+            return base.DeepCopySupported;
         }
     }
 
     protected internal override BusinessObjects.Enterprise.Lib.Collections.Set CorporateCategories {
         get {
-            BusinessObjects.Enterprise.Lib.Collections.Set a = base.CorporateCategories;
-            return a;
+            return base.CorporateCategories;
         }
     }
 
     protected internal override BusinessObjects.Enterprise.Lib.Collections.Set PersonalCategories {
         get {
-            BusinessObjects.Enterprise.Lib.Collections.Set a = base.PersonalCategories;
-            return a;
+            return base.PersonalCategories;
         }
     }
 
@@ -158,8 +142,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
         public AbstractSchedulableObject Enclosing_Instance {
             get {
-                AbstractSchedulableObject a = enclosingInstance;
-                return a;
+                return enclosingInstance;
             }
         }
 
@@ -239,13 +222,11 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
     }
 
     public override BusinessObjects.Enterprise.Properties.IProperty getProperty(System.Object id) {
-        BusinessObjects.Enterprise.Properties.IProperty a = base.getProp(id);
-        return a;
+        return base.getProp(id);
     }
 
     protected internal override BusinessObjects.Enterprise.Security.Internal.ISecuritySession getSession() {
-        BusinessObjects.Enterprise.Security.Internal.ISecuritySession a = base.getSession();
-        return a;
+        return base.getSession();
     }
 
     public override void copy(BusinessObjects.Enterprise.Security.Internal.ISecuritySession session, BusinessObjects.Enterprise.Infostore.IInfoObjects collection, BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.ObjectID_Ex id, BusinessObjects.Enterprise.Infostore.IInfoObject source, BusinessObjects.Enterprise.Infostore.IInfoObjectsFields.CopyModes mode) {
@@ -266,15 +247,13 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     public override int[] PropertyIds {
         get {
-            int[] a = base.PropertyIds;
-            return a;
+            return base.PropertyIds;
         }
     }
 
     public override BusinessObjects.Enterprise.Properties.IProperties Properties {
         get {
-            BusinessObjects.Enterprise.Properties.IProperties a = base.Properties;
-            return a;
+            return base.Properties;
         }
     }
 
@@ -284,14 +263,12 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     protected internal override bool IsNew {
         get {
-            bool a = base.IsNew;
-            return a;
+            return base.IsNew;
         }
     }
 
     public static new bool isCopyNewObject(BusinessObjects.Enterprise.Infostore.IInfoObjectsFields.CopyModes mode) {
-        bool a = InfoObject.isCopyNewObject(mode);
-        return a;
+        return InfoObject.isCopyNewObject(mode);
     }
 
     public override IInfoObjectEventListener getInfoObjectEventListener(int type) {
@@ -324,15 +301,13 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
         protected internal override IInfoObjectEventListener SuperEventListener {
             get {
-                IInfoObjectEventListener a = superListener;
-                return a;
+                return superListener;
             }
         }
 
         public AbstractSchedulableObject Enclosing_Instance {
             get {
-                AbstractSchedulableObject a = enclosingInstance;
-                return a;
+                return enclosingInstance;
             }
         }
 
@@ -358,15 +333,13 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
         protected internal override IInfoObjectEventListener SuperEventListener {
             get {
-                IInfoObjectEventListener a = superListener;
-                return a;
+                return superListener;
             }
         }
 
         public AbstractSchedulableObject Enclosing_Instance {
             get {
-                AbstractSchedulableObject a = enclosingInstance;
-                return a;
+                return enclosingInstance;
             }
         }
 
@@ -376,8 +349,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObjects getInstances() {
-        BusinessObjects.Enterprise.Infostore.IInfoObjects a = getInstances(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, (BusinessObjects.Enterprise.Infostore.SearchPattern) null, (SortType) null);
-        return a;
+        return getInstances(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, (BusinessObjects.Enterprise.Infostore.SearchPattern) null, (SortType) null);
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObjects getInstances(int propertySet, BusinessObjects.Enterprise.Infostore.SearchPattern searchPattern, SortType sortType) {
@@ -397,13 +369,11 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
         whereClause = whereClause + " AND (SI_INSTANCE = 1)";
         IInfoStore iStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(getSession().APSName, (BusinessObjects.Enterprise.Security.Internal.ISecuritySession) getSession());
         QuerySettings settings = new QuerySettings(iStore, "CI_INFOOBJECTS,CI_APPOBJECTS", QuerySettings.ToFields(propertySet), whereClause, sortPat.OrderClause);
-        BusinessObjects.Enterprise.Infostore.IInfoObjects result = settings.executeQuery();
-        return result;
+        return settings.executeQuery();
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObject getLatestInstance() {
-        BusinessObjects.Enterprise.Infostore.IInfoObject a = getLatestInstance(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, (BusinessObjects.Enterprise.Infostore.SearchPattern) null);
-        return a;
+        return getLatestInstance(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, (BusinessObjects.Enterprise.Infostore.SearchPattern) null);
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObject getLatestInstance(int propertySet, BusinessObjects.Enterprise.Infostore.SearchPattern searchPattern) {
@@ -448,8 +418,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     internal override int ObjType {
         get {
-            int a = base.ObjType;
-            return a;
+            return base.ObjType;
         }
     }
 

@@ -107,8 +107,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </summary>
 		virtual protected internal int defineDeltaAddProp(int id)
 		{
-			int deltaID = IDHelper.define(SI_ADM_ADD + IDHelper.idToName(id));
-			return deltaID;
+			return IDHelper.define(SI_ADM_ADD + IDHelper.idToName(id));
 		}
 		
 		/// <summary> Define name delta del property name
@@ -120,8 +119,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// </returns>
 		virtual protected internal int defineDeltaDelProp(int id)
 		{
-			int deltaID = IDHelper.define(SI_ADM_DEL + IDHelper.idToName(id));
-			return deltaID;
+			return IDHelper.define(SI_ADM_DEL + IDHelper.idToName(id));
 		}
 		
 		private class AssociatesIterator : System.Collections.IEnumerator
@@ -253,8 +251,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		virtual public System.Collections.IEnumerator GetEnumerator()
 		{
-			System.Collections.IEnumerator iterator = new AssociatesIterator(this);
-			return iterator;
+			return new AssociatesIterator(this);
 		}
 		
 		private static int indexOf(PropertyArrayHelper list, System.Object value)

@@ -65,8 +65,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                DateTime dt = GetProperty(STARTTIME) == null ? m_defaultStartTime : GetDate(STARTTIME);
-                return dt;
+                return GetProperty(STARTTIME) == null ? m_defaultStartTime : GetDate(STARTTIME);
             }
         }
 
@@ -79,8 +78,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 {
                     item = addItem(PropertyIds.SI_DEPENDANTS, null, 134217728);
                 }
-                IEvents result = new Events(item.PropertyBag);
-                return result;
+                return new Events(item.PropertyBag);
             }
         }
 
@@ -93,8 +91,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 {
                     item = addItem(PropertyIds.SI_DEPENDENCIES, null, 134217728);
                 }
-                IEvents result = new Events(item.PropertyBag);
-                return result;
+                return new Events(item.PropertyBag);
             }
         }
 
@@ -106,8 +103,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                DateTime dt = GetProperty(ENDTIME) == null ? m_defaultEndtime : GetDate(ENDTIME);
-                return dt;
+                return GetProperty(ENDTIME) == null ? m_defaultEndtime : GetDate(ENDTIME);
             }
         }
 
@@ -124,8 +120,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                ScheduleFlags result = (ScheduleFlags)(byte)GetInt(PropertyIds.SI_SCHEDULE_FLAGS);
-                return result;
+                return (ScheduleFlags)(byte)GetInt(PropertyIds.SI_SCHEDULE_FLAGS);
             }
         }
 
@@ -141,8 +136,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(INTERVAL_HOURS);
-                return result;
+                return GetInt(INTERVAL_HOURS);
             }
         }
 
@@ -158,8 +152,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(INTERVAL_MINUTES);
-                return result;
+                return GetInt(INTERVAL_MINUTES);
             }
         }
 
@@ -175,8 +168,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(INTERVAL_MONTHS);
-                return result;
+                return GetInt(INTERVAL_MONTHS);
             }
         }
 
@@ -192,8 +184,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(PropertyIds.SI_SCHEDULE_INTERVAL_NTHDAY);
-                return result;
+                return GetInt(PropertyIds.SI_SCHEDULE_INTERVAL_NTHDAY);
             }
         }
 
@@ -209,8 +200,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(PropertyIds.SI_RETRIES_ALLOWED);
-                return result;
+                return GetInt(PropertyIds.SI_RETRIES_ALLOWED);
             }
         }
 
@@ -227,8 +217,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             get
             {
                 BusinessObjects.Enterprise.Properties.IProperty prop = GetProperty(PropertyIds.SI_RETRY_INTERVAL);
-                int result = (prop == null ? DEFAULT_RETRY_INTERVAL : (int)prop.Value);
-                return result;
+                return (prop == null ? DEFAULT_RETRY_INTERVAL : (int)prop.Value);
             }
         }
 
@@ -252,8 +241,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                bool result = (GetProperty(SCHED_NOW) == null ? true : GetBoolean(SCHED_NOW));
-                return result;
+                return (GetProperty(SCHED_NOW) == null ? true : GetBoolean(SCHED_NOW));
             }
         }
 
@@ -271,8 +259,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             get
             {
                 BusinessObjects.Enterprise.Lib.Properties.Property prop = getItem(PropertyIds.SI_MACHINECHOICE);
-                GroupChoice result = (prop != null ? (GroupChoice)prop.Value : GroupChoice.FIRST_AVAILABLE);
-                return result;
+                return (prop != null ? (GroupChoice)prop.Value : GroupChoice.FIRST_AVAILABLE);
             }
         }
 
@@ -284,8 +271,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(PropertyIds.SI_MACHINE);
-                return result;
+                return GetInt(PropertyIds.SI_MACHINE);
             }
         }
 
@@ -299,8 +285,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             get
             {
                 BusinessObjects.Enterprise.Properties.IProperty prop = GetProperty(SCHEDULE_TYPE);
-                ScheduleType result = (prop != null ? (ScheduleType)Convert.ToInt32(prop.Value) : DEFAULT_SCHEDULE_TYPE);
-                return result;
+                return (prop != null ? (ScheduleType)Convert.ToInt32(prop.Value) : DEFAULT_SCHEDULE_TYPE);
             }
         }
 
@@ -317,8 +302,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(INTERVAL_NDAYS);
-                return result;
+                return GetInt(INTERVAL_NDAYS);
             }
         }
 
@@ -331,8 +315,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 {
                     container = addItem(RUN_ON_TEMPLATE, null, 134217728).PropertyBag;
                 }
-                ICalendarRunDays result = new CalendarRunDays(container);
-                return result;
+                return new CalendarRunDays(container);
             }
         }
 
@@ -361,8 +344,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                ScheduleOutcome result = (ScheduleOutcome)(byte)GetInt(PropertyIds.SI_OUTCOME);
-                return result;
+                return (ScheduleOutcome)(byte)GetInt(PropertyIds.SI_OUTCOME);
             }
         }
 
@@ -375,8 +357,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 {
                     throw new BusinessObjects.Enterprise.Exception.SDKException.PropertyNotFoundException(PropertyIds.SI_SCHEDULE_STATUS);
                 }
-                ScheduleStatus result = (ScheduleStatus)(int)prop.Value;
-                return result;
+                return (ScheduleStatus)(int)prop.Value;
             }
         }
 
@@ -389,8 +370,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                System.TimeZone result = (GetProperty(TIMEZONE_ID) == null ? m_timeZone : TimeZoneConversion.convertToTimeZone(GetInt(TIMEZONE_ID)));
-                return result;
+                return (GetProperty(TIMEZONE_ID) == null ? m_timeZone : TimeZoneConversion.convertToTimeZone(GetInt(TIMEZONE_ID)));
             }
         }
 
@@ -438,8 +418,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 {
                     container = addItem(PropertyIds.SI_ALERT_DESTINATION, null, 134217728).PropertyBag;
                 }
-                IDestination result = new Destination(container, this);
-                return result;
+                return new Destination(container, this);
             }
         }
 
@@ -451,8 +430,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                int result = GetInt(PropertyIds.SI_CALENDAR_TEMPLATE_ID);
-                return result;
+                return GetInt(PropertyIds.SI_CALENDAR_TEMPLATE_ID);
             }
         }
 
@@ -480,8 +458,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             get
             {
-                bool result = GetBoolean(PropertyIds.SI_CLEANUP);
-                return result;
+                return GetBoolean(PropertyIds.SI_CLEANUP);
             }
         }
 
@@ -508,8 +485,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                BusinessObjects.Enterprise.Properties.IProperties result = this;
-                return result;
+                return this;
             }
         }
 

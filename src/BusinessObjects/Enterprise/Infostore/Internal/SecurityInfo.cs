@@ -219,9 +219,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         public override bool[] checkRights(int[] rights) {
-            bool[] retval = checkRights(rights, false);
-
-            return retval;
+            return checkRights(rights, false);
         }
 
 
@@ -253,8 +251,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                     throw new SDKException.InvalidRightKind(rights[i]);
                 }
             }
-            bool[] retval = checkRights(rights, useCache);
-            return retval;
+            return checkRights(rights, useCache);
         }
 
         public override bool[] checkCustomRights(int[] rights, System.String[] kinds, bool useCache) {

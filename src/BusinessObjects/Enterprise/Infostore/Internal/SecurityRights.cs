@@ -86,8 +86,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             if ( SecurityIDs.isPluginSpecificRight(id) ) {
                 throw new SDKException.InvalidRightKind(id);
             }
-            ISecurityRight right = this.add(id);
-            return right;
+            return this.add(id);
         }
 
         /// @see svc.common.security.ISecurityRights#addCustomRight
@@ -103,8 +102,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             else {
                 rightID = SecurityIDs.getAuthenticRightID(id, objType);
             }
-            ISecurityRight right = this.add(rightID);
-            return right;
+            return this.add(rightID);
         }
 
         /// @see svc.common.security.ISecurityRights#get
@@ -133,8 +131,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             else {
                 rightID = SecurityIDs.getAuthenticRightID(id, objType);
             }
-            ISecurityRight right = this.get(rightID);
-            return right;
+            return this.get(rightID);
         }
 
         /// @see svc.common.security.ISecurityRights#remove
@@ -144,8 +141,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
         /// @see svc.common.security.ISecurityRights#size
         public override int size() {
-            int size = base.size();
-            return size;
+            return base.size();
         }
     }
 }

@@ -45,8 +45,7 @@ namespace BusinessObjects.Enterprise.Internal.Caches
 				}
 			}
 
-			Assembly assembly = assemblyHelper.CachedAssembly;
-			return assembly;
+			return assemblyHelper.CachedAssembly;
 		}
 
 		private class AssemblyHelper
@@ -55,8 +54,7 @@ namespace BusinessObjects.Enterprise.Internal.Caches
 			{
 				get
 				{
-					Assembly assembly = m_assembly;
-					return assembly;
+					return m_assembly;
 				}
 				set { m_assembly = value; }
 			}

@@ -30,8 +30,7 @@ namespace BusinessObjects.Enterprise.Internal.Caches
 		{
 			IDictionary cache = (IDictionary)_cacheMap[cacheName];
 			LOG.assertNotNull(cache, "unable to get find " + cacheName);
-			IDictionary map = cache;
-			return map;
+			return cache;
 		}
 	}
 }

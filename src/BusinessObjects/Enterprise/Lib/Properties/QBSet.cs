@@ -137,9 +137,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				}
 
 				Object propVal = extractValues(property.Value);
-				IEnumerable propertyValues = (IEnumerable) propVal;
-
-				foreach (Object value in propertyValues)
+				foreach (Object value in (IEnumerable) propVal)
 				{
 					if (value != null)
 					{
@@ -220,9 +218,9 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 					if(prop!=null)
 					{
 						Object v = prop.Value;
-						ICollection values = extractValues(v);
+						
 						// Add the PropertyBag under all index keys
-						foreach (Object seg in values)
+						foreach (Object seg in (ICollection)extractValues(v))
 						{
 							Set set = (Set) index[seg];
 							if (set == null)
@@ -288,8 +286,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				IEnumerator i = s.GetEnumerator();
 				bool next = i.MoveNext();
 				LOG.assertEquals(next, true);
-				PropertyBag result = (PropertyBag) i.Current;
-				return result;
+				return (PropertyBag) i.Current;
 			}
 		}
 
@@ -429,9 +426,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 					Hashtable index = (Hashtable) m_indexes[propID];
 
 					Object v = prop.Value;
-					IList values = extractValues(v);
-
-					foreach (Object value in values)
+					foreach (Object value in extractValues(v))
 					{
 						Set bagList = (Set) index[value];
 
@@ -494,10 +489,10 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 						if(prop!=null)
 						{
 							Object v = prop.Value;
-							IList oldValues = extractValues(v);
+							
 
 							// delete the old record
-							foreach (Object oldSeg in oldValues)
+							foreach (Object oldSeg in extractValues(v))
 							{
 								// some values may stay
 								if (contains(values, oldSeg, comp))

@@ -60,9 +60,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				}
 			}
 
-			string retVal = outEnc.ToString();
-
-			return retVal;
+			return outEnc.ToString();
 		}
 
 		static URLEncoder()

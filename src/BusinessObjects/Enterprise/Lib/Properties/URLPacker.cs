@@ -43,9 +43,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 			StringWriter st = new StringWriter();			
 			packToStream( properties, includeMask, excludeMask, recursive, st );
 			
-			object results = st.ToString();
-
-			return results;
+			return st.ToString();
 		}
 		#endregion
 
@@ -149,8 +147,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
 		public virtual object pack(PropertyBag properties, int includeMask, int excludeMask, bool recursive, int clearMask, int setMask)
 		{
-			object retVal = pack(properties, includeMask, excludeMask, recursive);
-			return retVal;
+			return pack(properties, includeMask, excludeMask, recursive);
 		}
 		#endregion
 	}

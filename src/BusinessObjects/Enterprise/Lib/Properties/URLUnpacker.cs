@@ -40,8 +40,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		public virtual void initialize(object src)
 		{
 			LOG.assertLog(src is string, "initialize(): src should be string");
-			string s = (string) src;
-			m_url = s;
+			m_url = (string) src;
 			m_offset = 0;
 		}
 
@@ -52,8 +51,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		public virtual bool MoveNext()
 		{
 			LOG.assertNotNull(m_url, "m_url");
-			bool retVal = m_offset < m_url.Length;
-			return retVal;
+			return m_offset < m_url.Length;
 		}
 
 		public void Reset()
@@ -114,8 +112,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
 			public virtual IBagUnpacker makeUnpacker()
 			{
-				IBagUnpacker retVal = new URLUnpacker();
-				return retVal;
+				return new URLUnpacker();
 			}
 
 			#endregion

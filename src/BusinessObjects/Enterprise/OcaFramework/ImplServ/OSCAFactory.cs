@@ -20,8 +20,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage
 		}
 		public  BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode __typeCode = BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage.connection_failureHelper.type();
-			return __typeCode;
+			return BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage.connection_failureHelper.type();
 		}
 	}
 
@@ -108,8 +107,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage
 		}
 		public  BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode __typeCode = BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage.SeqObjectsHelper.type();
-			return __typeCode;
+			return BusinessObjects.Enterprise.OcaFramework.ImplServ.OSCAFactoryPackage.SeqObjectsHelper.type();
 		}
 	}
 }
@@ -213,8 +211,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public  BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode __typeCode = BusinessObjects.Enterprise.OcaFramework.Oca.abort_reasonHelper.type();
-			return __typeCode;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.abort_reasonHelper.type();
 		}
 	}
 
@@ -367,8 +364,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public  BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode __typeCode = BusinessObjects.Enterprise.OcaFramework.Oca.dateTimeHelper.type();
-			return __typeCode;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.dateTimeHelper.type();
 		}
 	}
 
@@ -454,8 +450,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public static  int read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			int result = in_Renamed.read_long();
-			return result;
+			return in_Renamed.read_long();
 		}
 		public static  void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, int val)
 		{
@@ -500,8 +495,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public static  short read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			short result = in_Renamed.read_short();
-			return result;
+			return in_Renamed.read_short();
 		}
 		public static  void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, short val)
 		{
@@ -546,8 +540,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public static  int read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			int result = in_Renamed.read_long();
-			return result;
+			return in_Renamed.read_long();
 		}
 		public static  void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, int val)
 		{
@@ -592,8 +585,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public static  int read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			int result = in_Renamed.read_long();
-			return result;
+			return in_Renamed.read_long();
 		}
 		public static  void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, int val)
 		{
@@ -684,8 +676,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public  BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode __typeCode = BusinessObjects.Enterprise.OcaFramework.Oca.MessageSeqHelper.type();
-			return __typeCode;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.MessageSeqHelper.type();
 		}
 	}
 
@@ -779,8 +770,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca
 		}
 		public  BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode __typeCode = BusinessObjects.Enterprise.OcaFramework.Oca.message_idHelper.type();
-			return __typeCode;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.message_idHelper.type();
 		}
 	}
 

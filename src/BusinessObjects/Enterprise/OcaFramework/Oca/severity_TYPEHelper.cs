@@ -48,8 +48,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca
 		
 		public static BusinessObjects.Enterprise.OcaFramework.Oca.severity read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			BusinessObjects.Enterprise.OcaFramework.Oca.severity r = BusinessObjects.Enterprise.OcaFramework.Oca.severityHelper.read(in_Renamed);
-			return r;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.severityHelper.read(in_Renamed);
 		}
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, BusinessObjects.Enterprise.OcaFramework.Oca.severity val)
 		{

@@ -12,20 +12,17 @@ namespace BusinessObjects.Enterprise.Properties.Internal {
         }
 
         public IProperty Add(object id, object value, PropertyFlags flags) {
-            IProperty result = (IProperty)addItem(id, value, (int)flags);
-            return result;
+            return (IProperty)addItem(id, value, (int)flags);
         }
 
         // override base class to return a SDK type.
         public IProperty GetProperty(object id) {
-            IProperty result = (IProperty)getItem(id);
-            return result;
+            return (IProperty)getItem(id);
         }
 
         public IProperty this[object index] {
             get {
-                IProperty result = this.GetProperty(index);
-                return result;
+                return this.GetProperty(index);
             }
             set {
                 SetProperty(index, value);
@@ -46,14 +43,12 @@ namespace BusinessObjects.Enterprise.Properties.Internal {
             }
 
             public override bool Equals(object obj) {
-                bool equal = ReferenceEquals(this, obj);
-                return equal;
+                return ReferenceEquals(this, obj);
             }
 
             public PropertyFlags Flags {
                 get {
-                    PropertyFlags result = (PropertyFlags)base.Flags;
-                    return result;
+                    return (PropertyFlags)base.Flags;
                 }
                 set {
                     base.Flags |= (int)value;
@@ -80,8 +75,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal {
             }
 
             public override int GetHashCode() {
-                int result = base.GetHashCode();
-                return result;
+                return base.GetHashCode();
             }
         }
 
@@ -99,9 +93,8 @@ namespace BusinessObjects.Enterprise.Properties.Internal {
                 int flags,
                 PropertyBag container
             ) {
-                Property result = new SDKProperty(id, value, (PropertyFlags)flags,
+                return new SDKProperty(id, value, (PropertyFlags)flags,
                     container);
-                return result;
             }
 
             public virtual Property makeProperty(
@@ -111,19 +104,17 @@ namespace BusinessObjects.Enterprise.Properties.Internal {
                 int type,
                 PropertyBag container
             ) {
-                Property result = new SDKPropertyBag.SDKProperty(
+                return new SDKPropertyBag.SDKProperty(
                     id,
                     value,
                     flags,
                     type,
                     container
                 );
-                return result;
             }
 
             public virtual PropertyBag makePropertyBag() {
-                PropertyBag result = new SDKPropertyBag();
-                return result;
+                return new SDKPropertyBag();
             }
         }
 

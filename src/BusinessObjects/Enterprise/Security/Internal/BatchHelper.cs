@@ -13,8 +13,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		{
 			get
 			{
-				bool active = m_isActive;
-				return active;
+				return m_isActive;
 			}
 			
 			set
@@ -79,28 +78,24 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		{
 			get
 			{
-				BatchOutChunk result = (BatchOutChunk) m_output[index];
-				return result;
+				return (BatchOutChunk) m_output[index];
 			}
 			
 		}
 		
 		public virtual IEnumerator input()
 		{
-			IEnumerator result = m_input.GetEnumerator();
-			return result;
+			return m_input.GetEnumerator();
 		}
 		
 		public virtual IEnumerator output()
 		{
-			IEnumerator result = m_output.GetEnumerator();
-			return result;
+			return m_output.GetEnumerator();
 		}
 		
 		public virtual int outputSize()
 		{
-			int result = m_output.Count;
-			return result;
+			return m_output.Count;
 		}
 		
 		public virtual void  process()

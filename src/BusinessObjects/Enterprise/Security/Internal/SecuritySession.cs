@@ -173,8 +173,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		/// </summary>
 		public virtual bool isServerLogonSession()
 		{
-			bool ret = false;
-			return ret;
+			return false;
 		}
 		
 		public virtual bool isSessionLoggedOff()
@@ -417,10 +416,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
 				// pack it, we use the default packer
 				IBagPacker packer = new WireOb3Packer();
-				string sessionID = (string)packer.pack(allProps, 
+				return (string)packer.pack(allProps, 
 					IBagPacker_Fields.DEFAULT_MASK,
 					IBagPacker_Fields.DEFAULT_MASK, true);
-				return sessionID;
 			}
 		}
 
@@ -846,8 +844,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
 		public override bool isServerLogonSession()
 		{
-			bool ret = true;
-			return ret;
+			return true;
 		}
 		
 		
@@ -1132,8 +1129,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		/// </summary>
 		public virtual bool isServerLogonSession()
 		{
-			bool ret = false;
-			return ret;
+			return false;
 		}
 
 		/// <summary>
@@ -1213,20 +1209,17 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		
 		protected virtual object initialValue()
 		{ 
-			object initialObject = null;
-			return initialObject;
+			return null;
 		}
 
 		public virtual object @get(ISecuritySession session)
 		{
-			object value = m_objectLocal.get((ISupportObjectLocal) session);
-			return value;
+			return m_objectLocal.get((ISupportObjectLocal) session);
 		}
 
 		public virtual object @set(ISecuritySession session, object value)
 		{
-			object orig = m_objectLocal.set((ISupportObjectLocal) session, value);
-			return orig;
+			return m_objectLocal.set((ISupportObjectLocal) session, value);
 
 		}
 		private ObjectLocal m_objectLocal = new ObjectLocal();

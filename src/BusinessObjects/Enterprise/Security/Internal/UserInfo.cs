@@ -147,9 +147,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
         public string GetSecondaryCredential(string name)
         {
             // just make another CORBA call, not worth the local cache.
-            string value = GetProfileString(name);
-
-            return value;
+            return GetProfileString(name);
         }
 
         public void SetSecondaryCredential(string name, string value)

@@ -13,14 +13,12 @@ namespace BusinessObjects.Enterprise.Tracing.Internal
 		
 		public static ITracer getLogger(System.String name)
 		{
-			ITracer newTracer = new TraceAdapter(TraceManager.getLogger(name));
-			return newTracer;
+			return new TraceAdapter(TraceManager.getLogger(name));
 		}
 		
 		public static ITracer getLogger(System.Type clazz)
 		{
-			ITracer newTracer = new TraceAdapter(TraceManager.getLogger(clazz.FullName));
-			return newTracer;
+			return new TraceAdapter(TraceManager.getLogger(clazz.FullName));
 		}
 	}
 }

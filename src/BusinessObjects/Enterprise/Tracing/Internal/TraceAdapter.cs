@@ -11,8 +11,7 @@ namespace BusinessObjects.Enterprise.Tracing.Internal
 		{
 			get
 			{
-				bool isEnabled = m_logger.isDebugEnabled();
-				return isEnabled;
+				return m_logger.isDebugEnabled();
 			}
 			
 		}
@@ -20,8 +19,7 @@ namespace BusinessObjects.Enterprise.Tracing.Internal
 		{
 			get
 			{
-				bool isEnabled = m_logger.isInfoEnabled();
-				return isEnabled;
+				return m_logger.isInfoEnabled();
 			}
 			
 		}
@@ -29,8 +27,7 @@ namespace BusinessObjects.Enterprise.Tracing.Internal
 		{
 			get
 			{
-				bool isEnabled = m_logger.isWarnEnabled();
-				return isEnabled;
+				return m_logger.isWarnEnabled();
 			}
 			
 		}
@@ -38,8 +35,7 @@ namespace BusinessObjects.Enterprise.Tracing.Internal
 		{
 			get
 			{
-				bool isEnabled = m_logger.isErrorEnabled();
-				return isEnabled;
+				return m_logger.isErrorEnabled();
 			}
 			
 		}
@@ -47,8 +43,7 @@ namespace BusinessObjects.Enterprise.Tracing.Internal
 		{
 			get
 			{
-				bool isEnabled = m_logger.isFatalEnabled();
-				return isEnabled;
+				return m_logger.isFatalEnabled();
 			}
 			
 		}

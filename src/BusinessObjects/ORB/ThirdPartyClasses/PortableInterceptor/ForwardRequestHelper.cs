@@ -27,8 +27,7 @@ namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
 		
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/PortableInterceptor/ForwardRequest:1.0";
-			return _id;
+			return "IDL:omg.org/PortableInterceptor/ForwardRequest:1.0";
 		}
 		
 		public static ForwardRequest read(InputStream in_Renamed)

@@ -28,8 +28,7 @@ namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
 		
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/PortableInterceptor/PolicyFactory:1.0";
-			return _id;
+			return "IDL:omg.org/PortableInterceptor/PolicyFactory:1.0";
 		}
 		
 		public static PolicyFactory read(InputStream in_Renamed)

@@ -81,9 +81,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 		    }
 		}
 
-		Manager manager = (Manager) new Manager_impl(orb, impl, logger, properties);
-
-		return manager;
+		return (Manager) new Manager_impl(orb, impl, logger, properties);
 	    }
 
 	    internal static POAManager create_poa_manager(String name, BusinessObjects.ThirdParty.OMG.CORBA.ORB orb, Manager fsslManager, int id, Boolean iiop, System.Collections.Specialized.NameValueCollection properties)
@@ -263,7 +261,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
 	    public static int [] get_RSA_ciphers()
 	    {
-		int [] ciphers = {
+		return new int[]{
 		    RSA_WITH_RC4_128_MD5_Fields.value_Renamed,
 			RSA_WITH_RC4_128_SHA_Fields.value_Renamed,
 			RSA_EXPORT_WITH_RC4_40_MD5_Fields.value_Renamed,
@@ -277,22 +275,20 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 			RSA_EXPORT_WITH_NULL_MD5_Fields.value_Renamed,
 			RSA_EXPORT_WITH_NULL_SHA_Fields.value_Renamed
 		    };
-		return ciphers;
 	    }
 
 	   public static int [] get_DSS_ciphers()
 	    {
-		int [] ciphers = {
+		return new int[]{
 			DHE_DSS_EXPORT_WITH_DES40_CBC_SHA_Fields.value_Renamed,
 			DHE_DSS_WITH_DES_CBC_SHA_Fields.value_Renamed,
 			DHE_DSS_WITH_3DES_EDE_CBC_SHA_Fields.value_Renamed
 		    };
-		return ciphers;
 	    }
 
 	    public static int [] get_export_ciphers()
 	    {
-		int [] ciphers = { 
+		return new int[]{
 		    RSA_EXPORT_WITH_RC4_40_MD5_Fields.value_Renamed,
 		    RSA_EXPORT_WITH_RC2_CBC_40_MD5_Fields.value_Renamed,
 		    RSA_EXPORT_WITH_DES40_CBC_SHA_Fields.value_Renamed,
@@ -300,12 +296,11 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 		    RSA_EXPORT_WITH_NULL_MD5_Fields.value_Renamed,
 		    RSA_EXPORT_WITH_NULL_SHA_Fields.value_Renamed
 		};
-		return ciphers;
 	    }
 
 	    public static int [] get_non_export_ciphers()
 	    {
-		int [] ciphers = { 
+		return new int[]{
 		    RSA_WITH_RC4_128_MD5_Fields.value_Renamed,
 		    RSA_WITH_RC4_128_SHA_Fields.value_Renamed,
 		    RSA_WITH_DES_CBC_SHA_Fields.value_Renamed,
@@ -313,26 +308,22 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 		    DHE_RSA_WITH_DES_CBC_SHA_Fields.value_Renamed,
 		    DHE_RSA_WITH_3DES_EDE_CBC_SHA_Fields.value_Renamed
 		};
-		return ciphers;
 	    }
 
 	    public static int [] get_ADH_ciphers()
 	    {
-		int [] ciphers = {
+		return new int[]{
 		    DH_anon_EXPORT_WITH_RC4_40_MD5_Fields.value_Renamed,
 		    DH_anon_WITH_RC4_128_MD5_Fields.value_Renamed,
 		    DH_anon_EXPORT_WITH_DES40_CBC_SHA_Fields.value_Renamed,
 		    DH_anon_WITH_DES_CBC_SHA_Fields.value_Renamed,
 		    DH_anon_WITH_3DES_EDE_CBC_SHA_Fields.value_Renamed
 		};
-		return ciphers;
 	    }
 
 	    public static byte[] string_to_PassPhrase(String s)
 	    {
-		byte[] ret = System.Text.Encoding.UTF8.GetBytes(s);
-
-		return ret;
+		return System.Text.Encoding.UTF8.GetBytes(s);
 	    }
       }
 }

@@ -48,8 +48,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public static System.String id()
         {
-            System.String result = "IDL:belralin.com/FSSL/Cipher:1.0";
-            return result;
+            return "IDL:belralin.com/FSSL/Cipher:1.0";
         }
 
         public static int read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
@@ -84,8 +83,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public static System.String id()
         {
-            System.String result = "IDL:belralin.com/FSSL/CipherSeq:1.0";
-            return result;
+            return "IDL:belralin.com/FSSL/CipherSeq:1.0";
         }
 
         public static int[] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
@@ -351,8 +349,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public static System.String id()
         {
-            System.String result = "IDL:belralin.com/FSSL/ContextID:1.0";
-            return result;
+            return "IDL:belralin.com/FSSL/ContextID:1.0";
         }
 
         public static int read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
@@ -387,8 +384,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public static System.String id()
         {
-            System.String result = "IDL:belralin.com/FSSL/ContextPolicy:1.0";
-            return result;
+            return "IDL:belralin.com/FSSL/ContextPolicy:1.0";
         }
 
         public static ContextPolicy read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
@@ -460,20 +456,17 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public int value_Renamed()
         {
-            int result = context_.id();
-            return result;
+            return context_.id();
         }
 
         public int policy_type()
         {
-            int result = CONTEXT_POLICY_Fields.value_Renamed;
-            return result;
+            return CONTEXT_POLICY_Fields.value_Renamed;
         }
 
         public BusinessObjects.ThirdParty.OMG.CORBA.Policy copy()
         {
-            BusinessObjects.ThirdParty.OMG.CORBA.Policy result = this;
-            return result;
+            return this;
         }
 
         public void destroy()
@@ -488,8 +481,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public ContextData _FSSL_getContext()
         {
-            ContextData result = context_;
-            return result;
+            return context_;
         }
     }
 }
@@ -521,8 +513,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public static System.String id()
         {
-            System.String result = "IDL:belralin.com/FSSL/Current:1.0";
-            return result;
+            return "IDL:belralin.com/FSSL/Current:1.0";
         }
 
         public static Current read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
@@ -619,15 +610,13 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
         public Certificate[] get_peer_certificate_chain()
         {
             BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.TransportInfo fsslInfo = TransportInfo;
-            Certificate[] result = fsslInfo.certificate_chain();
-            return result;
+            return fsslInfo.certificate_chain();
         }
 
         public int get_peer_cipher()
         {
             BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP.TransportInfo fsslInfo = TransportInfo;
-            int result = fsslInfo.negotiated_cipher();
-            return result;
+            return fsslInfo.negotiated_cipher();
         }
 
         public Current_impl(BusinessObjects.ThirdParty.OMG.CORBA.ORB orb)

@@ -33,8 +33,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
             lock (this)
             {
                 int id = newContextID();
-                ContextData data = impl_.createContextData(id, chain, private_key, passphrase, decider, ciphers, logger_);
-                contexts_[id] = data;
+                contexts_[id] = impl_.createContextData(id, chain, private_key, passphrase, decider, ciphers, logger_);
                 return id;
             }
         }
@@ -44,8 +43,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
             lock (this)
             {
                 int id = newContextID();
-                ContextData data = impl_.createAnonContextData(id, ciphers, logger_);
-                contexts_[id] = data;
+                contexts_[id] = impl_.createAnonContextData(id, ciphers, logger_);
                 return id;
             }
         }
@@ -87,8 +85,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
         public virtual Certificate create_certificate(byte[] oct)
         {
-            Certificate c = impl_.createCertificate(oct, logger_);
-            return c;
+            return impl_.createCertificate(oct, logger_);
         }
 
         public Manager_impl(BusinessObjects.ThirdParty.OMG.CORBA.ORB orb, FSSLImpl impl, BusinessObjects.ThirdParty.BELRALIN.OB.Logger logger, System.Collections.Specialized.NameValueCollection props)

@@ -21,8 +21,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
 		public static string id()
 		{
-			string _id = "IDL:belralin.com/FSSL/OctetSeq:1.0";
-			return _id;
+			return "IDL:belralin.com/FSSL/OctetSeq:1.0";
 		}
 
 		public static sbyte[] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)

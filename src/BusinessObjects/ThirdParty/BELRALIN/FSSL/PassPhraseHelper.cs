@@ -21,8 +21,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 
 		public static string id()
 		{
-			string _id = "IDL:belralin.com/FSSL/PassPhrase:1.0";
-			return _id;
+			return "IDL:belralin.com/FSSL/PassPhrase:1.0";
 		}
 
 		public static byte [] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)

@@ -8,8 +8,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 	    
 	    public TrustDecider getTrustDecider()
 	    {
-		TrustDecider decider = m_decider;
-		return decider;
+		return m_decider;
 	    }
 	    
 	    public void setTrustDecider(TrustDecider decider)

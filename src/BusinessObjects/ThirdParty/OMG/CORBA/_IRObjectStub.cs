@@ -7,8 +7,7 @@ class _IRObjectStub : ObjectImpl, IRObject
 {
   public override String[] _ids()
   {
-    String[] _ob_ids__ = _ob_ids_;
-    return _ob_ids__;
+    return _ob_ids_;
   }
 
   public virtual DefinitionKind def_kind()
@@ -20,8 +19,7 @@ class _IRObjectStub : ObjectImpl, IRObject
         try {
           _output = _request("_get_def_kind", true);
           _input = _invoke(_output);
-          DefinitionKind _result = DefinitionKindHelper.read(_input);
-          return _result;
+          return DefinitionKindHelper.read(_input);
         } catch(RemarshalException) {
            continue;
         } catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.ApplicationException _ex) {

@@ -22,8 +22,7 @@ namespace BusinessObjects.ThirdParty.OMG.PortableInterceptor
 		
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/PortableInterceptor/SlotId:1.0";
-			return _id;
+			return "IDL:omg.org/PortableInterceptor/SlotId:1.0";
 		}
 		
 		public static int read(InputStream in_Renamed)

@@ -6,8 +6,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 	{
 		public override string[] _ids()
 		{
-			string[] __ob = _ob_ids_;
-			return __ob;
+			return _ob_ids_;
 		}
 
 		public virtual int  prepare_commitEx2(int arg0, InfoWireObjectIDExsHolder arg1)
@@ -237,8 +236,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 						_output.write_long(arg2);
 						InfoCollectionListenerHelper.write(_output, arg3);
 						_input = _invoke(_output);
-						int __result = _input.read_long();
-						return __result;
+						return _input.read_long();
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException )
 					{

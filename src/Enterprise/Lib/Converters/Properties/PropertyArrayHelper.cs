@@ -45,8 +45,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
             /// <returns>true if more elements are available in the iteration</returns>
             public bool MoveNext() {
                 int nextIndex = ++this.index;
-                bool hasMoreElements = nextIndex >= 0 && nextIndex < al.Count;
-                return hasMoreElements;
+                return nextIndex >= 0 && nextIndex < al.Count;
             }
 
             /// <summary>
@@ -61,8 +60,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
             /// </summary>
             public object Current {
                 get {
-                    object val = al[index];
-                    return val;
+                    return al[index];
                 }
             }
         }
@@ -357,16 +355,14 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// Returns the properties element at the given index.
         /// </summary>
         private Property getProperty(int index) {
-            Property p = m_bag.getItem(getIndexID(index));
-            return p;
+            return m_bag.getItem(getIndexID(index));
         }
 
         /// <summary>
         /// Returns the ID corresponding to the given index.
         /// </summary>
         private int getIndexID(int index) {
-            int id = m_baseID + index;
-            return id;
+            return m_baseID + index;
         }
 
         /// <summary>

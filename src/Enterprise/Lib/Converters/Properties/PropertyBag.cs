@@ -82,22 +82,19 @@ namespace BusinessObjects.Enterprise.Lib.Properties
             public Property makeProperty(int id, Object value, int flag, PropertyBag container)
             {
                 
-                Property property = new Property(id, value, flag, container);
-                return property;
+                return new Property(id, value, flag, container);
             }
 
             public Property makeProperty(int id, Object value, int flags, int type, PropertyBag container)
             {
                 
-                Property property = new Property(id, value, flags, type, container);
-                return property;
+                return new Property(id, value, flags, type, container);
             }
 
             public PropertyBag makePropertyBag()
             {
                 
-                PropertyBag bag = new PropertyBag();
-                return bag;
+                return new PropertyBag();
             }
         }
         private class Enumerator : IEnumerator
@@ -135,8 +132,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
                 get
                 {
                     DictionaryEntry entry = (DictionaryEntry)_current;
-                    object o = entry.Value;
-                    return o;
+                    return entry.Value;
                 }
             }
             private IEnumerator visibleIter;
@@ -186,8 +182,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// <param name="index">the index of the property to be retrieved.</param>
         public virtual Property this[Object index] {
             get {
-                Property p = getItem(index);
-                return p;
+                return getItem(index);
             }
         }
 
@@ -196,8 +191,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// </summary>
         internal virtual Lib.Properties.IPropertyFactory Factory{
 			get{
-				Lib.Properties.IPropertyFactory v = m_factory;
-				return v; 
+				return m_factory; 
 			}
 		}
 
@@ -206,8 +200,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// </summary>
         internal virtual Lib.Properties.IBagUnpackerFactory UnpackerFactory {
 			get { 
-				Lib.Properties.IBagUnpackerFactory v = m_unpackerFactory;
-				return v; 
+				return m_unpackerFactory; 
 			}
 		}
 
@@ -216,8 +209,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// </summary>
         public virtual bool IsDirty {
 			get { 
-				bool v = m_dirty;
-				return v; 
+				return m_dirty; 
 			}
 		}
 
@@ -226,8 +218,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// </summary>
 		public virtual int Count {
 			get { 
-				int v = m_mapByID.Count;
-				return v; 
+				return m_mapByID.Count; 
 			}
 		}
 
@@ -236,8 +227,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// </summary>
 		public virtual System.Collections.ICollection Values {
 			get { 
-				System.Collections.ICollection v = m_mapByID.Values;
-				return v; 
+				return m_mapByID.Values; 
 			}
 		}
         /// <summary>
@@ -245,8 +235,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
         /// </summary>
         public Lib.Encryption.Encryption Encrypter {
 			get { 
-				Lib.Encryption.Encryption v = m_encrypter;
-				return v; 
+				return m_encrypter; 
 			}
 			set { 
 				m_encrypter = value; 
@@ -327,8 +316,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		}
 
 		public bool containsKey(object key) {
-			bool b = m_mapByID.Contains(key);
-			return b;
+			return m_mapByID.Contains(key);
 		}
 
 		public bool containsValue(object value) {
@@ -372,8 +360,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 			int realID = IDHelper.object2Integer(id);
 			LOG.assertNotNull(realID, "realId");
 			Lib.Properties.Property v = (Lib.Properties.Property)m_mapByID[realID];
-			Lib.Properties.Property p = (v != null) ? v : (Lib.Properties.Property) m_hiddenMapByID[realID];
-			return p;
+			return (v != null) ? v : (Lib.Properties.Property) m_hiddenMapByID[realID];
 		}
 
         /// <summary>
@@ -452,8 +439,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		public virtual PropertyBag GetPropertyBag(object id) {
 			Lib.Properties.Property p;
 			p = getItem(id);
-			PropertyBag v = (p != null) ? p.PropertyBag : null;
-			return v;
+			return (p != null) ? p.PropertyBag : null;
 		}
         /// <summary>
         /// Retreives the string value corresponding to the id from the map.
@@ -639,8 +625,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		}
 
 		public virtual System.Collections.ICollection hiddenValues() {
-			System.Collections.ICollection v = m_hiddenMapByID.Values;
-			return v;
+			return m_hiddenMapByID.Values;
 		}
 
 		private void putProperty(int id, Lib.Properties.Property prop) {
@@ -681,14 +666,12 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 		}
 
 		public virtual System.Collections.IEnumerator GetEnumerator() {
-			System.Collections.IEnumerator e = new Enumerator(this);
-			return e;
+			return new Enumerator(this);
 		}
 
 		public System.Collections.ICollection Keys {
 			get { 
-				System.Collections.ICollection k = m_mapByID.Keys; 
-				return k; 
+				return m_mapByID.Keys; 
 			}
 		}
  	}

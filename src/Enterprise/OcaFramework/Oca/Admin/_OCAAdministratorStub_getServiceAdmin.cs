@@ -21,8 +21,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 			_ob_os = _request("getServiceAdmin", true);
 			_ob_os.write_wstring(_ob_a0);
 			_ob_is = _invoke(_ob_os);
-			OCAServiceAdmin _ob_ret = OCAServiceAdminHelper.read(_ob_is);
-			return _ob_ret;
+			return OCAServiceAdminHelper.read(_ob_is);
 		    }
 		    catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_rx) 
 		    {

@@ -21,8 +21,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 		    {
 			_ob_os = _request("getServices", true);
 			_ob_is = _invoke(_ob_os);
-			string[]_ob_ret = SeqNamesHelper.read(_ob_is);
-			return _ob_ret;
+			return SeqNamesHelper.read(_ob_is);
 		    }
 		    catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_rx) 
 		    {

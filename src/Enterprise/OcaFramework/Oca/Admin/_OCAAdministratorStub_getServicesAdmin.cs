@@ -20,8 +20,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 		    {
 			_ob_os = _request("getServicesAdmin", true);
 			_ob_is = _invoke(_ob_os);
-			OCAServiceAdmin[]_ob_ret = SeqOCAServiceAdminHelper.read(_ob_is);
-			return _ob_ret;
+			return SeqOCAServiceAdminHelper.read(_ob_is);
 		    }
 		    catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_rx) 
 		    {

@@ -20,8 +20,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin
 		    {
 			_ob_os = _request("getVersion", true);
 			_ob_is = _invoke(_ob_os);
-			string _ob_ret = _ob_is.read_wstring();
-			return _ob_ret;
+			return _ob_is.read_wstring();
 		    }
 		    catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_rx) 
 		    {

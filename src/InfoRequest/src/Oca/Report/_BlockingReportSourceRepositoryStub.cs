@@ -132,8 +132,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 						_output = this._request("getOpenReportSource", true);
 						_output.write_ulong(_ob_a0);
 						_input = this._invoke(_output);
-						BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSource _ob_r = BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceHelper.read(_input);
-						return _ob_r;
+						return BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceHelper.read(_input);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException ex)
 					{

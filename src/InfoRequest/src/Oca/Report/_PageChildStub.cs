@@ -73,8 +73,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 						_output = this._request("getPageChildWorker", true);
 						_output.write_ulong(_ob_a0);
 						_input = this._invoke(_output);
-						BusinessObjects.Enterprise.OcaFramework.Oca.Report.PageChildWorker _ob_r = BusinessObjects.Enterprise.OcaFramework.Oca.Report.PageChildWorkerHelper.read(_input);
-						return _ob_r;
+						return BusinessObjects.Enterprise.OcaFramework.Oca.Report.PageChildWorkerHelper.read(_input);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException ex)
 					{
@@ -126,8 +125,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 						_output.write_ulong(_ob_a0);
 						_output.write_ulong(_ob_a1);
 						_input = this._invoke(_output);
-						bool _ob_r = _input.read_boolean();
-						return _ob_r;
+						return _input.read_boolean();
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException ex)
 					{

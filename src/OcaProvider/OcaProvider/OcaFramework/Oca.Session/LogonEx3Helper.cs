@@ -33,13 +33,11 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 
 				typeCode_ = ORB.init().create_interface_tc(id(), "LogonEx3");
 			}
-			TypeCode result = typeCode_;
-			return result;
+			return typeCode_;
 		}
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAs/LogonEx3:3.0";
-			return result;
+			return "IDL:OCA/OCAs/LogonEx3:3.0";
 		}
 		public static LogonEx3 read(InputStream in_Renamed)
 		{

@@ -22,8 +22,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 		}
 		public TypeCode _type()
 		{
-			TypeCode result = LogonEx3Helper.type();
-			return result;
+			return LogonEx3Helper.type();
 		}
 	}
 }

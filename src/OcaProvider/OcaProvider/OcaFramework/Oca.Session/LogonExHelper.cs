@@ -34,13 +34,11 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 
 				typeCode_ = ORBHelper.init().create_interface_tc(id(), "LogonEx");
 			}
-			TypeCode result = typeCode_;
-			return result;
+			return typeCode_;
 		}
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAs/LogonEx:3.0";
-			return result;
+			return "IDL:OCA/OCAs/LogonEx:3.0";
 		}
 		public static LogonEx read(InputStream in_Renamed)
 		{

@@ -22,8 +22,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 		}
 		public TypeCode _type()
 		{
-			TypeCode result = LogonExHelper.type();
-			return result;
+			return LogonExHelper.type();
 		}
 	}
 }

@@ -34,19 +34,15 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 				var orb = ORBHelper.init();
 				typeCode_ = orb.create_alias_tc(id(), "STATUS", orb.get_primitive_tc(TCKind.tk_ulong));
 			}
-			TypeCode result = typeCode_;
-			return result;
+			return typeCode_;
 		}
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAs/STATUS:1.0";
-			return result;
+			return "IDL:OCA/OCAs/STATUS:1.0";
 		}
 		public static int read(InputStream in_Renamed)
 		{
-			int num = in_Renamed.read_ulong();
-			int result = num;
-			return result;
+			return in_Renamed.read_ulong();
 		}
 		public static void write(OutputStream out_Renamed, int val)
 		{

@@ -34,13 +34,11 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 				var orb = ORBHelper.init();
 				typeCode_ = orb.create_interface_tc(id(), "SessionBatch");
 			}
-			TypeCode result = typeCode_;
-			return result;
+			return typeCode_;
 		}
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAs/SessionBatch:3.0";
-			return result;
+			return "IDL:OCA/OCAs/SessionBatch:3.0";
 		}
 		public static SessionBatch read(InputStream in_Renamed)
 		{

@@ -22,8 +22,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 		}
 		public TypeCode _type()
 		{
-			TypeCode result = SessionBatchHelper.type();
-			return result;
+			return SessionBatchHelper.type();
 		}
 	}
 }

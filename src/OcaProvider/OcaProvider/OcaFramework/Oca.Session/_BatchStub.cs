@@ -9,8 +9,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 		public static readonly System.Type _ob_opsClass = typeof(BatchOperations);
 		public override string[] _ids()
 		{
-			string[] result = _ob_ids_;
-			return result;
+			return _ob_ids_;
 		}
 		public virtual void Process(BatchInChunk[] _ob_a0, BatchOutStreamHolder _ob_ah1)
 		{

@@ -45,9 +45,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 				}
 			}
 
-			System.String result = str.ToString();
-
-            return result;
+			return str.ToString();
 		} 
 	} 
 }

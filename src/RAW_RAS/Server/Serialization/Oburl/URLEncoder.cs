@@ -57,8 +57,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 				}
 			}
 			
-			System.String result = str.ToString();
-			return result;
+			return str.ToString();
 		}
 
 		static URLEncoder()

@@ -58,8 +58,7 @@ namespace  BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 		
 		public static string id()
 		{
-			string _id = "IDL:OCA/OCAs/Batch/AdmLoadCacheDWordOutStruct:1.0";
-			return _id;
+			return "IDL:OCA/OCAs/Batch/AdmLoadCacheDWordOutStruct:1.0";
 		}
 		
 		public static AdmLoadCacheDWordOutStruct read(InputStream in_Renamed)

@@ -49,8 +49,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 		
 		public static string id()
 		{
-			string _id = "IDL:OCA/OCAs/Batch/AdmLoadCacheExplicitBoolOutStruct:1.0";
-			return _id;
+			return "IDL:OCA/OCAs/Batch/AdmLoadCacheExplicitBoolOutStruct:1.0";
 		}
 		
 		public static AdmLoadCacheExplicitBoolOutStruct read(InputStream in_Renamed)

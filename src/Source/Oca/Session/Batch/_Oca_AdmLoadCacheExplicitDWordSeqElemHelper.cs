@@ -57,8 +57,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 		
 		public static string id()
 		{
-			string _id = "IDL:OCA/OCAs/Batch/AdmLoadCacheExplicitDWordSeqElem:1.0";
-			return _id;
+			return "IDL:OCA/OCAs/Batch/AdmLoadCacheExplicitDWordSeqElem:1.0";
 		}
 		
 		public static AdmLoadCacheExplicitDWordSeqElem read(InputStream in_Renamed)

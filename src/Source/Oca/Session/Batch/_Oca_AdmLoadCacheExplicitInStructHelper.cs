@@ -48,8 +48,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 		
 		public static string id()
 		{
-			string _id = "IDL:OCA/OCAs/Batch/AdmLoadCacheExplicitInStruct:1.0";
-			return _id;
+			return "IDL:OCA/OCAs/Batch/AdmLoadCacheExplicitInStruct:1.0";
 		}
 		
 		public static AdmLoadCacheExplicitInStruct read(InputStream in_Renamed)

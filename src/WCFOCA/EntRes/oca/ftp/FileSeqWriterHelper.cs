@@ -48,8 +48,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 
 		public static string id()
 		{
-			const string _id = "IDL:OCA/OCAftp/FileSeqWriter:3.0";
-			return _id;
+			return "IDL:OCA/OCAftp/FileSeqWriter:3.0";
 		}
 
 		public static BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileSeqWriter read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream istream)

@@ -42,8 +42,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 
 		public static severity from_int(int value_Renamed)
 		{
-			severity result = values_[value_Renamed];
-			return result;
+			return values_[value_Renamed];
 		}
 	}
 }

@@ -61,14 +61,12 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 
 		public static string id()
 		{
-			const string _id = "IDL:OCA/OCAftp/severity:1.0";
-			return _id;
+			return "IDL:OCA/OCAftp/severity:1.0";
 		}
 
 		public static BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity result = BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity.from_int (in_Renamed.read_ulong ());
-			return result;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity.from_int (in_Renamed.read_ulong ());
 		}
 
 		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.severity s)

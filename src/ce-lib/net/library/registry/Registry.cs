@@ -11,8 +11,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		{
 			get
 			{
-				System.String tempRegistry = m_driver.doGetKeyName();
-				return tempRegistry;
+				return m_driver.doGetKeyName();
 			}
 		}
 
@@ -43,8 +42,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		
 		virtual public bool deleteValue(System.String name)
 		{
-			bool del = m_driver.doDeleteValue(name);
-			return del;
+			return m_driver.doDeleteValue(name);
 		}
 		
 		virtual public void  destroy()
@@ -59,50 +57,42 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		
 		virtual public bool getType(System.String name, IntHolder type)
 		{
-			bool gotType = m_driver.doGetType(name, type);
-			return gotType;
+			return m_driver.doGetType(name, type);
 		}
 		
 		virtual public bool keyExists()
 		{
-			bool really_exists = m_driver.doKeyExists();
-			return really_exists;
+			return m_driver.doKeyExists();
 		}
 		
 		virtual public System.String readValue(System.String name)
 		{
-			System.String retVal = m_driver.doReadValue(name);
-			return retVal;
+			return m_driver.doReadValue(name);
 		}
 		
 		virtual public System.String readValue(System.String name, int defaultValue)
 		{
-			System.String retVal = m_driver.doReadValue(name, defaultValue);
-			return retVal;
+			return m_driver.doReadValue(name, defaultValue);
 		}
 		
 		virtual public System.String readValue(System.String name, System.String defaultValue)
 		{
-			System.String retVal = m_driver.doReadValue(name, defaultValue);
-			return retVal;
+			return m_driver.doReadValue(name, defaultValue);
 		}
 		
 		virtual public System.Collections.IEnumerator values()
 		{
-			ValueIterator it = new ValueIterator(this, m_driver.doEnumValues());
-			return it;
+			return new ValueIterator(this, m_driver.doEnumValues());
 		}
 		
 		virtual public bool writeValue(System.String name, int value_Renamed)
 		{
-			bool written = m_driver.doWriteValue(name, value_Renamed);
-			return written;
+			return m_driver.doWriteValue(name, value_Renamed);
 		}
 		
 		virtual public bool writeValue(System.String name, System.String value_Renamed)
 		{
-			bool written = m_driver.doWriteValue(name, value_Renamed);
-			return written;
+			return m_driver.doWriteValue(name, value_Renamed);
 		}
 
 		internal class ValueIterator : System.Collections.IEnumerator
@@ -119,8 +109,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 			{
 				get
 				{
-					int tempHandle = m_handle;
-					return tempHandle;
+					return m_handle;
 				}
 				
 			}
@@ -128,8 +117,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 			{
 				get
 				{
-					int tempIndex = m_index;
-					return tempIndex;
+					return m_index;
 				}
 				
 				set
@@ -160,8 +148,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 			{
 				get	
 				{
-					Registry tempEnclosing_Instance = enclosingInstance;
-					return tempEnclosing_Instance;
+					return enclosingInstance;
 				}
 			}
 
@@ -184,8 +171,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 			
 			virtual public bool MoveNext()
 			{
-				bool tempMoveNext = m_hasNext;
-				return tempMoveNext;
+				return m_hasNext;
 			}
 			
 			public void  remove()
@@ -199,8 +185,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 			{
 				get
 				{
-					System.String tempKey = m_key;
-					return tempKey;
+					return m_key;
 				}
 				
 			}
@@ -208,8 +193,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 			{
 				get
 				{
-					System.String tempValue = m_value;
-					return tempValue;
+					return m_value;
 				}
 				
 			}

@@ -27,8 +27,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		}
 		public System.String doGetKeyName()
 		{
-			System.String keyname = getKeyName(m_handle);
-			return keyname;
+			return getKeyName(m_handle);
 		}		
 		public void  doSetSubSubKey(System.String subSubKey)
 		{
@@ -40,18 +39,15 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		}		
 		public bool doKeyExists()
 		{
-            bool exists = (m_handle != 0) && keyExists(m_handle);
-			return exists;
+            return (m_handle != 0) && keyExists(m_handle);
 		}		
 		public bool doDeleteValue(System.String name)
 		{
-			bool deleted = deleteValue(m_handle, name);
-			return deleted;
+			return deleteValue(m_handle, name);
 		}
 		public int doEnumValues()
 		{
-			int valIt = enumValues(m_handle);
-			return valIt;
+			return enumValues(m_handle);
 		}
 		public void  doDestroyValueIterator(int pValue, int type)
 		{
@@ -60,53 +56,43 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		}
 		public bool doGetType(System.String name, IntHolder type)
 		{
-			bool got_type = getType(m_handle, name, type);
-			return got_type;
+			return getType(m_handle, name, type);
 		}		
 		public System.String doReadValue(System.String name)
 		{
-			System.String value_Renamed = readValue(m_handle, name);
-			return value_Renamed;
+			return readValue(m_handle, name);
 		}		
 		public System.String doReadValue(System.String name, System.String defaultValue)
 		{
-			System.String value_Renamed = readValue(m_handle, name, defaultValue);
-			return value_Renamed;
+			return readValue(m_handle, name, defaultValue);
 		}		
 		public System.String doReadValue(System.String name, int defaultValue)
 		{
-			System.String value_Renamed = readValue(m_handle, name, defaultValue);
-			return value_Renamed;
+			return readValue(m_handle, name, defaultValue);
 		}		
 		public bool doWriteValue(System.String name, System.String value_Renamed)
 		{
-			bool written = writeValue(m_handle, name, value_Renamed);
-			return written;
+			return writeValue(m_handle, name, value_Renamed);
 		}		
 		public bool doWriteValue(System.String name, int value_Renamed)
 		{
-			bool written = writeValue(m_handle, name, value_Renamed);
-			return written;
+			return writeValue(m_handle, name, value_Renamed);
 		}		
 		public bool doNextValue(Registry.ValueIterator valueIter)
 		{
-			bool hasNext = nextValue(valueIter.Handle);
-			return hasNext;
+			return nextValue(valueIter.Handle);
 		}
 		public System.String doValueGetName(Registry.ValueIterator valueIter)
 		{
-			System.String valueName = valueGetName(valueIter.Handle);
-			return valueName;
+			return valueGetName(valueIter.Handle);
 		}
 		public System.String doValueGetValue(Registry.ValueIterator valueIter)
 		{
-			System.String valueValue = valueGetValue(valueIter.Handle);
-			return valueValue;
+			return valueGetValue(valueIter.Handle);
 		}
 		public bool doValueEmpty(Registry.ValueIterator valueIter)
 		{
-			bool empty = valueEmpty(valueIter.Handle);
-			return empty;
+			return valueEmpty(valueIter.Handle);
 		}
 
 		// The native objects behind the handles: a registry object (its hive and key path)
@@ -150,8 +136,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		private static Microsoft.Win32.RegistryKey openKey(int pObject, bool create)
 		{
 			RegObject reg = regObject(pObject);
-			Microsoft.Win32.RegistryKey key = create ? reg.m_hive.CreateSubKey(reg.Path) : reg.m_hive.OpenSubKey(reg.Path, false);
-			return key;
+			return create ? reg.m_hive.CreateSubKey(reg.Path) : reg.m_hive.OpenSubKey(reg.Path, false);
 		}
 
 		private static int createRegistryObject(System.String keyName, System.String subkey, int key)
@@ -165,8 +150,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 				default: reg.m_hive = Microsoft.Win32.Registry.LocalMachine; break;
 			}
 			reg.m_path = (subkey == null ? "" : subkey) + keyName;
-            int handle = newHandle(reg);
-            return handle;
+            return newHandle(reg);
         }
 		private static void  destroy(int pObject, int type)
 		{
@@ -187,14 +171,12 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		{
 			using (Microsoft.Win32.RegistryKey key = openKey(pRegObj, false))
 			{
-				bool exists = key != null;
-				return exists;
+				return key != null;
 			}
 		}		
 		private static System.String getKeyName(int pObject)
 		{
-			System.String name = regObject(pObject).Path;
-			return name;
+			return regObject(pObject).Path;
 		}		
 		private static bool deleteValue(int pObject, System.String name)
 		{
@@ -215,8 +197,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 				ValueIter it = new ValueIter();
 				it.m_reg = regObject(pObject);
 				it.m_names = key.GetValueNames();
-				int valIt = newHandle(it);
-				return valIt;
+				return newHandle(it);
 			}
 		}		
 		private static bool getType(int pObject, System.String name, IntHolder type)
@@ -244,8 +225,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		}		
 		private static System.String readValue(int pObject, System.String name, int defaultValue)
 		{
-			System.String value_Renamed = readValue(pObject, name, defaultValue.ToString());
-			return value_Renamed;
+			return readValue(pObject, name, defaultValue.ToString());
 		}		
 		private static bool writeValue(int pObject, System.String name, System.String value_Renamed)
 		{
@@ -273,14 +253,12 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		private static bool nextValue(int pValue)
 		{
 			ValueIter it = valueIter(pValue);
-			bool hasNext = ++it.m_index < it.m_names.Length;
-			return hasNext;
+			return ++it.m_index < it.m_names.Length;
 		}		
 		private static System.String valueGetName(int pValue)
 		{
 			ValueIter it = valueIter(pValue);
-			System.String valueName = it.m_names[it.m_index];
-			return valueName;
+			return it.m_names[it.m_index];
 		}		
 		private static System.String valueGetValue(int pValue)
 		{
@@ -294,8 +272,7 @@ namespace BusinessObjects.Enterprise.Lib.registry
 		private static bool valueEmpty(int pValue)
 		{
 			ValueIter it = valueIter(pValue);
-			bool empty = it.m_index >= it.m_names.Length;
-			return empty;
+			return it.m_index >= it.m_names.Length;
 		}
 	}
 }

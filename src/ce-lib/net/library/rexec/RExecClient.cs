@@ -27,8 +27,7 @@ namespace BusinessObjects.Enterprise.Lib.rexec
 		{
 			get
 			{
-				byte[] tempOut_array = m_error;
-				return tempOut_array;
+				return m_error;
 			}
 		}
 		/// <summary> get Error Message from the result.</summary>
@@ -36,32 +35,28 @@ namespace BusinessObjects.Enterprise.Lib.rexec
 		{
 			get
 			{
-				System.String tempString = System.Text.Encoding.ASCII.GetString(m_error);
-				return tempString;
+				return System.Text.Encoding.ASCII.GetString(m_error);
 			}
 		}
 		private System.IO.Stream InputStream
 		{
 			get
 			{
-				System.IO.Stream tempStream = m_in;
-				return tempStream;
+				return m_in;
 			}
 		}
 		private System.IO.Stream ErrorInputStream
 		{
 			get
 			{
-				System.IO.Stream tempStream = m_errInput;
-				return tempStream;
+				return m_errInput;
 			}
 		}
 		private System.IO.Stream ErrorOutputStream
 		{
 			get
 			{
-				System.IO.Stream tempStream = m_errOutput;
-				return tempStream;
+				return m_errOutput;
 			}
 		}
 
@@ -136,9 +131,7 @@ namespace BusinessObjects.Enterprise.Lib.rexec
 				bytesRead = buffIn.Read(buffer, 0, 1024);
 			}
 			
-			byte[] outArray = outBuffBytes.ToArray();
-			
-			return outArray;
+			return outBuffBytes.ToArray();
 		}
 		private void  write()
 		{			

@@ -27,33 +27,25 @@ namespace BusinessObjects.CELIB.classloader
 
         public static Type loadClass(String name)
         {
-            Type type = s_classLoader.loadClass(name);
-
-            return type;
+            return s_classLoader.loadClass(name);
         }
 
 
         public static Stream getResourceAsStream(String name)
         {
-            Stream stream = s_classLoader.getResourceAsStream(name);
-
-            return stream;
+            return s_classLoader.getResourceAsStream(name);
         }
 
         public static Uri getResource(String resource)
         {
-            Uri resourceUri = s_classLoader.getResource(resource);
-
-            return resourceUri;
+            return s_classLoader.getResource(resource);
         }
 
         private partial class AnonymousClassIClassLoader : IClassLoader
         {
             public virtual Type loadClass(String name)
             {
-                Type type = Type.GetType(name);
-
-                return type;
+                return Type.GetType(name);
             }
 
             public virtual Stream getResourceAsStream(String name)

@@ -27,13 +27,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_220.create_exception_tc(BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWNHelper.id(), "UNKNOWN", new StructMember[] {new StructMember("minor", _orb_220.get_primitive_tc(TCKind.tk_ulong), null), new StructMember("completed", BusinessObjects.ThirdParty.OMG.CORBA.CompletionStatusHelper.type(), null)});
             }
 
-            TypeCode _result_typecode_221 = typeCode_;
-            return _result_typecode_221;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_222 = "IDL:omg.org/CORBA/UNKNOWN:1.0";
-            return _result_222;
+            return "IDL:omg.org/CORBA/UNKNOWN:1.0";
         }
 
         public static UNKNOWN read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
@@ -43,8 +41,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 UNKNOWN _result_223 = new UNKNOWN();
                 _result_223.minor = in_Renamed.read_ulong();
                 _result_223.completed = BusinessObjects.ThirdParty.OMG.CORBA.CompletionStatus.from_int(in_Renamed.read_ulong());
-                UNKNOWN _result_syntheticVar_4 = _result_223;
-                return _result_syntheticVar_4;
+                return _result_223;
             }
         }
 

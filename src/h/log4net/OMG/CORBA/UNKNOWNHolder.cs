@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_225 = BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWNHelper.type();
-            return _result_typecode_225;
+            return BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWNHelper.type();
         }
     }
 }

@@ -27,13 +27,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_246.create_alias_tc(id(), "UShortSeq", _orb_246.create_sequence_tc(0, _orb_246.get_primitive_tc(TCKind.tk_ushort)));
             }
 
-            TypeCode _result_typecode_247 = typeCode_;
-            return _result_typecode_247;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_248 = "IDL:omg.org/CORBA/UShortSeq:1.0";
-            return _result_248;
+            return "IDL:omg.org/CORBA/UShortSeq:1.0";
         }
 
         public static short[] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
@@ -41,9 +39,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
             int _len_250 = in_Renamed.read_ulong();
             _result_249 = new short[_len_250];
             in_Renamed.read_ushort_array(_result_249, 0, _len_250);
-            short[] _result_syntheticVar_5 = _result_249;
-
-            return _result_syntheticVar_5;
+            return _result_249;
         }
 
         public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, short[] val) {

@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_253 = BusinessObjects.ThirdParty.OMG.CORBA.UShortSeqHelper.type();
-            return _result_typecode_253;
+            return BusinessObjects.ThirdParty.OMG.CORBA.UShortSeqHelper.type();
         }
     }
 }

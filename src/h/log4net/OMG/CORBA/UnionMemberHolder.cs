@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_189 = UnionMemberHelper.type();
-            return _result_typecode_189;
+            return UnionMemberHelper.type();
         }
     }
 }

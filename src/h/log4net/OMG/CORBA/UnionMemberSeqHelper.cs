@@ -27,13 +27,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_192.create_alias_tc(BusinessObjects.ThirdParty.OMG.CORBA.UnionMemberSeqHelper.id(), "UnionMemberSeq", _orb_192.create_sequence_tc(0, BusinessObjects.ThirdParty.OMG.CORBA.UnionMemberHelper.type()));
             }
 
-            TypeCode _result_typecode_193 = typeCode_;
-            return _result_typecode_193;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_194 = "IDL:omg.org/CORBA/UnionMemberSeq:1.0";
-            return _result_194;
+            return "IDL:omg.org/CORBA/UnionMemberSeq:1.0";
         }
 
         public static UnionMember[] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
@@ -45,9 +43,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 _result_195[_o_197] = BusinessObjects.ThirdParty.OMG.CORBA.UnionMemberHelper.read(in_Renamed);
             }
 
-            UnionMember[] _result_syntheticVar_3 = _result_195;
-
-            return _result_syntheticVar_3;
+            return _result_195;
         }
 
         public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, UnionMember[] val) {

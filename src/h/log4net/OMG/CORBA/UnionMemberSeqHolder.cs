@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_202 = BusinessObjects.ThirdParty.OMG.CORBA.UnionMemberSeqHelper.type();
-            return _result_typecode_202;
+            return BusinessObjects.ThirdParty.OMG.CORBA.UnionMemberSeqHelper.type();
         }
     }
 }

@@ -8,8 +8,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public static object extract(Any a) {
-            object b = a.extract_Value();
-            return b;
+            return a.extract_Value();
         }
 
         public static TypeCode type() {
@@ -18,19 +17,16 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_261.create_value_tc(BusinessObjects.ThirdParty.OMG.CORBA.ValueBaseHelper.id(), "ValueBase", 2, null, new ValueMember[] {});
             }
 
-            TypeCode _result_typecode_262 = typeCode_;
-            return _result_typecode_262;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_263 = "IDL:omg.org/CORBA/ValueBase:1.0";
-            return _result_263;
+            return "IDL:omg.org/CORBA/ValueBase:1.0";
         }
 
         public static object read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
             BusinessObjects.ThirdParty.OMG.CORBA_2_3.portable.InputStream sin = (BusinessObjects.ThirdParty.OMG.CORBA_2_3.portable.InputStream)in_Renamed;
-            object _result_264 = sin.read_value(BusinessObjects.ThirdParty.OMG.CORBA.ValueBaseHelper.id());
-            return _result_264;
+            return sin.read_value(BusinessObjects.ThirdParty.OMG.CORBA.ValueBaseHelper.id());
         }
 
         public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, object value_Renamed) {

@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public virtual TypeCode _type() {
-            TypeCode _result_typecode_273 = BusinessObjects.ThirdParty.OMG.CORBA.ValueBaseHelper.type();
-            return _result_typecode_273;
+            return BusinessObjects.ThirdParty.OMG.CORBA.ValueBaseHelper.type();
         }
     }
 }

@@ -27,13 +27,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_282.create_interface_tc(BusinessObjects.ThirdParty.OMG.CORBA.ValueBoxDefHelper.id(), "ValueBoxDef");
             }
 
-            TypeCode _result_typecode_283 = typeCode_;
-            return _result_typecode_283;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_284 = "IDL:omg.org/CORBA/ValueBoxDef:1.0";
-            return _result_284;
+            return "IDL:omg.org/CORBA/ValueBoxDef:1.0";
         }
 
         public static BusinessObjects.ThirdParty.OMG.CORBA.ValueBoxDef read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {

@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_8 = ValueBoxDefHelper.type();
-            return _result_typecode_8;
+            return ValueBoxDefHelper.type();
         }
     }
 }

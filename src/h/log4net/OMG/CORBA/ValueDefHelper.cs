@@ -27,13 +27,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_288.create_interface_tc(BusinessObjects.ThirdParty.OMG.CORBA.ValueDefHelper.id(), "ValueDef");
             }
 
-            TypeCode _result_typecode_289 = typeCode_;
-            return _result_typecode_289;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_290 = "IDL:omg.org/CORBA/ValueDef:1.0";
-            return _result_290;
+            return "IDL:omg.org/CORBA/ValueDef:1.0";
         }
 
         public static BusinessObjects.ThirdParty.OMG.CORBA.ValueDef read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {

@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_296 = ValueDefHelper.type();
-            return _result_typecode_296;
+            return ValueDefHelper.type();
         }
     }
 }

@@ -27,13 +27,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_299.create_alias_tc(BusinessObjects.ThirdParty.OMG.CORBA.ValueDefSeqHelper.id(), "ValueDefSeq", _orb_299.create_sequence_tc(0, BusinessObjects.ThirdParty.OMG.CORBA.ValueDefHelper.type()));
             }
 
-            TypeCode _result_typecode_300 = typeCode_;
-            return _result_typecode_300;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_301 = "IDL:omg.org/CORBA/ValueDefSeq:1.0";
-            return _result_301;
+            return "IDL:omg.org/CORBA/ValueDefSeq:1.0";
         }
 
         public static ValueDef[] read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
@@ -45,9 +43,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 _result_302[_o_304] = BusinessObjects.ThirdParty.OMG.CORBA.ValueDefHelper.read(in_Renamed);
             }
 
-            ValueDef[] _result_syntheticVar_6 = _result_302;
-
-            return _result_syntheticVar_6;
+            return _result_302;
         }
 
         public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, ValueDef[] val) {

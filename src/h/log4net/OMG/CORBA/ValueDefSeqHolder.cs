@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_309 = BusinessObjects.ThirdParty.OMG.CORBA.ValueDefSeqHelper.type();
-            return _result_typecode_309;
+            return BusinessObjects.ThirdParty.OMG.CORBA.ValueDefSeqHelper.type();
         }
     }
 }

@@ -27,13 +27,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_315.create_struct_tc(BusinessObjects.ThirdParty.OMG.CORBA.ValueDescriptionHelper.id(), "ValueDescription", new StructMember[] {new StructMember("name", BusinessObjects.ThirdParty.OMG.CORBA.IdentifierHelper.type(), null), new StructMember("id", BusinessObjects.ThirdParty.OMG.CORBA.RepositoryIdHelper.type(), null), new StructMember("is_abstract", _orb_315.get_primitive_tc(TCKind.tk_boolean), null), new StructMember("is_custom", _orb_315.get_primitive_tc(TCKind.tk_boolean), null), new StructMember("defined_in", BusinessObjects.ThirdParty.OMG.CORBA.RepositoryIdHelper.type(), null), new StructMember("version", BusinessObjects.ThirdParty.OMG.CORBA.VersionSpecHelper.type(), null), new StructMember("supported_interfaces", BusinessObjects.ThirdParty.OMG.CORBA.RepositoryIdSeqHelper.type(), null), new StructMember("abstract_base_values", BusinessObjects.ThirdParty.OMG.CORBA.RepositoryIdSeqHelper.type(), null), new StructMember("is_truncatable", _orb_315.get_primitive_tc(TCKind.tk_boolean), null), new StructMember("base_value", BusinessObjects.ThirdParty.OMG.CORBA.RepositoryIdHelper.type(), null)});
             }
 
-            TypeCode _result_typecode_316 = typeCode_;
-            return _result_typecode_316;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_317 = "IDL:omg.org/CORBA/ValueDescription:1.0";
-            return _result_317;
+            return "IDL:omg.org/CORBA/ValueDescription:1.0";
         }
 
         public static BusinessObjects.ThirdParty.OMG.CORBA.ValueDescription read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {

@@ -19,8 +19,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_13 = ValueDescriptionHelper.type();
-            return _result_typecode_13;
+            return ValueDescriptionHelper.type();
         }
     }
 }

@@ -26,13 +26,11 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
                 typeCode_ = _orb_7.create_interface_tc(BusinessObjects.ThirdParty.OMG.CORBA.ValueMemberDefHelper.id(), "ValueMemberDef");
             }
 
-            TypeCode _result_typecode_8 = typeCode_;
-            return _result_typecode_8;
+            return typeCode_;
         }
 
         public static string id() {
-            string _result_9 = "IDL:omg.org/CORBA/ValueMemberDef:1.0";
-            return _result_9;
+            return "IDL:omg.org/CORBA/ValueMemberDef:1.0";
         }
 
         public static BusinessObjects.ThirdParty.OMG.CORBA.ValueMemberDef read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {

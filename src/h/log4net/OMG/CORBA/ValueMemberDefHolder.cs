@@ -18,8 +18,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
         }
 
         public TypeCode _type() {
-            TypeCode _result_typecode_12 = ValueMemberDefHelper.type();
-            return _result_typecode_12;
+            return ValueMemberDefHelper.type();
         }
     }
 }

@@ -21,9 +21,7 @@ namespace BusinessObjects.Enterprise.Search
         {
             public virtual IStubHelper makeHelper()
             {
-	            IStubHelper helper = new StubHelper();
-
-	            return helper;
+	            return new StubHelper();
             }
 
             private class StubHelper : AbstractStubHelper
@@ -32,16 +30,14 @@ namespace BusinessObjects.Enterprise.Search
 	            {
 		            get
 		            {
-		                bool stateful = true;
-		                return stateful;
+		                return true;
 		            }
 		
 	            }
 
 	            public override System.Object narrow(BusinessObjects.ThirdParty.OMG.CORBA.Object object_Renamed)
 	            {
-		            object obj = ISearchHelper.narrow(object_Renamed);
-		            return obj;
+		            return ISearchHelper.narrow(object_Renamed);
 	            }
 	
 	            public override void release(System.Object object_Renamed)
@@ -108,14 +104,12 @@ namespace BusinessObjects.Enterprise.Search
         {
             ISecuritySession securitySession = BusinessObjects.Enterprise.Security.Internal.SecurityFactory.Factory.makeSecuritySession(CMSName, sessionURI, token, clusterName);
 	        SearchServiceFactory factory = new SearchServiceFactory();
-	        ISearchService service = (SearchService) factory.MakeOcca(CMSName, securitySession);
-	        return service;
+	        return (SearchService) factory.MakeOcca(CMSName, securitySession);
         }
 
         public virtual System.String index()
         {
-            System.String storageToken = index(false);
-            return storageToken;
+            return index(false);
         }
         
         public virtual System.String index(bool asynchronous)
@@ -124,8 +118,7 @@ namespace BusinessObjects.Enterprise.Search
             command.asynchronous = asynchronous;
             
             System.String answer = pleaseDoIt(command.ToString());
-            System.String result = CommandFactory.parserResult(answer);
-            return result;
+            return CommandFactory.parserResult(answer);
         }
         
         private System.String search(System.String query, System.String[] categories, System.String format, int page, int pageSize, float pageFactor, SearchOptions options)
@@ -148,14 +141,12 @@ namespace BusinessObjects.Enterprise.Search
             command.qualifiers = options.qualifiers();
             
             System.String answer = pleaseDoIt(command.ToString());
-            System.String result = CommandFactory.parserResult(answer);
-            return result;
+            return CommandFactory.parserResult(answer);
         }
 
         public SearchOptions defaultSearchOptions()
         {
-            SearchOptions options = new SearchOptions(this);
-            return options;
+            return new SearchOptions(this);
         }
 
         public virtual System.String search(System.String query, System.String[] categories, System.String format, int page, int pageSize, float pageFactor)
@@ -171,14 +162,12 @@ namespace BusinessObjects.Enterprise.Search
             command.maxInstances = 5;
 
             System.String answer = pleaseDoIt(command.ToString());
-            System.String result = CommandFactory.parserResult(answer);
-            return result;
+            return CommandFactory.parserResult(answer);
         }
         
         public virtual System.String search(System.String query, System.String format)
         {
-            System.String result = search(query, new System.String[0], format, 0, 0);
-            return result;
+            return search(query, new System.String[0], format, 0, 0);
         }
         
         public virtual System.String search(System.String query, System.String[] categories, System.String format, int begin, int nb)
@@ -194,8 +183,7 @@ namespace BusinessObjects.Enterprise.Search
 	        command.maxInstances = 5;
 
             System.String answer = pleaseDoIt(command.ToString());
-            System.String result = CommandFactory.parserResult(answer);
-            return result;
+            return CommandFactory.parserResult(answer);
         }
         
         public virtual SearchResult search(System.String query, System.String[] categories)
@@ -212,21 +200,18 @@ namespace BusinessObjects.Enterprise.Search
             
             System.String answer = pleaseDoIt(command.ToString());
             
-            SearchResult sr = SearchResult.fromXML(m_session, m_pluginMgr, CommandFactory.parserResult(answer));
-            return sr;
+            return SearchResult.fromXML(m_session, m_pluginMgr, CommandFactory.parserResult(answer));
         }
         
         public SearchResult search(System.String query, System.String[] categories, int page, int pageSize, float pageFactor)
         {
-            SearchResult result = search(query, categories, page, pageSize, pageFactor, defaultSearchOptions());
-            return result;
+            return search(query, categories, page, pageSize, pageFactor, defaultSearchOptions());
         }
         
         public SearchResult search(System.String query, System.String[] categories, int page, int pageSize, float pageFactor, SearchOptions options)
         {
             System.String xml = search(query, categories, "", page, pageSize, pageFactor, options);
-            SearchResult sr = SearchResult.fromXML(m_session, m_pluginMgr, xml);
-            return sr;
+            return SearchResult.fromXML(m_session, m_pluginMgr, xml);
         }
 
         // ####################################### //
@@ -278,15 +263,12 @@ namespace BusinessObjects.Enterprise.Search
             command.m_filterValuesObjects = request.m_filterValuesObjects;
 
             string answer = pleaseDoIt(command.ToString());
-            string result = CommandFactory.parserResult(answer);
-            return result;
+            return CommandFactory.parserResult(answer);
         }
 
         public CreateDocumentRequest NewCreateDocumentRequest()
         {
-            CreateDocumentRequest request = new CreateDocumentRequest(this);
-
-            return request;
+            return new CreateDocumentRequest(this);
         }
 
         #endregion

@@ -34,8 +34,7 @@ namespace BusinessObjects.Enterprise.Search
         {
 	        get
 	        {
-                int result = id;
-                return result;
+                return id;
 	        }
             
         }

@@ -35,8 +35,7 @@ namespace BusinessObjects.Enterprise.Search
 
 	        searchservice = new SearchService(svr, session);
 
-	        System.Object result_V = searchservice;
-	        return result_V;
+	        return searchservice;
         }
         
         private static SearchServiceFactory singleton;

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 
 		internal static bool _OB_check(int d0, int d1)
 		{
-			System.Boolean Result = d0 == d1;
-			return Result;
+			return d0 == d1;
 		}
 
 		public BatchOutChunk ()
@@ -29,8 +28,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 		{
 			if (!_ob_i_)
 				throw new BAD_OPERATION();
-			BatchOutTag anonymousOBJ1 = BatchOutTag.from_int(_ob_d_);
-			return anonymousOBJ1;
+			return BatchOutTag.from_int(_ob_d_);
 		}
 		public Oca.Session.BatchPackage.CallFailureOutStruct CallFailure()
 		{
@@ -38,8 +36,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 0))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.CallFailureOutStruct anonymousOBJ2 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.CallFailureOutStruct) _ob_v_ ;
-			return anonymousOBJ2;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.CallFailureOutStruct) _ob_v_;
 		}
 
 		public void CallFailure(Oca.Session.BatchPackage.CallFailureOutStruct val)
@@ -55,8 +52,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 1))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.RightInfoOutStruct anonymousOBJ3 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.RightInfoOutStruct) _ob_v_ ;
-			return anonymousOBJ3;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.RightInfoOutStruct) _ob_v_;
 		}
 
 		public void RightInfo(Oca.Session.BatchPackage.RightInfoOutStruct val)
@@ -72,8 +68,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 2))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheBoolOutStruct anonymousOBJ4 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheBoolOutStruct) _ob_v_ ;
-			return anonymousOBJ4;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheBoolOutStruct) _ob_v_;
 		}
 
 		public void LoadCacheBool(Oca.Session.BatchPackage.LoadCacheBoolOutStruct val)
@@ -89,8 +84,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 3))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct anonymousOBJ5 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct) _ob_v_ ;
-			return anonymousOBJ5;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheDWordOutStruct) _ob_v_;
 		}
 
 		public void LoadCacheDWord(Oca.Session.BatchPackage.LoadCacheDWordOutStruct val)
@@ -106,8 +100,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 4))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStruct anonymousOBJ6 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStruct) _ob_v_ ;
-			return anonymousOBJ6;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.LoadCacheStringOutStruct) _ob_v_;
 		}
 
 		public void LoadCacheString(Oca.Session.BatchPackage.LoadCacheStringOutStruct val)
@@ -123,8 +116,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 5))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmRightInfoOutStruct anonymousOBJ7 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmRightInfoOutStruct) _ob_v_ ;
-			return anonymousOBJ7;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmRightInfoOutStruct) _ob_v_;
 		}
 
 		public void AdmRightInfo(Oca.Session.BatchPackage.AdmRightInfoOutStruct val)
@@ -140,8 +132,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 6))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheBoolOutStruct anonymousOBJ8 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheBoolOutStruct) _ob_v_ ;
-			return anonymousOBJ8;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheBoolOutStruct) _ob_v_;
 		}
 
 		public void AdmLoadCacheBool(Oca.Session.BatchPackage.AdmLoadCacheBoolOutStruct val)
@@ -157,8 +148,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 7))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheDWordOutStruct anonymousOBJ9 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheDWordOutStruct) _ob_v_ ;
-			return anonymousOBJ9;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheDWordOutStruct) _ob_v_;
 		}
 
 		public void AdmLoadCacheDWord(Oca.Session.BatchPackage.AdmLoadCacheDWordOutStruct val)
@@ -174,8 +164,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 8))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheStringOutStruct anonymousOBJ10 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheStringOutStruct) _ob_v_ ;
-			return anonymousOBJ10;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheStringOutStruct) _ob_v_;
 		}
 
 		public void AdmLoadCacheString(Oca.Session.BatchPackage.AdmLoadCacheStringOutStruct val)
@@ -191,8 +180,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 9))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct anonymousOBJ11 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct) _ob_v_ ;
-			return anonymousOBJ11;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.PrincipalsOutStruct) _ob_v_;
 		}
 
 		public void Principals(Oca.Session.BatchPackage.PrincipalsOutStruct val)
@@ -208,8 +196,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 10))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct anonymousOBJ12 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct) _ob_v_ ;
-			return anonymousOBJ12;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct) _ob_v_;
 		}
 
 		public void Progids(Oca.Session.BatchPackage.ProgIdsWithCustomRightsOutStruct val)
@@ -225,8 +212,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 11))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.CheckExplicitRightDenyOutStruct anonymousOBJ13 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.CheckExplicitRightDenyOutStruct) _ob_v_ ;
-			return anonymousOBJ13;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.CheckExplicitRightDenyOutStruct) _ob_v_;
 		}
 
 		public void Denied(Oca.Session.BatchPackage.CheckExplicitRightDenyOutStruct val)
@@ -242,8 +228,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 12))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitBoolOutStruct anonymousOBJ14 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitBoolOutStruct) _ob_v_ ;
-			return anonymousOBJ14;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitBoolOutStruct) _ob_v_;
 		}
 
 		public void ExplicitBool(Oca.Session.BatchPackage.AdmLoadCacheExplicitBoolOutStruct val)
@@ -259,8 +244,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				throw new BAD_OPERATION();
 			if (!_OB_check(_ob_d_, 13))
 				throw new BAD_OPERATION();
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitDWordOutStruct anonymousOBJ15 = (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitDWordOutStruct) _ob_v_ ;
-			return anonymousOBJ15;
+			return (BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.AdmLoadCacheExplicitDWordOutStruct) _ob_v_;
 		}
 
 		public void ExplicitDWord(Oca.Session.BatchPackage.AdmLoadCacheExplicitDWordOutStruct val)

@@ -42,8 +42,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 
 		public static System.String id()
 		{
-			System.String _id = "IDL:OCA/OCAs/Batch/BatchOutStream:1.0";
-			return _id;
+			return "IDL:OCA/OCAs/Batch/BatchOutStream:1.0";
 		}
 
 		public static Oca.Session.BatchPackage.BatchOutChunk[] read(InputStream in_)

@@ -35,8 +35,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 
 		public TypeCode _type()
 		{
-			TypeCode anonymousOBJ1 = Oca.Session.BatchPackage.BatchOutStreamHelper.type();
-			return anonymousOBJ1;
+			return Oca.Session.BatchPackage.BatchOutStreamHelper.type();
 		}
 	}
 }

@@ -73,14 +73,12 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 				_ob_ms[2].type = _ob_orb.get_primitive_tc(TCKind.tk_boolean);
 				typeCode_ = _ob_orb.create_struct_tc(id(), "AdmLoadCacheBoolOutStruct", _ob_ms);
 			}
-			TypeCode _ob_r = typeCode_;
-			return _ob_r;
+			return typeCode_;
 		}
 
 		public static string id()
 		{
-			string _ob_r = "IDL:OCA/OCAs/Batch/AdmLoadCacheBoolOutStruct:1.0";
-			return _ob_r;
+			return "IDL:OCA/OCAs/Batch/AdmLoadCacheBoolOutStruct:1.0";
 		}
 
 		public static AdmLoadCacheBoolOutStruct read(InputStream in_Renamed)
@@ -89,8 +87,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 			_ob_v.AggregateParentObject = in_Renamed.read_boolean();
 			_ob_v.AggregateParentGroup = in_Renamed.read_boolean();
 			_ob_v.Right = in_Renamed.read_boolean();
-			AdmLoadCacheBoolOutStruct _ob_r = _ob_v;
-			return _ob_r;
+			return _ob_v;
 		}
 
 		public static void write(OutputStream out_Renamed, AdmLoadCacheBoolOutStruct val)
@@ -141,8 +138,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage
 
 		public TypeCode _type()
 		{
-			TypeCode _ob_r = AdmLoadCacheBoolOutStructHelper.type();
-			return _ob_r;
+			return AdmLoadCacheBoolOutStructHelper.type();
 		}
 		#endregion
 	}

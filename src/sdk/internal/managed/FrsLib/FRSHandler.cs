@@ -91,8 +91,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         private System.String getServerType(System.String name)
         {
             System.Int32 pos = name.IndexOf('.');
-            System.String servType = (pos >= 0) ? name.Substring(0, (pos) - (0)) : name;
-            return servType;
+            return (pos >= 0) ? name.Substring(0, (pos) - (0)) : name;
         }
 
         /// <summary>

@@ -33,9 +33,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 		{
 			// Create server handler
 
-			IServerHandler ret = new FRSHandler();
-
-			return ret;
+			return new FRSHandler();
 		}
 	}
 }

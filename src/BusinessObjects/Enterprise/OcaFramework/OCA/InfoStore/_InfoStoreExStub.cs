@@ -141,8 +141,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 						_os.write_long(_ob_a2);
 						InfoCollectionListenerHelper.write(_os,_ob_a3);
 						_is = _invoke(_os);
-						int _ob_r = _is.read_long();
-						return _ob_r;
+						return _is.read_long();
 					}
 					catch(RemarshalException)
 					{

@@ -36,8 +36,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage.Platform_TypeHelper.write(_output, platform);
 	      _output.write_wstring(plugin);
 	      _input = _invoke(_output);
-	      string _result = _input.read_wstring();
-	      return _result;
+	      return _input.read_wstring();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -81,8 +80,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage.Platform_TypeHelper.write(_output, platform);
 	      _output.write_short(plugin_type);
 	      _input = _invoke(_output);
-	      string _result = _input.read_wstring();
-	      return _result;
+	      return _input.read_wstring();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -126,8 +124,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage.Platform_TypeHelper.write(_output, platform);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.Plugin_Cat_TypeHelper.write(_output, cat);
 	      _input = _invoke(_output);
-	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
-	      return _result;
+	      return BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -172,8 +169,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output.write_wstring(plugin);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListenerHelper.write(_output, listener);
 	      _input = _invoke(_output);
-	      bool _result = _input.read_boolean();
-	      return _result;
+	      return _input.read_boolean();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -218,8 +214,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output.write_short(plugin_type);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListenerHelper.write(_output, listener);
 	      _input = _invoke(_output);
-	      bool _result = _input.read_boolean();
-	      return _result;
+	      return _input.read_boolean();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -262,8 +257,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfo", true);
 	      _output.write_wstring(plugin);
 	      _input = _invoke(_output);
-	      string _result = _input.read_wstring();
-	      return _result;
+	      return _input.read_wstring();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -306,8 +300,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfoByType", true);
 	      _output.write_short(plugin_type);
 	      _input = _invoke(_output);
-	      string _result = _input.read_wstring();
-	      return _result;
+	      return _input.read_wstring();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -350,8 +343,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfos", true);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.Plugin_Cat_TypeHelper.write(_output, cat);
 	      _input = _invoke(_output);
-	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
-	      return _result;
+	      return BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -395,8 +387,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output.write_wstring(plugin);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListenerHelper.write(_output, listener);
 	      _input = _invoke(_output);
-	      bool _result = _input.read_boolean();
-	      return _result;
+	      return _input.read_boolean();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -440,8 +431,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output.write_short(plugin_type);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListenerHelper.write(_output, listener);
 	      _input = _invoke(_output);
-	      bool _result = _input.read_boolean();
-	      return _result;
+	      return _input.read_boolean();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -533,8 +523,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfo", true);
 	      _output.write_wstring(plugin);
 	      _input = _invoke(_output);
-	      string _result = _input.read_wstring();
-	      return _result;
+	      return _input.read_wstring();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -577,8 +566,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfoByType", true);
 	      _output.write_short(plugin_type);
 	      _input = _invoke(_output);
-	      string _result = _input.read_wstring();
-	      return _result;
+	      return _input.read_wstring();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -621,8 +609,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output = _request("getPluginInfos", true);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.Plugin_Cat_TypeHelper.write(_output, cat);
 	      _input = _invoke(_output);
-	      string[] _result = BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
-	      return _result;
+	      return BusinessObjects.Enterprise.OcaFramework.Oca.SeqNamesHelper.read(_input);
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -666,8 +653,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output.write_wstring(plugin);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListenerHelper.write(_output, listener);
 	      _input = _invoke(_output);
-	      bool _result = _input.read_boolean();
-	      return _result;
+	      return _input.read_boolean();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;
@@ -711,8 +697,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution {
 	      _output.write_short(plugin_type);
 	      BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListenerHelper.write(_output, listener);
 	      _input = _invoke(_output);
-	      bool _result = _input.read_boolean();
-	      return _result;
+	      return _input.read_boolean();
 	    }
 	    catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException) {
 	      continue;

@@ -13,8 +13,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 		
 		public override System.String[] _ids()
 		{
-			System.String[] __ids = _ob_ids_;
-			return __ids;
+			return _ob_ids_;
 		}
 		
 		// Constructors
@@ -37,8 +36,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 					{
 						_output = this._request("getSize", true);
 						_input = this._invoke(_output);
-						int size = _input.read_long();
-						return size;
+						return _input.read_long();
 					}
 					catch (RemarshalException)
 					{
@@ -86,8 +84,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 					{
 						_output = this._request("eof", true);
 						_input = this._invoke(_output);
-						bool _result = _input.read_boolean();
-						return _result;
+						return _input.read_boolean();
 					}
 					catch (RemarshalException)
 					{
@@ -235,8 +232,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 					{
 						_output = this._request("tell", true);
 						_input = this._invoke(_output);
-						int _result = _input.read_long();
-						return _result;
+						return _input.read_long();
 					}
 					catch (RemarshalException)
 					{
@@ -384,8 +380,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 					{
 						_output = this._request("getContentImmediateString", true);
 						_input = this._invoke(_output);
-						System.String _result = _input.read_wstring();
-						return _result;
+						return _input.read_wstring();
 					}
 					catch (RemarshalException)
 					{
@@ -433,8 +428,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 					{
 						_output = this._request("getContentImmediate", true);
 						_input = this._invoke(_output);
-						System.Byte[] _result = byteStreamHelper.read(_input);
-						return _result;
+						return byteStreamHelper.read(_input);
 					}
 					catch (RemarshalException)
 					{
@@ -483,8 +477,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 						_output = this._request("setPartialMaxLength", true);
 						_output.write_short(_ob_a0);
 						_input = this._invoke(_output);
-						short _result = _input.read_short();
-						return _result;
+						return _input.read_short();
 					}
 					catch (RemarshalException)
 					{

@@ -13,8 +13,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 		
 		public override System.String[] _ids()
 		{
-			System.String[] __ids = _ob_ids_;
-			return __ids;
+			return _ob_ids_;
 		}
 		
 		// Constructors

@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			InfoStoreHelper.write (out_Renamed, value_Renamed);
 		}
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type () {
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _typeCode__ = InfoStoreHelper.type ();
-			return _typeCode__;
+			return InfoStoreHelper.type ();
 		}
 	}
 	internal class InfoWireObjectIDExsHelper {
@@ -41,12 +40,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init ();
 				typeCode_ = orb.create_alias_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoWireObjectIDExsHelper.id (), "InfoWireObjectIDExs", orb.create_sequence_tc (0, BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.ObjectIDExHelper.type ()));
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/InfoWireObjectIDExs:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/InfoWireObjectIDExs:1.0";
 		}
 		public static ObjectID_Ex[] read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
 			ObjectID_Ex[] result__;
@@ -79,8 +76,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			InfoWireObjectIDExsHelper.write (out_Renamed, value_Renamed);
 		}
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type () {
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _typeCode__ = InfoWireObjectIDExsHelper.type ();
-			return _typeCode__;
+			return InfoWireObjectIDExsHelper.type ();
 		}
 	}
 	internal class InfoWireObjectIDsHelper {
@@ -105,12 +101,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init ();
 				typeCode_ = orb.create_alias_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoWireObjectIDsHelper.id (), "InfoWireObjectIDs", orb.create_sequence_tc (0, orb.get_primitive_tc (BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_ulong)));
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/InfoWireObjectIDs:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/InfoWireObjectIDs:1.0";
 		}
 		public static int[] read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
 			int[] result__;
@@ -139,8 +133,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			InfoWireObjectIDsHelper.write (out_Renamed, value_Renamed);
 		}
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type () {
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _typeCode__ = InfoWireObjectIDsHelper.type ();
-			return _typeCode__;
+			return InfoWireObjectIDsHelper.type ();
 		}
 	}
 	public sealed class InfoWireObjects3Helper {
@@ -165,12 +158,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.ThirdParty.OMG.CORBA.ORB.init ();
 				typeCode_ = orb.create_alias_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoWireObjects3Helper.id (), "InfoWireObjects3", orb.create_sequence_tc (0, BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3_TYPEHelper.type ()));
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/InfoWireObjects3:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/InfoWireObjects3:1.0";
 		}
 		public static info_wire_ob3[] read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
 			info_wire_ob3[] result__;
@@ -203,8 +194,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			InfoWireObjects3Helper.write (out_Renamed, value_Renamed);
 		}
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type () {
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _typeCode__ = InfoWireObjects3Helper.type ();
-			return _typeCode__;
+			return InfoWireObjects3Helper.type ();
 		}
 	}
 	internal class InfoWireObjectsHelper {
@@ -229,12 +219,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init ();
 				typeCode_ = orb.create_alias_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoWireObjectsHelper.id (), "InfoWireObjects", orb.create_sequence_tc (0, BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob_TYPEHelper.type ()));
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/InfoWireObjects:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/InfoWireObjects:1.0";
 		}
 		public static info_wire_ob[] read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
 			info_wire_ob[] result__;
@@ -267,8 +255,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			InfoWireObjectsHelper.write (out_Renamed, value_Renamed);
 		}
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type () {
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _typeCode__ = InfoWireObjectsHelper.type ();
-			return _typeCode__;
+			return InfoWireObjectsHelper.type ();
 		}
 	}
 	public class info_wire_ob : BusinessObjects.ThirdParty.OMG.CORBA.portable.IDLEntity {
@@ -369,12 +356,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				_members__[8].type = orb.get_primitive_tc (BusinessObjects.ThirdParty.OMG.CORBA.TCKind.tk_string);
 				typeCode_ = orb.create_struct_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3Helper.id (), "info_wire_ob3", _members__);
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/info_wire_ob3:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/info_wire_ob3:1.0";
 		}
 		public static info_wire_ob3 read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
 			info_wire_ob3 result__ = new info_wire_ob3 ();
@@ -415,8 +400,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			info_wire_ob3Helper.write (out_Renamed, value_Renamed);
 		}
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type () {
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _typeCode__ = info_wire_ob3Helper.type ();
-			return _typeCode__;
+			return info_wire_ob3Helper.type ();
 		}
 	}
 	public sealed class info_wire_ob3_TYPEHelper {
@@ -441,16 +425,13 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.ThirdParty.OMG.CORBA.ORB.init ();
 				typeCode_ = orb.create_alias_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3_TYPEHelper.id (), "info_wire_ob3_TYPE", BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3Helper.type ());
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/info_wire_ob3_TYPE:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/info_wire_ob3_TYPE:1.0";
 		}
 		public static info_wire_ob3 read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
-			info_wire_ob3 result__ = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3Helper.read(in_Renamed);
-			return result__;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3Helper.read(in_Renamed);
 		}
 		public static void write (BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, info_wire_ob3 val) {
 			BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3Helper.write(out_Renamed, val);
@@ -506,12 +487,10 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				_members__[8].type = BusinessObjects.Enterprise.OcaFramework.Oca.SeqPropertyHelper.type();
 				typeCode_ = orb.create_struct_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_obHelper.id (), "info_wire_ob", _members__);
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/info_wire_ob:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/info_wire_ob:1.0";
 		}
 		public static info_wire_ob read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
 			info_wire_ob result__ = new info_wire_ob ();
@@ -552,8 +531,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 			info_wire_obHelper.write (out_Renamed, value_Renamed);
 		}
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type () {
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _typeCode__ = info_wire_obHelper.type ();
-			return _typeCode__;
+			return info_wire_obHelper.type ();
 		}
 	}
 	internal class info_wire_ob_TYPEHelper {
@@ -578,16 +556,13 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore {
 				BusinessObjects.ThirdParty.OMG.CORBA.ORB orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init ();
 				typeCode_ = orb.create_alias_tc (BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob_TYPEHelper.id (), "info_wire_ob_TYPE", BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_obHelper.type ());
 			}
-			BusinessObjects.ThirdParty.OMG.CORBA.TypeCode result__ = typeCode_;
-			return result__;
+			return typeCode_;
 		}
 		public static string id () {
-			string result__ = "IDL:OCA/OCAi/info_wire_ob_TYPE:1.0";
-			return result__;
+			return "IDL:OCA/OCAi/info_wire_ob_TYPE:1.0";
 		}
 		public static info_wire_ob read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
-			info_wire_ob result__ = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_obHelper.read(in_Renamed);
-			return result__;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_obHelper.read(in_Renamed);
 		}
 		public static void write (BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, info_wire_ob val) {
 			BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_obHelper.write(out_Renamed, val);

@@ -37,8 +37,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		
 		public static System.String id()
 		{
-			System.String result = "IDL:OCA/OCAi/InfoObjectWireIterator:1.0";
-			return result;
+			return "IDL:OCA/OCAi/InfoObjectWireIterator:1.0";
 		}
 		
 		public static InfoObjectWireIterator read(InputStream in_Renamed)

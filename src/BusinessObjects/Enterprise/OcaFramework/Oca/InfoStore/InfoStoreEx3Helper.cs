@@ -37,8 +37,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore
 		
 		public static System.String id()
 		{
-			System.String result = "IDL:OCA/OCAi/InfoStoreEx3:3.0";
-			return result;
+			return "IDL:OCA/OCAi/InfoStoreEx3:3.0";
 		}
 		
 		public static InfoStoreEx3 read(InputStream in_Renamed)

@@ -27,8 +27,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
 
         public FSSLTCPClient AcceptIIOPClient()
         {
-            FSSLTCPClient ret = new FSSLTCPClient(base.AcceptSocket());
-            return ret;
+            return new FSSLTCPClient(base.AcceptSocket());
         }
     }
 

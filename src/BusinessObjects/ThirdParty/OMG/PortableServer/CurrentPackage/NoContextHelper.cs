@@ -22,8 +22,7 @@ namespace BusinessObjects.ThirdParty.OMG.PortableServer.CurrentPackage
 		
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/PortableServer/Current/NoContext:1.0";
-			return _id;
+			return "IDL:omg.org/PortableServer/Current/NoContext:1.0";
 		}
 		
 		public static NoContext read(InputStream in_Renamed)

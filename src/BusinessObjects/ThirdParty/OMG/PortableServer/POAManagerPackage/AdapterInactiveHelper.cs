@@ -22,8 +22,7 @@ namespace BusinessObjects.ThirdParty.OMG.PortableServer.POAManagerPackage
 		
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/PortableServer/POAManager/AdapterInactive:1.0";
-			return _id;
+			return "IDL:omg.org/PortableServer/POAManager/AdapterInactive:1.0";
 		}
 		
 		public static AdapterInactive read(InputStream in_Renamed)

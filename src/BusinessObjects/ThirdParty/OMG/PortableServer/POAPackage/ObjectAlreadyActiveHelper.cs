@@ -22,8 +22,7 @@ namespace BusinessObjects.ThirdParty.OMG.PortableServer.POAPackage
 		
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/PortableServer/POA/ObjectAlreadyActive:1.0";
-			return _id;
+			return "IDL:omg.org/PortableServer/POA/ObjectAlreadyActive:1.0";
 		}
 		
 		public static ObjectAlreadyActive read(InputStream in_Renamed)

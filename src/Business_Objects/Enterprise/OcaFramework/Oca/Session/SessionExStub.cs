@@ -7,8 +7,7 @@ internal class _SessionExStub:ObjectImpl, SessionEx
 		{
 			public override System.String[] _ids()
 				{
-					System.String[] ids_Renamed = _ob_ids_;
-					return ids_Renamed;
+					return _ob_ids_;
 				}
 			
 			public virtual int GetLogonTokenEx(System.String _ob_a0, int _ob_a1, int _ob_a2, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder _ob_ah3)
@@ -74,8 +73,7 @@ internal class _SessionExStub:ObjectImpl, SessionEx
 											OutputStream _out = _request("ReleaseTokenEx", true);
 											_out.write_wstring(_ob_a0);
 											_in = _invoke(_out);
-											int _result = STATUSHelper.read(_in);
-											return _result;
+											return STATUSHelper.read(_in);
 										}
 									catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 										{
@@ -121,8 +119,7 @@ internal class _SessionExStub:ObjectImpl, SessionEx
 										{
 											OutputStream _out = _request("UserLogoff", true);
 											_in = _invoke(_out);
-											int _result = STATUSHelper.read(_in);
-											return _result;
+											return STATUSHelper.read(_in);
 										}
 									catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 										{
@@ -369,8 +366,7 @@ internal class _SessionExStub:ObjectImpl, SessionEx
 											_out.write_wstring(_ob_a0);
 											_out.write_wstring(_ob_a1);
 											_in = _invoke(_out);
-											int _result = STATUSHelper.read(_in);
-											return _result;
+											return STATUSHelper.read(_in);
 										}
 									catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 										{
@@ -569,8 +565,7 @@ internal class _SessionExStub:ObjectImpl, SessionEx
 											_out.write_wstring(_ob_a0);
 											_out.write_wstring(_ob_a1);
 											_in = _invoke(_out);
-											int _result = STATUSHelper.read(_in);
-											return _result;
+											return STATUSHelper.read(_in);
 										}
 									catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 										{
@@ -617,8 +612,7 @@ internal class _SessionExStub:ObjectImpl, SessionEx
 											OutputStream _out = _request("ReleaseToken", true);
 											BufferHelper.write(_out, _ob_a0);
 											_in = _invoke(_out);
-											int _result = STATUSHelper.read(_in);
-											return _result;
+											return STATUSHelper.read(_in);
 										}
 									catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 										{

@@ -18,8 +18,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				object vBSecurityItem = (object) m_items[index];
-				return vBSecurityItem;
+				return (object) m_items[index];
 			}
 			set
 			{
@@ -31,8 +30,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int vInt = m_items.Count;
-				return vInt;
+				return m_items.Count;
 			}
 		}
 
@@ -41,8 +39,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			object vBSecurityItem = (object) m_items[index];
 			m_items.RemoveAt(index);
-			object tempBatchSecurityItems = vBSecurityItem;
-			return tempBatchSecurityItems;
+			return vBSecurityItem;
 		}
 
 		private System.Collections.IList m_items;
@@ -72,8 +69,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			IBatchSecurityItem vBSecurityItem = new BatchSecurityItem("", objID, rightID);
 			m_items.Add(vBSecurityItem);
-			IBatchSecurityItem tempBatchSecurityItem = vBSecurityItem;
-			return tempBatchSecurityItem;
+			return vBSecurityItem;
 		}
 
 		/// <summary>
@@ -93,8 +89,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			IBatchSecurityItem vBSecurityItem = new BatchSecurityItem(pkind.Kind, objID, rightID);
 
 			m_items.Add(vBSecurityItem);
-			IBatchSecurityItem tempBatchSecurityItem = vBSecurityItem;
-			return tempBatchSecurityItem;
+			return vBSecurityItem;
 		}
 
 		/// <summary>
@@ -143,21 +138,18 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		public virtual int IndexOf(object value)
 		{
-			int tempInt = 0;
-			return tempInt;
+			return 0;
 		}
 		public virtual void Clear()
 		{
 		}
 		public virtual bool Contains(object value)
 		{
-			bool tempBool = false;
-			return tempBool;
+			return false;
 		}
 		public virtual int Add(object value)
 		{
-			int tempInt = 0;
-			return tempInt;
+			return 0;
 		}
 		public virtual void CopyTo(System.Array array, int index)
 		{
@@ -168,39 +160,34 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		public virtual System.Collections.IEnumerator GetEnumerator()
 		{
-			System.Collections.IEnumerator tempIEnumerator = null;
-			return tempIEnumerator;
+			return null;
 		}
 		public virtual bool IsReadOnly
 		{
 			get
 			{
-				bool tempBool = false;
-				return tempBool;
+				return false;
 			}
 		}
 		public virtual bool IsFixedSize
 		{
 			get
 			{
-				bool tempBool3 = false;
-				return tempBool3;
+				return false;
 			}
 		}
 		public virtual object SyncRoot
 		{
 			get
 			{
-				object tempObject = null;
-				return tempObject;
+				return null;
 			}
 		}
 		public virtual bool IsSynchronized
 		{
 			get
 			{
-				bool tempBool4 = false;
-				return tempBool4;
+				return false;
 			}
 		}
 	} //end class BatchSecurityItems
@@ -214,8 +201,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				DayOfWeek tempDayOfWeek = convertFromEnterpriseDayOfWeek(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DAYS_OF_WEEK));
-				return tempDayOfWeek;
+				return convertFromEnterpriseDayOfWeek(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DAYS_OF_WEEK));
 			}
 			set
 			{
@@ -226,8 +212,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				DayOfMonth tempDayOfMonth = convertFromEnterpriseDay(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_END_DAY));
-				return tempDayOfMonth;
+				return convertFromEnterpriseDay(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_END_DAY));
 			}
 			set
 			{
@@ -238,8 +223,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				MonthOfYear tempMonthOfYear = convertFromEnterpriseMonth(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_END_MONTH));
-				return tempMonthOfYear;
+				return convertFromEnterpriseMonth(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_END_MONTH));
 			}
 			set
 			{
@@ -250,8 +234,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int tempInt = convertFromEnterpriseYear(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_END_YEAR));
-				return tempInt;
+				return convertFromEnterpriseYear(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_END_YEAR));
 			}
 			set
 			{
@@ -262,8 +245,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				MonthOfYear tempMonthOfYear1 = convertFromEnterpriseMonth(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_START_MONTH));
-				return tempMonthOfYear1;
+				return convertFromEnterpriseMonth(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_START_MONTH));
 			}
 			set
 			{
@@ -274,8 +256,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				int tempInt1 = convertFromEnterpriseYear(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_START_YEAR));
-				return tempInt1;
+				return convertFromEnterpriseYear(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_START_YEAR));
 			}
 			set
 			{
@@ -290,8 +271,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				WeekOfMonth tempWeekOfMonth = WeekOfMonth;
-				return tempWeekOfMonth;
+				return WeekOfMonth;
 			}
 			set
 			{
@@ -340,8 +320,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				DayOfMonth tempDayOfMonth1 = convertFromEnterpriseDay(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_START_DAY));
-				return tempDayOfMonth1;
+				return convertFromEnterpriseDay(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DATES_START_DAY));
 			}
 			set
 			{
@@ -354,8 +333,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				WeekOfMonth tempWeekOfMonth1 = convertFromEnterpriseWeekOfMonth(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DAYS_NTH_WEEK));
-				return tempWeekOfMonth1;
+				return convertFromEnterpriseWeekOfMonth(GetPropertyInt(BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_DAYS_NTH_WEEK));
 			}
 			set
 			{
@@ -366,18 +344,15 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		//helpers
 		private int convertToEnterpriseYear(int year)
 		{
-			int tempInt = year;
-			return tempInt;
+			return year;
 		}
 		private int convertFromEnterpriseYear(int year)
 		{
-			int tempInt = year;
-			return tempInt;
+			return year;
 		}
 		private int convertToEnterpriseMonth(MonthOfYear month)
 		{
-			int tempInt1 = month == MonthOfYear.All ? 0 : (short) month - 1 + 1;
-			return tempInt1;
+			return month == MonthOfYear.All ? 0 : (short) month - 1 + 1;
 		}
 		private MonthOfYear convertFromEnterpriseMonth(int month)
 		{
@@ -390,13 +365,11 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				tempInt3 = -1;
 			}
-			MonthOfYear tempMonthOfYear = (MonthOfYear) tempInt3;
-			return tempMonthOfYear;
+			return (MonthOfYear) tempInt3;
 		}
 		private int convertToEnterpriseDay(DayOfMonth day)
 		{
-			int tempInt4 = day == DayOfMonth.All ? 0 : (short) day - 1 + 1;
-			return tempInt4;
+			return day == DayOfMonth.All ? 0 : (short) day - 1 + 1;
 		}
 		private DayOfMonth convertFromEnterpriseDay(int day)
 		{
@@ -409,13 +382,11 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				tempInt6 = -1;
 			}
-			DayOfMonth tempDayOfMonth = (DayOfMonth) tempInt6;
-			return tempDayOfMonth;
+			return (DayOfMonth) tempInt6;
 		}
 		private int convertToEnterpriseWeekOfMonth(WeekOfMonth weekOfMonth)
 		{
-			int tempInt7 = weekOfMonth == WeekOfMonth.All ? 0 : (short) weekOfMonth - 1 + 1;
-			return tempInt7;
+			return weekOfMonth == WeekOfMonth.All ? 0 : (short) weekOfMonth - 1 + 1;
 		}
 		private WeekOfMonth convertFromEnterpriseWeekOfMonth(int weekOfMonth)
 		{
@@ -428,13 +399,11 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				tempInt9 = -1;
 			}
-			WeekOfMonth tempWeekOfMonth = (WeekOfMonth) tempInt9;
-			return tempWeekOfMonth;
+			return (WeekOfMonth) tempInt9;
 		}
 		private int convertToEnterpriseDayOfWeek(DayOfWeek dayOfWeek)
 		{
-			int tempInt10 = dayOfWeek == DayOfWeek.All ? 0 : (short) dayOfWeek + 1;
-			return tempInt10;
+			return dayOfWeek == DayOfWeek.All ? 0 : (short) dayOfWeek + 1;
 		}
 		private DayOfWeek convertFromEnterpriseDayOfWeek(int dayOfWeek)
 		{
@@ -447,8 +416,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				tempInt12 = -1;
 			}
-			DayOfWeek tempDayOfWeek = (DayOfWeek) tempInt12;
-			return tempDayOfWeek;
+			return (DayOfWeek) tempInt12;
 		}
 		private void CopyProperty(int propertyID, BusinessObjects.Enterprise.Properties.IProperties propertyBag)
 		{
@@ -493,8 +461,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			DateTime startDate = new DateTime(StartYear, (int) (short)StartMonth, (int) (short)StartDay);
 			DateTime endDate = new DateTime(EndYear , (int) (short)EndMonth, (int) (short)EndDay);
-			String retVal = startDate.ToString() + " - " + endDate.ToString();
-			return retVal;
+			return startDate.ToString() + " - " + endDate.ToString();
 		}
 
 	} //end class CalendarDay

@@ -16,8 +16,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				bool value = m_host != null && m_filePath != null;
-				return value;
+				return m_host != null && m_filePath != null;
 			}
 		}
 
@@ -31,8 +30,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				string value = m_host;
-				return value;
+				return m_host;
 			}
 			set
 			{
@@ -45,8 +43,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				string value = m_filePath;
-				return value;
+				return m_filePath;
 			}
 			set
 			{
@@ -118,8 +115,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 			{
 				throw new InvalidUriException(buffer);
 			}
-			int value = next;
-			return value;
+			return next;
 		}
 		
 		
@@ -139,8 +135,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 			m_host = buffer.Substring(start + 2, (slash) - (start + 2));
 			m_filePath = buffer.Substring(slash);
 			m_path = null;
-			int value = buffer.Length;
-			return value;
+			return buffer.Length;
 		}
 
 		

@@ -19,8 +19,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 			{
 				throw new InvalidUriException(buffer);
 			}
-			int value = next;
-			return value;
+			return next;
 		}
 
 		
@@ -42,8 +41,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 				start_properties = index + 1;
 			}
 			m_path = buffer.Substring(start, (index) - (start));
-			int value = start_properties;
-			return value;
+			return start_properties;
 		}
 
 		

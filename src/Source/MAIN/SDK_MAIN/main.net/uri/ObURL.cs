@@ -18,8 +18,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				string value = Properties.GetString(BusinessObjects.Enterprise.Lib.Properties.ObURLPacker.CLASS_NAME);
-				return value;
+				return Properties.GetString(BusinessObjects.Enterprise.Lib.Properties.ObURLPacker.CLASS_NAME);
 			}
 			set
 			{
@@ -31,8 +30,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				IStreamBagPacker value = new ObURLPacker();
-				return value;
+				return new ObURLPacker();
 			}
 		}
 		
@@ -40,8 +38,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				IBagUnpacker value = new ObURLUnpacker();
-				return value;
+				return new ObURLUnpacker();
 			}
 		}
 		
@@ -53,14 +50,12 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 
 		protected internal override int parseProtocol(string in_Renamed, int start)
 		{
-			int value = start;
-			return value;
+			return start;
 		}
 		
 		protected internal override int parsePath(string in_Renamed, int start)
 		{
-			int value = start;
-			return value;
+			return start;
 		}
 
 		protected internal override void pathToString(StringWriter out_Renamed, bool hasProperties)

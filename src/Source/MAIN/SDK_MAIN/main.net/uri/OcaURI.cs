@@ -15,8 +15,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				IStreamBagPacker value = new URLPacker(',');
-				return value;
+				return new URLPacker(',');
 			}
 		}
 		
@@ -24,8 +23,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				IBagUnpacker value = new URLUnpacker(',');
-				return value;
+				return new URLUnpacker(',');
 			}
 		}
 
@@ -49,8 +47,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 				throw new InvalidUriException(protocol);
 			}
 			m_protocol = OCA_PROTOCOL;
-			int value = start + OCA_PROTOCOL.Length + 1;
-			return value;
+			return start + OCA_PROTOCOL.Length + 1;
 		}
 		
 		protected internal override int parsePath(System.String path, int start)
@@ -66,8 +63,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 			}
 
 			m_path = path.Substring(start, (next) - (start));
-			int value = Math.Min(next + 1, path.Length);
-			return value;
+			return Math.Min(next + 1, path.Length);
 		}
 		
 		protected internal override void pathToString(StringWriter path, bool hasProperties)

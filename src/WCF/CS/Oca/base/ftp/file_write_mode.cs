@@ -34,8 +34,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 
 		public static file_write_mode from_int(int value_Renamed)
 		{
-			file_write_mode result = values_[value_Renamed];
-			return result;
+			return values_[value_Renamed];
 		}
 
 		

@@ -42,9 +42,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
 			ILogonService lsvc = SecurityFactory.Factory.makeLogonService(aps);
 			
-			ISecuritySession session = lsvc.userLogon(user, pwd, auth);           
-			
-			return session;
+			return lsvc.userLogon(user, pwd, auth);
 		}
 
 		public virtual ISecuritySession getSession(string sessionID)

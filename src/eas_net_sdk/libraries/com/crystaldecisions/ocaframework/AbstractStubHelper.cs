@@ -29,8 +29,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         /// </returns>
         public virtual bool isStateful()
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         /// <summary>  Gets a CORBA object from the <code>ServiceMgr</code> by its type name, 
@@ -50,8 +49,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         /// </returns>
         public virtual BusinessObjects.ThirdParty.OMG.CORBA.Object getService(String svc, ServerSpec spec, String uri, String token)
         {
-            BusinessObjects.ThirdParty.OMG.CORBA.Object corbaObject = ServiceMgrFactory.ServiceMgr.getUnmanagedService(svc, spec, uri);
-            return corbaObject;
+            return ServiceMgrFactory.ServiceMgr.getUnmanagedService(svc, spec, uri);
         }
 
         /// <summary> Determine whether the given exception is recoverable.  If the
@@ -65,8 +63,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
         /// </returns>
         public virtual bool isRecoverable(System.Exception t)
         {
-            bool result = (!(t is BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN) && t is BusinessObjects.ThirdParty.OMG.CORBA.SystemException);
-            return result;
+            return (!(t is BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN) && t is BusinessObjects.ThirdParty.OMG.CORBA.SystemException);
         }
     }
 }

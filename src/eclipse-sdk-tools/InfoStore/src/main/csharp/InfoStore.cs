@@ -242,20 +242,17 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			IPersistInfoObjects newInfos = newInfoObjects();
 			newInfos.initialize(m_session, this);
-			IInfoObjects objects = (IInfoObjects) newInfos;
-			return objects;
+			return (IInfoObjects) newInfos;
 		}
 
 		public IProperties NewPropertyCollection()
 		{
-			IProperties propertyBag = new SDKPropertyBag();
-			return propertyBag;
+			return new SDKPropertyBag();
 		}
 
 		public IInfoObjects Query(string query)
 		{
-			IInfoObjects objs = queryHelper(query, newInfoObjects());
-			return objs;
+			return queryHelper(query, newInfoObjects());
 		}
 
 		public virtual IInfoObjects queryHelper(string query, InfoObjects objs)
@@ -311,8 +308,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
 		protected internal virtual InfoObjects newInfoObjects()
 		{
-			InfoObjects infos = new InfoObjects();
-			return infos;
+			return new InfoObjects();
 		}
 
 		public void Schedule(IInfoObjects objects)
@@ -427,8 +423,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		public virtual BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.ObjectID_Ex newID()
 		{
 			BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.ObjectID_Ex[] ids = newIDs(1);
-			BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.ObjectID_Ex id = ids[0];
-			return id;
+			return ids[0];
 		}
 
 		public virtual BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.ObjectID_Ex[] newIDs(int numIDs)

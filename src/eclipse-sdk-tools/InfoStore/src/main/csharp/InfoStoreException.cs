@@ -70,8 +70,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
 		public static SDKException map(BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse e)
 		{
-			SDKException mapped = new InfoStoreException(e);
-			return mapped;
+			return new InfoStoreException(e);
 		}
 
 		/// <summary>

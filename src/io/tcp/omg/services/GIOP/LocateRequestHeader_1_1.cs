@@ -42,8 +42,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		
 		public static LocateRequestHeader_1_0 read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			LocateRequestHeader_1_0 result_Renamed = LocateRequestHeader_1_0Helper.read(in_Renamed);
-			return result_Renamed;
+			return LocateRequestHeader_1_0Helper.read(in_Renamed);
 		}
 		
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, LocateRequestHeader_1_0 val)

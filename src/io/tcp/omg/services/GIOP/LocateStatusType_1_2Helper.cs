@@ -42,8 +42,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		
 		public static LocateStatusType_1_2 read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			LocateStatusType_1_2 result_Renamed = LocateStatusType_1_2.from_int(in_Renamed.read_ulong());
-			return result_Renamed;
+			return LocateStatusType_1_2.from_int(in_Renamed.read_ulong());
 		}
 		
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, LocateStatusType_1_2 val)

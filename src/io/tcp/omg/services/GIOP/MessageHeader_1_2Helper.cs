@@ -42,8 +42,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		
 		public static MessageHeader_1_1 read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			MessageHeader_1_1 result_Renamed = MessageHeader_1_1Helper.read(in_Renamed);
-			return result_Renamed;
+			return MessageHeader_1_1Helper.read(in_Renamed);
 		}
 		
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, MessageHeader_1_1 val)

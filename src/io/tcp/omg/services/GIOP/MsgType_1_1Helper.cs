@@ -42,8 +42,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 		
 		public static MsgType_1_1 read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			MsgType_1_1 result_Renamed = MsgType_1_1.from_int(in_Renamed.read_ulong());
-			return result_Renamed;
+			return MsgType_1_1.from_int(in_Renamed.read_ulong());
 		}
 		
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, MsgType_1_1 val)

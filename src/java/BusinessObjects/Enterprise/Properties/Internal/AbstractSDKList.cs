@@ -207,8 +207,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 			{
 				m_bagHelper.Add();
 			}
-			object inst = createCollectionObject(index);
-			m_elements[index] = inst;
+			m_elements[index] = createCollectionObject(index);
 			return m_elements[index];
 		}
 

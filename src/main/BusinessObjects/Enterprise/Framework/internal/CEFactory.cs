@@ -43,8 +43,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         ///  throw no exception
         /// </exception>
         virtual public IEnterpriseSession makeSession(ISecuritySession logon) {
-			IEnterpriseSession session = new EnterpriseSession(logon);
-			return session;
+			return new EnterpriseSession(logon);
 		}
         /// <summary>
         /// This method returns a session manager to manage Enterprise session.
@@ -57,8 +56,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         ///  throw no exception
         /// </exception>
         virtual public ISessionMgr makeSessionMgr() {
-			ISessionMgr sessionMgr = new SessionMgr();
-			return sessionMgr;
+			return new SessionMgr();
 		}
         private static CEFactory singleton;
     }

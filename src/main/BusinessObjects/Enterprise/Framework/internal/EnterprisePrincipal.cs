@@ -16,15 +16,13 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
 
 		public virtual string Token {
 			get {
-				string result = m_token;
-				return result;
+				return m_token;
 			}
 		}
 
 		public virtual BusinessObjects.Enterprise.Security.Internal.ISecuritySession Session {
 			get {
-				BusinessObjects.Enterprise.Security.Internal.ISecuritySession result = m_session;
-				return result;
+				return m_session;
 			}
 			
 			set {
@@ -56,8 +54,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
 		/// Get the name of this principal.
 		/// </summary>
 		public virtual string getName() {
-            string result = m_userName;
-            return result;
+            return m_userName;
 		}
 
 		/// <summary>
@@ -65,8 +62,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
 		/// </summary>
         public IIdentity Identity {
             get {
-			IIdentity result = null;
-			return result;
+			return null;
 		}
         }
 
@@ -117,8 +113,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
 		/// </returns>
 		/// <seealso cref="System.Object.ToString"/>
         public override string ToString() {
-            string result = "User name:" + m_userName + ", Cluster:" + m_clusterName;
-            return result;
+            return "User name:" + m_userName + ", Cluster:" + m_clusterName;
 		}
 	}
 }

@@ -122,8 +122,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         /// </summary>
         /// <param name="serviceName">service type, see '*ServiceNames'</param>
         public object GetService(String serviceName) {
-            object o = this.GetService(String.Empty, serviceName);
-            return o;
+            return this.GetService(String.Empty, serviceName);
         }
 
         /// <summary>
@@ -144,27 +143,23 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         ///  for debugging purpose, not public use   
         /// </summary>
         public override String ToString() {
-            String result = "(EnterpriseSession:logon=" + m_logon + ",service manager=" + m_serviceMgr + ",pluginMgr=" + m_pluginMgr + ")";
-            return result;
+            return "(EnterpriseSession:logon=" + m_logon + ",service manager=" + m_serviceMgr + ",pluginMgr=" + m_pluginMgr + ")";
         }
 
         public string APSName {
             get {
-                String apsName = m_logon.APSName;
-                return apsName;
+                return m_logon.APSName;
             }
         }
 
         public string CmsName {
             get {
-                String apsName = m_logon.APSName;
-                return apsName;
+                return m_logon.APSName;
             }
         }
         public int EnterpriseVersion {
             get {
-                int version = m_logon.APSVersion;
-                return version;
+                return m_logon.APSVersion;
             }
         }
 
@@ -176,37 +171,31 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         public string[] ClusterMembers {
             get {
                 ServerSpec ss = new ServerSpec("", "", m_logon.APSName, m_logon.ClusterName);
-                String[] result = ServiceMgrFactory.ServiceMgr.getClusterMembers(ss);
-
-                return result;
+                return ServiceMgrFactory.ServiceMgr.getClusterMembers(ss);
             }
         }
 
         public string ClusterName {
             get {
-                String result = m_logon.ClusterName;
-                return result;
+                return m_logon.ClusterName;
             }
         }
 
         public BusinessObjects.Enterprise.Security.ILogonTokenMgr LogonTokenMgr {
             get {
-                BusinessObjects.Enterprise.Security.ILogonTokenMgr result = m_logon.LogonTokenMgr;
-                return result;
+                return m_logon.LogonTokenMgr;
             }
         }
 
         virtual public BusinessObjects.Enterprise.Plugin.IPluginMgr PluginManager {
             get {
-                BusinessObjects.Enterprise.Plugin.IPluginMgr result = m_pluginMgr;
-                return result;
+                return m_pluginMgr;
             }
         }
 
         public BusinessObjects.Enterprise.Security.Internal.ISecuritySession SecuritySession {
             get {
-                BusinessObjects.Enterprise.Security.Internal.ISecuritySession result = m_logon;
-                return result;
+                return m_logon;
             }
         }
 
@@ -246,8 +235,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
                 ServerSpec serverSpec = new ServerSpec("", "", m_logon.APSName, m_logon.ClusterName);
 
                 try {
-                    string[] resultArray = (string[])m_serverNamesCache.get(serverSpec, new object[] { m_logon }, m_serverNamesRefresher);
-                    return resultArray;
+                    return (string[])m_serverNamesCache.get(serverSpec, new object[] { m_logon }, m_serverNamesRefresher);
                 } catch (RefreshException rex) {
                     throw (SDKException)rex.Reason;
                 }
@@ -257,8 +245,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         virtual public IProperties SystemInfoProperties {
             get {
                 try {
-                    IProperties result = (IProperties)m_systemInfocache.get(new ServerSpec("", "", "", m_logon.ClusterName), new object[] { m_logon }, m_systemInfoPropertiesRefresher);
-                    return result;
+                    return (IProperties)m_systemInfocache.get(new ServerSpec("", "", "", m_logon.ClusterName), new object[] { m_logon }, m_systemInfoPropertiesRefresher);
                 } catch (RefreshException rex) {
                     throw (SDKException)rex.Reason;
                 }
@@ -290,8 +277,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
 
         virtual public BusinessObjects.Enterprise.Security.IUserInfo UserInfo {
             get {
-                BusinessObjects.Enterprise.Security.IUserInfo result = m_logon.UserInfo;
-                return result;
+                return m_logon.UserInfo;
             }
         }
 
@@ -309,13 +295,11 @@ namespace BusinessObjects.Enterprise.Framework.Internal {
         }
 
         public virtual int getOrder() {
-            int result = IDisposableFields.LAST;
-            return result;
+            return IDisposableFields.LAST;
         }
 
         public virtual bool isDisposed() {
-            bool result = m_logon.isSessionLoggedOff();
-            return result;
+            return m_logon.isSessionLoggedOff();
         }
         #endregion
     }

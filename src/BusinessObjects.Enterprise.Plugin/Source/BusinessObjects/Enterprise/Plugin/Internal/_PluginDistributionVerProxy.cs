@@ -48,8 +48,7 @@ internal class _PluginDistributionVerProxy : PluginDistributionVerOperations, Pl
 
     public virtual System.Collections.IDictionary Context {
         get {
-            IDictionary context_dict = m_context;
-            return context_dict;
+            return m_context;
         } set {
             m_context = value;
         }

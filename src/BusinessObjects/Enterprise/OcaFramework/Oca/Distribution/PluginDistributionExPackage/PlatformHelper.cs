@@ -47,8 +47,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 		
 		public static Platform read(InputStream in_Renamed)
 		{
-			Platform result = Platform.from_int((int) in_Renamed.read_ulong());
-			return result;
+			return Platform.from_int((int) in_Renamed.read_ulong());
 		}
 		
 		public static void  write(OutputStream out_Renamed, Platform val)

@@ -40,8 +40,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 		
 		public static Platform read(InputStream in_Renamed)
 		{
-			Platform result = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage.PlatformHelper.read(in_Renamed);
-			return result;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionExPackage.PlatformHelper.read(in_Renamed);
 		}
 		
 		

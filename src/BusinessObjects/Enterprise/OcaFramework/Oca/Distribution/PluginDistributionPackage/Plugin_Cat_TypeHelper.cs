@@ -40,8 +40,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 		
 		public static plugin_category read(InputStream in_Renamed)
 		{
-			plugin_category result = BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.plugin_categoryHelper.read(in_Renamed);
-			return result;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.plugin_categoryHelper.read(in_Renamed);
 		}
 		
 		

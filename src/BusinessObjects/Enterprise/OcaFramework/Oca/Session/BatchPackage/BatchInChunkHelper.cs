@@ -122,8 +122,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage {
 		}
 		
 		public static string id() {
-			string s = "IDL:OCA/OCAs/Batch/BatchInChunk:1.0";
-			return s;
+			return "IDL:OCA/OCAs/Batch/BatchInChunk:1.0";
 		}
 		
 		public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.BatchInChunk read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {

@@ -48,13 +48,11 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage {
 		}
 		
 		public static string id() {
-			string s = "IDL:OCA/OCAs/Batch/BatchInTag:1.0";
-			return s;
+			return "IDL:OCA/OCAs/Batch/BatchInTag:1.0";
 		}
 		
 		public static BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.BatchInTag read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed) {
-			BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.BatchInTag result = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.BatchInTag.from_int(in_Renamed.read_ulong());
-			return result;
+			return BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.BatchInTag.from_int(in_Renamed.read_ulong());
 		}
 		
 		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, BusinessObjects.Enterprise.OcaFramework.Oca.Session.BatchPackage.BatchInTag val) {

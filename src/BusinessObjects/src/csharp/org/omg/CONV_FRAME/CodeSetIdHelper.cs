@@ -42,8 +42,7 @@ namespace BusinessObjects.ThirdParty.OMG.CONV_FRAME
 
         public static int read( BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream input )
         {
-            int _value = input.read_ulong();
-			return _value;
+            return input.read_ulong();
 		}
 		
 

@@ -97,17 +97,14 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		{
 			get
 			{
-				int result =m_elements.Count;
-				
-				return result;
+				return m_elements.Count;
 			}
 		}
 
 
 		public IEnumerator GetEnumerator()
 		{
-			IEnumerator ie = new SDKEnumerator( this );
-			return ie;
+			return new SDKEnumerator( this );
 		}
 
 		private class SDKEnumerator : System.Collections.IEnumerator
@@ -148,8 +145,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 			{
 				get 
 				{
-					AbstractSDKSet result = enclosingInstance;
-					return result;
+					return enclosingInstance;
 				}
 			}
 
@@ -180,8 +176,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 					throw new System.NotSupportedException();
 				}
 				int index = m_bagHelper.find( key );
-				object result = index >= 0? this[ index ] : null;
-				return result;
+				return index >= 0? this[ index ] : null;
 			}
 		}
 

@@ -13,8 +13,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		{
 			get
 			{
-				IProperties result = (IProperties)m_url.Properties;
-				return result;
+				return (IProperties)m_url.Properties;
 			}
 		}
 
@@ -22,8 +21,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		{
 			get
 			{
-				string result = m_url.Path;
-				return result;
+				return m_url.Path;
 			}
 			set
 			{
@@ -35,8 +33,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		{
 			get
 			{
-				string result = m_url.Protocol;
-				return result;
+				return m_url.Protocol;
 			}
 			set
 			{
@@ -64,8 +61,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 
 		public override string ToString()
 		{
-			string result = m_url.ToString();
-			return result;
+			return m_url.ToString();
 		}
 
 		private ObURL m_url;

@@ -62,16 +62,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                int size = m_elements.Count;
-                return size;
+                return m_elements.Count;
             }
         }
         public String FrsPathUrl
         {
             get
             {
-                String pathUrl = m_pathURL;
-                return pathUrl;
+                return m_pathURL;
             }
         }
 
@@ -79,8 +77,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                IProperties propertyBag = (IProperties)m_propBag;
-                return propertyBag;
+                return (IProperties)m_propBag;
             }
         }
 
@@ -88,8 +85,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         {
             get
             {
-                IFile file = (IFile)Get(index);
-                return file;
+                return (IFile)Get(index);
             }
             set
             {
@@ -213,8 +209,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 newFilesList[i] = remote;
             }
 
-            IFiles f = newFiles;
-            return f;
+            return newFiles;
         }
 
         // Remove the file from the local array only.
@@ -279,9 +274,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
             m_propBag.delete(IDHelper.object2Integer(SI_VALUE + subscript));
 
-            Object obj = remote;
-
-            return obj;
+            return remote;
         }
 
         private Object createCollectionObject(int index)
@@ -290,8 +283,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             String url = m_pathURL + fileName;
             try
             {
-                RemoteFile remote = new RemoteFile(FRS, url, this, this, getFileSize(index), index);
-                return remote;
+                return new RemoteFile(FRS, url, this, this, getFileSize(index), index);
             }
             catch (SDKException e)
             {
@@ -301,8 +293,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         private long getFileSize(int index)
         {
-            long fsize = (long)m_propBag.GetInt(SI_VALUE + (index + 1));
-            return fsize;
+            return (long)m_propBag.GetInt(SI_VALUE + (index + 1));
         }
 
         // CR 429144: Captured file size can exceed 2147483647 during create file.
@@ -323,8 +314,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             m_bag.Add(local.Name);
 
             setFileSize(SI_VALUE + m_elements.Count, local.Size);
-            ILocalFile lf = local;
-            return lf;
+            return local;
         }
 
         public ILocalFile AddFile(FileInfo file, String prefix, String ext, String destFilename, String subDir, bool deleteLocalFile)
@@ -357,8 +347,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             m_bag.Add(local.Name);
 
             setFileSize(SI_VALUE + m_elements.Count, local.Size);
-            ILocalFile lf = local;
-            return lf;
+            return local;
         }
 
         public ILocalFile AddUniqueFile(FileInfo file, String prefix, String ext, String subDir, bool deleteLocalFile)
@@ -382,14 +371,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         public ILocalFile AddUniqueFile(String filePath, bool deleteLocalFile)
         {
-            ILocalFile lf = AddUniqueFile(filePath, null, null, null, deleteLocalFile);
-            return lf;
+            return AddUniqueFile(filePath, null, null, null, deleteLocalFile);
         }
 
         public ILocalFile AddUniqueFile(FileInfo file, bool deleteLocalFile)
         {
-            ILocalFile lf = AddUniqueFile(file, null, null, null, deleteLocalFile);
-            return lf;
+            return AddUniqueFile(file, null, null, null, deleteLocalFile);
         }
 
         public IFile Replace(int index, String filePath, String prefix, String ext, String destFilename, String subDir, bool deleteLocalFile)
@@ -434,8 +421,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
                 setFileSize(SI_VALUE + (index + 1), local.Size);
             }
-            IFile rf = orig;
-            return rf;
+            return orig;
         }
 
         public IFile Replace(int index, FileInfo file, String prefix, String ext, String destFilename, String subDir, bool deleteLocalFile)
@@ -500,14 +486,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         public IFile Replace(int index, String filePath, bool deleteLocalFile)
         {
-            IFile ifile = Replace(index, filePath, null, null, null, null, deleteLocalFile);
-            return ifile;
+            return Replace(index, filePath, null, null, null, null, deleteLocalFile);
         }
 
         public IFile Replace(int index, FileInfo file, bool deleteLocalFile)
         {
-            IFile ifile = Replace(index, file, null, null, null, null, deleteLocalFile);
-            return ifile;
+            return Replace(index, file, null, null, null, null, deleteLocalFile);
         }
 
         // we have to get the original filename
@@ -558,8 +542,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
             m_bag.set(index, local.Name);
             setFileSize(SI_VALUE + (index + 1), local.Size);
-            IFile ifile = orig;
-            return ifile;
+            return orig;
         }
 
         public IFile ReplaceUnique(int index, FileInfo file, String prefix, String ext, String subDir, bool deleteLocalFile)
@@ -612,74 +595,62 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         public IFile ReplaceUnique(int index, String filePath, bool deleteLocalFile)
         {
-            IFile ifile = ReplaceUnique(index, filePath, null, null, null, deleteLocalFile);
-            return ifile;
+            return ReplaceUnique(index, filePath, null, null, null, deleteLocalFile);
         }
 
         public IFile ReplaceUnique(int index, FileInfo file, bool deleteLocalFile)
         {
-            IFile ifile = ReplaceUnique(index, file, null, null, null, deleteLocalFile);
-            return ifile;
+            return ReplaceUnique(index, file, null, null, null, deleteLocalFile);
         }
 
         public ILocalFile AddFile(String filePath, bool deleteLocalFile)
         {
-            ILocalFile lf = AddFile(filePath, null, null, null, null, deleteLocalFile);
-            return lf;
+            return AddFile(filePath, null, null, null, null, deleteLocalFile);
         }
 
         public ILocalFile AddFile(FileInfo file, bool deleteLocalFile)
         {
-            ILocalFile lf = AddFile(file, null, null, null, null, deleteLocalFile);
-            return lf;
+            return AddFile(file, null, null, null, null, deleteLocalFile);
         }
 
         public ILocalFile AddFile(String filePath)
         {
-            ILocalFile lf = AddFile(filePath, false);
-            return lf;
+            return AddFile(filePath, false);
         }
 
         public ILocalFile AddFile(FileInfo file)
         {
-            ILocalFile lf = AddFile(file, false);
-            return lf;
+            return AddFile(file, false);
         }
 
         public ILocalFile AddUniqueFile(String filePath)
         {
-            ILocalFile lf = AddUniqueFile(filePath, false);
-            return lf;
+            return AddUniqueFile(filePath, false);
         }
 
         public ILocalFile AddUniqueFile(FileInfo file)
         {
-            ILocalFile lf = AddUniqueFile(file, false);
-            return lf;
+            return AddUniqueFile(file, false);
         }
 
         public IFile Replace(int index, String filePath)
         {
-            IFile ifile = Replace(index, filePath, false);
-            return ifile;
+            return Replace(index, filePath, false);
         }
 
         public IFile Replace(int index, FileInfo file)
         {
-            IFile ifile = Replace(index, file, false);
-            return ifile;
+            return Replace(index, file, false);
         }
 
         public IFile ReplaceUnique(int index, String filePath)
         {
-            IFile ifile = ReplaceUnique(index, filePath, false);
-            return ifile;
+            return ReplaceUnique(index, filePath, false);
         }
 
         public IFile ReplaceUnique(int index, FileInfo file)
         {
-            IFile ifile = ReplaceUnique(index, file, false);
-            return ifile;
+            return ReplaceUnique(index, file, false);
         }
 
         public ILocalFile AddFile(byte[] stream, String prefix, String ext, String destFilename, String subDir)
@@ -733,14 +704,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             m_bag.Add(local.Name);
 
             setFileSize(SI_VALUE + m_elements.Count, stream.Length);
-            ILocalFile lf = local;
-            return lf;
+            return local;
         }
 
         public ILocalFile AddUniqueFile(byte[] stream)
         {
-            ILocalFile lf = AddUniqueFile(stream, null, null, null);
-            return lf;
+            return AddUniqueFile(stream, null, null, null);
         }
 
         public virtual IStreamingUploadFile addUniqueStreamingFile(String prefix, String ext, String subDir)
@@ -787,8 +756,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 m_bag.set(index, local.Name);
             }
             setFileSize(SI_VALUE + (index + 1), stream.Length);
-            IFile ifile = orig;
-            return ifile;
+            return orig;
         }
 
         public virtual IFile replaceWithStreamingFile(int index, String prefix, String ext, String destFilename,
@@ -845,8 +813,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             m_bag.set(index, local.Name);
 
             setFileSize(SI_VALUE + (index + 1), stream.Length);
-            IFile ifile = orig;
-            return ifile;
+            return orig;
         }
 
         public virtual IFile replaceUniqueWithStreamingFile(int index, String prefix, String ext, String subDir)
@@ -880,8 +847,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         public IFile ReplaceUnique(int index, byte[] stream)
         {
-            IFile ifile = ReplaceUnique(index, stream, null, null, null);
-            return ifile;
+            return ReplaceUnique(index, stream, null, null, null);
         }
         /*
          * Various points of failure are possible here
@@ -972,8 +938,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 destFilePath.Append(file.Name);
             }
 
-            String dest = destFilePath.ToString();
-            return dest;
+            return destFilePath.ToString();
         }
 
         // do not try to set the file name - return the final result as a UNIX/FRS file name
@@ -1037,8 +1002,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         private IFileTx putUnique(String filePath, String prefix, String ext, String subDir)
         {
             String destFile = getDestPath(prefix, ext, null, subDir);
-            IFileTx tx = FRS.putUnique(filePath, destFile, prefix, ext);
-            return tx;
+            return FRS.putUnique(filePath, destFile, prefix, ext);
         }
 
         private IFileTx putUnique(FileInfo file, String prefix, String ext, String subDir)
@@ -1069,8 +1033,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         private IFileTx putUnique(byte[] stream, String prefix, String ext, String subDir)
         {
             String destFile = getDestPath(prefix, ext, null, subDir);
-            IFileTx tx = FRS.putUnique(stream, destFile, prefix, ext);
-            return tx;
+            return FRS.putUnique(stream, destFile, prefix, ext);
         }
 
         private IFileRepository getFrsFromUri(String uri)
@@ -1183,8 +1146,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 r = createCollectionObject(index);
                 m_elements[index] = r;
             }
-            Object ret = r;
-            return ret;
+            return r;
         }
 
         public void setEnforceDownloadRight(bool enforce, int rightID)

@@ -12,8 +12,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                Object ret = m_stream;
-                return ret;
+                return m_stream;
             }
         }
 
@@ -21,8 +20,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                Object ret = m_destPath;
-                return ret;
+                return m_destPath;
             }
         }
 
@@ -30,8 +28,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                long ret = m_size;
-                return ret;
+                return m_size;
             }
         }
 
@@ -114,8 +111,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
                 m_notCommitted = false;
             }
 
-            Object ret = m_destPath;
-            return ret;
+            return m_destPath;
         }
 
 

@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                Object ret = m_name;
-                return ret;
+                return m_name;
             }
         }
 
@@ -23,8 +22,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                Object ret = m_name;
-                return ret;
+                return m_name;
             }
         }
 
@@ -62,8 +60,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
                 }
             }
 
-            Object ret = m_name;
-            return ret;
+            return m_name;
         }
 
 

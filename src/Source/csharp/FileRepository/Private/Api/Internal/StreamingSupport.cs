@@ -12,8 +12,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                long ret = m_frsObject.Size;
-                return ret;
+                return m_frsObject.Size;
             }
         }
 
@@ -45,8 +44,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         public virtual bool hasNext()
         {
             long size = m_frsObject.Size;
-            bool ret = ((size - m_count) > 0);
-            return ret;
+            return ((size - m_count) > 0);
         }
 
 

@@ -46,8 +46,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 
 		public static string id()
 		{
-			const string _id = "IDL:OCA/OCAftp/byteStream:1.0";
-			return _id;
+			return "IDL:OCA/OCAftp/byteStream:1.0";
 		}
 
 		public static byte[] read (BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream _in)

@@ -20,15 +20,13 @@ namespace BusinessObjects.Enterprise.Internal
 		{
 			get
 			{
-				String result = RESOURCE_ID;
-				return result;
+				return RESOURCE_ID;
 			}
 		}
 		
 		public static String GetString(String id, CultureInfo locale)
 		{
-			String result = GetString(id);
-			return result;
+			return GetString(id);
 		}
 
 		// use default culture
@@ -47,8 +45,7 @@ namespace BusinessObjects.Enterprise.Internal
 		public static String GetMissingResourcePattern(CultureInfo locale)
 		{
 			Trace.Fail("borken");
-			String result = "";
-			return result;
+			return "";
 		}
 		#region Constants
 

@@ -41,8 +41,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				string value = m_path;
-				return value;
+				return m_path;
 			}
 			set
 			{
@@ -68,8 +67,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 					}
 				}
 				
-				PropertyBag value = m_properties;
-				return value;
+				return m_properties;
 			}
 			set
 			{
@@ -85,8 +83,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				string value = m_protocol;
-				return value;
+				return m_protocol;
 			}
 			set
 			{
@@ -102,8 +99,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				IStreamBagPacker value = new URLPacker();
-				return value;
+				return new URLPacker();
 			}
 		}
 		
@@ -114,8 +110,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			get
 			{
-				IBagUnpacker value = new URLUnpacker();
-				return value;
+				return new URLUnpacker();
 			}
 		}
 		
@@ -165,8 +160,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 				// an IOException
 			}
 			
-			string value = buffer.ToString();
-			return value;
+			return buffer.ToString();
 		}
 		
 		/// <summary>
@@ -176,8 +170,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			int index = protocol.IndexOf(':');
 			m_protocol = protocol.Substring(start, (index) - (start));
-			int value = index + 1;
-			return value;
+			return index + 1;
 		}
 		
 		/// <summary>
@@ -187,8 +180,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		{
 			m_propertiesString = properties.Substring(start);
 			m_properties = null;
-			int value = properties.Length;
-			return value;
+			return properties.Length;
 		}
 		
 		/// <summary>

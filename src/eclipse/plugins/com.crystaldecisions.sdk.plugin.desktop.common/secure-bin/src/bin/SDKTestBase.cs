@@ -159,8 +159,7 @@ namespace BusinessObjects.Enterprise.Test
 			{
 				ios = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID=" + id);
 			}
-			bool result = ios != null && ios.Count > 0;
-			return result;
+			return ios != null && ios.Count > 0;
 		}
 		protected static void  PrintIndent(StreamWriter sw, int indent)
 		{

@@ -49,8 +49,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 		/// </summary>
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			TypeCode _result = ReportPageListenerHelper.type();
-			return _result;
+			return ReportPageListenerHelper.type();
         }
 	}
 }

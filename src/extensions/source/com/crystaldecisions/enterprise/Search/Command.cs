@@ -68,9 +68,7 @@ namespace BusinessObjects.Enterprise.Search
 		/// <returns>  a command's name, which equals command's full qualified class name. </returns>
 		private System.String getName()
 		{
-			System.String name = this.GetType().FullName;
-			
-			return name;
+			return this.GetType().FullName;
 		}
 		
 		/// <summary>Executes a command. Command objects are assumed to be executed in the server's memory space. This method
@@ -82,9 +80,7 @@ namespace BusinessObjects.Enterprise.Search
 		/// </returns>
 		public virtual System.String execute()
 		{
-			System.String result = "";
-			
-			return result;
+			return "";
 		}
 		
 		/// <summary>Serializes a command object into XML. </summary>

@@ -32,9 +32,7 @@ namespace BusinessObjects.Enterprise.Search
 		/// </summary>
 		protected internal override int getId()
 		{
-            System.Int32 tempVar = id;
-
-			return tempVar;
+            return id;
 		}
 		
 		protected internal override void  argsToXml(XmlTextWriter serializer)

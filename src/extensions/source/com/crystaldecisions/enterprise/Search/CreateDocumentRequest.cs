@@ -50,8 +50,7 @@ namespace BusinessObjects.Enterprise.Search
             set { m_cuid = value; }
             get
             {
-                System.String ret = m_cuid;
-                return ret;
+                return m_cuid;
             }
         }
 
@@ -61,8 +60,7 @@ namespace BusinessObjects.Enterprise.Search
             set { m_title = value; }
             get
             {
-                System.String ret = m_title;
-                return ret;
+                return m_title;
             }
         }
 
@@ -72,8 +70,7 @@ namespace BusinessObjects.Enterprise.Search
             set { m_bAutoRun = value; }
             get
             {
-                System.Boolean ret = m_bAutoRun;
-                return ret;
+                return m_bAutoRun;
             }
         }
 
@@ -83,8 +80,7 @@ namespace BusinessObjects.Enterprise.Search
             set { m_bAutoDrill = value; }
             get
             {
-                System.Boolean ret = m_bAutoDrill;
-                return ret;
+                return m_bAutoDrill;
             }
         }
 
@@ -113,9 +109,7 @@ namespace BusinessObjects.Enterprise.Search
 		/// </returns>
 		public virtual System.String perform()
 		{
-            System.String ret = m_service.CreateDocument(this);
-			
-			return ret;
+            return m_service.CreateDocument(this);
 		}
 	}
 }

@@ -227,9 +227,7 @@ namespace BusinessObjects.Enterprise.Search
 		/* ==== methods ==== */
 		protected internal override int getId()
 		{
-            System.Int32 tempVar = ExecuteSearchCommand.id;
-			
-			return tempVar;
+            return ExecuteSearchCommand.id;
 		}
 	}
 }

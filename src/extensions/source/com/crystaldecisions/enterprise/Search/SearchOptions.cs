@@ -33,8 +33,7 @@ namespace BusinessObjects.Enterprise.Search
 
         public virtual System.Collections.ICollection qualifiers()
         {
-            System.Collections.ICollection tempVar = m_qualifiers;
-            return tempVar;
+            return m_qualifiers;
         }
 
         public virtual int MaxInstances
@@ -42,8 +41,7 @@ namespace BusinessObjects.Enterprise.Search
             set { m_maxInstances = value; }
             get
             {
-                System.Int32 ret = m_maxInstances;
-                return ret;
+                return m_maxInstances;
             }
         }
 
@@ -60,8 +58,7 @@ namespace BusinessObjects.Enterprise.Search
             {
                 get
                 {
-                    System.String ret = m_property;
-                    return ret;
+                    return m_property;
                 }
             }
 
@@ -72,8 +69,7 @@ namespace BusinessObjects.Enterprise.Search
             {
                 get
                 {
-                    System.String ret = m_value;
-                    return ret;
+                    return m_value;
                 }
             }
             internal Qualifier(System.String field, System.String fieldValue)

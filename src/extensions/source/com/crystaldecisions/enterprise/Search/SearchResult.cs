@@ -23,8 +23,7 @@ namespace BusinessObjects.Enterprise.Search
         {
             get
             {
-                System.Int32 ret = m_estimatedPages;
-                return ret;
+                return m_estimatedPages;
             }
         }
 		
@@ -33,8 +32,7 @@ namespace BusinessObjects.Enterprise.Search
 		{
 			get
 			{
-                System.Int32 ret = m_docsCount;
-				return ret;
+                return m_docsCount;
 			}
 			
 		}
@@ -44,8 +42,7 @@ namespace BusinessObjects.Enterprise.Search
 		{
 			get
 			{
-                System.Int32 ret = m_instCount;
-				return ret;
+                return m_instCount;
 			}
 			
 		}
@@ -57,8 +54,7 @@ namespace BusinessObjects.Enterprise.Search
 		{
             get
             {
-                System.Single ret = m_pageFactor;
-                return ret;
+                return m_pageFactor;
             }
 		}
 		
@@ -67,8 +63,7 @@ namespace BusinessObjects.Enterprise.Search
 		{
 			get
 			{
-                IInfoObjects ret = m_hitObjects;
-                return ret;
+                return m_hitObjects;
 			}
 		}
 
@@ -77,8 +72,7 @@ namespace BusinessObjects.Enterprise.Search
         {
             get
             {
-                IInfoObjects ret = m_universeObjects;
-                return ret;
+                return m_universeObjects;
             }
         }
 		
@@ -87,8 +81,7 @@ namespace BusinessObjects.Enterprise.Search
 		{
 			get
 			{
-                PropertyBag ret = m_categoryBag;
-                return ret;
+                return m_categoryBag;
 			}
 		}
 		
@@ -97,8 +90,7 @@ namespace BusinessObjects.Enterprise.Search
 		{
 			get
 			{
-                PropertyBag ret = m_suggestionBag;
-                return ret;
+                return m_suggestionBag;
 			}
 		}
 		

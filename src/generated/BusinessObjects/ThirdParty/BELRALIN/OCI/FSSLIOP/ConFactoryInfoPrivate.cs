@@ -18,8 +18,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
         //from OCI::ConFactoryInfo
 
         public int id() {
-            System.Int32 result = TAG_FSSLIOP_Fields.value_Renamed;
-            return result;
+            return TAG_FSSLIOP_Fields.value_Renamed;
         }
 
         public int tag() {
@@ -75,8 +74,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
                 int size = connectCBVec_.Count;
                 ConnectCB[] result = new ConnectCB [size];
                 for (int i = 0; i < size; ++i) {
-                    ConnectCB cb = (ConnectCB) connectCBVec_ [i];
-                    result [i] = cb;
+                    result [i] = (ConnectCB) connectCBVec_ [i];
                 }
                 return result;
             }
@@ -95,15 +93,13 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
 
         public int id()
         {
-            System.Int32 result = TAG_FSSLIOP_Fields.value_Renamed;
-            return result;
+            return TAG_FSSLIOP_Fields.value_Renamed;
 
         }
 
         public int tag()
         {
-            System.Int32 result = BELRALIN.FSSLIOP.TAG_FREESSL_IOP_Fields.value_Renamed;
-            return result;
+            return BELRALIN.FSSLIOP.TAG_FREESSL_IOP_Fields.value_Renamed;
 
         }
 

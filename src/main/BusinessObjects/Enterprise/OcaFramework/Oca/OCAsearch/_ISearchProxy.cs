@@ -14,8 +14,7 @@ namespace BusinessObjects.Enterprise.Search
         {
 			get
 			{
-            	System.Collections.IDictionary context = this.m_context;
-	            return context;
+            	return this.m_context;
 	        }
 	        set
 	        {

@@ -32,8 +32,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		}
 		public TypeCode _type()
 		{
-			TypeCode typ = NO_RESOURCESHelper.type();
-			return typ;
+			return NO_RESOURCESHelper.type();
 		}
 		}
 }

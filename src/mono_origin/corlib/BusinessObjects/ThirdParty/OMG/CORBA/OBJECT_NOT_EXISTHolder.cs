@@ -32,8 +32,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		}
 		public TypeCode _type()
 		{
-			TypeCode typ = OBJECT_NOT_EXISTHelper.type();
-			return typ;
+			return OBJECT_NOT_EXISTHelper.type();
 		}
 		}
 }

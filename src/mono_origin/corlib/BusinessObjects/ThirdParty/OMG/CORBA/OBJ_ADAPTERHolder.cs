@@ -32,8 +32,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		}
 		public TypeCode _type()
 		{
-			TypeCode typ = OBJ_ADAPTERHelper.type();
-			return typ;
+			return OBJ_ADAPTERHelper.type();
 		}
 		}
 }

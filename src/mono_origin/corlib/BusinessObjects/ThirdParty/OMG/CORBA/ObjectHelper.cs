@@ -21,29 +21,25 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		/// <summary>Extracts an instance of BusinessObjects.ThirdParty.OMG.CORBA.Object from an Any</summary>
 		public static Object extract(Any any)
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.Object obj = any.extract_Object();
-			return obj;
+			return any.extract_Object();
 		}
 		
 		/// <summary>Returns the TypeCode for this type</summary>
 		public static TypeCode type()
 		{
-			TypeCode res = ORB.init().get_primitive_tc(TCKind.tk_objref);
-			return res;
+			return ORB.init().get_primitive_tc(TCKind.tk_objref);
 		}
 		
 		/// <summary>Returns the Type ID for this type</summary>
 		public static System.String id()
 		{
-			System.String _id = "IDL:omg.org/CORBA/Object:1.0";
-			return _id;
+			return "IDL:omg.org/CORBA/Object:1.0";
 		}
 		
 		/// <summary>Reads an instance of type BusinessObjects.ThirdParty.OMG.CORBA.Object from a Stream</summary>
 		public static BusinessObjects.ThirdParty.OMG.CORBA.Object read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-			BusinessObjects.ThirdParty.OMG.CORBA.Object obj = in_Renamed.read_Object();
-			return obj;
+			return in_Renamed.read_Object();
 		}
 		
 		/// <summary>Writes an instance of BusinessObjects.ThirdParty.OMG.CORBA.Object into a stream</summary>

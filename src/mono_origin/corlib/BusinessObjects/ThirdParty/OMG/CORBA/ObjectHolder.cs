@@ -31,8 +31,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		
 		public TypeCode _type()
 		{
-			TypeCode typeObject = ORB.init().get_primitive_tc(TCKind.tk_objref);
-			return typeObject;
+			return ORB.init().get_primitive_tc(TCKind.tk_objref);
 		}
 	}
 }

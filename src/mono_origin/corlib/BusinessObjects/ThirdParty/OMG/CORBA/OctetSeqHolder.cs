@@ -32,8 +32,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		}
 		public TypeCode _type()
 		{
-			TypeCode typ = OctetSeqHelper.type();
-			return typ;
+			return OctetSeqHelper.type();
 		}
 		}
 }

@@ -31,8 +31,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		}
 		public TypeCode _type()
 		{
-			TypeCode typ = OpDescriptionSeqHelper.type();
-			return typ;
+			return OpDescriptionSeqHelper.type();
 		}
 		}
 }

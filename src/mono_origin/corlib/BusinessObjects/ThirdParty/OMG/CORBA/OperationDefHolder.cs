@@ -32,8 +32,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		}
 		public TypeCode _type()
 		{
-			TypeCode typ = OperationDefHelper.type();
-			return typ;
+			return OperationDefHelper.type();
 		}
 		}
 }

@@ -19,8 +19,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
       {
          get 
          { 
-            IDictionary value = m_context;
-            return value;
+            return m_context;
          }
 
          set
@@ -47,8 +46,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(CONTINUE_LOGON_BJCC, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex)
          {
@@ -66,8 +64,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(CONTINUE_LOGON_EX3_IBJCC, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex)
          {
@@ -119,8 +116,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(LOGON_WITH_TOKEN_BC, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex)
          {
@@ -138,8 +134,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(LOGON_WITH_TOKEN_EX_JC, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex)
          {
@@ -157,8 +152,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(LOGON_WITH_TOKEN_EX3_IJC, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex)
          {
@@ -176,8 +170,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(USER_LOGON_BJCC, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex)
          {
@@ -195,8 +188,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(USER_LOGON_EX3_IBJCC, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (BusinessObjects.Enterprise.OcaFramework.Oca.oca_abuse ex)
          {
@@ -214,8 +206,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_CREATE_REQUEST_CJCC, args, m_context);
-            Request pret_ = ((BusinessObjects.ThirdParty.OMG.CORBA.Request)qret_);
-            return pret_;
+            return ((BusinessObjects.ThirdParty.OMG.CORBA.Request)qret_);
          }
          catch (Exception ex)
          {
@@ -229,8 +220,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_CREATE_REQUEST_CJCCCC, args, m_context);
-            Request pret_ = ((BusinessObjects.ThirdParty.OMG.CORBA.Request)qret_);
-            return pret_;
+            return ((BusinessObjects.ThirdParty.OMG.CORBA.Request)qret_);
          }
          catch (Exception ex)
          {
@@ -244,8 +234,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_REQUEST_J, args, m_context);
-            Request pret_ = ((BusinessObjects.ThirdParty.OMG.CORBA.Request)qret_);
-            return pret_;
+            return ((BusinessObjects.ThirdParty.OMG.CORBA.Request)qret_);
          }
          catch (Exception ex)
          {
@@ -259,8 +248,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_SET_POLICY_OVERRIDE_CC, args, m_context);
-            BusinessObjects.ThirdParty.OMG.CORBA.Object pret_ = ((BusinessObjects.ThirdParty.OMG.CORBA.Object)qret_);
-            return pret_;
+            return ((BusinessObjects.ThirdParty.OMG.CORBA.Object)qret_);
          }
          catch (Exception ex)
          {
@@ -274,8 +262,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_GET_POLICY_I, args, m_context);
-            Policy pret_ = ((BusinessObjects.ThirdParty.OMG.CORBA.Policy)qret_);
-            return pret_;
+            return ((BusinessObjects.ThirdParty.OMG.CORBA.Policy)qret_);
          }
          catch (Exception ex)
          {
@@ -289,8 +276,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_HASH_I, args, m_context);
-            int pret_ = ((System.Int32)qret_);
-            return pret_;
+            return ((System.Int32)qret_);
          }
          catch (Exception ex)
          {
@@ -304,8 +290,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_IS_EQUIVALENT_C, args, m_context);
-            bool pret_ = ((System.Boolean)qret_);
-            return pret_;
+            return ((System.Boolean)qret_);
          }
          catch (Exception ex)
          {
@@ -319,8 +304,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_IS_A_J, args, m_context);
-            bool pret_ = ((System.Boolean)qret_);
-            return pret_;
+            return ((System.Boolean)qret_);
          }
          catch (Exception ex)
          {
@@ -333,8 +317,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_DUPLICATE, null, m_context);
-            BusinessObjects.ThirdParty.OMG.CORBA.Object pret_ = ((BusinessObjects.ThirdParty.OMG.CORBA.Object)qret_);
-            return pret_;
+            return ((BusinessObjects.ThirdParty.OMG.CORBA.Object)qret_);
          }
          catch (Exception ex)
          {
@@ -359,8 +342,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_NON_EXISTENT, null, m_context);
-            bool pret_ = ((System.Boolean)qret_);
-            return pret_;
+            return ((System.Boolean)qret_);
          }
          catch (Exception ex)
          {
@@ -373,8 +355,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_GET_INTERFACE_DEF, null, m_context);
-            BusinessObjects.ThirdParty.OMG.CORBA.Object pret_ = ((BusinessObjects.ThirdParty.OMG.CORBA.Object)qret_);
-            return pret_;
+            return ((BusinessObjects.ThirdParty.OMG.CORBA.Object)qret_);
          }
          catch (Exception ex)
          {
@@ -387,8 +368,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
          try
          {
             object qret_ = m_handler.invoke(_GET_DOMAIN_MANAGERS, null, m_context);
-            DomainManager[] pret_ = ((DomainManager[])qret_);
-            return pret_;
+            return ((DomainManager[])qret_);
          }
          catch (Exception ex)
          {

@@ -87,9 +87,7 @@ namespace BusinessObjects.Enterprise.Plugin.Internal {
             if (ownerRight) {
                 rightID = rightID | 0x20000000;
             }
-            IRightID rId = new RightID(rightID, description, category);
-
-            return rId;
+            return new RightID(rightID, description, category);
         }
 
         private void loadKnownLimits(PropertyBag limitsBag, int obType, bool metaPlugin) {

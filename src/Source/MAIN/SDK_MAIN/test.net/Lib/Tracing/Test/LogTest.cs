@@ -53,8 +53,7 @@ namespace BusinessObjects.Enterprise.Lib.Tracing.Test
 				pathBuilder.Append(Path.DirectorySeparatorChar.ToString() + names[idx]);
 			}
 			
-			String result = pathBuilder.ToString();
-			return result;
+			return pathBuilder.ToString();
 		}
 		
 		private String makeClassPath(String[] paths)
@@ -70,8 +69,7 @@ namespace BusinessObjects.Enterprise.Lib.Tracing.Test
 					builder.Append(Path.PathSeparator.ToString() + path);
 			}
 			
-			String result = builder.ToString();
-			return result;
+			return builder.ToString();
 		}
 	}
 }

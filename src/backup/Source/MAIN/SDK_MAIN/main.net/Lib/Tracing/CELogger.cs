@@ -19,32 +19,27 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 
 		public bool isDebugEnabled()
 		{
-			bool ret = m_delegate.IsDebugEnabled;
-			return ret;
+			return m_delegate.IsDebugEnabled;
 		}
 
 		public bool isInfoEnabled()
 		{
-			bool ret = m_delegate.IsInfoEnabled;
-			return ret;
+			return m_delegate.IsInfoEnabled;
 		}
 
 		public bool isWarnEnabled()
 		{
-			bool ret = m_delegate.IsWarnEnabled;
-			return ret;
+			return m_delegate.IsWarnEnabled;
 		}
 	
 		public bool isErrorEnabled()
 		{
-			bool ret = m_delegate.IsErrorEnabled;
-			return ret;
+			return m_delegate.IsErrorEnabled;
 		}
 
 		public bool isFatalEnabled()
 		{
-			bool ret = m_delegate.IsFatalEnabled;
-			return ret;
+			return m_delegate.IsFatalEnabled;
 		}
 
 		public void assertLog(bool assertion, String msg)

@@ -10,14 +10,12 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 	{
 		public virtual string get()
 		{
-			string value_Renamed = log4net.NDC.Depth.ToString();
-			return value_Renamed;
+			return log4net.NDC.Depth.ToString();
 		}
 
 		public virtual string pop()
 		{
-			string value_Renamed = log4net.NDC.Pop();
-			return value_Renamed;
+			return log4net.NDC.Pop();
 		}
 
 		public virtual void push(String message)

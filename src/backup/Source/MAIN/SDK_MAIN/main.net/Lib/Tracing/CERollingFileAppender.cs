@@ -17,9 +17,7 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 		{
 			get
 			{
-				String file = base.File;
-				String result = file;
-				return result;
+				return base.File;
 			}
 			set
 			{

@@ -57,14 +57,12 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 		
 		public virtual bool isDebugEnabled()
 		{
-			bool result = false;
-			return result;
+			return false;
 		} 
 		
 		public virtual bool isInfoEnabled()
 		{
-			bool result = false;
-			return result;
+			return false;
 		} 
 		
 		public virtual void  warn(System.Object message)
@@ -77,20 +75,17 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 		
 		public virtual bool isWarnEnabled()
 		{
-			bool result = false;
-			return result;
+			return false;
 		} 
 		
 		public virtual bool isErrorEnabled()
 		{
-			bool result = false;
-			return result;
+			return false;
 		} 
 		
 		public virtual bool isFatalEnabled()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 	}
 }

@@ -6,14 +6,12 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 	{
 		public virtual string get()
 		{
-			string result = null;
-			return result;
+			return null;
 		}
 
 		public virtual string pop()
 		{
-			string result = null;
-			return result;
+			return null;
 		}
 
 		public virtual void push(String message)

@@ -56,8 +56,7 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 		{
 			get
 			{
-				INDC ret = s_ndc;
-				return ret;
+				return s_ndc;
 			}
 		}
 
@@ -138,14 +137,12 @@ namespace BusinessObjects.Enterprise.Lib.Tracing
 		/// </returns>
 		public static ILogger getLogger(System.String name)
 		{
-			ILogger value = (s_loggerFactory != null) ? s_loggerFactory.makeLogger(name) : null;
-			return value;
+			return (s_loggerFactory != null) ? s_loggerFactory.makeLogger(name) : null;
 		}
 
 		public static ILogger getLogger(System.Type clazz)
 		{
-			ILogger value = (s_loggerFactory != null) ? s_loggerFactory.makeLogger(clazz.FullName) : null;
-			return value;
+			return (s_loggerFactory != null) ? s_loggerFactory.makeLogger(clazz.FullName) : null;
 		}
 
 		private static bool sTracingOnOff;

@@ -421,8 +421,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 
 			public IStubHelper makeHelper()
 			{
-				IStubHelper helper = this;
-				return helper;
+				return this;
 			}
 
 			public override void release(object obj)
@@ -434,8 +433,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 		{			
 			public override object narrow(BusinessObjects.ThirdParty.OMG.CORBA.Object obj)
 			{
-				object result = LogonExHelper.narrow(obj);
-				return result;
+				return LogonExHelper.narrow(obj);
 			}
 			
 			public override void release(object obj)
@@ -448,8 +446,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 		{			
 			public override object narrow(BusinessObjects.ThirdParty.OMG.CORBA.Object  obj)
 			{
-				object result = BlockingReportSourceRepositoryHelper.narrow(obj);
-				return result;
+				return BlockingReportSourceRepositoryHelper.narrow(obj);
 			}			
 		}
 
@@ -466,8 +463,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 		{			
 			public override object narrow(BusinessObjects.ThirdParty.OMG.CORBA.Object obj)
 			{
-				object result = InfoStoreEx2Helper.narrow(obj);
-				return result;
+				return InfoStoreEx2Helper.narrow(obj);
 			}
 		}
 		
@@ -475,8 +471,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
 		{			
 			public override object narrow(BusinessObjects.ThirdParty.OMG.CORBA.Object obj)
 			{
-				object result = FileStoreHelper.narrow(obj);
-				return result;
+				return FileStoreHelper.narrow(obj);
 			}
 		}
 	}

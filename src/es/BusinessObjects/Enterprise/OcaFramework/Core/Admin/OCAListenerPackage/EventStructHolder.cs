@@ -48,8 +48,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Admin.OCAListenerPackage
 		/// </summary>
 		public BusinessObjects.ThirdParty.OMG.CORBA.TypeCode _type()
 		{
-			TypeCode _result = EventStructHelper.type();
-			return _result;
+			return EventStructHelper.type();
 		}
 	}
 }

@@ -31,8 +31,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
 
         public virtual string Name {
             get {
-                string s = m_name; //GEN-ADDED
-                return s; //GEN-ADDED
+                return m_name; //GEN-ADDED
             }
         }
         public virtual int Count {
@@ -164,13 +163,11 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
 		/// <returns>A repository object instance.</returns>
 		public virtual IFileRepositoryObject get_Renamed(string fileurl)
 		{
-			IFileRepositoryObject repositoryObject = new FileRepositoryObject(m_fileStore, fileurl, FileRepositoryObject.CE_FR_READ);
-			return repositoryObject;
+			return new FileRepositoryObject(m_fileStore, fileurl, FileRepositoryObject.CE_FR_READ);
 		}
 		public virtual IFileRepositoryObject checkout(string fileurl)
 		{
-			IFileRepositoryObject repositoryObject = new FileRepositoryObject(m_fileStore, fileurl, (FileRepositoryObject.CE_FR_READ | FileRepositoryObject.CE_FR_WRITE));
-			return repositoryObject;
+			return new FileRepositoryObject(m_fileStore, fileurl, (FileRepositoryObject.CE_FR_READ | FileRepositoryObject.CE_FR_WRITE));
 		}
         #endregion
 
@@ -361,8 +358,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
 		#region remove and copy
         public virtual IFileTx remove(string fileurl) 
         {
-            IFileTx file = new RemoveFileTx(m_fileStore, fileurl.ToString());
-            return file;
+            return new RemoveFileTx(m_fileStore, fileurl.ToString());
         }
 
         public virtual IFileTx copy(string srcFrsPath, string destPath, bool bReplace)
@@ -378,13 +374,11 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
 
         #region File type helpers
         private bool isDirectory(string destFolderPath) {
-			bool resultval=( destFolderPath[ (destFolderPath.Length-1) ] == FRS_PATH_SEPARATOR );
-			return resultval;
+			return ( destFolderPath[ (destFolderPath.Length-1) ] == FRS_PATH_SEPARATOR );
 		}
 
         private bool isFile(string destFolderPath) {
-			bool resultval=( !isDirectory( destFolderPath ) );
-			return resultval;
+			return ( !isDirectory( destFolderPath ) );
 		}
         #endregion
 
@@ -402,13 +396,11 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
             }
             public FileRepository EnclosingInstance {
                 get {
-                    FileRepository instance = enclosingInstance;
-                    return instance;
+                    return enclosingInstance;
                 }
             }
             public virtual IStubHelper makeHelper() {
-                IStubHelper helper = new FileRepositoryStubHelper(this);
-                return helper;
+                return new FileRepositoryStubHelper(this);
             }
 
             private class FileRepositoryStubHelper : AbstractStubHelper {
@@ -422,13 +414,11 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
                 }
                 public FileRepositoryHelperFactory EnclosingInstance {
                     get {
-                        FileRepositoryHelperFactory instance = enclosingInstance;
-                        return instance;
+                        return enclosingInstance;
                     }
                 }
                 public override object narrow(corba.Object obj) {
-                    object narrowed = Oca.FileStore.FileStoreHelper.narrow(obj);
-                    return narrowed;
+                    return Oca.FileStore.FileStoreHelper.narrow(obj);
                 }
                 public override void release(object obj) {
                     ((Oca.FileStore.FileStoreOperations)obj).free();
@@ -458,8 +448,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
 
         #region IOccaFactory Members
         public object MakeOcca(string server, ISecuritySession session) {
-            object result = new FileRepository(server, session);
-            return result;
+            return new FileRepository(server, session);
         }
         #endregion
 

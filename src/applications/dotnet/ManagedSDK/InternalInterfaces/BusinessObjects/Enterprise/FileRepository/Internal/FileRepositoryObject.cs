@@ -45,8 +45,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-				string s = m_frsPath; //GEN-ADDED
-				return s; //GEN-ADDED
+				return m_frsPath; //GEN-ADDED
             }
         }
         
@@ -74,8 +73,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
                     }
                 }
 
-                bool resultval=( m_isDir == TRUE );
-                return resultval;
+                return ( m_isDir == TRUE );
             }
         }
         
@@ -83,8 +81,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                bool resultval=!(( m_fileMode & CE_FR_READ ) == 0);
-                return resultval;
+                return !(( m_fileMode & CE_FR_READ ) == 0);
             }
         }
         
@@ -92,8 +89,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                bool resultval=!(( m_fileMode & CE_FR_WRITE ) == 0);
-                return resultval;
+                return !(( m_fileMode & CE_FR_WRITE ) == 0);
             }
         }
         
@@ -121,8 +117,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
                     }
                 }
 
-				long resultval=( m_fileSize );
-                return resultval;
+				return ( m_fileSize );
             }
         }
 
@@ -143,8 +138,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 						throw( SDKException.map( e ));
 					}
 				}
-				string resultval=( m_rootPath );
-				return resultval;
+				return ( m_rootPath );
 			}
 		}
 
@@ -177,8 +171,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
         {
             get
             {
-                string resultval=( m_localFilePath );
-                return resultval;
+                return ( m_localFilePath );
             }
         }
 		
@@ -397,8 +390,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 		/// </summary>
 		/// <returns>The remove transfer operation.</returns>
         public virtual IFileTx remove() {
-            IFileTx file = new RemoveFileTx(m_fileStore, m_frsPath);
-            return file;
+            return new RemoveFileTx(m_fileStore, m_frsPath);
         }
 
 		/// <summary>

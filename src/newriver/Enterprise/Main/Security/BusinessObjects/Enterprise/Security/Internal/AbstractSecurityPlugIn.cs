@@ -24,8 +24,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
         public virtual int continueLogin(System.Byte[] inBuffer, System.IO.Stream outBuffer)
         {
 	        LOG.assertLog(false, "Assertion failed");
-	        int result = 0;
-	        return result;
+	        return 0;
         }
 
         public virtual void  freeImpersonationParameters()
@@ -34,14 +33,12 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
         public virtual System.Collections.IList getDisplayNames(System.Collections.IList InPtr, CultureInfo lang)
         {
-	        IList result = null;
-	        return result;
+	        return null;
         }
 
         public virtual long getPackageVersion()
         {
-	        long result = 0;
-	        return result;
+	        return 0;
         }
 
         public virtual void  initPackage()
@@ -50,8 +47,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
         public virtual int setImpersonationParasSeq(System.Collections.IList ptr)
         {
-	        int result = 0;
-	        return result;
+	        return 0;
         }
 
         public virtual void  termPackage()
@@ -60,8 +56,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
         public virtual bool needParams()
         {
-	        bool result = false;
-	        return result;
+	        return false;
         }
 
         private static readonly ILogger LOG = TraceManager.getLogger(typeof(AbstractSecurityPlugIn).FullName);

@@ -77,8 +77,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         m_loadHelper.clear();
         m_useCache = false;
 
-        int ret = 0;
-        return ret;
+        return 0;
     }
 
     public virtual void cacheBool(int dwRightID, string szObjectID, string szObjectType)
@@ -372,32 +371,28 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
     {
         BatchInChunk inChunk = new BatchInChunk();
         inChunk.RemoveRight(new RemoveRightInStruct(right, groupID, objectID, objectType));
-        int ret = m_loadHelper.submit(inChunk);
-        return ret;
+        return m_loadHelper.submit(inChunk);
     }
 
     public virtual int setRightBool(int right, string groupID, string objectID, string objectType, bool value_Renamed)
     {
         BatchInChunk inChunk = new BatchInChunk();
         inChunk.GrantRightBool(new GrantRightBoolInStruct(right, groupID, objectID, objectType, value_Renamed));
-        int ret = m_loadHelper.submit(inChunk);
-        return ret;
+        return m_loadHelper.submit(inChunk);
     }
 
     public virtual int setRightLong(int right, string groupID, string objectID, string objectType, int value_Renamed)
     {
         BatchInChunk inChunk = new BatchInChunk();
         inChunk.GrantRightDWord(new GrantRightDWordInStruct(right, groupID, objectID, objectType, value_Renamed));
-        int ret = m_loadHelper.submit(inChunk);
-        return ret;
+        return m_loadHelper.submit(inChunk);
     }
 
     public virtual int setRightString(int right, string groupID, string objectID, string objectType, string value_Renamed)
     {
         BatchInChunk inChunk = new BatchInChunk();
         inChunk.GrantRightString(new GrantRightStringInStruct(right, groupID, objectID, objectType, value_Renamed));
-        int ret = m_loadHelper.submit(inChunk);
-        return ret;
+        return m_loadHelper.submit(inChunk);
     }
 
     public virtual int getProgIdsWithCustomRights(string objectID, string objectType, ArrayHolder out_Renamed)
@@ -776,9 +771,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
 
         public object Clone()
         {
-            object o =
-                MemberwiseClone();
-            return o;
+            return MemberwiseClone();
         }
 
         internal virtual void touchTimeStamp()
@@ -800,8 +793,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         {
             get
             {
-                int value_Renamed = m_reason;
-                return value_Renamed;
+                return m_reason;
             }
         }
 
@@ -825,8 +817,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         {
             get
             {
-                bool value_Renamed = m_value;
-                return value_Renamed;
+                return m_value;
             }
         }
 
@@ -851,8 +842,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         {
             get
             {
-                string[] value_Renamed = m_value;
-                return value_Renamed;
+                return m_value;
             }
         }
 
@@ -881,8 +871,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         {
             get
             {
-                int value_Renamed = m_minValue;
-                return value_Renamed;
+                return m_minValue;
             }
         }
 
@@ -890,8 +879,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         {
             get
             {
-                int value_Renamed = m_maxValue;
-                return value_Renamed;
+                return m_maxValue;
             }
         }
 
@@ -918,8 +906,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         {
             get
             {
-                IPrincipal[] value_Renamed = m_value;
-                return value_Renamed;
+                return m_value;
             }
         }
 

@@ -45,8 +45,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.FileStore
 		
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAfs/Int64sWire:1.0";
-			return result;
+			return "IDL:OCA/OCAfs/Int64sWire:1.0";
 		}
 		
 		public static Int64sWire read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)

@@ -38,14 +38,12 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.FileStore
 		
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAfs/Int64sWire_TYPE:1.0";
-			return result;
+			return "IDL:OCA/OCAfs/Int64sWire_TYPE:1.0";
 		}
 		
 		public static Int64sWire read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)
 		{
-		    Int64sWire result = Int64sWireHelper.read(in_Renamed);
-		    return result;
+		    return Int64sWireHelper.read(in_Renamed);
 		}
 		
 		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, Int64sWire val)

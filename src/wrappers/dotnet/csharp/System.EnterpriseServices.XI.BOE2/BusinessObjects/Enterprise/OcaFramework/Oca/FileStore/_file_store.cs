@@ -38,8 +38,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.FileStore
 		
 		public static string id()
 		{
-			string result = "IDL:OCA/OCAfs/FileStore:3.0";
-			return result;
+			return "IDL:OCA/OCAfs/FileStore:3.0";
 		}
 		
 		public static FileStore read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_Renamed)

@@ -42,8 +42,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution
   }
 
    public static string id () {
-    string _ob__result = "IDL:OCA/OCAd/PluginDistributionEx:4.0";
-    return _ob__result;
+    return "IDL:OCA/OCAd/PluginDistributionEx:4.0";
   }
 
     public static BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionEx read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_) {

@@ -46,8 +46,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution
   }
 
    public static string id () {
-    string _ob__result = "IDL:OCA/OCAd/PluginDistribution:3.0";
-    return _ob__result;
+    return "IDL:OCA/OCAd/PluginDistribution:3.0";
   }
 
     public static BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistribution read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_) {

@@ -36,8 +36,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution
   }
 
    public static string id () {
-    string _ob__result = "IDL:OCA/OCAd/PluginListener:3.0";
-    return _ob__result;
+    return "IDL:OCA/OCAd/PluginListener:3.0";
   }
 
     public static BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginListener read(BusinessObjects.ThirdParty.OMG.CORBA.portable.InputStream in_) {

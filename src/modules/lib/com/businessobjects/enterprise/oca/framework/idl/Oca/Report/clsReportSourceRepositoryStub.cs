@@ -11,8 +11,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 
     public override string[] _ids()
       {
-        string[] _ob__ids = _ob_ids_;
-        return _ob__ids;
+        return _ob_ids_;
       }
 
    // Type-specific CORBA::Object operations
@@ -77,8 +76,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
             _ob_os = _request("getOpenReportSource",true);
             _ob_os.write_ulong(_ob_a0);
             _ob_is = _invoke(_ob_os);
-            BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSource _ob__result = BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceHelper.read(_ob_is);
-            return _ob__result;
+            return BusinessObjects.Enterprise.OcaFramework.Oca.Report.ReportSourceHelper.read(_ob_is);
           }
         catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_ex)
           {

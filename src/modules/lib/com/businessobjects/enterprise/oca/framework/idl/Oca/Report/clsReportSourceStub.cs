@@ -11,8 +11,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 
     public override string[] _ids()
       {
-        string[] _ob__ids = _ob_ids_;
-        return _ob__ids;
+        return _ob_ids_;
       }
 
    // Type-specific CORBA::Object operations
@@ -126,8 +125,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
             _ob_os.write_ulong(_ob_a0);
             _ob_os.write_wstring(_ob_a1);
             _ob_is = _invoke(_ob_os);
-            bool _ob__result = _ob_is.read_boolean();
-            return _ob__result;
+            return _ob_is.read_boolean();
           }
         catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException _ob_ex)
           {

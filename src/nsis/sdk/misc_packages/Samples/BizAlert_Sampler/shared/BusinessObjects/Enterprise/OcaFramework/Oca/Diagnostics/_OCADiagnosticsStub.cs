@@ -25,8 +25,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
           try {
             _output = this._request("versionInfo",true);
             _input = this._invoke(_output);
-            String _arg_ret = _input.read_wstring();
-            return _arg_ret;
+            return _input.read_wstring();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -69,8 +68,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
           try {
             _output = this._request("getVersion",true);
             _input = this._invoke(_output);
-            String _arg_ret = _input.read_wstring();
-            return _arg_ret;
+            return _input.read_wstring();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -114,8 +112,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
             _output = this._request("registerConnectionListener",true);
             OCADiagnosticsListenerHelper.write(_output,_ob_a0);
             _input = this._invoke(_output);
-            bool _arg_ret = _input.read_boolean();
-            return _arg_ret;
+            return _input.read_boolean();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -159,8 +156,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
             _output = this._request("unregisterConnectionListener",true);
             OCADiagnosticsListenerHelper.write(_output,_ob_a0);
             _input = this._invoke(_output);
-            bool _arg_ret = _input.read_boolean();
-            return _arg_ret;
+            return _input.read_boolean();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -203,8 +199,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
           try {
             _output = this._request("getTopics",true);
             _input = this._invoke(_output);
-            topic_verbosity[] _arg_ret = SeqTopicVerbosityHelper.read(_input);
-            return _arg_ret;
+            return SeqTopicVerbosityHelper.read(_input);
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -249,8 +244,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
             OCADiagnosticsProbeListenerHelper.write(_output,_ob_a0);
             SeqTopicVerbosityHelper.write(_output,_ob_a1);
             _input = this._invoke(_output);
-            bool _arg_ret = _input.read_boolean();
-            return _arg_ret;
+            return _input.read_boolean();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -294,8 +288,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
             _output = this._request("unregisterDiagnosticsProbeListener",true);
             OCADiagnosticsProbeListenerHelper.write(_output,_ob_a0);
             _input = this._invoke(_output);
-            bool _arg_ret = _input.read_boolean();
-            return _arg_ret;
+            return _input.read_boolean();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -339,8 +332,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
             _output = this._request("setDiagnosticsTopicalFilter",true);
             SeqTopicVerbosityHelper.write(_output,_ob_a0);
             _input = this._invoke(_output);
-            bool _arg_ret = _input.read_boolean();
-            return _arg_ret;
+            return _input.read_boolean();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -385,8 +377,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
             OCADiagnosticsProbeListenerHelper.write(_output,_ob_a0);
             SeqTopicVerbosityHelper.write(_output,_ob_a1);
             _input = this._invoke(_output);
-            bool _arg_ret = _input.read_boolean();
-            return _arg_ret;
+            return _input.read_boolean();
           }
           catch(RemarshalException _remarshal) {
             continue;
@@ -430,8 +421,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics {
             _output = this._request("getNextMessage",true);
             _output.write_wstring(_ob_a0);
             _input = this._invoke(_output);
-            String _arg_ret = _input.read_wstring();
-            return _arg_ret;
+            return _input.read_wstring();
           }
           catch(RemarshalException _remarshal) {
             continue;

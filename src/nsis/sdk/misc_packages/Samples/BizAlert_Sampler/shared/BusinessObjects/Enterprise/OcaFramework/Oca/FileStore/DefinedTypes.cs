@@ -61,8 +61,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.FileStore {
 		}
 		
 		public static String id() {
-			String _result = "IDL:OCA/OCAfs/FileProp:1.0";
-			return _result;
+			return "IDL:OCA/OCAfs/FileProp:1.0";
 		}
 		
 		public static FileProp read(InputStream in_Renamed) {
@@ -131,8 +130,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.FileStore {
 		}
 		
 		public static String id() {
-			String _result = "IDL:OCA/OCAfs/FilePropSeq:1.0";
-			return _result;
+			return "IDL:OCA/OCAfs/FilePropSeq:1.0";
 		}
 		
 		public static FileProp[] read(InputStream in_Renamed) {
@@ -205,13 +203,11 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.FileStore {
 		}
 		
 		public static String id() {
-			String _result = "IDL:OCA/OCAfs/FileProp_TYPE:1.0";
-			return _result;
+			return "IDL:OCA/OCAfs/FileProp_TYPE:1.0";
 		}
 		
 		public static FileProp read(InputStream in_Renamed) {
-			FileProp _result = FilePropHelper.read(in_Renamed);
-			return _result;
+			return FilePropHelper.read(in_Renamed);
 		}
 		
 		public static void write(OutputStream out_Renamed, FileProp val) {
