@@ -83,7 +83,7 @@ namespace BusinessObjects.Enterprise.Stubs
 					info.RedirectStandardError = true;
 					using (Process p = Process.Start(info))
 					{
-						Stream errOut = err != null ? (Stream) err.GetStream() : s;
+						Stream errOut = err != null ? err.GetStream() : s;
 						Thread copyErr = new Thread(delegate() { p.StandardError.BaseStream.CopyTo(errOut); });
 						copyErr.Start();
 						p.StandardOutput.BaseStream.CopyTo(s);

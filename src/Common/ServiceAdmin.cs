@@ -240,7 +240,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
             Object[] val = new Object[ids.Length];
             for (int i=0;i<ids.Length;i++)
             {
-                int key = (int) ids[i];
+                int key = ids[i];
                 val[i] = getServerProperty(key);
             }
             return val;

@@ -86,7 +86,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 		{
 			get
 			{
-				return ((SymmetricAlgorithm)m_des).BlockSize / 8;
+				return m_des.BlockSize / 8;
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 		{
 			get
 			{
-				return ((SymmetricAlgorithm)m_des).KeySize / 8;
+				return m_des.KeySize / 8;
 			}
 		}
 

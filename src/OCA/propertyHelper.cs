@@ -54,7 +54,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca {
 			property value_Renamed = new property();
 			value_Renamed.name = istream.read_wstring();
 			value_Renamed.value_Renamed = istream.read_any();
-			value_Renamed.flag = (int) istream.read_long();
+			value_Renamed.flag = istream.read_long();
 			return value_Renamed;
 		}
 		

@@ -170,7 +170,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 				buffer[1] = '\0';
 				buffer[2] = '\0';
 				// Copy next chunk
-				System.Array.Copy((System.Array) chunk, srcIndex, (System.Array) buffer, 0, System.Math.Min(3, chunk.Length - srcIndex));
+				System.Array.Copy(chunk, srcIndex, buffer, 0, System.Math.Min(3, chunk.Length - srcIndex));
 				CryptoUtil.pack4(buffer, 0, result, dstIndex);
 				
 				// Advance pointers

@@ -49,7 +49,7 @@ namespace BusinessObjects.Enterprise.Lib.IO
 				// convert c to XX printable chars
 				for (int i = bytecount; i >= 0; i--)
 				{
-					int bpart = (int) ((c & 61440 >> ((3 - i) * 4)) >> (i * 4)) + '0';
+					int bpart = ((c & 61440 >> ((3 - i) * 4)) >> (i * 4)) + '0';
 					if (bpart > '9')
 					{
 						bpart = bpart + 'A' - '0' - 10;

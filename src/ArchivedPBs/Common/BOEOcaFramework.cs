@@ -617,8 +617,8 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					{
 						LOG.debug("Reconnecting: "+this);
 					}
-					m_uri = (String)outUri.get();
-					m_token = (String)outToken.get();
+					m_uri = outUri.get();
+					m_token = outToken.get();
 					if (LOG.isDebugEnabled())
 					{
 						LOG.debug("Reconnected: "+this);
@@ -1094,7 +1094,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
             LockModify();
             try 
 			{
-				putSession(new ServiceKey(session), (ManagedSession)session);
+				putSession(new ServiceKey(session), session);
 			}
 			finally
 			{

@@ -71,7 +71,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging
 		
 		public static void write(OutputStream out_Renamed, RequestPriorityPolicy val)
 		{
-			out_Renamed.write_Object((ThirdParty.OMG.CORBA.Object) val);
+			out_Renamed.write_Object(val);
 		}
 		
 		public static RequestPriorityPolicy narrow(ThirdParty.OMG.CORBA.Object val)

@@ -42,7 +42,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             }
             public override IEnumerator GetEnumerator ()
             {
-                return (IEnumerator)ITERATOR;
+                return ITERATOR;
             }
             public override int IndexOf ( object o )
             {
@@ -54,7 +54,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             }
             public override IEnumerator ListIterator ( int index )
             {
-                return (IEnumerator)LIST_ITERATOR;
+                return LIST_ITERATOR;
             }
         }
 		

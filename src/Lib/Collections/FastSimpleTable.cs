@@ -57,7 +57,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             object val = m_preloadMap[key];
             if (val == null)
             {
-                lock (((System.Collections.ICollection) m_map).SyncRoot)
+                lock (m_map.SyncRoot)
                 {
                     val = m_map[key];
                     return val;
@@ -71,7 +71,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
 
         public virtual object put(object key, object value_Renamed)
         {
-            lock (((System.Collections.ICollection) m_map).SyncRoot)
+            lock (m_map.SyncRoot)
             {
                 object old = m_map[key];
                 m_map[key] = value_Renamed;
@@ -81,7 +81,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
 
         public virtual object putUnlessExists(object key, object value_Renamed)
         {
-            lock (((System.Collections.ICollection) m_map).SyncRoot)
+            lock (m_map.SyncRoot)
             {
                 object val = m_map[key];
                 if (val == null)
@@ -103,7 +103,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
 
         public virtual object remove(object key)
         {
-            lock (((System.Collections.ICollection) m_map).SyncRoot)
+            lock (m_map.SyncRoot)
             {
                 object val = m_map[key];
                 m_map.Remove(key);
@@ -113,7 +113,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
 
         public virtual int size()
         {
-            lock (((System.Collections.ICollection) m_map).SyncRoot)
+            lock (m_map.SyncRoot)
             {
                 return m_map.Count + m_preloadMap.Count;
             }

@@ -131,14 +131,14 @@ namespace BusinessObjects.Enterprise.Lib.Collections
             System.Collections.IEnumerator enumerator = GetEnumerator();
             for (int i = 0; i < this.Count && enumerator.MoveNext(); i++)
             {
-                results[i] = (System.Object) enumerator.Current;
+                results[i] = enumerator.Current;
             }
             return results;
         }
 
         public virtual System.Array ToArray(System.Type type)
         {
-            System.Array results = (System.Array) System.Array.CreateInstance(type, Count);
+            System.Array results = System.Array.CreateInstance(type, Count);
             System.Collections.IEnumerator enumerator = GetEnumerator();
             for (int i = 0; i < Count && enumerator.MoveNext(); i++)
             {

@@ -51,7 +51,7 @@ namespace BusinessObjects.Enterprise.Lib.Collections
         {
             CacheEntry entry;
             System.Object result;
-            lock (((System.Collections.ICollection) m_map).SyncRoot)
+            lock (m_map.SyncRoot)
             {
                 entry = (CacheEntry) m_map[key];
                 if (entry == null)

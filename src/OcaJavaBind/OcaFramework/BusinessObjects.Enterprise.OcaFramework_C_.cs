@@ -334,7 +334,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 		public virtual void  clearServerInfo(ServerSpec spec)
 		{
-			m_servers.removeAll((System.Collections.ICollection) queryServer(spec, false));
+			m_servers.removeAll(queryServer(spec, false));
 		}
 		
 		/// <seealso cref="IServerHandler#fillServerSpec">
@@ -405,7 +405,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			{
 				while (true)
 				{
-					System.Threading.Thread.Sleep((System.Int32) m_delay);
+					System.Threading.Thread.Sleep(m_delay);
 					try
 					{
 						m_svcMgr.pulse();

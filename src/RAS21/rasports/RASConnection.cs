@@ -446,7 +446,7 @@ namespace BusinessObjects.Enterprise.Ras21
 					repositoryHelperFactory
 					);
                 BlockingDocumentConnectionRepositoryOperations docConnRepos =
-					new _BlockingDocumentConnectionRepositoryProxy((IProxyHandler) repository, 
+					new _BlockingDocumentConnectionRepositoryProxy(repository, 
 					                                i_configuration);
 
 				// Create proxy for document server
@@ -469,7 +469,7 @@ namespace BusinessObjects.Enterprise.Ras21
 					);
 				
 				// Create proxy for connection service
-				m_docConnection = new _BlockingDocumentConnectionProxy((IProxyHandler) connection, i_configuration);
+				m_docConnection = new _BlockingDocumentConnectionProxy(connection, i_configuration);
 				m_connServiceHelper = (ConnectionServiceHelper) connection.Helper;
 			}
 			catch (OCAFrameworkException ocafEx) {

@@ -60,8 +60,8 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 				for ( int i = preShift; i >= 0; --i )
 				{
 					int shifted = (((c & (0xF000 >> (3 - i)*4)) >> (i*4)));
-					shifted+=(int)'0';
-					if (shifted > (int)'9')
+					shifted+= '0';
+					if (shifted > '9')
 					{
 						shifted+=7;
 					}

@@ -148,7 +148,7 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 			byte[] chunk = new byte[(int) System.Math.Min(len, 8192L)];
 			while (buf.Length < len)
 			{
-				int n = (int) System.Math.Min((long) chunk.Length, len - buf.Length);
+				int n = (int) System.Math.Min(chunk.Length, len - buf.Length);
 				in_Renamed.read_octet_array(chunk, 0, n);
 				buf.Write(chunk, 0, n);
 			}

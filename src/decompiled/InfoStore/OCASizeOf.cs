@@ -25,7 +25,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		// processingInfo
 		public static long sizeof_Renamed(info_wire_ob wireob)
 		{
-			long totalsize = (long) INFOWIREOB_SIZE + SizeOf.sizeof_Renamed(wireob.name);
+			long totalsize = INFOWIREOB_SIZE + SizeOf.sizeof_Renamed(wireob.name);
 			
 			int i;
 			for (i = 0; i < wireob.propBag.Length; i++)
@@ -61,7 +61,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		// ancestorID
 		public static long sizeof_Renamed(info_wire_ob3 wireob)
 		{
-			long totalsize = (long) INFOWIREOB3_SIZE + SizeOf.sizeof_Renamed(wireob.name);
+			long totalsize = INFOWIREOB3_SIZE + SizeOf.sizeof_Renamed(wireob.name);
 			totalsize += SizeOf.sizeof_Renamed(wireob.propBag);
 			totalsize += SizeOf.sizeof_Renamed(wireob.scheduleInfo);
 			totalsize += SizeOf.sizeof_Renamed(wireob.processingInfo);
@@ -74,8 +74,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		// value
         public static long sizeof_Renamed(property prop)
         {
-            long totalsize = (long)PROPERTY_SIZE + SizeOf.sizeof_Renamed(prop.name);
-            switch ((int)prop.value_Renamed.type().kind().value_Renamed())
+            long totalsize = PROPERTY_SIZE + SizeOf.sizeof_Renamed(prop.name);
+            switch (prop.value_Renamed.type().kind().value_Renamed())
             {
 
                 case 8:

@@ -35,7 +35,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		public virtual IObjectPrincipal add(int id)
 		{
-			System.Int32 ownerID_Renamed = (int) id;
+			System.Int32 ownerID_Renamed = id;
 			ObjectPrincipal principal = (ObjectPrincipal) m_principals[ownerID_Renamed];
 			if (principal == null)
 			{
@@ -63,7 +63,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		
 		public virtual void  remove(int id)
 		{
-			System.Int32 ownerID_Renamed = (int) id;
+			System.Int32 ownerID_Renamed = id;
 			ObjectPrincipal principal = (ObjectPrincipal) m_principals[ownerID_Renamed];
 			principal.setRemoved();
 			
@@ -100,8 +100,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		internal virtual void  preloadRights(ICacheControllerAdmin cache, int objectID, System.String type)
 		{
 			BusinessObjects.Enterprise.Holder.Internal.ArrayHolder holder = new BusinessObjects.Enterprise.Holder.Internal.ArrayHolder();
-			((ICacheControllerAdmin) cache).cachePrincipals("#" + objectID, type);
-			((IRightsAdmin) ((ICacheControllerAdmin) cache)).getPrincipals("#" + objectID, type, holder);
+			cache.cachePrincipals("#" + objectID, type);
+			((IRightsAdmin)cache).getPrincipals("#" + objectID, type, holder);
 			BusinessObjects.Enterprise.Security.Internal.IPrincipal[] principals = (BusinessObjects.Enterprise.Security.Internal.IPrincipal[]) holder.get_Renamed();
 			
 			for (int i = 0; i < principals.Length; i++)
@@ -121,7 +121,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			for (int batch = 0; batch < nBatches; batch++)
 			{
 				// Cache the rights we are about to load.
-				((IBatch) cache).batch();
+				cache.batch();
 				for (; (itemNum < (batch + 1) * PRINCIPAL_COMMIT_LIMIT) && it.MoveNext(); itemNum++)
 				{
 					ObjectPrincipal item = (ObjectPrincipal) it.Current;
@@ -206,7 +206,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			public void  remove()
 			{
 				// Save the object in the list of removed rights.
-				System.Int32 rightID = (int) m_lastRight.ID;
+				System.Int32 rightID = m_lastRight.ID;
 				Enclosing_Instance.m_removed[rightID] = m_lastRight;
 			}
 		}

@@ -644,7 +644,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					throw new BusinessObjects.Enterprise.Exception.SDKException.UnexpectedException();
 				}
 
-				IInfoObjects items = (IInfoObjects) settings.executeQuery(outObjs);
+				IInfoObjects items = settings.executeQuery(outObjs);
 
 				if (pageIndex.isValid(items))
 				{

@@ -40,7 +40,7 @@ namespace BusinessObjects.Enterprise.Test
 			System.String value_Renamed = null;
 			if (m_parameters != null)
 			{
-				lock (((System.Collections.ICollection) m_parameters).SyncRoot)
+				lock (m_parameters.SyncRoot)
 				{
 					System.String rawValue = (System.String) m_parameters[name];
 					if (rawValue != null && rawValue.IndexOf("${") != - 1)
@@ -462,7 +462,7 @@ namespace BusinessObjects.Enterprise.Test
                     break;
                 if (line.Length > 0)
                 {   
-                    int len = (System.Int32)line.Length;
+                    int len = line.Length;
                     int curPos = 0;
                     // Loop until we find a char that's not whitespace
                     while (curPos < len)

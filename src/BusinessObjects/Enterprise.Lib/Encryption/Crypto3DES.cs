@@ -86,7 +86,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
         {
             get
             {
-                return ((SymmetricAlgorithm)s_des).BlockSize / 8;
+                return s_des.BlockSize / 8;
             }
         }
 
@@ -94,7 +94,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
         {
             get
             {
-                return ((SymmetricAlgorithm)s_des).KeySize / 8;
+                return s_des.KeySize / 8;
             }
         }
         public void Dispose()

@@ -159,7 +159,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			while (it.MoveNext())
 			{
 				bag = (PropertyBag) it.Current;
-				spec = new ServerSpec(bag.GetString(APS_NAME), "aps", bag.GetString(APS_NAME), (string) (bag.GetString(OcaPropertyIDs.SI_CLUSTER_NAME)));
+				spec = new ServerSpec(bag.GetString(APS_NAME), "aps", bag.GetString(APS_NAME), bag.GetString(OcaPropertyIDs.SI_CLUSTER_NAME));
 				if (queryServer(spec, false).Count == 0)
 					return true;
 			}

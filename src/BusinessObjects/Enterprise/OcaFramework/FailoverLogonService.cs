@@ -55,7 +55,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 					LOG.debug("logonWithToken(): logoning with token");
 				}
 
-				int result = unmanagedLogon.LogonWithTokenEx3((int) IServiceMgr_Fields.CURRENT_VERSION, actualToken + "FAILVR", logonInfoHolder);
+				int result = unmanagedLogon.LogonWithTokenEx3(IServiceMgr_Fields.CURRENT_VERSION, actualToken + "FAILVR", logonInfoHolder);
 				BusinessObjects.Enterprise.Lib.Properties.IBagUnpacker unpacker = new WireOb3Unpacker();
 				unpacker.initialize(logonInfoHolder.value_Renamed);
 				

@@ -199,7 +199,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				}
 				catch (System.Reflection.TargetInvocationException tie)
 				{
-					System.Exception e = ((System.Exception) tie).GetBaseException();
+					System.Exception e = tie.GetBaseException();
 					if (m_helper.isRecoverable(e) && tryCount < num_retries)
 					{
 						LOG.warn("invoke(): recoverable Exception", e);

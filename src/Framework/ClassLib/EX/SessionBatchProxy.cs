@@ -164,7 +164,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		}
 		public virtual int GetLogonToken(System.String p0, int p1, int p2, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder p3)
 		{
-			System.Object[] _args = new System.Object[]{p0, (System.Int32) p1, (System.Int32) p2, p3};
+			System.Object[] _args = new System.Object[]{p0, p1, p2, p3};
 			try
 			{
 				System.Object _result = m_handler.invoke(GET_LOGON_TOKEN_JIIC, _args, m_context);
@@ -181,7 +181,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		}
 		public virtual int GetLogonTokenEx(System.String p0, int p1, int p2, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder p3)
 		{
-			System.Object[] _args = new System.Object[]{p0, (System.Int32) p1, (System.Int32) p2, p3};
+			System.Object[] _args = new System.Object[]{p0, p1, p2, p3};
 			try
 			{
 				System.Object _result = m_handler.invoke(GET_LOGON_TOKEN_EX_JIIC, _args, m_context);
@@ -414,7 +414,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		}
 		public virtual BusinessObjects.ThirdParty.OMG.CORBA.Policy _get_policy(int p0)
 		{
-			System.Object[] _args = new System.Object[]{(System.Int32) p0};
+			System.Object[] _args = new System.Object[]{p0};
 			try
 			{
 				System.Object _result = m_handler.invoke(_GET_POLICY_I, _args, m_context);
@@ -428,7 +428,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		/// <summary> Implements the standard hash function </summary>
 		public virtual int _hash(int p0)
 		{
-			System.Object[] _args = new System.Object[]{(System.Int32) p0};
+			System.Object[] _args = new System.Object[]{p0};
 			try
 			{
 				System.Object _result = m_handler.invoke(_HASH_I, _args, m_context);

@@ -102,7 +102,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				return (IProcessingInfo) null;
+				return null;
 			}
 		}
 		public virtual ISchedulingInfo SchedulingInfo

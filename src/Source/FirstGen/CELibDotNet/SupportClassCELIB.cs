@@ -1041,14 +1041,14 @@ namespace BusinessObjects.Enterprise.Lib
 					stack.Push(array[index]);
 				}
 
-				List = (Stack)stack;
+				List = stack;
 			}
 
 			public static void Sort(IList List, IComparer Comparator)
 			{
 				ArrayList ArrayTemp = (ArrayList) List;
 				ArrayTemp.Sort(Comparator);            
-				List = (IList) ArrayTemp; 
+				List = ArrayTemp; 
 			}
 
 			public static void Sort(ICollection List, IComparer Comparator)
@@ -1060,7 +1060,7 @@ namespace BusinessObjects.Enterprise.Lib
 				else
 					ArrayTemp.Sort(Comparator);
 
-				List = (ArrayList)ArrayTemp;
+				List = ArrayTemp;
 			}
 		}
 		#endregion

@@ -717,7 +717,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
                     //  If the SI_RESULT_SIZE is less than the number of objects returned,
                     //  continue retrieving the next batch.
-                    IInfoObject lastReturnObj = tempObjs[((int)tempObjs.Count) - 1];
+                    IInfoObject lastReturnObj = tempObjs[tempObjs.Count - 1];
                     startID = (resultObjs.ResultSize > resultObjs.Count && lastReturnObj != null) ? lastReturnObj.ID : 0;
 
                 } while (startID > 0);

@@ -84,7 +84,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_ulong(_ob_a1);
 						_ob_os.write_ulong(_ob_a2);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah3.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}
@@ -139,7 +139,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("ReleaseTokenEx", true);
 						_ob_os.write_wstring(_ob_a0);
 						_ob_is = _invoke(_ob_os);
-						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						return BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -191,7 +191,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("UserLogoff", true);
 						_ob_is = _invoke(_ob_os);
-						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						return BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -246,7 +246,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_ulong(_ob_a1);
 						_ob_os.write_ulong(_ob_a2);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah3.value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BufferHelper.read(_ob_is);
 						return _ob_rt;
 					}
@@ -301,7 +301,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("GetV7LogonToken", true);
 						_ob_os.write_wstring(_ob_a0);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah1.value_Renamed = BusinessObjects.Enterprise.OcaFramework.Oca.Session.BufferHelper.read(_ob_is);
 						return _ob_rt;
 					}
@@ -355,7 +355,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("GetUserInfo", true);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah0.value_Renamed = _ob_is.read_wstring();
 						_ob_ah1.value_Renamed = _ob_is.read_wstring();
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
@@ -412,7 +412,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 					{
 						_ob_os = _request("GetPasswordExpiry", true);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah0.value_Renamed = _ob_is.read_ulong();
 						return _ob_rt;
 					}
@@ -468,7 +468,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						return BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -522,7 +522,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						_ob_ah3.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
@@ -579,7 +579,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						_ob_ah3.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
@@ -635,7 +635,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os = _request("GetSecondaryCredential", true);
 						_ob_os.write_wstring(_ob_a0);
 						_ob_is = _invoke(_ob_os);
-						int _ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						int _ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah1.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}
@@ -691,7 +691,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a0);
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
-						return (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						return BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 					}
 					catch (BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
 					{
@@ -745,7 +745,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						BusinessObjects.Enterprise.OcaFramework.Oca.Session.BufferHelper.write(_ob_os, _ob_a0);
 						_ob_is = _invoke(_ob_os);
 						int _ob_rt;
-						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						_ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						return _ob_rt;
 					}
 					catch(BusinessObjects.ThirdParty.OMG.CORBA.portable.RemarshalException)
@@ -801,7 +801,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
 						int _ob_rt;
-						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						_ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}
@@ -858,7 +858,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Session
 						_ob_os.write_wstring(_ob_a1);
 						_ob_is = _invoke(_ob_os);
 						int _ob_rt;
-						_ob_rt = (int) BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
+						_ob_rt = BusinessObjects.Enterprise.OcaFramework.Oca.Session.STATUSHelper.read(_ob_is);
 						_ob_ah2.value_Renamed = _ob_is.read_wstring();
 						return _ob_rt;
 					}

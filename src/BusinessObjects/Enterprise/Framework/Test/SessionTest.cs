@@ -268,14 +268,14 @@ using CeSecStatus = BusinessObjects.Enterprise.Security.Internal.CeSecStatus;
 				
 				BusinessObjects.Enterprise.Infostore.IInfoStore store=(BusinessObjects.Enterprise.Infostore.IInfoStore) enterpriseSession.GetService(INFOSTORE);
 				BusinessObjects.Enterprise.Infostore.IInfoObjects objects=store.Query("SELECT * FROM CI_SYSTEMOBJECTS WHERE SI_PROGID='WeltaRen.Server' and SI_SERVER_KIND != 'pageserver'");
-				System.Collections.IEnumerator iter=((System.Collections.IEnumerable) objects).GetEnumerator();
+				System.Collections.IEnumerator iter= objects.GetEnumerator();
 				while (iter.MoveNext())
 				{
 				}
 				
 				System.Threading.Thread.Sleep(new System.TimeSpan(700000000L));
 				objects=store.Query("SELECT * FROM CI_SYSTEMOBJECTS WHERE SI_PROGID='WeltaRen.Server' and SI_SERVER_KIND != 'pageserver'");
-				System.Collections.IEnumerator iter2=((System.Collections.IEnumerable) objects).GetEnumerator();
+				System.Collections.IEnumerator iter2= objects.GetEnumerator();
 				while (iter2.MoveNext())
 				{
 				}
@@ -314,7 +314,7 @@ using CeSecStatus = BusinessObjects.Enterprise.Security.Internal.CeSecStatus;
 				string[] nodes=enterpriseSession.ClusterMembers;
 				for (int i=0; i < nodes.Length; i++)
 				{
-					string aps=(string) nodes[i];
+					string aps= nodes[i];
 					Console.Out.WriteLine("cluster member " + i + ":" + aps);
 				}
 			}

@@ -36,7 +36,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				return (IInfoObjectsFields.CopyModes) 0;
+				return 0;
 			}
 			
 		}

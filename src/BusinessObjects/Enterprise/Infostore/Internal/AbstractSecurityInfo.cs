@@ -83,12 +83,12 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
         m_knownRights = new System.Collections.Hashtable(knownRights.Length);
         for (int i = 0; i < knownRights.Length; i++) {
             BusinessObjects.Enterprise.Infostore.IRightID right = knownRights[i];
-            m_knownRights[((System.Int32) right.ID)] = right;
+            m_knownRights[right.ID] = right;
         }
     }
 
     protected internal virtual BusinessObjects.Enterprise.Infostore.IRightID findRightByID(int id) {
-        return (BusinessObjects.Enterprise.Infostore.IRightID) m_knownRights[((System.Int32) id)];
+        return (BusinessObjects.Enterprise.Infostore.IRightID) m_knownRights[id];
     }
 
     public virtual int Count {
@@ -116,8 +116,8 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
 
     internal virtual void  addValue(BusinessObjects.Enterprise.Infostore.Internal.AbstractRight right) {
         int id = right.ID;
-        m_values[((System.Int32) id)] = right;
-        m_removed.Remove(((System.Int32) id));
+        m_values[id] = right;
+        m_removed.Remove(id);
     }
 
     /// <summary> Returns the number of values in the list that exist in the datastore.</summary>
@@ -130,7 +130,7 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
     /// <returns> NULL if the right doesn't exist.
     /// </returns>
     internal virtual BusinessObjects.Enterprise.Infostore.Internal.AbstractRight getValue(int id) {
-        BusinessObjects.Enterprise.Infostore.Internal.AbstractRight r = (BusinessObjects.Enterprise.Infostore.Internal.AbstractRight) m_values[((System.Int32) id)];
+        BusinessObjects.Enterprise.Infostore.Internal.AbstractRight r = (BusinessObjects.Enterprise.Infostore.Internal.AbstractRight) m_values[id];
         return r is BusinessObjects.Enterprise.Infostore.Internal.AbstractSecuritySet.RemovedRight ? null : r;
     }
 
@@ -155,20 +155,20 @@ internal abstract class AbstractSecuritySet : System.Collections.IEnumerable {
         foreach (AbstractRight nextRight in new System.Collections.ArrayList(m_values.Values)) {
             if (nextRight.Existing)
                 continue;
-            m_values.Remove(((System.Int32) nextRight.ID));
+            m_values.Remove(nextRight.ID);
         }
     }
 
     internal virtual void  removeAllValues() {
         foreach (AbstractRight nextRight in m_values.Values) {
-            m_removed[((System.Int32) nextRight.ID)] = new RemovedRight(nextRight.ID);
+            m_removed[nextRight.ID] = new RemovedRight(nextRight.ID);
         }
         m_values.Clear();
     }
 
     internal virtual void  removeValue(int id) {
-        m_values.Remove(((System.Int32) id));
-        m_removed[((System.Int32) id)] = new RemovedRight(id);
+        m_values.Remove(id);
+        m_removed[id] = new RemovedRight(id);
     }
 
     internal virtual void  saveRights(BusinessObjects.Enterprise.Security.Internal.IRightsAdmin rightsAdmin, int objectID, int principalID, System.String type) {

@@ -52,7 +52,7 @@ internal class BatchSecurityInfo : BusinessObjects.Enterprise.Infostore.Internal
 
     public override bool  checkRight(int right) {
         initializeRights();
-        ((BusinessObjects.Enterprise.Security.Internal.IBatch) m_cache).batch(false);
+        m_cache.batch(false);
         string[] principals = ObjectIDStrings;
         foreach (string principal in principals) {
             m_cache.cacheBool(right, principal, "");
@@ -83,7 +83,7 @@ internal class BatchSecurityInfo : BusinessObjects.Enterprise.Infostore.Internal
         }
         results = new bool[rights.Length];
         initializeRights();
-        ((BusinessObjects.Enterprise.Security.Internal.IBatch) m_cache).batch(useCache);
+        m_cache.batch(useCache);
         string[] principals = ObjectIDStrings;
         for (int i = 0; i < rights.Length; i++) {
             foreach (string principal in principals) {

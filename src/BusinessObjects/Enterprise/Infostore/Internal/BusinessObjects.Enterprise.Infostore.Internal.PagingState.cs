@@ -15,7 +15,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             get {
                 LOG.assertLog(
                     m_currPageNumber >= 0
-                    && m_currPageNumber < ((ICollection)m_pageIndices).Count,
+                    && m_currPageNumber < m_pageIndices.Count,
                     "Current page number is invalid.");
                 return (PageIndex)m_pageIndices[(m_currPageNumber - 1)];
             }
@@ -39,7 +39,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         internal virtual int RangeLastPageNumber {
             get {
                 int result = RangeFirstPageNumber + m_pagingQuery.PagesPerRange - 1;
-                int maxPagesLoaded = ((ICollection)m_pageIndices).Count;
+                int maxPagesLoaded = m_pageIndices.Count;
                 if (result > maxPagesLoaded) {
                     result = maxPagesLoaded;
                 }
@@ -56,7 +56,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         public virtual bool hasMorePageIndices() {
-            return ((ICollection)m_morePageIndicesFilter).Count > 0;
+            return m_morePageIndicesFilter.Count > 0;
         }
 
         public virtual int getCurrPageNumber() {
@@ -92,7 +92,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         public virtual int numOfRangesLoaded() {
-            int numPagesLoad = ((ICollection)m_pageIndices).Count;
+            int numPagesLoad = m_pageIndices.Count;
             int result = numPagesLoad / m_pagingQuery.PagesPerRange;
             if ((numPagesLoad % m_pagingQuery.PagesPerRange) > 0) {
                 result++;
@@ -140,7 +140,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             string query_orderBy = m_pagingQuery.OrderByClause;
             string query_whereClause = new StringBuilder().ToString();
 
-            if (((ICollection)m_morePageIndicesFilter).Count > 0) {
+            if (m_morePageIndicesFilter.Count > 0) {
                 query_whereClause = m_pagingQuery.getImposePagingFilter(
                     m_morePageIndicesFilter, false);
             }
@@ -169,8 +169,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             // Load the objects into the page indices.
             m_pagingQuery.populatePageIndices(objs, m_pageIndices);
             LOG.assertLog(
-                ((ICollection)m_pageIndices).Count >= 0
-                && m_currPageNumber < ((ICollection)m_pageIndices).Count,
+                m_pageIndices.Count >= 0
+                && m_currPageNumber < m_pageIndices.Count,
                 "Current page number is invalid.");
             m_morePageIndicesFilter.Clear();
             int rs = objs.ResultSize;
@@ -180,7 +180,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                 m_morePageIndicesFilter = m_pagingQuery.populatePageIndexFilter(
                     last);
                 LOG.assertLog(
-                    (((ICollection)m_morePageIndicesFilter).Count >= 0),
+                    (m_morePageIndicesFilter.Count >= 0),
                     "Page-index filter must have at least one value.");
             }
             return true;

@@ -10,7 +10,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         }
 
         public BusinessObjects.Enterprise.Properties.IProperties Properties {
-            get { return (BusinessObjects.Enterprise.Properties.IProperties)this; }
+            get { return this; }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				return (string) m_Bag.GetString(SI_PROGID);
+				return m_Bag.GetString(SI_PROGID);
 			}
 			set
 			{

@@ -4,7 +4,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 {
 	internal class Events : BusinessObjects.Enterprise.Properties.Internal.AbstractSDKList, IEvents
 	{
-		internal Events(BusinessObjects.Enterprise.Lib.Properties.PropertyBag bag) : base(bag, BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_TOTAL, (object) 0, false, false)
+		internal Events(BusinessObjects.Enterprise.Lib.Properties.PropertyBag bag) : base(bag, BusinessObjects.Enterprise.Properties.Internal.PropertyIds.SI_TOTAL, 0, false, false)
 		{
 		}
 		protected override object createCollectionObject(int index)

@@ -19,7 +19,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
 
     public override BusinessObjects.Enterprise.Infostore.IProcessingInfo ProcessingInfo {
         get {
-            return (BusinessObjects.Enterprise.Infostore.IProcessingInfo)(BusinessObjects.Enterprise.Infostore.IProcessingInfo) m_processingProps;
+            return (BusinessObjects.Enterprise.Infostore.IProcessingInfo)m_processingProps;
         }
     }
 
@@ -214,7 +214,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
     }
 
     protected internal override void setProperty(System.Object id, bool value_Renamed) {
-        setProp(id, (System.Object) value_Renamed);
+        setProp(id, value_Renamed);
     }
 
     protected internal override void setProperty(System.Object id, int value_Renamed) {
@@ -349,7 +349,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObjects getInstances() {
-        return getInstances(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, (BusinessObjects.Enterprise.Infostore.SearchPattern) null, (SortType) null);
+        return getInstances(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, null, null);
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObjects getInstances(int propertySet, BusinessObjects.Enterprise.Infostore.SearchPattern searchPattern, SortType sortType) {
@@ -367,13 +367,13 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
         searchPat.ParentID = ID;
         string whereClause = searchPat.generateWhereClause();
         whereClause = whereClause + " AND (SI_INSTANCE = 1)";
-        IInfoStore iStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(getSession().APSName, (BusinessObjects.Enterprise.Security.Internal.ISecuritySession) getSession());
+        IInfoStore iStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(getSession().APSName, getSession());
         QuerySettings settings = new QuerySettings(iStore, "CI_INFOOBJECTS,CI_APPOBJECTS", QuerySettings.ToFields(propertySet), whereClause, sortPat.OrderClause);
         return settings.executeQuery();
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObject getLatestInstance() {
-        return getLatestInstance(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, (BusinessObjects.Enterprise.Infostore.SearchPattern) null);
+        return getLatestInstance(BusinessObjects.Enterprise.Infostore.IPagingQueryBaseFields.PropertySet.DefaultProps, null);
     }
 
     public virtual BusinessObjects.Enterprise.Infostore.IInfoObject getLatestInstance(int propertySet, BusinessObjects.Enterprise.Infostore.SearchPattern searchPattern) {
@@ -400,7 +400,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
             SortType sortPat = new SortType(SortType.UPDATE_TS_DESC);
             orderClause = sortPat.OrderClause;
         }
-        IInfoStore iStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(getSession().APSName, (BusinessObjects.Enterprise.Security.Internal.ISecuritySession) getSession());
+        IInfoStore iStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(getSession().APSName, getSession());
         QuerySettings settings = new QuerySettings(iStore, "CI_INFOOBJECTS, CI_APPOBJECTS", QuerySettings.ToFields(propertySet), searchPat.generateWhereClause(), orderClause);
         BusinessObjects.Enterprise.Infostore.IInfoObjects versions = settings.executeQuery();
         result = versions[0];
@@ -408,7 +408,7 @@ public abstract class AbstractSchedulableObject : AbstractSendableObject, ISched
     }
 
     public virtual void schedule() {
-        IInfoStore istore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(getSession().APSName, (BusinessObjects.Enterprise.Security.Internal.ISecuritySession) getSession());
+        IInfoStore istore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca(getSession().APSName, getSession());
         BusinessObjects.Enterprise.Infostore.IInfoObjects objects = istore.NewInfoObjectCollection();
         BusinessObjects.Enterprise.Infostore.IInfoObject temp = objects.Copy(this, BusinessObjects.Enterprise.Infostore.IInfoObjectsFields.CopyModes.COPY_SAME_OBJECT);
         istore.Schedule(objects);

@@ -58,7 +58,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				if (m_groupBagHelper == null)
 				{
-					m_groupBagHelper = new PropertyArrayHelper((PropertyBag) this.findPropertyBag((System.Object) m_groupBagID, true, m_isCommitMainBag), PropertyIds.SI_TOTAL);
+					m_groupBagHelper = new PropertyArrayHelper(this.findPropertyBag(m_groupBagID, true, m_isCommitMainBag), PropertyIds.SI_TOTAL);
 				}
 				return m_groupBagHelper;
 			}
@@ -69,7 +69,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				if (m_addBagHelper == null)
 				{
-					m_addBagHelper = new PropertyArrayHelper((PropertyBag) this.findPropertyBag((System.Object) m_addBagID, true, !m_isCommitMainBag), PropertyIds.SI_TOTAL);
+					m_addBagHelper = new PropertyArrayHelper(this.findPropertyBag(m_addBagID, true, !m_isCommitMainBag), PropertyIds.SI_TOTAL);
 				}
 				return m_addBagHelper;
 			}
@@ -80,7 +80,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				if (m_remBagHelper == null)
 				{
-					m_remBagHelper = new PropertyArrayHelper((PropertyBag) this.findPropertyBag((System.Object) m_remBagID, true, !m_isCommitMainBag), PropertyIds.SI_TOTAL);
+					m_remBagHelper = new PropertyArrayHelper(this.findPropertyBag(m_remBagID, true, !m_isCommitMainBag), PropertyIds.SI_TOTAL);
 				}
 				return m_remBagHelper;
 			}
@@ -220,7 +220,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					//remove obj from the removed list,
 					// ... unless, of course, it's not there to begin with
 					bool existsInRemovedList = false;
-					PropertyBag remBag = (PropertyBag) findPropertyBag((System.Object) m_remBagID, false, !m_isCommitMainBag);
+					PropertyBag remBag = findPropertyBag(m_remBagID, false, !m_isCommitMainBag);
 					if (remBag != null)
 					{
 						PropertyArrayHelper remList = RemBagHelper;
@@ -300,7 +300,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				// so remove the current item from the "added" list,
 				// ...unless, of course, the "added" list doesn't exist.
 				bool existsInAddedList = false;
-				PropertyBag addedBag = (PropertyBag) findPropertyBag((System.Object) m_addBagID, false, !m_isCommitMainBag);
+				PropertyBag addedBag = findPropertyBag(m_addBagID, false, !m_isCommitMainBag);
 				if (addedBag != null)
 				{
 					PropertyArrayHelper addList = AddBagHelper;
@@ -394,19 +394,19 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		public System.String toString()
 		{
 			System.String s = IDHelper.idToName(m_groupBagID) + " = ";
-			if (findPropertyBag((System.Object) m_groupBagID, false, m_isCommitMainBag) != null)
+			if (findPropertyBag(m_groupBagID, false, m_isCommitMainBag) != null)
 			{
 				s += GroupBagHelper.ToString();
 			}
 			
 			s += "; " + IDHelper.idToName(m_addBagID) + " = ";
-			if (findPropertyBag((System.Object) m_addBagID, false, !m_isCommitMainBag) != null)
+			if (findPropertyBag(m_addBagID, false, !m_isCommitMainBag) != null)
 			{
 				s += AddBagHelper.ToString();
 			}
 			
 			s += "; " + IDHelper.idToName(m_remBagID) + " = ";
-			if (findPropertyBag((System.Object) m_remBagID, false, !m_isCommitMainBag) != null)
+			if (findPropertyBag(m_remBagID, false, !m_isCommitMainBag) != null)
 			{
 				s += RemBagHelper.ToString();
 			}

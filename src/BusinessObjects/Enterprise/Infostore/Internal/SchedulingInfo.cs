@@ -916,7 +916,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             PropertyArrayHelper helper = new PropertyArrayHelper(container,
                                                                  PropertyIds.SI_NUM_TEMPLATE_DAYS,
                                                                  PropertyIds.SI_TEMPLATE_DAY0);
-            ((ICalendarRunDays)new CalendarRunDays(container)).Clear();
+            new CalendarRunDays(container).Clear();
             Remove(PropertyIds.SI_CALENDAR_TEMPLATE_ID);
             if (LOG.isDebugEnabled())
             {

@@ -66,7 +66,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                         IRightID[] pluginRights = pluginSecurityInfo.KnownRights;
                         bool useOnlyOwnRights = internalPluginInfo.UseOnlyOwnRights;
                         for( int i=0; i<pluginRights.Length; i++ ) {
-                            IRightID currRight = (IRightID) pluginRights[i];
+                            IRightID currRight = pluginRights[i];
                             addRightToResult(progID,knownRights,currRight,useOnlyOwnRights,unaddedSystemRights);
                         }
                     }
@@ -96,7 +96,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                         IRightID[] pluginLimits = pluginSecurityInfo.KnownLimits;
                         bool useOnlyOwnRights = internalPluginInfo.UseOnlyOwnRights;
                         for( int i=0; i<pluginLimits.Length; i++ ) {
-                            IRightID currLimit = (IRightID) pluginLimits[i];
+                            IRightID currLimit = pluginLimits[i];
                             addRightToResult(progID,knownLimits,currLimit,useOnlyOwnRights,unaddedSystemLimits);
                         }
                     }
@@ -137,7 +137,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                             Set knownRights = new Set();
                             Set unaddedSystemRights = new Set();
                             for( int k=0; k<rights.Length; k++ ) {
-                                IRightID currRight = (IRightID) rights[k];
+                                IRightID currRight = rights[k];
                                 addRightToResult(progID,knownRights,currRight,internalPluginInfo.UseOnlyOwnRights,unaddedSystemRights);
                             }
                             addToResult(knownRights, unaddedSystemRights);

@@ -20,7 +20,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                     return(m_limit);
                 }
                 set {
-                    if (((int)value) != m_limit) {
+                    if (value != m_limit) {
                         m_limit = value;
                         m_dirty = true;
                     }

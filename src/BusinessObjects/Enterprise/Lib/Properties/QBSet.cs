@@ -163,7 +163,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 					}
 					else
 					{
-						IEnumerator bi = ((ICollection) result.Keys).GetEnumerator();
+						IEnumerator bi = result.Keys.GetEnumerator();
 						while (bi.MoveNext())
 						{
 							int j = (int) bi.Current;

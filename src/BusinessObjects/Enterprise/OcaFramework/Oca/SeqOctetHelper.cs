@@ -61,7 +61,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca
 			while (_done < _len0)
 			{
 				if (_done == r.Length)
-					Array.Resize(ref r, (int)Math.Min((long)r.Length * 2, (long)_len0));
+					Array.Resize(ref r, (int)Math.Min((long)r.Length * 2, _len0));
 				int _chunk = r.Length - _done;
 				in_Renamed.read_octet_array(r, _done, _chunk);
 				_done += _chunk;

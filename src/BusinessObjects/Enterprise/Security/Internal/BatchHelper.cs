@@ -105,7 +105,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 				if (m_input.Count > 0)
 				{
 					var inputChunk = new BatchInChunk[m_input.Count];
-					Array.Copy((Array)m_input.ToArray(), 0, (Array)inputChunk, 0, m_input.Count);
+					Array.Copy(m_input.ToArray(), 0, inputChunk, 0, m_input.Count);
 					
 					
 					var outHolder = new BatchOutStreamHolder();

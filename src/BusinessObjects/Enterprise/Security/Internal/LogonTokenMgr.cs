@@ -16,7 +16,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 		internal LogonTokenMgr(IManagedService handler)
 		{
 			m_handler = handler;
-			m_sessionStub = new _SessionExProxy((IProxyHandler) m_handler);
+			m_sessionStub = new _SessionExProxy(m_handler);
 		}
 
 		public virtual string CreateLogonToken(string clientComputerName, int validMinutes, int validNumOfLogons)

@@ -149,7 +149,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 					new ServerSpec(sParams.aps, "aps", sParams.aps, sParams.cluster), 
 					sParams.failOverToken, 
 					sParams.uri);
-				m_sessionStub = new _SessionBatchProxy((IProxyHandler)m_handler);
+				m_sessionStub = new _SessionBatchProxy(m_handler);
 			}
 			else	// the normaloid session. Redo the connection.
 			{
@@ -492,7 +492,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 				new ServerSpec(aps, "aps", aps, cluster),
 				uri, token,
 				new AnonymousClassIHelperFactory());
-			m_sessionStub = new _SessionExProxy((IProxyHandler)m_handler);
+			m_sessionStub = new _SessionExProxy(m_handler);
 			m_sessionFolderID = tempFolderID;
 		}
 
@@ -662,7 +662,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 				catch (OCAFrameworkException e)
 				{
 					// should be impossible to get here
-					throw (SDKException) SDKException.map(e);
+					throw SDKException.map(e);
 				}
 				try
 				{

@@ -18,7 +18,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
         public UserInfo(IManagedService handler, IProperties loginInfoBag)
         {
             m_handler     = handler;
-            m_sessionStub = new _SessionExProxy((IProxyHandler) m_handler);
+            m_sessionStub = new _SessionExProxy(m_handler);
             loadUserInfo(loginInfoBag);
         }
         #endregion

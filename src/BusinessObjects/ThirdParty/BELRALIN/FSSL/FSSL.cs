@@ -81,7 +81,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.FSSL
 		    }
 		}
 
-		return (Manager) new Manager_impl(orb, impl, logger, properties);
+		return new Manager_impl(orb, impl, logger, properties);
 	    }
 
 	    internal static POAManager create_poa_manager(String name, BusinessObjects.ThirdParty.OMG.CORBA.ORB orb, Manager fsslManager, int id, Boolean iiop, System.Collections.Specialized.NameValueCollection properties)

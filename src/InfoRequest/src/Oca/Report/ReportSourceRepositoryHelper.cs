@@ -68,7 +68,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 		
 		public static void  write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream out_Renamed, ReportSourceRepository val)
 		{
-			out_Renamed.write_Object((BusinessObjects.ThirdParty.OMG.CORBA.Object) val);
+			out_Renamed.write_Object(val);
 		}
 		
 		public static ReportSourceRepository narrow(BusinessObjects.ThirdParty.OMG.CORBA.Object val)

@@ -49,7 +49,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging
 				impl = (BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) obj;
 				stub = new _ReplyEndTimePolicyStub();
 				stub._set_delegate(impl._get_delegate());
-				result = (ReplyEndTimePolicy) stub;
+				result = stub;
 		    }
 			return result;
 		}
@@ -76,7 +76,7 @@ namespace BusinessObjects.ThirdParty.OMG.Messaging
 					stub = new _ReplyEndTimePolicyStub();
 					impl= (BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) val;
 					stub._set_delegate(impl._get_delegate());
-					result = (ReplyEndTimePolicy) stub;
+					result = stub;
 				}
 				else
 					throw new BusinessObjects.ThirdParty.OMG.CORBA.BAD_PARAM();

@@ -27,12 +27,12 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 			
 			for (int i = 0; i < s.Length; i++)
 			{
-				int c = (int) s[i];
+				int c = s[i];
 				
-				if (c < 256 && dontNeedEncoding.Get((int) c))
+				if (c < 256 && dontNeedEncoding.Get(c))
 				{
 					if (c == caseDiff)
-						c = (int) '+';
+						c = '+';
 					str.Append((char) c);
 				}
 				else

@@ -82,7 +82,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Ftp
 		public static void write(BusinessObjects.ThirdParty.OMG.CORBA.portable.OutputStream ostream, BusinessObjects.Enterprise.OcaFramework.Oca.Ftp.FileTransfer s)
 		{
 
-			ostream.write_Object ((BusinessObjects.ThirdParty.OMG.CORBA.Object) s);
+			ostream.write_Object (s);
 
 		}
 

@@ -61,7 +61,7 @@ namespace BusinessObjects.Enterprise.Lib.rexec
 		}
 
 		private const int REXEC_PORT = 512;
-		private const byte NULL = (byte) (0);
+		private const byte NULL = 0;
 		private TcpClient m_errSocket = null;
 		private TcpClient m_conn = null;
 		private int m_timeout = 0;

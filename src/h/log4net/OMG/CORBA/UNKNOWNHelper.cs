@@ -13,7 +13,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
             UNKNOWN _result_219;
 
             if (any.type().equivalent(type())) {
-                _result_219 = (BusinessObjects.ThirdParty.OMG.CORBA.UNKNOWN)read(any.create_input_stream());
+                _result_219 = read(any.create_input_stream());
             } else {
                 throw new BAD_OPERATION();
             }

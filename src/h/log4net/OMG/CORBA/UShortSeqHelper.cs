@@ -13,7 +13,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
             short[] _result_245;
 
             if (any.type().equivalent(type())) {
-                _result_245 = (short[])read(any.create_input_stream());
+                _result_245 = read(any.create_input_stream());
             } else {
                 throw new BAD_OPERATION();
             }

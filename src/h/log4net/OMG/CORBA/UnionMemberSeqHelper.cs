@@ -13,7 +13,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
             UnionMember[] _result_191;
 
             if (any.type().equivalent(type())) {
-                _result_191 = (BusinessObjects.ThirdParty.OMG.CORBA.UnionMember[])read(any.create_input_stream());
+                _result_191 = read(any.create_input_stream());
             } else {
                 throw new BAD_OPERATION();
             }

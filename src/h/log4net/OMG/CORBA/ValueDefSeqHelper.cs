@@ -13,7 +13,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
             ValueDef[] _result_298;
 
             if (any.type().equivalent(type())) {
-                _result_298 = (ValueDef[])read(any.create_input_stream());
+                _result_298 = read(any.create_input_stream());
             } else {
                 throw new BAD_OPERATION();
             }

@@ -13,7 +13,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA {
             BusinessObjects.ThirdParty.OMG.CORBA.ValueDescription _result_314;
 
             if (any.type().equivalent(type())) {
-                _result_314 = (BusinessObjects.ThirdParty.OMG.CORBA.ValueDescription)read(any.create_input_stream());
+                _result_314 = read(any.create_input_stream());
             } else {
                 throw new BAD_OPERATION();
             }

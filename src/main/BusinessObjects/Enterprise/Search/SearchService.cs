@@ -47,7 +47,7 @@ namespace BusinessObjects.Enterprise.Search
 	            public override bool isRecoverable(System.Exception t)
 	            {
 	                bool recoverable;
-	                if ((Object) t is BusinessObjects.ThirdParty.OMG.CORBA.OBJECT_NOT_EXIST)
+	                if (t is BusinessObjects.ThirdParty.OMG.CORBA.OBJECT_NOT_EXIST)
 	                {
 	                    recoverable = false;
 	                }
@@ -224,7 +224,7 @@ namespace BusinessObjects.Enterprise.Search
         {
             m_session = session;
             m_handler = ServiceMgrFactory.ServiceMgr.getManagedService("NO_ID", "SearchService", new ServerSpec(svr, "Search Engine", session.APSName, session.ClusterName), session.UserUri, session.LogonToken, s_helperFactory);
-            m_stub = new _ISearchProxy((IProxyHandler) m_handler);
+            m_stub = new _ISearchProxy(m_handler);
             factory = new ClientCommandFactory(session.SessionID);
             m_pluginMgr = (IPluginMgr) OCCAMgrFactory.OCCAMgr.getOCCAFactory("PluginDistribution").MakeOcca(svr, session);
         }

@@ -21,8 +21,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 				System.String str1 = ((String)o1).Trim();
 				System.String str2 = ((String)o2).Trim();
 				
-				int pos1 = str1.IndexOf((System.Char) '.');
-				int pos2 = str2.IndexOf((System.Char) '.');
+				int pos1 = str1.IndexOf('.');
+				int pos2 = str2.IndexOf('.');
 				if (pos1 != - 1 && pos2 != - 1)
 				{
 					//
@@ -35,8 +35,8 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal
 						//
 						// Filter extensions !!!
 						//
-						pos1 = str1.LastIndexOf((System.Char) '.');
-						pos2 = str2.LastIndexOf((System.Char) '.');
+						pos1 = str1.LastIndexOf('.');
+						pos2 = str2.LastIndexOf('.');
 						System.String extension1 = str1.Substring(pos1 + 1);
 						System.String extension2 = str2.Substring(pos2 + 1);
 						if (extension1.ToUpper().Equals(extension2.ToUpper()))

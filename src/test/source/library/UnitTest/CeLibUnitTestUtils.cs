@@ -10,10 +10,10 @@ namespace BusinessObjects.Enterprise.Lib.UnitTest
 	public class CeLibUnitTestUtils
 	{
 		public const int ZERO_INT = 0;
-		public const long ZERO_LONG = (long) 0;
+		public const long ZERO_LONG = 0;
 		public const float ZERO_FLOAT = (float) 0.0;
-		public const double ZERO_DOUBLE = (double) 0.0;
-		public const double DOUBLE_ERROR = (double) 1e-140;
+		public const double ZERO_DOUBLE = 0.0;
+		public const double DOUBLE_ERROR = 1e-140;
 	
 		/// <summary> Verifies that a propertybag has a specific behavior when it contains
 		/// an hidden property.

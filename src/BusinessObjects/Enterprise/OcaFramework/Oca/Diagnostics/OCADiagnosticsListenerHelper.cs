@@ -59,7 +59,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics
 				{
 					BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl __ob = (BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) __obj;
 					BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics._OCADiagnosticsListenerStub __new__Result = new BusinessObjects.Enterprise.OcaFramework.Oca.Diagnostics._OCADiagnosticsListenerStub();
-					((BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) __new__Result)._set_delegate(((BusinessObjects.ThirdParty.OMG.CORBA.portable.ObjectImpl) __ob)._get_delegate());
+					__new__Result._set_delegate(__ob._get_delegate());
 					__result = __new__Result;
 				}
 			}

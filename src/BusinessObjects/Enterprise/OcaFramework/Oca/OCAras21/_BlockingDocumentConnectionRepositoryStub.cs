@@ -29,7 +29,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.OCAras21 {
 					InputStream _input = null;
 					try
 					{
-						_output = (OutputStream) this._request("getBlockingDocumentConnection", true);
+						_output = this._request("getBlockingDocumentConnection", true);
 						WireObjectStrHelper.write(_output, _ob_a0);
 						SeqOctetHelper.write(_output, _ob_a1);
 						_input = this._invoke(_output);
@@ -84,7 +84,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.OCAras21 {
 					InputStream _input = null;
 					try
 					{
-						_output = (OutputStream) this._request("free", true);
+						_output = this._request("free", true);
 						_input = this._invoke(_output);
 						return ;
 					}

@@ -29,7 +29,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.OCAras21 {
 					InputStream _input = null;
 					try
 					{
-						_output = (OutputStream) this._request("post", true);
+						_output = this._request("post", true);
 						WireObjectStrHelper.write(_output, _ob_a0);
 						_output.write_wstring(_ob_a1);
 						SeqOctetHelper.write(_output, _ob_a2);
@@ -87,7 +87,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.OCAras21 {
 					InputStream _input = null;
 					try
 					{
-						_output = (OutputStream) this._request("free", true);
+						_output = this._request("free", true);
 						_input = this._invoke(_output);
 						return ;
 					}

@@ -18,7 +18,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				return (object) m_items[index];
+				return m_items[index];
 			}
 			set
 			{
@@ -37,7 +37,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		/// <summary>Removes the IBatchSecurityItem object at the specified index.</summary>	
 		public virtual object remove(int index)
 		{
-			object vBSecurityItem = (object) m_items[index];
+			object vBSecurityItem = m_items[index];
 			m_items.RemoveAt(index);
 			return vBSecurityItem;
 		}
@@ -104,7 +104,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
 			// Reset the cache and ask for a batch of objects.
 			BusinessObjects.Enterprise.Security.Internal.ICacheController cacheController = m_session.SecCache;
-			((BusinessObjects.Enterprise.Security.Internal.IBatch)cacheController).batch(true);
+			cacheController.batch(true);
 
 			// Iterate through the items, computing the cache bool entry for each
 			for (int i = 0; i < m_items.Count; i++)
@@ -459,8 +459,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
 		public override string ToString()
 		{
-			DateTime startDate = new DateTime(StartYear, (int) (short)StartMonth, (int) (short)StartDay);
-			DateTime endDate = new DateTime(EndYear , (int) (short)EndMonth, (int) (short)EndDay);
+			DateTime startDate = new DateTime(StartYear, (short)StartMonth, (short)StartDay);
+			DateTime endDate = new DateTime(EndYear , (short)EndMonth, (short)EndDay);
 			return startDate.ToString() + " - " + endDate.ToString();
 		}
 

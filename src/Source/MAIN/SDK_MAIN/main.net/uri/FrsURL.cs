@@ -142,8 +142,8 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		protected internal override void pathToString(StringWriter path, bool hasProperties)
 		{
 			path.Write("//");
-			path.Write((System.String) m_host);
-			path.Write((System.String) m_filePath);
+			path.Write(m_host);
+			path.Write(m_filePath);
 		}
 	}
 }

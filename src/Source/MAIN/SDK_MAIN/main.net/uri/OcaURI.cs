@@ -68,10 +68,10 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		
 		protected internal override void pathToString(StringWriter path, bool hasProperties)
 		{
-			path.Write((System.String) m_path);
+			path.Write(m_path);
 			if (hasProperties)
 			{
-				((TextWriter) path).Write(';');
+				path.Write(';');
 			}
 		}
 	}

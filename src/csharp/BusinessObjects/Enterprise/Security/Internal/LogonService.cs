@@ -66,7 +66,7 @@ namespace BusinessObjects.Enterprise.Security.Internal
 				{
 					IManagedService handler = ServiceMgrFactory.ServiceMgr.getManagedService("NO_ID", "Logon",
 						new ServerSpec(m_aps, "aps", m_aps), "", "", s_helperFactory);
-					return new _LogonEx3Proxy((IProxyHandler) handler);
+					return new _LogonEx3Proxy(handler);
 				}
 				catch (OCAFrameworkException e)
 				{

@@ -218,7 +218,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				LOG.debug("commit(): commiting right changes");
 			}
 			IRightsAdmin ra = m_session.RightsAdmin;
-			((IBatch) ra).batch();
+			ra.batch();
 			try
 			{
 				((IPersistRights) objs).saveRights(ra);
@@ -377,7 +377,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 				session.LogonToken, s_helperFactory);
 			LOG.assertNotNull(m_handler, "m_handler");
 
-            m_stub = new _InfoStoreEx3Proxy((BusinessObjects.Enterprise.OcaFramework.IProxyHandler) m_handler);
+            m_stub = new _InfoStoreEx3Proxy(m_handler);
 
             m_pluginMgr = (IPluginMgr) OCCAMgrFactory.OCCAMgr.getOCCAFactory("PluginDistribution").MakeOcca(svr, session);
 			LOG.assertNotNull(m_pluginMgr, "m_pluginMgr");

@@ -34,7 +34,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 		
 		public static Platform from_int(int value_)
 		{
-			return (Platform) values_[value_];
+			return values_[value_];
 		}
 	}
 }

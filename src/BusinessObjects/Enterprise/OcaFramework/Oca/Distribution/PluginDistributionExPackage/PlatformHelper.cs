@@ -47,7 +47,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 		
 		public static Platform read(InputStream in_Renamed)
 		{
-			return Platform.from_int((int) in_Renamed.read_ulong());
+			return Platform.from_int(in_Renamed.read_ulong());
 		}
 		
 		public static void  write(OutputStream out_Renamed, Platform val)

@@ -32,7 +32,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 		
 		public static plugin_category from_int(int value_)
 		{
-			return (plugin_category) values_[value_];
+			return values_[value_];
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 		
 		public static plugin_category read(InputStream in_Renamed)
 		{
-			return BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.plugin_category.from_int((int) in_Renamed.read_ulong());
+			return BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.plugin_category.from_int(in_Renamed.read_ulong());
 		}
 		
 		public static void  write(OutputStream out_Renamed, plugin_category val)

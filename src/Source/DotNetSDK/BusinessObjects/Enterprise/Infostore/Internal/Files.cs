@@ -262,7 +262,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             int subscript = index + 1;
             do
             {
-                prop = (Property)m_propBag[SI_VALUE + (subscript + 1)];
+                prop = m_propBag[SI_VALUE + (subscript + 1)];
                 if (prop != null)
                 {
                     int oldSize = prop.Int;
@@ -293,7 +293,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
         private long getFileSize(int index)
         {
-            return (long)m_propBag.GetInt(SI_VALUE + (index + 1));
+            return m_propBag.GetInt(SI_VALUE + (index + 1));
         }
 
         // CR 429144: Captured file size can exceed 2147483647 during create file.

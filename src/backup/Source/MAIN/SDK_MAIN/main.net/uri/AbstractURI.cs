@@ -188,8 +188,8 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 		/// </summary>
 		protected internal virtual void protocolToString(StringWriter outWriter)
 		{
-			outWriter.Write((System.String) m_protocol);
-			((System.IO.TextWriter) outWriter).Write(':');
+			outWriter.Write(m_protocol);
+			outWriter.Write(':');
 		}
 		
 		/// <summary>
@@ -204,7 +204,7 @@ namespace BusinessObjects.Enterprise.Lib.Uri
 			}
 			else if (m_propertiesString != null)
 			{
-				((TextWriter) outWriter).Write((String) m_propertiesString);
+				outWriter.Write(m_propertiesString);
 			}
 		}
 		

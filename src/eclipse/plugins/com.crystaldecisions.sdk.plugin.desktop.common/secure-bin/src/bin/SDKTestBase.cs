@@ -77,7 +77,7 @@ namespace BusinessObjects.Enterprise.Test
 			//Check if the test folder already exists.
 			IInfoObjects io = m_objectFactory.m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_NAME='" + (m_testFolderName == null ? null : m_testFolderName.Replace("'", "''")) + "' and SI_PROGID='WeltaRen.Folder'");
 			if (io != null && io.Count > 0)
-				m_testFolderID = ((IInfoObject)io[0]).ID;
+				m_testFolderID = io[0].ID;
 			else
 			{
 				IInfoObject folderObj = m_objectFactory.createObject("WeltaRen.Folder", new TestObjectInitalizer(m_testFolderName), false);

@@ -57,7 +57,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			m_sessionSecurity = ((ENTERPRISE_INTERNAL)m_session).SecuritySession;
 			
 			ADMIN sec = m_sessionSecurity.RightsAdmin;
-			((BATCH)sec).batch();
+			sec.batch();
 			sec.setRightBool(MADEUPRIGHT1, "#1", m_strID, "", true);
 			sec.setRightBool(MADEUPRIGHT2, "#1", m_strID, "", false);
 			sec.commit();
@@ -192,7 +192,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			SECINFO si = m_object.SecurityInfo;
 			IObjectPrincipals op = si.ObjectPrincipals;
 			IObjectPrincipal o = op.get_Renamed(1); // everyone
-			ISecurityRight sr = (ISecurityRight) o.Rights.@get(MADEUPRIGHT2);
+			ISecurityRight sr = o.Rights.@get(MADEUPRIGHT2);
 			sr.Granted = true;
 			
 			m_infoStore.Commit(m_objects);
@@ -201,10 +201,10 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			
 			m_objects = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + m_folderID);
 			m_object = m_objects[0];
-			si = (SECINFO) m_object.SecurityInfo;
-			op = (IObjectPrincipals) si.ObjectPrincipals;
+			si = m_object.SecurityInfo;
+			op = si.ObjectPrincipals;
 			o = op.get_Renamed(1);
-			sr = (ISecurityRight) o.Rights.@get(MADEUPRIGHT2);
+			sr = o.Rights.@get(MADEUPRIGHT2);
 			Assert.IsTrue(sr.Granted);
 			
 			o.Role = IRole_Fields.VIEW; // changed roles
@@ -213,8 +213,8 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 			
 			m_objects = m_infoStore.Query("SELECT * FROM CI_INFOOBJECTS WHERE SI_ID = " + m_folderID);
 			m_object = m_objects[0];
-			si = (SECINFO) m_object.SecurityInfo;
-			op = (IObjectPrincipals) si.ObjectPrincipals;
+			si = m_object.SecurityInfo;
+			op = si.ObjectPrincipals;
 			o = op.get_Renamed(1);
 			System.Collections.IEnumerator iter = o.Rights.GetEnumerator();
 			while (iter.MoveNext())

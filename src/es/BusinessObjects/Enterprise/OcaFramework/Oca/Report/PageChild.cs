@@ -9,7 +9,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
     public struct PageChild_Fields
     {
         public static readonly short interface_num = 47;
-        public static readonly short ERR_UNDEFINED = (short)12032;
-        public static readonly short ERR_OUTOFRESOURCES = (short)12033;
+        public static readonly short ERR_UNDEFINED = 12032;
+        public static readonly short ERR_OUTOFRESOURCES = 12033;
     }
 }

@@ -9,8 +9,8 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Report
 	public struct PageChildWorkerFields
 	{
         public static readonly short interface_num = 46;
-        public static readonly short ERR_UNDEFINED = (short)11776;
-        public static readonly short ERR_TOOMANYTHREADS = (short)11777;
-        public static readonly short ERR_OUTOFRESOURCES = (short)11778;
+        public static readonly short ERR_UNDEFINED = 11776;
+        public static readonly short ERR_TOOMANYTHREADS = 11777;
+        public static readonly short ERR_OUTOFRESOURCES = 11778;
     }
 }

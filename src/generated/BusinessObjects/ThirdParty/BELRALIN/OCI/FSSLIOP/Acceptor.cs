@@ -153,7 +153,7 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP {
                 pb.fssliop_version = new BELRALIN.FSSLIOP.Version(profileInfo.major, profileInfo.minor);
                 pb.host = hosts_[i];
                 if (port_ >= 32768) {
-                    pb.port = (short)((long)port_ - 65535L - 1L);
+                    pb.port = (short)(port_ - 65535L - 1L);
                 } else {
                     pb.port = (short)port_;    
                 }

@@ -139,9 +139,9 @@ namespace BusinessObjects.ThirdParty.BELRALIN.OCI.FSSLIOP
                         BELRALIN.FSSLIOP.ProfileBody body = BELRALIN.FSSLIOP.ProfileBodyHelper.read(_in);
                         int port;
                         if (body.port < 0) {
-                            port = (int)(65535L + (long)body.port + 1L);
+                            port = (int)(65535L + body.port + 1L);
                         } else {
-                            port = (int)body.port;
+                            port = body.port;
                         }
 
                         BusinessObjects.ThirdParty.BELRALIN.FSSL.ContextPolicy_impl ctxPolicy = (BusinessObjects.ThirdParty.BELRALIN.FSSL.ContextPolicy_impl)context;

@@ -112,7 +112,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties.UnitTest
 			foreach (object key in properties.Keys)
 			{
 				count++;
-				p = (Property)properties[key];
+				p = properties[key];
 				v = p.Value;
 			}
 			Assert.IsTrue(count == 6);

@@ -338,7 +338,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
                 ss.LogonToken,
 				new FileStoreHelperIHelperFactory());
 
-			Assert.IsTrue(stub2.Equals((object) stub));
+			Assert.IsTrue(stub2.Equals(stub));
 			Assert.IsTrue(stub2 == stub);//should be the same object for same cluster
 
 			//now terminate the object
@@ -354,7 +354,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Test
                     ss.LogonToken,
 					new FileStoreHelperIHelperFactory());
 
-			Assert.IsFalse(stub2.Equals((object) stub));
+			Assert.IsFalse(stub2.Equals(stub));
 		}
 
 		[Test] public void testSetID()

@@ -88,7 +88,7 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
                 //
                 // Obtain handler for file repository
                 //
-                m_handler = (IProxyHandler) ServiceMgrFactory.ServiceMgr.getManagedService(
+                m_handler = ServiceMgrFactory.ServiceMgr.getManagedService(
                     "NO_ID",
                     "FileStoreV2",
                     spec,

@@ -30,7 +30,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
     internal CacheController(IManagedService handler)
     {
         m_handler = handler;
-        m_batchStub = new _SessionBatchProxy((IProxyHandler) m_handler);
+        m_batchStub = new _SessionBatchProxy(m_handler);
         m_checkHelper = new BatchHelper(m_batchStub, this);
         m_loadHelper = new BatchHelper(m_batchStub, this);
         m_map = Hashtable.Synchronized(new Hashtable());
@@ -744,7 +744,7 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         {
             int hashCode =
                 (int)
-                    (((long) m_groupID.GetHashCode() + (long) m_objectID.GetHashCode() + m_objectType.GetHashCode() + m_rightID)%
+                    ((m_groupID.GetHashCode() + (long) m_objectID.GetHashCode() + m_objectType.GetHashCode() + m_rightID)%
                      0x7FFFFFFF);
             return (hashCode);
         }
