@@ -77,14 +77,14 @@ namespace BusinessObjects.Enterprise.Plugin.Internal
 				if (m_useOnlyOwnRights) {
 					// if the plugin specifies to use only its own rights, 
 					// then only plugin specific rights need to be added to built-in roles
-					ArrayList fileteredRights = new ArrayList(pluginRights.Length);
+					ArrayList filteredRights = new ArrayList(pluginRights.Length);
 					for (int i = 0; i < pluginRights.Length; i++) {
 						IRightID right = pluginRights[i];
 						if (SecurityIDs.isPluginSpecificRight(right.ID)) {
-							fileteredRights.Add(right);
+							filteredRights.Add(right);
 						}
 					}
-					perole.addPluginRights((IRightID[])fileteredRights.ToArray(typeof (IRightID)));
+					perole.addPluginRights((IRightID[])filteredRights.ToArray(typeof (IRightID)));
 				}
 				else {
 					// otherwise, we must add all plugin rights to built-in roles

@@ -137,11 +137,11 @@ namespace BusinessObjects.Enterprise.Framework.Internal
             string commonFolder = pro[CeEnterpriseContextFields.CRYSTAL_COMMON];
 
 
-			crystalHome = standalizedFolderPath(crystalHome);
-			enterpriseHome = standalizedFolderPath(enterpriseHome);
-			javaSDKHome = standalizedFolderPath(javaSDKHome);
-			reportsFolder = standalizedFolderPath(reportsFolder);
-            commonFolder = standalizedFolderPath(commonFolder);
+			crystalHome = standardizedFolderPath(crystalHome);
+			enterpriseHome = standardizedFolderPath(enterpriseHome);
+			javaSDKHome = standardizedFolderPath(javaSDKHome);
+			reportsFolder = standardizedFolderPath(reportsFolder);
+            commonFolder = standardizedFolderPath(commonFolder);
 
 			if(crystalHome == null)
 			{
@@ -149,7 +149,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 				{
 					FileInfo enterpriseHomeFile = new FileInfo(enterpriseHome);
 					crystalHome = enterpriseHomeFile.DirectoryName != null?enterpriseHomeFile.DirectoryName:linuxCrysalHome;
-					crystalHome = standalizedFolderPath(crystalHome);
+					crystalHome = standardizedFolderPath(crystalHome);
 					if(javaSDKHome == null)
 					{
 						javaSDKHome = getDefaultJavaSDKHome(enterpriseHome);
@@ -188,7 +188,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 							}
 							else
 							{
-								enterpriseHome = standalizedFolderPath(reportsFolderInfo.FullName);
+								enterpriseHome = standardizedFolderPath(reportsFolderInfo.FullName);
 								crystalHome = reportsFolderInfo.DirectoryName != null?reportsFolderInfo.DirectoryName:linuxCrysalHome;
 								javaSDKHome = getDefaultJavaSDKHome(enterpriseHome);
 							}
@@ -206,10 +206,10 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 						}
 						else
 						{
-							enterpriseHome = standalizedFolderPath(enterpriseHome);
+							enterpriseHome = standardizedFolderPath(enterpriseHome);
 							FileInfo enterpriseHomeInfo = new FileInfo(enterpriseHome);
 							crystalHome = enterpriseHomeInfo.DirectoryName != null?enterpriseHomeInfo.DirectoryName:linuxCrysalHome;
-							crystalHome = standalizedFolderPath(crystalHome);
+							crystalHome = standardizedFolderPath(crystalHome);
 						}
 						
 						if(reportsFolder == null)
@@ -288,7 +288,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
                    Path.DirectorySeparatorChar;
 		}
 
-		private string standalizedFolderPath(string folder)
+		private string standardizedFolderPath(string folder)
 		{
 			if(folder != null)
 			{

@@ -8,7 +8,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 	{
 		internal static readonly int SI_PROGID = PropertyIds.SI_PROGID;
 		private BusinessObjects.Enterprise.Lib.Properties.PropertyBag m_Bag;
-		private SchedulingInfo m_scheduingInfo;
+		private SchedulingInfo m_schedulingInfo;
 		public virtual string Name
 		{
 			get
@@ -68,18 +68,18 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		{
 			get
 			{
-				return m_scheduingInfo.Cleanup;
+				return m_schedulingInfo.Cleanup;
 			}
 			set
 			{
-				m_scheduingInfo.Cleanup = value;
+				m_schedulingInfo.Cleanup = value;
 			}
 		}
 
 		public Destination(BusinessObjects.Enterprise.Lib.Properties.PropertyBag bag, SchedulingInfo schedulingInfo)
 		{
 			m_Bag = bag;
-			m_scheduingInfo = schedulingInfo;
+			m_schedulingInfo = schedulingInfo;
 		}
 
 		public BusinessObjects.Enterprise.Properties.IProperties Properties

@@ -54,7 +54,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
         private System.TimeZone m_timeZone;
         private DateTime m_defaultEndtime;
         private DateTime m_defaultStartTime;
-        private bool m_isOwerIDSet;
+        private bool m_isOwnerIDSet;
 
         public DateTime BeginDate
         {
@@ -383,7 +383,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                     throw new NoRightException(6, m_infoObject.ID, m_infoObject.Title);
                 }
                 m_infoObject.Properties.SetProperty(OWNERID, value);
-                m_isOwerIDSet = true;
+                m_isOwnerIDSet = true;
             }
             get
             {
@@ -620,7 +620,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
             SetProperty(SUBMITTERID, id);
 
-            if (!m_isOwerIDSet)
+            if (!m_isOwnerIDSet)
             {
                 if (LOG.isInfoEnabled())
                 {
@@ -630,7 +630,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             else
             {
-                m_isOwerIDSet = false;
+                m_isOwnerIDSet = false;
             }
             if (LOG.isDebugEnabled())
             {

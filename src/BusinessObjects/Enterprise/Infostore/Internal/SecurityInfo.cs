@@ -116,10 +116,10 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                 initializeRights();
                 if( m_knownRoles == null ) {
                     m_knownRoles = new Hashtable(IRole_Fields.ALL_ROLES.Length);
-                    string[] progLds = ProgIDsWithCustomRights;
+                    string[] progIDs = ProgIDsWithCustomRights;
                     IPluginMgr pluginMgr = (IPluginMgr)PluginMgrFactory.Factory.MakeOcca("", m_session);
-                    for(int i=0; i<progLds.Length; i++) {
-                        string progID = progLds[i];
+                    for(int i=0; i<progIDs.Length; i++) {
+                        string progID = progIDs[i];
                         IPluginInfo pluginInfo = pluginMgr.GetPluginInfo(progID);
                         IPluginSecurityInfo pluginSecurityInfo = pluginInfo.SecurityInfo;
                         IPluginRole[] pluginRoles = pluginSecurityInfo.PluginRoles;
