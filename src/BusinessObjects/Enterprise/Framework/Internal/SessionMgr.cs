@@ -128,7 +128,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 					reportJarName = ContextConstants.REPORT_ADD;
 			}
 
-			string linuxCrysalHome = platform.Equals("win32_x86")?WINDOWS_DEFAULT:UNIX_DEFAULT;
+			string defaultCrystalHome = platform.Equals("win32_x86")?WINDOWS_DEFAULT:UNIX_DEFAULT;
 			
 			string crystalHome = pro[CeEnterpriseContextFields.CRYSTAL_HOME];
 			string enterpriseHome = pro[CeEnterpriseContextFields.WELTAREN_HOME];
@@ -148,7 +148,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 				if(enterpriseHome != null)
 				{
 					FileInfo enterpriseHomeFile = new FileInfo(enterpriseHome);
-					crystalHome = enterpriseHomeFile.DirectoryName != null?enterpriseHomeFile.DirectoryName:linuxCrysalHome;
+					crystalHome = enterpriseHomeFile.DirectoryName != null?enterpriseHomeFile.DirectoryName:defaultCrystalHome;
 					crystalHome = standardizedFolderPath(crystalHome);
 					if(javaSDKHome == null)
 					{
@@ -165,7 +165,7 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 					{
 						if(reportsFolder == null)
 						{
-							crystalHome = linuxCrysalHome;
+							crystalHome = defaultCrystalHome;
 							enterpriseHome = getDefaultEnterpriseHome(crystalHome, platform);
 							javaSDKHome = getDefaultJavaSDKHome(enterpriseHome);
 							reportsFolder = getDefaultReportsFolder(enterpriseHome, platform);
@@ -182,14 +182,14 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 
 							if(foundURL)
 							{
-								crystalHome = linuxCrysalHome;
+								crystalHome = defaultCrystalHome;
 								enterpriseHome = getDefaultEnterpriseHome(crystalHome, platform);
 								javaSDKHome = getDefaultJavaSDKHome(enterpriseHome);
 							}
 							else
 							{
 								enterpriseHome = standardizedFolderPath(reportsFolderInfo.FullName);
-								crystalHome = reportsFolderInfo.DirectoryName != null?reportsFolderInfo.DirectoryName:linuxCrysalHome;
+								crystalHome = reportsFolderInfo.DirectoryName != null?reportsFolderInfo.DirectoryName:defaultCrystalHome;
 								javaSDKHome = getDefaultJavaSDKHome(enterpriseHome);
 							}
 						}
@@ -201,14 +201,14 @@ namespace BusinessObjects.Enterprise.Framework.Internal
 						
 						if(enterpriseHome == null)
 						{
-							crystalHome = linuxCrysalHome;
+							crystalHome = defaultCrystalHome;
 							enterpriseHome = getDefaultEnterpriseHome(crystalHome, platform);
 						}
 						else
 						{
 							enterpriseHome = standardizedFolderPath(enterpriseHome);
 							FileInfo enterpriseHomeInfo = new FileInfo(enterpriseHome);
-							crystalHome = enterpriseHomeInfo.DirectoryName != null?enterpriseHomeInfo.DirectoryName:linuxCrysalHome;
+							crystalHome = enterpriseHomeInfo.DirectoryName != null?enterpriseHomeInfo.DirectoryName:defaultCrystalHome;
 							crystalHome = standardizedFolderPath(crystalHome);
 						}
 						

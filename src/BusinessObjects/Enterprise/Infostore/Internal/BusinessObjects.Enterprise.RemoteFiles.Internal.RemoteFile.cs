@@ -403,14 +403,14 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         /// </summary>
         /// <param name="stream">The input stream.</param>
         public long putContent(Stream stream) {
-            long ntemp =
+            long bytes =
                 ((IPutStreamTx)m_fileTx).putContent(stream);
-            m_fileSize += ntemp;
+            m_fileSize += bytes;
 
             // Notify the update.
             m_listener.updateSize(-1, null, m_fileSize);
 
-            return ntemp;
+            return bytes;
         }
 
         /// <summary>
