@@ -146,7 +146,7 @@ namespace BusinessObjects.Enterprise.Plugin.Internal
 
                     bool isMetaPlugin = false;
                     foreach(int folderID in RootFolderIDs) {
-                        if (30 == folderID) {
+                        if (BusinessObjects.Enterprise.Security.Internal.SecurityIDs.SEC_ID_META_PLUGINS == folderID) {
                             isMetaPlugin = true;
                             break;
                         }

@@ -32,7 +32,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 
 			// Resolve cms name to ip address:port
 			String hostName = svr;
-			int p = 6400;
+			int p = ServerSpec.DEFAULT_PORT;
 			int i = svr.IndexOf(':');
 			if (i != - 1)
 			{

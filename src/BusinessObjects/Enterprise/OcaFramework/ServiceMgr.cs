@@ -359,7 +359,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				Policy[] policyList = new Policy[1];
 				try
 				{
-					policyList[0] = m_orb.create_policy(1330577413, any);
+					policyList[0] = m_orb.create_policy(BusinessObjects.ThirdParty.BELRALIN.OBCORBA.ORB_impl.TIMEOUT_POLICY_ID, any);
 					object_Renamed = object_Renamed._set_policy_override(policyList, SetOverrideType.ADD_OVERRIDE);
 				}
 				catch (PolicyError pe)

@@ -138,11 +138,11 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		public void Clear()
 		{
 			m_Bag.Remove(PropertyIds.SI_DEST_SCHEDULEOPTIONS);
-			m_Bag.addItem(PropertyIds.SI_DEST_SCHEDULEOPTIONS, null, 134217728);
+			m_Bag.addItem(PropertyIds.SI_DEST_SCHEDULEOPTIONS, null, BusinessObjects.Enterprise.Lib.Properties.Property.BAG);
 		}
 		internal void initialize()
 		{
-			m_Bag.addItem(PropertyIds.SI_DEST_SCHEDULEOPTIONS, null, 134217728);
+			m_Bag.addItem(PropertyIds.SI_DEST_SCHEDULEOPTIONS, null, BusinessObjects.Enterprise.Lib.Properties.Property.BAG);
 		}
 	} //end class Destination
 }

@@ -17,7 +17,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		public IDestination add(string name)
 		{
-			BusinessObjects.Enterprise.Lib.Properties.PropertyBag dBag = m_bag.Add(null, 134217728).PropertyBag;
+			BusinessObjects.Enterprise.Lib.Properties.PropertyBag dBag = m_bag.Add(null, BusinessObjects.Enterprise.Lib.Properties.Property.BAG).PropertyBag;
 			dBag.SetProperty(PropertyIds.SI_PROGID, name);
 			return (IDestination) AddNewObjectToCollection();
 		}

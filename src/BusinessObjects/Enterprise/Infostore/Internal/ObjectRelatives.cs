@@ -19,7 +19,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		private const System.String SI_ADM_ADD = "SI_ADM_ADD_";
 		private const System.String SI_ADM_DEL = "SI_ADM_DEL_";
 		
-		private const int BAG_FLAG = 134217728;
+		private const int BAG_FLAG = Property.BAG;
 		private const int READONLY_FLAG = 33554432;
 		
 		virtual public int Count

@@ -76,7 +76,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 BusinessObjects.Enterprise.Lib.Properties.Property item = getItem(PropertyIds.SI_DEPENDANTS);
                 if (item == null)
                 {
-                    item = addItem(PropertyIds.SI_DEPENDANTS, null, 134217728);
+                    item = addItem(PropertyIds.SI_DEPENDANTS, null, Property.BAG);
                 }
                 return new Events(item.PropertyBag);
             }
@@ -89,7 +89,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 BusinessObjects.Enterprise.Lib.Properties.Property item = getItem(PropertyIds.SI_DEPENDENCIES);
                 if (item == null)
                 {
-                    item = addItem(PropertyIds.SI_DEPENDENCIES, null, 134217728);
+                    item = addItem(PropertyIds.SI_DEPENDENCIES, null, Property.BAG);
                 }
                 return new Events(item.PropertyBag);
             }
@@ -313,7 +313,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 BusinessObjects.Enterprise.Lib.Properties.PropertyBag container = GetPropertyBag(RUN_ON_TEMPLATE);
                 if (container == null)
                 {
-                    container = addItem(RUN_ON_TEMPLATE, null, 134217728).PropertyBag;
+                    container = addItem(RUN_ON_TEMPLATE, null, Property.BAG).PropertyBag;
                 }
                 return new CalendarRunDays(container);
             }
@@ -328,7 +328,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
                 if (bag == null)
                 {
-                    bag = addItem(PropertyIds.SI_DESTINATION, null, 134217728).PropertyBag;
+                    bag = addItem(PropertyIds.SI_DESTINATION, null, Property.BAG).PropertyBag;
                     result = new Destination(bag, this);
                     result.initialize();
                 }
@@ -416,7 +416,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 BusinessObjects.Enterprise.Lib.Properties.PropertyBag container = GetPropertyBag(PropertyIds.SI_ALERT_DESTINATION);
                 if (container == null)
                 {
-                    container = addItem(PropertyIds.SI_ALERT_DESTINATION, null, 134217728).PropertyBag;
+                    container = addItem(PropertyIds.SI_ALERT_DESTINATION, null, Property.BAG).PropertyBag;
                 }
                 return new Destination(container, this);
             }
@@ -442,7 +442,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 BusinessObjects.Enterprise.Lib.Properties.PropertyBag container = GetPropertyBag(PropertyIds.SI_NOTIFICATION);
                 if (container == null)
                 {
-                    container = addItem(PropertyIds.SI_NOTIFICATION, null, 134217728).PropertyBag;
+                    container = addItem(PropertyIds.SI_NOTIFICATION, null, Property.BAG).PropertyBag;
                 }
                 notifications.update((IProperties) container, this);
                 INotifications result = notifications;
@@ -911,7 +911,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             }
             else
             {
-                container = (BusinessObjects.Enterprise.Lib.Properties.PropertyBag)addItem(id, null, 134217728).Value;
+                container = (BusinessObjects.Enterprise.Lib.Properties.PropertyBag)addItem(id, null, Property.BAG).Value;
             }
             PropertyArrayHelper helper = new PropertyArrayHelper(container,
                                                                  PropertyIds.SI_NUM_TEMPLATE_DAYS,
