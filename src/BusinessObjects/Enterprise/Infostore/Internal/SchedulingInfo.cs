@@ -858,7 +858,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
             rundays.Clear();
             ICalendarDay cday = rundays.Add();
-            cday.DayOfWeek = (DayOfWeek)(Int16)SupportClassSDK.CalendarManager.manager.Get(tempgc, 8);
+            cday.DayOfWeek = (DayOfWeek)(Int16)SupportClassSDK.CalendarManager.manager.Get(tempgc, SupportClassSDK.CalendarManager.DAY_OF_WEEK);
             if (LOG.isDebugEnabled())
             {
                 LOG.debug("exit: setupCalendarWeekly()");
