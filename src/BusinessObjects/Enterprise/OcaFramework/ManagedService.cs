@@ -142,7 +142,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 			int tryCount = 0;
 			bool should_stop;
 
-			int num_retries = 5;
+			int num_retries = INVOKE_LOOP_INSANITY;
 			
 			if (context["NUM_OF_RETRIES"] != null)
 			{
