@@ -139,15 +139,15 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
         /// Makes a Role.
         /// </summary>
         /// <param name="id"> The role ID.</param>
-        /// <param name="descrption"> The role's description. </param>
-        public static IRole makeRole(int id, string descrption) {
+        /// <param name="description"> The role's description. </param>
+        public static IRole makeRole(int id, string description) {
             foreach (Role role in IRole_Fields.ALL_ROLES) {
                 if (role.m_id == id) {
                     // for now, we construct a lite version of the role.
                     // this should be not constructed lite but simply be
                     // immutable.
                     int[] tmpOTHER_RIGHTS = new int[0];
-                    return new Role(id, descrption, tmpOTHER_RIGHTS);
+                    return new Role(id, description, tmpOTHER_RIGHTS);
                 }
             }
 

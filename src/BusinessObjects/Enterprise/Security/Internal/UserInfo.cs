@@ -341,15 +341,15 @@ namespace BusinessObjects.Enterprise.Security.Internal
                     ThirdParty.OMG.CORBA.StringHolder name           = new ThirdParty.OMG.CORBA.StringHolder();
                     ThirdParty.OMG.CORBA.StringHolder description    = new ThirdParty.OMG.CORBA.StringHolder();
                     ThirdParty.OMG.CORBA.StringHolder id             = new ThirdParty.OMG.CORBA.StringHolder();
-                    ThirdParty.OMG.CORBA.StringHolder authenticatino = new ThirdParty.OMG.CORBA.StringHolder();
-                    int RetVal = m_sessionStub.GetUserInfo(name, description, id, authenticatino);
+                    ThirdParty.OMG.CORBA.StringHolder authentication = new ThirdParty.OMG.CORBA.StringHolder();
+                    int RetVal = m_sessionStub.GetUserInfo(name, description, id, authentication);
 
                     LOG.assertLog(RetVal == 0, "Assertion failed");
 
                     m_userName = name.value_Renamed;
                     m_userDesc = description.value_Renamed;
                     m_userID   = int.Parse(id.value_Renamed.Substring(1));
-                    m_auth     = authenticatino.value_Renamed;
+                    m_auth     = authentication.value_Renamed;
                 }
                 catch (oca_abuse unknown)
                 {
