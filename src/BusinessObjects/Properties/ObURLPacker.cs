@@ -64,7 +64,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				Property cn = properties.getItem(CLASS_NAME);
 				Lib.IO.URLEncodingWriter uEncWriter = new Lib.IO.URLEncodingWriter(w);
 
-				int remain = 0;
+				int written = 0;
 				int allCount = properties.Count + properties.hiddenValues().Count;
 
 				if (cn != null) 
@@ -76,7 +76,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 					if (allCount > 1)
 						w.Write('?');
 
-					remain++;
+					written++;
 				}
 
 				foreach (Property p in properties) 
@@ -91,7 +91,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 					}
 					else 
 					{
-						var hasMoreProperties = remain < ((allCount) - 1);
+						var hasMoreProperties = written < ((allCount) - 1);
 
 						w.Write(IDHelper.idToName(p.ID));
 						w.Write('=');
@@ -158,7 +158,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 						if (hasMoreProperties)
 							w.Write(m_delimiter);
 
-						remain++;
+						written++;
 					}
 				}
 			}

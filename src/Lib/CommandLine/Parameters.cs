@@ -10,11 +10,11 @@ namespace BusinessObjects.Enterprise.Lib.CommandLine
 {
     public class Parameters
     {
-        private static Parameters s_instances = new Parameters();
+        private static Parameters s_instance = new Parameters();
 
         public static Parameters Instance
         {
-            get { return s_instances; }
+            get { return s_instance; }
         }
 
         /// <summary>

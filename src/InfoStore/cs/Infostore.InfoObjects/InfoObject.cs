@@ -796,9 +796,9 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 						else
 						{
 							// check the cluster.  SI_ID is only unique within a cluster.
-							System.String other_cluster = getSession().ClusterName;
-							System.String current_cluster = other.getSession().ClusterName;
-							return other_cluster.ToUpper().Equals(current_cluster.ToUpper());
+							System.String current_cluster = getSession().ClusterName;
+							System.String other_cluster = other.getSession().ClusterName;
+							return current_cluster.ToUpper().Equals(other_cluster.ToUpper());
 						}
 					}
 				}

@@ -88,9 +88,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
                             m_passwordExpiry = holder.value_Renamed;
                         }
-                        catch (oca_abuse unknown)
+                        catch (oca_abuse abuse)
                         {
-                            throw SDKException.map(unknown);
+                            throw SDKException.map(abuse);
                         }
                     }
                     return m_passwordExpiry;
@@ -107,9 +107,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
                 LOG.assertLog(RetVal == 0, "Assertion failed");
             }
-            catch (oca_abuse unknown)
+            catch (oca_abuse abuse)
             {
-                throw SDKException.map(unknown);
+                throw SDKException.map(abuse);
             }
         }
 
@@ -124,9 +124,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
                 return holder.value_Renamed;
             }
-            catch (oca_abuse unknown)
+            catch (oca_abuse abuse)
             {
-                throw SDKException.map(unknown);
+                throw SDKException.map(abuse);
             }
         }
 
@@ -138,9 +138,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
 
                 LOG.assertLog(RetVal == 0, "Assertion failed");
             }
-            catch (oca_abuse unknown)
+            catch (oca_abuse abuse)
             {
-                throw SDKException.map(unknown);
+                throw SDKException.map(abuse);
             }
         }
 
@@ -351,9 +351,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
                     m_userID   = int.Parse(id.value_Renamed.Substring(1));
                     m_auth     = authentication.value_Renamed;
                 }
-                catch (oca_abuse unknown)
+                catch (oca_abuse abuse)
                 {
-                    throw SDKException.map(unknown);
+                    throw SDKException.map(abuse);
                 }
             }
         }

@@ -558,9 +558,9 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 			StringWriter os = new StringWriter();
 			os.Write("(");
 			System.Collections.IEnumerator i = m_mapByID.GetEnumerator();
-			bool isFirst = false;
+			bool notFirst = false;
 			while(i.MoveNext()){
-				if (isFirst) {
+				if (notFirst) {
 					os.Write(" ");
 				}
 				System.Collections.DictionaryEntry entry = (System.Collections.DictionaryEntry)i.Current;
@@ -569,7 +569,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 				os.Write(" ");
 				os.Write(entry.Value.ToString());
 				os.Write(")");
-				isFirst = true;
+				notFirst = true;
 			}
 			os.Write(")");
 			return os.ToString();
@@ -599,22 +599,22 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 
 		internal virtual void addProperty(Lib.Properties.Property prop) {
 			int propID = prop.ID;
-			Lib.Properties.Property newProp = getItem(propID);
-			if (newProp == null || newProp.isFlagSet(PropertyFlags.DELETED)) {
+			Lib.Properties.Property existingProp = getItem(propID);
+			if (existingProp == null || existingProp.isFlagSet(PropertyFlags.DELETED)) {
 				//Creates a new Property object with all the properties of the old except the container.
 				putProperty(propID, prop.copyTo(this));
 			} else {
-				LOG.assertLog(newProp.IsContainer == prop.IsContainer,
+				LOG.assertLog(existingProp.IsContainer == prop.IsContainer,
 					      "addProperty(): flags should be the same");
-				if (newProp.IsContainer) {
-					PropertyBag bag = newProp.PropertyBag;
+				if (existingProp.IsContainer) {
+					PropertyBag bag = existingProp.PropertyBag;
 					if (bag.Count == 0 && bag.m_hiddenMapByID.Count == 0) {
-						newProp.cloneFrom(prop);
+						existingProp.cloneFrom(prop);
 					} else {
 						bag.putAll(prop.PropertyBag);
 					}
 				} else {
-					newProp.cloneFrom(prop);
+					existingProp.cloneFrom(prop);
 				}
 			}
 		}
