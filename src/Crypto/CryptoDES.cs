@@ -102,21 +102,21 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 		{
 			StringBuilder l_buf = new StringBuilder();
 			l_buf.Append("{");
-			l_buf.Append(x(BitConverter.ToInt64(m_key, 0)));
+			l_buf.Append(toHex(BitConverter.ToInt64(m_key, 0)));
 			l_buf.Append(":");
-			l_buf.Append(x(BitConverter.ToInt64(m_key, 0)));
+			l_buf.Append(toHex(BitConverter.ToInt64(m_key, 0)));
 			for (int i = 1; i < 16; i++)
 			{
 				l_buf.Append(" ");
-				l_buf.Append(x(BitConverter.ToInt64(m_key, 0)));
+				l_buf.Append(toHex(BitConverter.ToInt64(m_key, 0)));
 			}
 			l_buf.Append('}');
 			return l_buf.ToString();
 		}
-		internal static String x(long l)
+		internal static String toHex(long l)
 		{
-			String into = "0000000000000000" + System.Convert.ToString(l, 16);
-			return into.Substring(into.Length - 16);
+			String padded = "0000000000000000" + System.Convert.ToString(l, 16);
+			return padded.Substring(padded.Length - 16);
 		}
 
 		public void Dispose()

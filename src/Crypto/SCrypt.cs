@@ -193,9 +193,9 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 			int len = 0;
 			byte[] cleartextArray = null;
 
-			int len3 = cyphertextArray.Length;
+			int cyphertextLen = cyphertextArray.Length;
 			// Latest is always 12 bytes for IV at, beginning custom at 4th byte .
-			if ( (len3 - V0HEADERSIZE)%8 == 0) 
+			if ( (cyphertextLen - V0HEADERSIZE)%8 == 0) 
 			{ 
 				// 1.0 version
 				version = 0;
@@ -203,7 +203,7 @@ namespace BusinessObjects.Enterprise.Lib.Encryption
 				len = buf.length;
 				cleartextArray = buf.data;
 			}
-			else if ( (len3-HEADERSIZE)%8 == 0 ) 
+			else if ( (cyphertextLen-HEADERSIZE)%8 == 0 ) 
 			{ 
 				version = CryptoUtil.b2l(cyphertextArray,0,VERSIONLENGTH); // big endian long
 

@@ -65,19 +65,19 @@ namespace BusinessObjects.Enterprise.OccaManager.Internal
 
 
 						// find out the Assembly path.
-						XmlNode item2 = root.Attributes.GetNamedItem("assembly");
+						XmlNode assemblyAttribute = root.Attributes.GetNamedItem("assembly");
 						String assemblyName = null;
-						if(item2 != null)
+						if(assemblyAttribute != null)
 						{
-							assemblyName = item2.Value;
+							assemblyName = assemblyAttribute.Value;
 						}
 
 
 						if(root["factory"] != null)
 						{
 							// step 2: get the class name for this occa and instantiate it
-							XmlElement cTag2 = root["factory"];
-							String factoryClass = cTag2.InnerText;
+							XmlElement factoryElement = root["factory"];
+							String factoryClass = factoryElement.InnerText;
 							LOG.assertNotNull(factoryClass, "factoryClass");
 
 							Assembly serviceAssembly = null;

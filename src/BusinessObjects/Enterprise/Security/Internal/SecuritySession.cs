@@ -536,8 +536,8 @@ namespace BusinessObjects.Enterprise.Security.Internal
 			// set APS name
 			bag.addItem(BPidsInt.SI_APS_NAME, APSName, 0);
 			// set failoverToken, format is in the form of "aps@token"
-			string tmp = LogonToken;
-			string token = tmp.Split('@')[1];
+			string logonToken = LogonToken;
+			string token = logonToken.Split('@')[1];
 			bag.addItem(BPidsInt.SI_FAILOVER_TOKEN, token, 0);
 			// set cluster name
 			bag.addItem(BPidsInt.SI_CLUSTER_NAME, ClusterName, 0);
