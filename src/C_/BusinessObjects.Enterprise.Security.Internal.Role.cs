@@ -55,17 +55,17 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             // These rights are "effective," ie. they include
             // inherited rights from the parent.
 
-            ISecurityRight readRight = rightValues.get(64);
-            bool noRead = readRight == null || !readRight.Granted;
+            ISecurityRight noInheritFoldersRight = rightValues.get(64);
+            bool inheritsFolders = noInheritFoldersRight == null || !noInheritFoldersRight.Granted;
 
-            ISecurityRight schedRight = rightValues.get(63);
-            bool noSchedule = schedRight == null || !schedRight.Granted;
+            ISecurityRight noInheritGroupsRight = rightValues.get(63);
+            bool inheritsGroups = noInheritGroupsRight == null || !noInheritGroupsRight.Granted;
 
-            // If there's no Schedule or no Read right then we're not user of any kind
+            // If the principal inherits from groups or folders then we're not user of any kind
             // unless rightsAreFromParent is true which is set only by the User Group
             // database plugin (userInfo.cs) for AdvancedUsers when getGroups() is
             // called.
-            if (!rightsAreFromParent && (noSchedule || noRead))
+            if (!rightsAreFromParent && (inheritsGroups || inheritsFolders))
                 return (Role)IRole_Fields.ADVANCED;
 
 
@@ -92,8 +92,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                 int numMatchedRights = 0;
                 int numMatchedEffectiveRights = 0;
 
-                // Count the read and schedule rights that are present in
-                // the effective values.
+                // Count the no-inherit rights of folders and groups that are
+                // present in the effective values.
                 if (effectiveValues.get(64) != null)
                     numMatchedEffectiveRights++;
                 if (effectiveValues.get(63) != null)
