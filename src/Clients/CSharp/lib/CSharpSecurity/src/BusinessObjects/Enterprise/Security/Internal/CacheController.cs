@@ -469,38 +469,38 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         CacheKey key;
         switch (chunk.discriminator().value_Renamed())
         {
-            case 3:
+            case BatchInTag._AdmLoadCacheBoolInTAG:
                 AdmLoadCacheInStruct admCBStruct = chunk.AdmLoadCacheBool();
                 key = new CacheKey(admCBStruct.RightID, admCBStruct.GroupID, admCBStruct.ObjectID,
                     admCBStruct.ObjectType, aggregateParentObject, aggregateParentGroup);
                 break;
-            case 4:
+            case BatchInTag._AdmLoadCacheDWordInTAG:
                 AdmLoadCacheInStruct admCLStruct = chunk.AdmLoadCacheDWord();
                 key = new CacheKey(admCLStruct.RightID, admCLStruct.GroupID, admCLStruct.ObjectID,
                     admCLStruct.ObjectType, aggregateParentObject, aggregateParentGroup);
                 break;
-            case 5:
+            case BatchInTag._AdmLoadCacheStringInTAG:
                 AdmLoadCacheInStruct admCStruct = chunk.AdmLoadCacheString();
                 key = new CacheKey(admCStruct.RightID, admCStruct.GroupID, admCStruct.ObjectID,
                     admCStruct.ObjectType, aggregateParentObject, aggregateParentGroup);
                 break;
-            case 0:
+            case BatchInTag._LoadCacheBoolInTAG:
                 LoadCacheInStruct cbStruct = chunk.LoadCacheBool();
                 key = new CacheKey(cbStruct.RightID, cbStruct.ObjectID, cbStruct.ObjectType);
                 break;
-            case 1:
+            case BatchInTag._LoadCacheDWordInTAG:
                 LoadCacheInStruct clStruct = chunk.LoadCacheDWord();
                 key = new CacheKey(clStruct.RightID, clStruct.ObjectID, clStruct.ObjectType);
                 break;
-            case 2:
+            case BatchInTag._LoadCacheStringInTAG:
                 LoadCacheInStruct cStruct = chunk.LoadCacheString();
                 key = new CacheKey(cStruct.RightID, cStruct.ObjectID, cStruct.ObjectType);
                 break;
-            case 10:
+            case BatchInTag._PrincipalsInTAG:
                 PrincipalsInStruct pStruct = chunk.GetPrincipals();
                 key = new CacheKey(pStruct.ObjectID, pStruct.ObjectType);
                 break;
-            case 11:
+            case BatchInTag._ProgIdsWithCustomRightsInTAG:
                 ProgIdsWithCustomRightsInStruct progStruct = chunk.GetProgIdsWithCustomRights();
                 key = new CacheKey(0, PROGIDS_KEY_GROUP, progStruct.ObjectID, progStruct.ObjectType, false, false);
                 break;
@@ -518,43 +518,43 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
         CacheEntry entry;
         switch (chunk.discriminator().value_Renamed())
         {
-            case 6:
+            case BatchOutTag._AdmLoadCacheBoolOutTAG:
                 AdmLoadCacheBoolOutStruct cb = chunk.AdmLoadCacheBool();
                 aggregateParentGroup.set_Renamed(cb.AggregateParentGroup);
                 aggregateParentObject.set_Renamed(cb.AggregateParentObject);
                 entry = new BooleanEntry(cb.Right);
                 break;
-            case 7:
+            case BatchOutTag._AdmLoadCacheDWordOutTAG:
                 AdmLoadCacheDWordOutStruct cl = chunk.AdmLoadCacheDWord();
                 aggregateParentGroup.set_Renamed(cl.AggregateParentGroup);
                 aggregateParentObject.set_Renamed(cl.AggregateParentObject);
                 entry = new DWordEntry(cl.MinRight, cl.MaxRight);
                 break;
-            case 8:
+            case BatchOutTag._AdmLoadCacheStringOutTAG:
                 AdmLoadCacheStringOutStruct c = chunk.AdmLoadCacheString();
                 aggregateParentGroup.set_Renamed(c.AggregateParentGroup);
                 aggregateParentObject.set_Renamed(c.AggregateParentObject);
                 entry = new StringEntry(c.Right);
                 break;
-            case 5:
+            case BatchOutTag._AdmRightInfoOutTAG:
                 AdmRightInfoOutStruct admRIStruct = chunk.AdmRightInfo();
                 aggregateParentGroup.set_Renamed(admRIStruct.AggregateParentGroup);
                 aggregateParentObject.set_Renamed(admRIStruct.AggregateParentObject);
                 entry = new NoEntry(admRIStruct.Reason);
                 break;
-            case 2:
+            case BatchOutTag._LoadCacheBoolOutTAG:
                 LoadCacheBoolOutStruct cbStruct = chunk.LoadCacheBool();
                 entry = new BooleanEntry(cbStruct.Right);
                 break;
-            case 3:
+            case BatchOutTag._LoadCacheDWordOutTAG:
                 LoadCacheDWordOutStruct clStruct = chunk.LoadCacheDWord();
                 entry = new DWordEntry(clStruct.MinRight, clStruct.MaxRight);
                 break;
-            case 4:
+            case BatchOutTag._LoadCacheStringOutTAG:
                 LoadCacheStringOutStruct cStruct = chunk.LoadCacheString();
                 entry = new StringEntry(cStruct.Right);
                 break;
-            case 9:
+            case BatchOutTag._PrincipalsOutTAG:
                 PrincipalsOutStruct pStruct = chunk.Principals();
                 IPrincipal[] res = new IPrincipal[pStruct.Principals.Length];
                 for (int i = 0; i < pStruct.Principals.Length; i++)
@@ -563,11 +563,11 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
                 }
                 entry = new PrincipalsEntry(res);
                 break;
-            case 1:
+            case BatchOutTag._RightInfoOutTAG:
                 RightInfoOutStruct riStruct = chunk.RightInfo();
                 entry = new NoEntry(riStruct.Reason);
                 break;
-            case 10:
+            case BatchOutTag._ProgIdsWithCustomRightsOutTAG:
                 ProgIdsWithCustomRightsOutStruct progStruct = chunk.Progids();
                 entry = new StringEntry(progStruct.Progids);
                 break;
@@ -647,10 +647,10 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
     private int getOutputEntries(BatchOutChunk chunk)
     {
         int discr = chunk.discriminator().value_Renamed();
-        if (6 == discr ||
-            7 == discr ||
-            8 == discr ||
-            5 == discr)
+        if (BatchOutTag._AdmLoadCacheBoolOutTAG == discr ||
+            BatchOutTag._AdmLoadCacheDWordOutTAG == discr ||
+            BatchOutTag._AdmLoadCacheStringOutTAG == discr ||
+            BatchOutTag._AdmRightInfoOutTAG == discr)
         {
             return 4;
         }
