@@ -55,10 +55,10 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
             // These rights are "effective," ie. they include
             // inherited rights from the parent.
 
-            ISecurityRight noInheritFoldersRight = rightValues.get(64);
+            ISecurityRight noInheritFoldersRight = rightValues.get(BusinessObjects.Enterprise.Security.Internal.SecurityIDs.SEC_ID_NoInheritFolders);
             bool inheritsFolders = noInheritFoldersRight == null || !noInheritFoldersRight.Granted;
 
-            ISecurityRight noInheritGroupsRight = rightValues.get(63);
+            ISecurityRight noInheritGroupsRight = rightValues.get(BusinessObjects.Enterprise.Security.Internal.SecurityIDs.SEC_ID_NoInheritGroups);
             bool inheritsGroups = noInheritGroupsRight == null || !noInheritGroupsRight.Granted;
 
             // If the principal inherits from groups or folders then we're not user of any kind
@@ -94,9 +94,9 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
 
                 // Count the no-inherit rights of folders and groups that are
                 // present in the effective values.
-                if (effectiveValues.get(64) != null)
+                if (effectiveValues.get(BusinessObjects.Enterprise.Security.Internal.SecurityIDs.SEC_ID_NoInheritFolders) != null)
                     numMatchedEffectiveRights++;
-                if (effectiveValues.get(63) != null)
+                if (effectiveValues.get(BusinessObjects.Enterprise.Security.Internal.SecurityIDs.SEC_ID_NoInheritGroups) != null)
                     numMatchedEffectiveRights++;
 
                 // For this defined Role, check all its rights
@@ -116,7 +116,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal {
                             // a User/Inherited profile.  In this case we need to reverse
                             // the sense of the effective right ourselves.
                             if (!roleRight.IsOwner && effectiveValues.get(
-                                roleRight.ID | 0x20000000) != null) {
+                                roleRight.ID | BusinessObjects.Enterprise.Security.Internal.SecurityIDs.OWNER) != null) {
                                 numMatchedEffectiveRights++;
                             }
                         }

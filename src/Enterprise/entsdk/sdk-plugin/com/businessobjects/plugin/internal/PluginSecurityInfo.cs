@@ -85,7 +85,7 @@ namespace BusinessObjects.Enterprise.Plugin.Internal {
 
             bool ownerRight = bag.GetBoolean(PropertyIds.SI_OWNER_RIGHT);
             if (ownerRight) {
-                rightID = rightID | 0x20000000;
+                rightID = rightID | BusinessObjects.Enterprise.Security.Internal.SecurityIDs.OWNER;
             }
             return new RightID(rightID, description, category);
         }

@@ -608,9 +608,9 @@ internal class CacheController : ICacheControllerAdmin, ICacheController, IRight
             return aggregationMode;
         }
         int adjustMode = aggregationMode;
-        adjustMode = AdjustEffectiveAggModeHelper(key, 64,
+        adjustMode = AdjustEffectiveAggModeHelper(key, SecurityIDs.SEC_ID_NoInheritFolders,
             CeRightAggregation.CE_AGG_PRINCIPAL_AND_GROUPS_ON_OBJECT, adjustMode);
-        adjustMode = AdjustEffectiveAggModeHelper(key, 63,
+        adjustMode = AdjustEffectiveAggModeHelper(key, SecurityIDs.SEC_ID_NoInheritGroups,
             CeRightAggregation.CE_AGG_PRINCIPAL_ON_OBJECT_AND_PARENTS, adjustMode);
         return adjustMode;
     }
