@@ -289,7 +289,7 @@ namespace BusinessObjects.Enterprise.Admin.Internal
         {
             if ((m_properties!=null) && (m_properties.IsDirty)) 
             {
-                CR.property[] props = (CR.property[])new WirePacker().pack(m_properties, 0x20000000, IBagPacker_Fields.DEFAULT_MASK, false);
+                CR.property[] props = (CR.property[])new WirePacker().pack(m_properties, Property.DIRTY, IBagPacker_Fields.DEFAULT_MASK, false);
                 try 
                 {
                     m_ocaServiceAdmin.setNVParams(props);

@@ -23,7 +23,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 	{
 		private const int AUDIT_OPTION_MIN = 0;
 		private const int AUDIT_OPTION_MAX = 3;
-		private const int INTERNAL_ITEM_FLAGS = 134217728;
+		private const int INTERNAL_ITEM_FLAGS = Property.BAG;
 
 		public virtual int AuditOption
 		{

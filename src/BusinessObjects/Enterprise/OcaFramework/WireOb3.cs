@@ -183,7 +183,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
                         }
                         
                         Object val = null;
-                        if ((newType & (1 << 26)) != (1 << 26))
+                        if ((newType & Property.DELETE) != Property.DELETE)
                         {
                             // Case based on type
                             switch (oldType)
@@ -210,7 +210,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
                                     break;
                                 
                                 case (int) BusinessObjects.Enterprise.Lib.Properties.DataType.E_DOUBLE:
-                                    if ((newType & (1 << 28)) != 0)
+                                    if ((newType & Property.DATE_TIME) != 0)
                                     {
                                         // double was stored as the result from DateTime.toOADate()
                                         val = System.DateTime.FromOADate(Double.Parse(value, CultureInfo.InvariantCulture));

@@ -611,10 +611,10 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			bool pack_change_only = dirtyOnly && !m_isNew && !m_isUpdate;
 			
 			// if we are pack dirty piece only
-			rflags = pack_change_only ? 0x20000000 : IBagPacker_Fields.DEFAULT_MASK;
+			rflags = pack_change_only ? Property.DIRTY : IBagPacker_Fields.DEFAULT_MASK;
 
 			// if we are only packing dirty
-			pflags = dirtyOnly ? 0x20000000 : IBagPacker_Fields.DEFAULT_MASK;
+			pflags = dirtyOnly ? Property.DIRTY : IBagPacker_Fields.DEFAULT_MASK;
 
 			// if render device or job object is set 
 			IProcessingInfo processInfo = ProcessingInfo;

@@ -209,7 +209,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 			if (index != -1) {
 				result = false;
 			} else {
-				IProperties po = (IProperties)(m_bag.Add( null, 134217728 ).Value);
+				IProperties po = (IProperties)(m_bag.Add( null, Property.BAG ).Value);
 				ISDKElement el = (ISDKElement)o;
 				el.copy( po );
 
@@ -230,7 +230,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 			if (index != -1) {
 				result = false;
 			} else {
-				IProperties po = (IProperties)(m_bag.Add( null, 134217728 ).Value);
+				IProperties po = (IProperties)(m_bag.Add( null, Property.BAG ).Value);
 				newObject.assumeProperties( po );
 
 				if (m_bagHelper != null) {
