@@ -529,8 +529,8 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			// Unpack here is invoked by the user to cause our representation to
 			// take on the values of 'source'.
 			//
-			obj.options &= ~0x100000; // File upload and set Retrive properties is very bad
-			obj.options |= 0x80000; 
+			obj.options &= ~(int) IPersistInfoObjectFields.Flags.CREATE; // File upload and set Retrive properties is very bad
+			obj.options |= (int) IPersistInfoObjectFields.Flags.UPDATE_OBJECT; 
 
 			unpack(session, null, obj);
 			
