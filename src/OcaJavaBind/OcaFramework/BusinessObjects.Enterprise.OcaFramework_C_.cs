@@ -115,15 +115,15 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			IPropertyBag[] bags = directory.find(spec, uri, m_queryIDsString, IDirectory_Fields.EXACT_MODE);
 			
-			// timestampt to be set for this building of server info
-			long timestampt = System.DateTime.Now.Ticks;
+			// timestamp to be set for this building of server info
+			long timestamp = System.DateTime.Now.Ticks;
             
 			for (int i = 0; i < bags.Length; i++)
 			{
 				IPropertyBag bag = bags[i];
 				
-				// set timestampt
-				bag.SetProperty(SERVER_TIMESTAMP, timestampt);
+				// set timestamp
+				bag.SetProperty(SERVER_TIMESTAMP, timestamp);
 				bag.SetProperty(OcaPropertyIDs.SI_CLUSTER_NAME, spec.Cluster);
 				bag.SetProperty(APS_NAME, spec.APS);
 				bag.SetProperty(SERVER_NAME, bag.GetString(OcaPropertyIDs.SI_NAME));

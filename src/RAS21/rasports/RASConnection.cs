@@ -162,28 +162,28 @@ namespace BusinessObjects.Enterprise.Ras21
 			try {
 				IServerSerializer serializer = m_serializerFactory.createSerializer();
 				i_fullRequest.getRASRequest().serialize(serializer);
-				string sRaseRequest = serializer.SerializedString;
+				string sRasRequest = serializer.SerializedString;
 				string sProcRequest = i_fullRequest.getProcessingRequest();
 				byte[] arrData = (i_fullRequest.getData() != null)?
 					         i_fullRequest.getData(): new byte[0];
-				StringHolder sRaseResult = new StringHolder();
+				StringHolder sRasResult = new StringHolder();
 				StringHolder sProcResult = new StringHolder();
 				SeqOctetHolder arrResultData = new SeqOctetHolder();
 				//
 				// Process the request
 				// 
 				if (TRACER.IsInfoEnabled) {
-					TRACER.Info("RAS Server Request is " + sRaseRequest);
+					TRACER.Info("RAS Server Request is " + sRasRequest);
 					TRACER.Info("Processing Request is " + sProcRequest);
 				}
 
-				m_docConnection.post(sRaseRequest, sProcRequest, arrData, 
-					sRaseResult, sProcResult, arrResultData);
+				m_docConnection.post(sRasRequest, sProcRequest, arrData, 
+					sRasResult, sProcResult, arrResultData);
 
 				// Deserialize the result
 				IServerDeserializer deSerializer = m_deserializerFactory.createDeserializer();
 				CultureInfo locale = m_getConnection.getLocale();
-				deSerializer.initFromSerializedString(sRaseResult.value_Renamed, locale);
+				deSerializer.initFromSerializedString(sRasResult.value_Renamed, locale);
 				Result refreshResult = new Result();
 				refreshResult.deserialize(deSerializer, locale);
 				

@@ -49,8 +49,8 @@ namespace BusinessObjects.Enterprise.Ras21
                 }
                 else
                 {
-                    String errMlg = "Property " + name + " has an unknown type.";
-                    System.Diagnostics.Debug.Assert(false, errMlg);
+                    String errMsg = "Property " + name + " has an unknown type.";
+                    System.Diagnostics.Debug.Assert(false, errMsg);
                 }
             }
             Console.Out.Write("OUT ConnectionConfiguration constructor");
