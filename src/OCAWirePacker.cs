@@ -48,10 +48,10 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				{
 					IBagPacker packer = NestedPacker;
 					PropertyBag bag = (PropertyBag) prop.Value;
-					int includeMask2 = (recursive)?includeMask:IBagPacker_Fields.DEFAULT_MASK;
-					int excludeMask2 = (recursive)?excludeMask:IBagPacker_Fields.DEFAULT_MASK;
+					int nestedIncludeMask = (recursive)?includeMask:IBagPacker_Fields.DEFAULT_MASK;
+					int nestedExcludeMask = (recursive)?excludeMask:IBagPacker_Fields.DEFAULT_MASK;
 
-					value_Renamed = packer.pack(bag, includeMask2, excludeMask2, recursive, clearMask, setMask);
+					value_Renamed = packer.pack(bag, nestedIncludeMask, nestedExcludeMask, recursive, clearMask, setMask);
 				}
 				else
 				{

@@ -76,16 +76,16 @@ namespace BusinessObjects.Enterprise.OcaFramework
 						// recursive pack, we'll keep everything - so include DEFAULT_MASK
 						PropertyBag bag = (PropertyBag) prop.Value;
 						IBagPacker packer = NestedPacker;
-						int includeMask2 = (recursive) ? includeMask : BusinessObjects.Enterprise.Lib.Properties.IBagPacker_Fields.DEFAULT_MASK;
-						int excludeMask2 = (recursive) ? excludeMask : BusinessObjects.Enterprise.Lib.Properties.IBagPacker_Fields.DEFAULT_MASK;
+						int nestedIncludeMask = (recursive) ? includeMask : BusinessObjects.Enterprise.Lib.Properties.IBagPacker_Fields.DEFAULT_MASK;
+						int nestedExcludeMask = (recursive) ? excludeMask : BusinessObjects.Enterprise.Lib.Properties.IBagPacker_Fields.DEFAULT_MASK;
 
 						if (packer is IStreamBagPacker)
 						{
-							((IStreamBagPacker) packer).packToStream(bag, includeMask2, excludeMask2, recursive, xrl, clearMask, setMask);
+							((IStreamBagPacker) packer).packToStream(bag, nestedIncludeMask, nestedExcludeMask, recursive, xrl, clearMask, setMask);
 						}
 						else
 						{
-							xrl.Write(packer.pack(bag, includeMask2, excludeMask2, recursive, clearMask, setMask).ToString());
+							xrl.Write(packer.pack(bag, nestedIncludeMask, nestedExcludeMask, recursive, clearMask, setMask).ToString());
 						}
 						dataType = (int) DataType.E_STRING;
 					}

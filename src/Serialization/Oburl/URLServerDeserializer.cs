@@ -133,8 +133,8 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 				intermediateStr = s.Substring(index, ((loc - index) < 0 ? 0 : (loc - index)));
 				index = loc + 1;
 				
-				String bleh1 = intermediateStr.Substring(intermediateStr.IndexOf('=') + 1);
-				returned[i] = URLDecoder.decode(bleh1);
+				String encodedValue = intermediateStr.Substring(intermediateStr.IndexOf('=') + 1);
+				returned[i] = URLDecoder.decode(encodedValue);
 				++i;
 				
 			}
@@ -143,8 +143,8 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 			// don't find it by '&'.  Handle it specially
 			// below
 			intermediateStr = s.Substring(index);
-			String bleh2 = intermediateStr.Substring(intermediateStr.IndexOf('=') + 1);
-			returned[i] = URLDecoder.decode(bleh2);
+			String lastEncodedValue = intermediateStr.Substring(intermediateStr.IndexOf('=') + 1);
+			returned[i] = URLDecoder.decode(lastEncodedValue);
 
 			return returned;
 		}
@@ -166,12 +166,12 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 			int quesPos = s.LastIndexOf('?');
 
 			//we get everything after the '?' in s, and are left with the classname
-			String bob = quesPos > 0 ? s.Substring(s.LastIndexOf('?') + 1) : "";
+			String pairs = quesPos > 0 ? s.Substring(s.LastIndexOf('?') + 1) : "";
 			//getting all our values from our class name
 			m_className = quesPos > 0 ? s.Substring(0, (quesPos - 0)) : s;
 
 			//the beef...invariant: s equals [<class name>?]<name=value>[&name=value]
-			unpacker.initialize(bob);
+			unpacker.initialize(pairs);
 
 			URLUnpacker.Output op;
 			while (unpacker.hasNext()) 
