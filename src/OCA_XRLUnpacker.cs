@@ -95,11 +95,11 @@ namespace BusinessObjects.Enterprise.OcaFramework
                 
                 System.String name = m_xrl.Substring(m_offset, index - m_offset);
                 System.String value = URLDecoder.decode(m_xrl.Substring(index + 1, (end1) - (index + 1)));
-                System.String typeField = m_xrl.Substring(end1 + 1, (end2) - (end1 + 1));
-                System.String flagsField = m_xrl.Substring(end2 + 1, (end) - (end2 + 1));
+                System.String flagsField = m_xrl.Substring(end1 + 1, (end2) - (end1 + 1));
+                System.String typeField = m_xrl.Substring(end2 + 1, (end) - (end2 + 1));
                 
-                int flags = System.Int32.Parse(typeField);
-                int type = System.Int32.Parse(flagsField);
+                int flags = System.Int32.Parse(flagsField);
+                int type = System.Int32.Parse(typeField);
                 
                 System.Object val = null;
                 switch (type)

@@ -19,7 +19,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 		/// </summary>
 		internal static System.Collections.BitArray dontNeedEncoding;
     
-		internal const int caseDiff = ('a' - 'A');
+		internal const int space = ' ';
         
         public static System.String encode(System.String s)
 		{
@@ -31,7 +31,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 				
 				if (c < 256 && dontNeedEncoding.Get(c))
 				{
-					if (c == caseDiff)
+					if (c == space)
 						c = '+';
 					str.Append((char) c);
 				}
@@ -76,7 +76,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.Oburl
 			{
 				SupportClass.BitArraySupport.Set(dontNeedEncoding, i);
 			}
-			SupportClass.BitArraySupport.Set(dontNeedEncoding, caseDiff);  //replace space with plus
+			SupportClass.BitArraySupport.Set(dontNeedEncoding, space);  //replace space with plus
 			SupportClass.BitArraySupport.Set(dontNeedEncoding, '-');
 			SupportClass.BitArraySupport.Set(dontNeedEncoding, '_');
 			SupportClass.BitArraySupport.Set(dontNeedEncoding, '.');

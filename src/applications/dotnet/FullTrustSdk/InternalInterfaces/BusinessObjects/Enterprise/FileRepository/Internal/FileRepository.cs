@@ -373,12 +373,12 @@ namespace BusinessObjects.Enterprise.FileRepository.Internal {
 		#endregion
 
         #region File type helpers
-        private bool isDirectory(string destFolderPath) {
-			return ( destFolderPath[ (destFolderPath.Length-1) ] == FRS_PATH_SEPARATOR );
+        private bool isDirectory(string path) {
+			return ( path[ (path.Length-1) ] == FRS_PATH_SEPARATOR );
 		}
 
-        private bool isFile(string destFolderPath) {
-			return ( !isDirectory( destFolderPath ) );
+        private bool isFile(string path) {
+			return ( !isDirectory( path ) );
 		}
         #endregion
 
