@@ -92,7 +92,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
                             value_Renamed = (next.value_Renamed.extract_boolean() == true)?true:false;
                             break;
                         case (int) DataType.E_DOUBLE:
-                            if ((next.flag & (1 << 28)) != 0)
+                            if ((next.flag & Property.DATE_TIME) != 0)
                             {
                                 // double was stored as the result from DateTime.toOADate()
                                 double db = next.value_Renamed.extract_double();

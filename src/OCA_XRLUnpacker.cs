@@ -116,7 +116,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
                         val = ((System.Int32.Parse(value) == 0) ? false:true);
                         break;
                     case (int) BusinessObjects.Enterprise.Lib.Properties.DataType.E_DOUBLE:
-                        if ((flags & (1 << 28)) != 0)
+                        if ((flags & Property.DATE_TIME) != 0)
                         {
                             // double was stored as the result from DateTime.toOADate()
                             val = System.DateTime.FromOADate(Double.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
