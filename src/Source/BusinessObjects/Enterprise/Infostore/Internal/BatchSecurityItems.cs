@@ -352,12 +352,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		private int convertToEnterpriseMonth(MonthOfYear month)
 		{
-			return month == MonthOfYear.All ? 0 : (short) month - 1 + 1;
+			return month == MonthOfYear.All ? CE_ALL : (short) month - 1 + 1;
 		}
 		private MonthOfYear convertFromEnterpriseMonth(int month)
 		{
 			int tempInt3;
-			if (month != 0)
+			if (month != CE_ALL)
 			{
 				tempInt3 = (short) (month - 1 + 1);
 			}
@@ -369,12 +369,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		private int convertToEnterpriseDay(DayOfMonth day)
 		{
-			return day == DayOfMonth.All ? 0 : (short) day - 1 + 1;
+			return day == DayOfMonth.All ? CE_ALL : (short) day - 1 + 1;
 		}
 		private DayOfMonth convertFromEnterpriseDay(int day)
 		{
 			int tempInt6;
-			if (day != 0)
+			if (day != CE_ALL)
 			{
 				tempInt6 = (short) (day - 1 + 1);
 			}
@@ -386,12 +386,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		private int convertToEnterpriseWeekOfMonth(WeekOfMonth weekOfMonth)
 		{
-			return weekOfMonth == WeekOfMonth.All ? 0 : (short) weekOfMonth - 1 + 1;
+			return weekOfMonth == WeekOfMonth.All ? CE_ALL : (short) weekOfMonth - 1 + 1;
 		}
 		private WeekOfMonth convertFromEnterpriseWeekOfMonth(int weekOfMonth)
 		{
 			int tempInt9;
-			if (weekOfMonth != 0)
+			if (weekOfMonth != CE_ALL)
 			{
 				tempInt9 = (short) (weekOfMonth - 1 + 1);
 			}
@@ -403,12 +403,12 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 		}
 		private int convertToEnterpriseDayOfWeek(DayOfWeek dayOfWeek)
 		{
-			return dayOfWeek == DayOfWeek.All ? 0 : (short) dayOfWeek + 1;
+			return dayOfWeek == DayOfWeek.All ? CE_ALL : (short) dayOfWeek + 1;
 		}
 		private DayOfWeek convertFromEnterpriseDayOfWeek(int dayOfWeek)
 		{
 			int tempInt12;
-			if (dayOfWeek != 0)
+			if (dayOfWeek != CE_ALL)
 			{
 				tempInt12 = (short) (dayOfWeek - 1);
 			}
