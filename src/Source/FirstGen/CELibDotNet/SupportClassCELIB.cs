@@ -681,16 +681,16 @@ namespace BusinessObjects.Enterprise.Lib
 	
 						switch (field)
 						{
-							case 2: date = date.AddDays(fieldValue - date.Day); break;
-							case 3: date = date.AddHours(fieldValue - date.Hour); break;
-							case 6: date = date.AddMilliseconds(fieldValue - date.Millisecond); break;
-							case 4: date = date.AddMinutes(fieldValue - date.Minute); break;
-							case 1: date = date.AddMonths(fieldValue -(date.Month - 1)); break;
-							case 5: date = date.AddSeconds(fieldValue - date.Second); break;
-							case 0: date = date.AddYears(fieldValue - date.Year); break;
-							case 7: date = date.AddDays(fieldValue - date.Day); break;
-							case 8: date = date.AddDays(fieldValue - 1 - (int)date.DayOfWeek); break;
-							case 9: date = date.AddHours(fieldValue - date.Hour); break;
+							case DATE: date = date.AddDays(fieldValue - date.Day); break;
+							case HOUR: date = date.AddHours(fieldValue - date.Hour); break;
+							case MILLISECOND: date = date.AddMilliseconds(fieldValue - date.Millisecond); break;
+							case MINUTE: date = date.AddMinutes(fieldValue - date.Minute); break;
+							case MONTH: date = date.AddMonths(fieldValue -(date.Month - 1)); break;
+							case SECOND: date = date.AddSeconds(fieldValue - date.Second); break;
+							case YEAR: date = date.AddYears(fieldValue - date.Year); break;
+							case DAY_OF_MONTH: date = date.AddDays(fieldValue - date.Day); break;
+							case DAY_OF_WEEK: date = date.AddDays(fieldValue - 1 - (int)date.DayOfWeek); break;
+							case HOUR_OF_DAY: date = date.AddHours(fieldValue - date.Hour); break;
 						}
 						((CalendarProperties) this[calendar]).dateTime = date;
 					}
@@ -710,18 +710,18 @@ namespace BusinessObjects.Enterprise.Lib
 						int dateInInt;
 						switch (field)
 						{
-							case 2: return ((CalendarProperties) this[calendar]).dateTime.Day;
-							case 3: dateInInt = ((CalendarProperties) this[calendar]).dateTime.Hour;
+							case DATE: return ((CalendarProperties) this[calendar]).dateTime.Day;
+							case HOUR: dateInInt = ((CalendarProperties) this[calendar]).dateTime.Hour;
 								return dateInInt > PM ? dateInInt - PM : dateInInt;
-							case 6: return ((CalendarProperties) this[calendar]).dateTime.Millisecond;
-							case 4: return ((CalendarProperties) this[calendar]).dateTime.Minute;
-							case 1: return ((CalendarProperties) this[calendar]).dateTime.Month - 1;
-							case 5: return ((CalendarProperties) this[calendar]).dateTime.Second;
-							case 0: return ((CalendarProperties) this[calendar]).dateTime.Year;
-							case 7: return ((CalendarProperties) this[calendar]).dateTime.Day;
-							case 8: return (int)((CalendarProperties) this[calendar]).dateTime.DayOfWeek;
-							case 9: return ((CalendarProperties) this[calendar]).dateTime.Hour;
-							case 10: dateInInt = ((CalendarProperties) this[calendar]).dateTime.Hour;
+							case MILLISECOND: return ((CalendarProperties) this[calendar]).dateTime.Millisecond;
+							case MINUTE: return ((CalendarProperties) this[calendar]).dateTime.Minute;
+							case MONTH: return ((CalendarProperties) this[calendar]).dateTime.Month - 1;
+							case SECOND: return ((CalendarProperties) this[calendar]).dateTime.Second;
+							case YEAR: return ((CalendarProperties) this[calendar]).dateTime.Year;
+							case DAY_OF_MONTH: return ((CalendarProperties) this[calendar]).dateTime.Day;
+							case DAY_OF_WEEK: return (int)((CalendarProperties) this[calendar]).dateTime.DayOfWeek;
+							case HOUR_OF_DAY: return ((CalendarProperties) this[calendar]).dateTime.Hour;
+							case AM_PM: dateInInt = ((CalendarProperties) this[calendar]).dateTime.Hour;
 								return dateInInt >= PM ? PM : AM;
 							default: return 0;
 						}
