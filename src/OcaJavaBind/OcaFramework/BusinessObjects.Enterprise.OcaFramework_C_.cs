@@ -188,7 +188,7 @@ namespace BusinessObjects.Enterprise.OcaFramework
 				{
 					svrQuery.addTerm(OcaPropertyIDs.SI_SERVER_KIND, kind);
 				}
-                if (spec.GroupMode != 0)	svrQuery.addTerm(OcaPropertyIDs.GROUP_ID, spec.Group);
+                if (spec.GroupMode != ServerSpec.GROUP_UNSPECIFIED)	svrQuery.addTerm(OcaPropertyIDs.GROUP_ID, spec.Group);
 			}
 			
 			if ("" != aps)
@@ -226,10 +226,10 @@ namespace BusinessObjects.Enterprise.OcaFramework
 		{
 			System.Collections.IEnumerator result;
 			
-			if (spec.GroupMode == 1)
+			if (spec.GroupMode == ServerSpec.GROUP_PREFERRED)
 			{
 				ServerSpec clusterSpec = new ServerSpec(spec);
-				clusterSpec.GroupMode = 0;
+				clusterSpec.GroupMode = ServerSpec.GROUP_UNSPECIFIED;
 				result = SupportClassCELIB.CollectionSupport.ToCollectionSupport(new ServerSpec[]{clusterSpec}).GetEnumerator();
 			}
 			else

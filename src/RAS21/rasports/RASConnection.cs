@@ -371,13 +371,13 @@ namespace BusinessObjects.Enterprise.Ras21
 
 						switch(nMachineMode) {
 							case 1:
-								serverSpec.GroupMode = 1;
+								serverSpec.GroupMode = ServerSpec.GROUP_PREFERRED;
 							break;
 							case 2: 
-								serverSpec.GroupMode = 2;
+								serverSpec.GroupMode = ServerSpec.GROUP_FORCED;
 							break;
 							default:
-								serverSpec.GroupMode = 0;
+								serverSpec.GroupMode = ServerSpec.GROUP_UNSPECIFIED;
 							break;
 						} //End switch
 					}
