@@ -72,7 +72,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			IDictionary l_oConfig = new Hashtable();
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"3",
+				Messages.GetConnection.DocumentId.TYPE_CUID,
 				i_sCUID);
 
 			return getRASConnection(
@@ -100,7 +100,7 @@ namespace BusinessObjects.Enterprise.Ras21
 
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"3",
+				Messages.GetConnection.DocumentId.TYPE_CUID,
 				i_sCUID);
 
 			return getRASConnection(
@@ -128,7 +128,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			IDictionary l_oConfig = new Hashtable();
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"4",
+				Messages.GetConnection.DocumentId.TYPE_OBJID,
 				"" + (i_nObjectId));
 
 			return getRASConnection(
@@ -157,7 +157,7 @@ namespace BusinessObjects.Enterprise.Ras21
 
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"4",
+				Messages.GetConnection.DocumentId.TYPE_OBJID,
 				"" + (i_nObjectId));
 
 			return getRASConnection(
@@ -186,7 +186,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			IDictionary l_oConfig = new Hashtable();
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"1",
+				Messages.GetConnection.DocumentId.TYPE_SERVER,
 				i_sFileName);
 
 			return getRASConnection(
@@ -215,7 +215,7 @@ namespace BusinessObjects.Enterprise.Ras21
 
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"1",
+				Messages.GetConnection.DocumentId.TYPE_SERVER,
 				i_sFileName);
 
 			return getRASConnection(
@@ -247,7 +247,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			IDictionary l_oConfig = new Hashtable();
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"2",
+				Messages.GetConnection.DocumentId.TYPE_CLIENT,
 				i_sClientFileName);
 
 			return getRASConnection(
@@ -279,7 +279,7 @@ namespace BusinessObjects.Enterprise.Ras21
 
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"2",
+				Messages.GetConnection.DocumentId.TYPE_CLIENT,
 				i_sClientFileName);
 
 			return getRASConnection(
@@ -305,7 +305,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			IDictionary l_oConfig = new Hashtable();
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"5",
+				Messages.GetConnection.DocumentId.TYPE_NEWDOC,
 				"");
 
 			return getRASConnection(
@@ -331,7 +331,7 @@ namespace BusinessObjects.Enterprise.Ras21
 
 			Messages.GetConnection.DocumentId l_documentId =
 				new Messages.GetConnection.DocumentId(
-				"5",
+				Messages.GetConnection.DocumentId.TYPE_NEWDOC,
 				"");
 
 			return getRASConnection(

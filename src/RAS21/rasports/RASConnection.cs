@@ -296,7 +296,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			string sIDType = m_getConnection.getDocumentId().getIdType();
 			string sDocID = m_getConnection.getDocumentId().getId();
 
-			if (sIDType.Equals("4") || sIDType.Equals("3")) {// ID_INFOOBJECT=4 || ID_CUID=3
+			if (sIDType.Equals(GetConnection.DocumentId.TYPE_OBJID) || sIDType.Equals(GetConnection.DocumentId.TYPE_CUID)) {
 				// Create helper infostore
 				string sApsName = m_getConnection.getSecuritySession().APSName;
 				InfoStoreFactory infoStoreFact = InfoStoreFactory.Factory;
@@ -320,7 +320,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				// Create query string
 				StringBuilder query = new StringBuilder();
 				query.Append("SELECT SI_MACHINE, SI_MACHINECHOICE from CI_INFOOBJECTS WHERE ");
-				if ( sIDType.Equals ("4")) {//InfoObjectID
+				if ( sIDType.Equals (GetConnection.DocumentId.TYPE_OBJID)) {
 					long nDocID;
 					if (!long.TryParse(sDocID, NumberStyles.Integer, CultureInfo.InvariantCulture, out nDocID)) {
 						nDocID = -1;
