@@ -393,7 +393,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				TRACER.Error(l_sMsg);
 				throw
 					new SerializationException(
-					0,
+					RASException.ErrorInternal,
 					RAS21ResourceBundle.getString(
 					RAS21ResourceBundle.ERR_URL_INVL_ARG,
 					i_locale,

@@ -209,7 +209,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				if (TRACER.IsWarnEnabled) {
 					TRACER.Warn("processRequest(): ", formatEx);
 				}
-				throw new RASConnectionException(3,
+				throw new RASConnectionException(RASException.ErrorFailure,
 												 RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_FAILED_REQUEST,
 												  m_getConnection.getLocale()),
 												 "RASLIB5024",
@@ -219,14 +219,14 @@ namespace BusinessObjects.Enterprise.Ras21
 				if (TRACER.IsWarnEnabled) {
 					TRACER.Warn("processRequest(): ", serEx);
 				}
-				throw new RASConnectionException(3, 
+				throw new RASConnectionException(RASException.ErrorFailure, 
 					                             serEx.Message, serEx.RootCause, serEx.DebugString);
 			}
 			catch (oca_abuse ocaEx) {
 				if (TRACER.IsWarnEnabled) {
 					TRACER.Warn("processRequest(): ", ocaEx);
 				}
-				throw new RASConnectionException(3,
+				throw new RASConnectionException(RASException.ErrorFailure,
 												 RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_FAILED_REQUEST,
 												  m_getConnection.getLocale()),
 						                         "RASLIB5000", ocaEx.Message);
@@ -235,7 +235,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				if (TRACER.IsWarnEnabled) {
 					TRACER.Warn("processRequest(): ", systemEx);
 				}
-				throw new RASConnectionException(3, 
+				throw new RASConnectionException(RASException.ErrorFailure, 
 												 RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_INTERNAL,
 												  m_getConnection.getLocale()),
 						                         "RASLIB5001", systemEx.Message);
@@ -310,7 +310,7 @@ namespace BusinessObjects.Enterprise.Ras21
 					if (TRACER.IsWarnEnabled) {
 						TRACER.Warn("initServerSpec(): ", sdkEx);
 					}
-					throw new RASConnectionException(3, 
+					throw new RASConnectionException(RASException.ErrorFailure, 
 													 sdkEx.getMessage(),
 													 "RASLIB5025",
 						                             "RASConnection.initServerSpec() " + sdkEx.Detail,
@@ -342,7 +342,7 @@ namespace BusinessObjects.Enterprise.Ras21
 					if (TRACER.IsWarnEnabled) {
 						TRACER.Warn("initServerSpec(): ", sdkEx);
 					}
-					throw new RASConnectionException(3, 
+					throw new RASConnectionException(RASException.ErrorFailure, 
 													 sdkEx.getMessage(),
 													 "RASLIB5026",
 													 "RASConnection.initServerSpec() " + sdkEx.Detail,
@@ -352,7 +352,7 @@ namespace BusinessObjects.Enterprise.Ras21
 				// Get the value
 				if (objs.ResultSize != 1) {// This should never happen
 					TRACER.Error("objs.getResultSize() is not 1");
-					throw new RASConnectionException(0, 
+					throw new RASConnectionException(RASException.ErrorInternal, 
 													 RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_INTERNAL,
 													  m_getConnection.getLocale()),
 													 "RASLIB5027",
@@ -398,7 +398,7 @@ namespace BusinessObjects.Enterprise.Ras21
 			if (i_initService != null && 
                 !(i_initService is RASConnectionInitService)) {
 				TRACER.Assert(false, "i_initService is not valid");
-				throw new RASConnectionException(0, 
+				throw new RASConnectionException(RASException.ErrorInternal, 
 												 RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_INTERNAL,
 												  m_getConnection.getLocale()),
 												 "RASLIB5004",
@@ -480,13 +480,13 @@ namespace BusinessObjects.Enterprise.Ras21
 						);
 				}
 				if (ocafEx is OCAFrameworkException.ServiceConnectionException) {
-					throw new RASConnectionException(2,
+					throw new RASConnectionException(RASException.ErrorTryAgain,
 													 ocafEx.getMessage(),
 													 "RASLIB5005",
 						                             "RASConnection.init() " + ocafEx.Detail, 
 													 ocafEx);
 				}
-				throw new RASConnectionException(3,
+				throw new RASConnectionException(RASException.ErrorFailure,
 												 ocafEx.getMessage(),
 												 "RASLIB5006",
 					                             "RASConnection.init() " + ocafEx.Detail,
@@ -684,7 +684,7 @@ namespace BusinessObjects.Enterprise.Ras21
 					// Create connection
 					if (m_docConnRepos == null) {
 						TRACER.Assert(false, "m_docConnRepos is null");
-						throw new RASConnectionException(3, 
+						throw new RASConnectionException(RASException.ErrorFailure, 
 														 RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_INTERNAL,
 														  m_getConnection.getLocale()),
 												         "RASLIB5033", "m_docConnRepos is null");
@@ -717,7 +717,7 @@ namespace BusinessObjects.Enterprise.Ras21
 						if (TRACER.IsWarnEnabled) {
 							TRACER.Warn("ConnectionServiceHelper.getService(): ", ocaEx);
 						}
-						throw new RASConnectionException(3, 
+						throw new RASConnectionException(RASException.ErrorFailure, 
 							                             RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_INTERNAL,
 							                              m_getConnection.getLocale()),
 							                             "RASLIB5002", ocaEx.Message);
@@ -776,7 +776,7 @@ namespace BusinessObjects.Enterprise.Ras21
 					if (TRACER.IsWarnEnabled) {
 						TRACER.Warn("ConnectionServiceHelper.getBytesFromStream(): ", ioEx);
 					}
-					throw new RASConnectionException(3, 
+					throw new RASConnectionException(RASException.ErrorFailure, 
 						                             RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_READ_DOCUMENT_FAILURE, 
 						                              i_locale),
 						                             "RASLIB5003" , 
@@ -849,7 +849,7 @@ namespace BusinessObjects.Enterprise.Ras21
 						TRACER.Warn("RASConnectionInitService.deserialize(): wrong class ID");
 					}
 					throw new SerializationException(
-						0,
+						RASException.ErrorInternal,
 						RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale,
 						                              i_deserializer.ObjectName),
 						"RASLIB5010",
@@ -865,7 +865,7 @@ namespace BusinessObjects.Enterprise.Ras21
 						TRACER.Warn("RASConnectionInitService.deserialize(): m_service is null");
 					}
 					throw new SerializationException(
-						                             0,
+						                             RASException.ErrorInternal,
 						                             RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG,
 						                              i_locale, SERVICE_IOR),
 						                             "RASLIB5011",

@@ -117,7 +117,7 @@ namespace BusinessObjects.Enterprise.Ras21
                 String underlyingMessage = "Wrong class ID: " + objectName + " (RCI=" + rci + ")";
                 TRACER.Error(underlyingMessage);
                 throw new SerializationException
-                    (0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
+                    (RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
             }
 			
             m_booleanProperties = (BooleanProperties)i_deserializer.getObject(CONNCONF_BOOLEAN_PROPERTIES, new BooleanProperties(), i_locale);
@@ -183,7 +183,7 @@ namespace BusinessObjects.Enterprise.Ras21
                     String underlyingMessage = "Wrong class ID: " + objectName + " (RCI=" + rci + ")";
                     ConnectionConfiguration.TRACER.Error(underlyingMessage);
                     throw new SerializationException
-                        (0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
+                        (RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
                 }
 				
                 foreach (string name in i_deserializer.getNames())
@@ -250,7 +250,7 @@ namespace BusinessObjects.Enterprise.Ras21
                     String underlyingMessage = "Wrong class ID: " + objectName + " (RCI=" + rci + ")";
                     ConnectionConfiguration.TRACER.Error(underlyingMessage);
                     throw new SerializationException
-                        (0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
+                        (RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
                 }
 				
                 foreach (string name in i_deserializer.getNames())
@@ -317,7 +317,7 @@ namespace BusinessObjects.Enterprise.Ras21
                     String underlyingMessage = "Wrong class ID: " + objectName + " (RCI=" + rci + ")";
                     ConnectionConfiguration.TRACER.Error(underlyingMessage);
                     throw new SerializationException
-                        (0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
+                        (RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, objectName), rci, underlyingMessage);
                 }
 				
                 foreach (string name in i_deserializer.getNames())

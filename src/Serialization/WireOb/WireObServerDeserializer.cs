@@ -81,7 +81,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             // validate the name
             if ( ! m_propertyBag.containsKey( IDHelper.nameToID( i_sName ) ) )
             {
-                throw new SerializationException(0, 
+                throw new SerializationException(RASException.ErrorInternal, 
                                                 RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                 i_locale, 
                                                 i_sName), 
@@ -95,7 +95,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             // make sure we don't get a null deref
             if ( null == bagProp )
             {
-                throw new SerializationException(0, 
+                throw new SerializationException(RASException.ErrorInternal, 
                                                 RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                 i_locale, 
                                                 i_sName), 
@@ -110,7 +110,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             // if in doubt, throw
             if ( null == bagValue )
             {
-                throw new SerializationException(0, 
+                throw new SerializationException(RASException.ErrorInternal, 
                                                 RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                 i_locale, 
                                                 i_sName), 
@@ -137,7 +137,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             // otherwise?
             else
             {
-                throw new SerializationException(0, 
+                throw new SerializationException(RASException.ErrorInternal, 
                                                 RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                 i_locale, 
                                                 i_sName), 
@@ -153,7 +153,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             // validate the name
             if ( ! m_propertyBag.containsKey( IDHelper.nameToID( i_sName ) ) )
             {
-                throw new SerializationException(0, 
+                throw new SerializationException(RASException.ErrorInternal, 
                                                 RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                 i_locale, 
                                                 i_sName), 
@@ -166,7 +166,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             // make sure we don't get a null deref
             if ( null == bagProp )
             {
-                throw new SerializationException(0, 
+                throw new SerializationException(RASException.ErrorInternal, 
                                                 RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                 i_locale, 
                                                 i_sName), 
@@ -180,7 +180,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
             // if in doubt, throw
             if ( null == bagValue )
             {
-                throw new SerializationException(0, 
+                throw new SerializationException(RASException.ErrorInternal, 
                                                 RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                 i_locale, 
                                                 i_sName), 
@@ -205,7 +205,7 @@ namespace BusinessObjects.Enterprise.Ras21.Serialization.WireOb
                 }
                 catch (System.Exception ex)
                 {
-                    throw new SerializationException(0, 
+                    throw new SerializationException(RASException.ErrorInternal, 
                                                     RAS21ResourceBundle.getString( RAS21ResourceBundle.ERR_URL_INVL_ARG, 
                                                     i_locale, 
                                                     i_sName), 

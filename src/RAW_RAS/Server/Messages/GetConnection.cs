@@ -240,7 +240,7 @@ namespace BusinessObjects.Enterprise.Ras21.Messages
                     TRACER.Warn("GetConnection.deserialize(): wrong class ID");
                 }
                 throw new SerializationException
-                    (0,
+                    (RASException.ErrorInternal,
                      RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, i_deserializer.ObjectName),
                      "RASLIB5013",
                      "Wrong class ID");
@@ -259,7 +259,7 @@ namespace BusinessObjects.Enterprise.Ras21.Messages
             catch (BusinessObjects.Enterprise.Exception.SDKException exception)
             {
                 throw new SerializationException
-                    (0,
+                    (RASException.ErrorInternal,
                      RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, i_locale, URI_SESSION),
                      "RASLIB5009",
                      exception.getMessage());

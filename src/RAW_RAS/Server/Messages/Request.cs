@@ -33,7 +33,7 @@ namespace BusinessObjects.Enterprise.Ras21.Messages
         /// <param name="locale">the locale</param>
         public virtual void deserialize(IServerDeserializer iDeserializer, CultureInfo locale)
         {
-            throw new SerializationException(0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_INTERNAL, locale), "RASLIB5014", "Shouldn't call deserialize on Request");
+            throw new SerializationException(RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_INTERNAL, locale), "RASLIB5014", "Shouldn't call deserialize on Request");
         }
         private const string CLASSID = "RQ";
         private const string COOKIE = "C";

@@ -105,7 +105,7 @@ namespace BusinessObjects.Enterprise.Ras21.Messages
                     if (m.GetLength(0) != r.GetLength(0) || 
                         m.GetLength(0) != d.GetLength(0))
                     {
-                        throw new SerializationException(0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, locale, MESSAGESTACK, null, null), "LIBRAS5014", "String arrays of different sizes");
+                        throw new SerializationException(RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, locale, MESSAGESTACK, null, null), "LIBRAS5014", "String arrays of different sizes");
                     }
 
                     // Read the arrays in reverse order. This way, topmost Exception will be first
@@ -119,7 +119,7 @@ namespace BusinessObjects.Enterprise.Ras21.Messages
                 }
                 else
                 {
-                    throw new SerializationException(0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, locale, iDeserializer.ObjectName), "RASLIB5015", "Wrong class name");
+                    throw new SerializationException(RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, locale, iDeserializer.ObjectName), "RASLIB5015", "Wrong class name");
                 }
             }
         }
@@ -162,7 +162,7 @@ namespace BusinessObjects.Enterprise.Ras21.Messages
         {
             if (!iDeserializer.ObjectName.Equals(CLASSID))
             {
-                throw new SerializationException(0, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, locale, iDeserializer.ObjectName), "RASLIB5016", "Wrong class name");
+                throw new SerializationException(RASException.ErrorInternal, RAS21ResourceBundle.getString(RAS21ResourceBundle.ERR_URL_INVL_ARG, locale, iDeserializer.ObjectName), "RASLIB5016", "Wrong class name");
             }
 
             m_cookie = iDeserializer.getString(COOKIE, locale);
