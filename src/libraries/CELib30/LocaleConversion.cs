@@ -203,7 +203,7 @@ namespace BusinessObjects.CELIB.Conversion
         private static Hashtable m_localeToIdMap   = null;
 
         // mapping from locale to default country locale
-        private static Hashtable m_langToDefaultCountryLocalMap   = null;
+        private static Hashtable m_langToDefaultCountryLocaleMap   = null;
 
         #region convertToLocale
         /// <summary>
@@ -240,7 +240,7 @@ namespace BusinessObjects.CELIB.Conversion
         /// <returns>passed locale or corresponding country specific locale</returns>
         public static CultureInfo convertToCountryLocale(CultureInfo locale)
         {
-            object lo = m_langToDefaultCountryLocalMap == null ? null : m_langToDefaultCountryLocalMap[locale];
+            object lo = m_langToDefaultCountryLocaleMap == null ? null : m_langToDefaultCountryLocaleMap[locale];
             return lo == null || !(lo is CultureInfo) ? locale : (CultureInfo)lo;
         }
         #endregion
@@ -419,21 +419,21 @@ namespace BusinessObjects.CELIB.Conversion
                 m_localeToIdMap[POLISH_POLAND]              = ceLocalePolish;
             }
 
-            if (m_langToDefaultCountryLocalMap == null) {
-                m_langToDefaultCountryLocalMap = new Hashtable(10);
+            if (m_langToDefaultCountryLocaleMap == null) {
+                m_langToDefaultCountryLocaleMap = new Hashtable(10);
 
-                m_langToDefaultCountryLocalMap[GERMAN]     = GERMAN_GERMANY;
-                m_langToDefaultCountryLocalMap[ENGLISH]    = ENGLISH_US;
-                m_langToDefaultCountryLocalMap[FRENCH]     = FRENCH_FRANCE;
-                m_langToDefaultCountryLocalMap[JAPANESE]   = JAPANESE_JAPAN;
-                m_langToDefaultCountryLocalMap[SPANISH]    = SPANISH_CASTILLIAN;
-                m_langToDefaultCountryLocalMap[ITALIAN]    = ITALIAN_ITALY;
-                m_langToDefaultCountryLocalMap[KOREAN]     = KOREAN_KOREA;
-                m_langToDefaultCountryLocalMap[DUTCH]      = DUTCH_NETHERLANDS;
-                m_langToDefaultCountryLocalMap[CHINESE]    = CHINESE_PRC;
-                m_langToDefaultCountryLocalMap[SWEDISH]    = SWEDISH_SWEDEN;
-                m_langToDefaultCountryLocalMap[RUSSIAN]    = RUSSIAN_RUSSIA;
-                m_langToDefaultCountryLocalMap[POLISH]     = POLISH_POLAND;
+                m_langToDefaultCountryLocaleMap[GERMAN]     = GERMAN_GERMANY;
+                m_langToDefaultCountryLocaleMap[ENGLISH]    = ENGLISH_US;
+                m_langToDefaultCountryLocaleMap[FRENCH]     = FRENCH_FRANCE;
+                m_langToDefaultCountryLocaleMap[JAPANESE]   = JAPANESE_JAPAN;
+                m_langToDefaultCountryLocaleMap[SPANISH]    = SPANISH_CASTILLIAN;
+                m_langToDefaultCountryLocaleMap[ITALIAN]    = ITALIAN_ITALY;
+                m_langToDefaultCountryLocaleMap[KOREAN]     = KOREAN_KOREA;
+                m_langToDefaultCountryLocaleMap[DUTCH]      = DUTCH_NETHERLANDS;
+                m_langToDefaultCountryLocaleMap[CHINESE]    = CHINESE_PRC;
+                m_langToDefaultCountryLocaleMap[SWEDISH]    = SWEDISH_SWEDEN;
+                m_langToDefaultCountryLocaleMap[RUSSIAN]    = RUSSIAN_RUSSIA;
+                m_langToDefaultCountryLocaleMap[POLISH]     = POLISH_POLAND;
             }
         }
     }

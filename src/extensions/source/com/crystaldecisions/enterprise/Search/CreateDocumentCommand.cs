@@ -57,13 +57,13 @@ namespace BusinessObjects.Enterprise.Search
             it = m_resultObjects.GetEnumerator();
             while (it.MoveNext())
             {
-                System.String resutObjectName = (System.String)(it.Current);
+                System.String resultObjectName = (System.String)(it.Current);
 
                 // write newDoc resultObjets
 				serializer.WriteStartElement("resultObject", "");
 				
 				// write value
-				serializer.WriteAttributeString("value", "", resutObjectName);
+				serializer.WriteAttributeString("value", "", resultObjectName);
 
 				// close resultObject element
 				serializer.WriteEndElement();
