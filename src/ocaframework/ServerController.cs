@@ -391,31 +391,31 @@ namespace BusinessObjects.Enterprise.OcaFramework {
         IServerHandler handler = getServerHandler(kind);
 
         LOG.assertNotNull(handler, "handler");
-        Set cluster2 = handler.queryCluster(resolved, true);
-        if ((cluster2.Count) == 0) {
+        Set clusterServers = handler.queryCluster(resolved, true);
+        if ((clusterServers.Count) == 0) {
           if (!alreadyWriteLock) { //upgrade
             m_mgr.ReleaseLock();
             m_mgr.LockModify();
-            cluster2 = handler.queryCluster(resolved, true);
+            clusterServers = handler.queryCluster(resolved, true);
           }
-          if ((cluster2.Count) == 0) {
+          if ((clusterServers.Count) == 0) {
             try {
               handler.buildClusterInfo(resolved, uri, m_directory);
             } catch (OCAFrameworkException e) {
               LOG.warn("redirectServer(): failed to build cluster info", e);
               throw e;
             }
-            cluster2 = handler.queryCluster(resolved, true);
+            clusterServers = handler.queryCluster(resolved, true);
           }
         } //lru empty
 
-        if (((cluster2.Count) == 0) && resolved.GroupMode == ServerSpec.GROUP_PREFERRED) {
+        if (((clusterServers.Count) == 0) && resolved.GroupMode == ServerSpec.GROUP_PREFERRED) {
           resolved.GroupMode = ServerSpec.GROUP_UNSPECIFIED;
-          cluster2 = handler.queryCluster(resolved, true);
+          clusterServers = handler.queryCluster(resolved, true);
         } //if
 
-        if (((cluster2.Count) != 0)) {
-          IPropertyBag selected = handler.selectServer(cluster2);
+        if (((clusterServers.Count) != 0)) {
+          IPropertyBag selected = handler.selectServer(clusterServers);
           handler.fillServerSpec(selected, spec);
         } else {
           throw new OCAFrameworkException.AllServersDownException(cms, cluster, kind, resolved.Criteria, null);

@@ -58,9 +58,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
          }
       }
 
-      public virtual int ContinueLogonEx3(int cookie, byte[] pBinIn, string prstrObjectType, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder stdErr, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder pBinOut)
+      public virtual int ContinueLogonEx3(int version, byte[] pBinIn, string prstrObjectType, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder logonInfo, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder pBinOut)
       {
-         object[] args = { cookie, pBinIn, prstrObjectType, stdErr, pBinOut };
+         object[] args = { version, pBinIn, prstrObjectType, logonInfo, pBinOut };
          try
          {
             object qret_ = m_handler.invoke(CONTINUE_LOGON_EX3_IBJCC, args, m_context);
@@ -93,9 +93,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
          }
       }
 
-      public virtual void GetParamsEx3(int cookie, string prstrObjectType, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder stdErr)
+      public virtual void GetParamsEx3(int version, string prstrObjectType, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder stdErr)
       {
-         object[] args = { cookie, prstrObjectType, stdErr };
+         object[] args = { version, prstrObjectType, stdErr };
          try
          {
             object qret_ = m_handler.invoke(GET_PARAMS_EX3_IJC, args, m_context);
@@ -146,9 +146,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
          }
       }
 
-      public virtual int LogonWithTokenEx3(int cookie, string prstrInObj, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder stdErr)
+      public virtual int LogonWithTokenEx3(int version, string prstrInObj, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder logonInfo)
       {
-         object[] args = { cookie, prstrInObj, stdErr };
+         object[] args = { version, prstrInObj, logonInfo };
          try
          {
             object qret_ = m_handler.invoke(LOGON_WITH_TOKEN_EX3_IJC, args, m_context);
@@ -182,9 +182,9 @@ namespace BusinessObjects.Enterprise.Security.Internal
          }
       }
 
-      public virtual int UserLogonEx3(int cookie, byte[] pBinIn, string prstrObjectType, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder stdErr, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder pBinOut)
+      public virtual int UserLogonEx3(int version, byte[] pBinIn, string prstrObjectType, BusinessObjects.ThirdParty.OMG.CORBA.StringHolder logonInfo, BusinessObjects.Enterprise.OcaFramework.Oca.SeqOctetHolder pBinOut)
       {
-         object[] args = { cookie, pBinIn, prstrObjectType, stdErr, pBinOut };
+         object[] args = { version, pBinIn, prstrObjectType, logonInfo, pBinOut };
          try
          {
             object qret_ = m_handler.invoke(USER_LOGON_EX3_IBJCC, args, m_context);
