@@ -41,7 +41,7 @@ namespace BusinessObjects.Enterprise.OcaFramework {
       : this(handler.ID, handler.getSvc(), handler.getSvr().Name, handler.Session.Cms, handler.Session.Uri, handler.getSvr().Group, handler.getSvr().GroupMode) {
     }
     internal ServiceKey(ManagedSession session)
-      : this(System.String.Empty, System.String.Empty, System.String.Empty, session.Cms, session.Uri, 0, 0) {
+      : this(System.String.Empty, System.String.Empty, System.String.Empty, session.Cms, session.Uri, IGNORE_SERVERGROUP, IGNORE_SERVERGROUP_MODE) {
     }
     public override System.Boolean Equals(System.Object obj) {
       Boolean rv;

@@ -6,6 +6,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 	using info_wire_ob = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob;
 	using info_wire_ob3 = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.info_wire_ob3;
     using property = BusinessObjects.Enterprise.OcaFramework.Oca.property;
+    using TCKind = BusinessObjects.ThirdParty.OMG.CORBA.TCKind;
 
 	internal class OCASizeOf
 	{
@@ -78,29 +79,29 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
             switch (prop.value_Renamed.type().kind().value_Renamed())
             {
 
-                case 8:
+                case TCKind._tk_boolean:
                     totalsize++;
                     break;
-                case 9:
+                case TCKind._tk_char:
                     totalsize += 2;
                     break;
-                case 7:
+                case TCKind._tk_double:
                     totalsize += 8;
                     break;
-                case 6:
-                case 3:
+                case TCKind._tk_float:
+                case TCKind._tk_long:
                     totalsize += 4;
                     break;
-                case 23:
+                case TCKind._tk_longlong:
                     totalsize += 8;
                     break;
-                case 2:
+                case TCKind._tk_short:
                     totalsize += 2;
                     break;
-                case 18:
+                case TCKind._tk_string:
                     totalsize += SizeOf.sizeof_Renamed(prop.value_Renamed.extract_string());
                     break;
-                case 27:
+                case TCKind._tk_wstring:
                     totalsize += SizeOf.sizeof_Renamed(prop.value_Renamed.extract_wstring());
                     break;
             }

@@ -61,7 +61,7 @@ namespace BusinessObjects.CELIB.Conversion
 				}
 				else
 				{
-					limit = - 9223372036854775807L;
+					limit = - long.MaxValue;
 				}
 
 				long multmin = limit / radix;

@@ -16,6 +16,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 	using InfoWireObjectIDExsHolder = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoWireObjectIDExsHolder;
 	using ISecuritySession = BusinessObjects.Enterprise.Security.Internal.ISecuritySession;
 	using ISecuritySession_Fields = BusinessObjects.Enterprise.Security.Internal.ISecuritySession_Fields;
+	using SecurityIDs = BusinessObjects.Enterprise.Security.Internal.SecurityIDs;
 	using IRightsAdmin = BusinessObjects.Enterprise.Security.Internal.IRightsAdmin;
 	using IBatch = BusinessObjects.Enterprise.Security.Internal.IBatch;
 	using OCCAMgrFactory = BusinessObjects.Enterprise.OccaManager.Internal.OCCAMgrFactory;
@@ -52,7 +53,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 					IInfoObjects objs = NewInfoObjectCollection();
 					IPluginInfo pi = m_pluginMgr.GetPluginInfo("WeltaRen.Folder");
 					IInfoObject folder = objs.Add(pi);
-                    folder.ParentID = 49;
+                    folder.ParentID = SecurityIDs.SEC_ID_TEMPORARY_STORAGE_FOLDER;
 
 					string s = m_session.LogonToken;
 					int index = s.IndexOf('@');
@@ -70,7 +71,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 
 						if (ids.Length == 1 && ids[0] == 48167)
 						{
-                            objs = Query("SELECT TOP 1 SI_ID FROM CI_INFOOBJECTS WHERE SI_NAME='" + title.Replace("'", "''") + "' and SI_PARENTID=" + 49);
+                            objs = Query("SELECT TOP 1 SI_ID FROM CI_INFOOBJECTS WHERE SI_NAME='" + title.Replace("'", "''") + "' and SI_PARENTID=" + SecurityIDs.SEC_ID_TEMPORARY_STORAGE_FOLDER);
 							if (objs.Count > 0)
 							{
 								System.Collections.IEnumerator found = objs.GetEnumerator();

@@ -24,7 +24,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			{
 				// extract out the batch error
 				Any any = ((oca_abuse)Cause).supplErrInfo;
-				if ((any != null) && (any.type().kind().value_Renamed() == 15) && (any.type().equivalent(BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.BatchErrorHelper.type())))
+				if ((any != null) && (any.type().kind().value_Renamed() == BusinessObjects.ThirdParty.OMG.CORBA.TCKind._tk_struct) && (any.type().equivalent(BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.BatchErrorHelper.type())))
 				{
 					BatchError be = BusinessObjects.Enterprise.OcaFramework.Oca.InfoStore.InfoStorePackage.BatchErrorHelper.extract(any);
 					// only one failure - the aborted (i.e. first) one

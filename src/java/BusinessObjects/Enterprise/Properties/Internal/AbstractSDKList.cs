@@ -217,7 +217,7 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		/// <param name="newObject">The object to add to the collection</param>
 		protected internal virtual void addNewObjectToCollection(ISDKElement newObject)
 		{
-			IProperties bag = (IProperties)(m_bag.Add(null, 134217728)).Value;
+			IProperties bag = (IProperties)(m_bag.Add(null, Property.BAG)).Value;
 			newObject.assumeProperties(bag);
 			m_elements.Add(newObject);
 			if (m_bagHelper != null)

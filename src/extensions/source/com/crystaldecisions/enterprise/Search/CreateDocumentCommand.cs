@@ -10,7 +10,7 @@ namespace BusinessObjects.Enterprise.Search
 	public class CreateDocumentCommand : Command
 	{
 		// method id
-        public static System.Int32 id = 2;
+        public static System.Int32 id = CommandFactory.createDocument;
 		
 		public System.String m_cuid;
 		

@@ -17,7 +17,7 @@ namespace BusinessObjects.Enterprise.Search
 {
     public class ExecuteSearchCommand : Command
     {
-        public static System.Int32 id = 1;
+        public static System.Int32 id = CommandFactory.executeSearch;
 		
         public System.String queryString;
         public System.String format;

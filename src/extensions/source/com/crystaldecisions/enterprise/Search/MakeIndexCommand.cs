@@ -14,7 +14,7 @@ namespace BusinessObjects.Enterprise.Search
 		{
 		}
 
-        public static System.Int32 id =  0;
+        public static System.Int32 id =  CommandFactory.makeIndex;
 		private static System.String asynchronousElement = "asynchronous";
 
 		private static System.String asynchronousAttribute = "value";
