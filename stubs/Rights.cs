@@ -59,31 +59,31 @@ namespace BusinessObjects.Enterprise.Stubs
 				BatchInChunk c = input[i];
 				int tag = c.discriminator().value_Renamed();
 				BatchOutChunk o = new BatchOutChunk();
-				if (tag <= 2)
+				if (tag <= BatchInTag._LoadCacheStringInTAG)
 				{
-					LoadCacheInStruct l = tag == 0 ? c.LoadCacheBool() : tag == 1 ? c.LoadCacheDWord() : c.LoadCacheString();
+					LoadCacheInStruct l = tag == BatchInTag._LoadCacheBoolInTAG ? c.LoadCacheBool() : tag == BatchInTag._LoadCacheDWordInTAG ? c.LoadCacheDWord() : c.LoadCacheString();
 					check(o, tag, l.RightID, find(l.ObjectID));
 				}
-				else if (tag <= 5)
+				else if (tag <= BatchInTag._AdmLoadCacheStringInTAG)
 				{
-					AdmLoadCacheInStruct a = tag == 3 ? c.AdmLoadCacheBool() : tag == 4 ? c.AdmLoadCacheDWord() : c.AdmLoadCacheString();
+					AdmLoadCacheInStruct a = tag == BatchInTag._AdmLoadCacheBoolInTAG ? c.AdmLoadCacheBool() : tag == BatchInTag._AdmLoadCacheDWordInTAG ? c.AdmLoadCacheDWord() : c.AdmLoadCacheString();
 					load(output, tag, a.RightID, find(a.GroupID), find(a.ObjectID));
 					continue;
 				}
-				else if (tag == 6)
+				else if (tag == BatchInTag._GrantRightBoolInTAG)
 					set(o, c, i, c.GrantRightBool().GroupID, c.GrantRightBool().ObjectID, c.GrantRightBool().RightID, c.GrantRightBool().Grant);
-				else if (tag == 7)
+				else if (tag == BatchInTag._GrantRightDWordInTAG)
 					set(o, c, i, c.GrantRightDWord().GroupID, c.GrantRightDWord().ObjectID, c.GrantRightDWord().RightID, c.GrantRightDWord().RightValue);
-				else if (tag == 8)
+				else if (tag == BatchInTag._GrantRightStringInTAG)
 					set(o, c, i, c.GrantRightString().GroupID, c.GrantRightString().ObjectID, c.GrantRightString().RightID, c.GrantRightString().RightString);
-				else if (tag == 9)
+				else if (tag == BatchInTag._RemoveRightInTAG)
 					set(o, c, i, c.RemoveRight().GroupID, c.RemoveRight().ObjectID, c.RemoveRight().RightID, null);
-				else if (tag == 10 || tag == 11)
+				else if (tag == BatchInTag._PrincipalsInTAG || tag == BatchInTag._ProgIdsWithCustomRightsInTAG)
 				{
-					InfoObject target = find(tag == 10 ? c.GetPrincipals().ObjectID : c.GetProgIdsWithCustomRights().ObjectID);
+					InfoObject target = find(tag == BatchInTag._PrincipalsInTAG ? c.GetPrincipals().ObjectID : c.GetProgIdsWithCustomRights().ObjectID);
 					if (target == null)
 						o.RightInfo(new RightInfoOutStruct(1));
-					else if (tag == 10)
+					else if (tag == BatchInTag._PrincipalsInTAG)
 						o.Principals(new PrincipalsOutStruct(principals(target)));
 					else
 						o.Progids(new ProgIdsWithCustomRightsOutStruct(new string[] { (string) target.Props["SI_PROGID"] }));
@@ -180,11 +180,11 @@ namespace BusinessObjects.Enterprise.Stubs
 			bool granted = all.Contains(true) && !all.Contains(false);
 			List<int> limits = all.FindAll(v => v is int).ConvertAll(v => (int) v);
 			limits.Sort();
-			if (tag == 0)
+			if (tag == BatchInTag._LoadCacheBoolInTAG)
 				o.LoadCacheBool(new LoadCacheBoolOutStruct(granted));
-			else if (tag == 1 && limits.Count > 0)
+			else if (tag == BatchInTag._LoadCacheDWordInTAG && limits.Count > 0)
 				o.LoadCacheDWord(new LoadCacheDWordOutStruct(limits[0], limits[limits.Count - 1]));
-			else if (tag == 1)
+			else if (tag == BatchInTag._LoadCacheDWordInTAG)
 				o.LoadCacheDWord(new LoadCacheDWordOutStruct(granted ? int.MaxValue : 0, granted ? int.MaxValue : 0));
 			else
 				o.LoadCacheString(new LoadCacheStringOutStruct(all.FindAll(v => v is string).ConvertAll(v => (string) v).ToArray()));
@@ -201,11 +201,11 @@ namespace BusinessObjects.Enterprise.Stubs
 				limits.Sort();
 				List<string> strings = found.FindAll(v => v is string).ConvertAll(v => (string) v);
 				BatchOutChunk o = new BatchOutChunk();
-				if (tag == 3 && found.Exists(v => v is bool))
+				if (tag == BatchInTag._AdmLoadCacheBoolInTAG && found.Exists(v => v is bool))
 					o.AdmLoadCacheBool(new AdmLoadCacheBoolOutStruct(onParents, ofGroups, !found.Contains(false)));
-				else if (tag == 4 && limits.Count > 0)
+				else if (tag == BatchInTag._AdmLoadCacheDWordInTAG && limits.Count > 0)
 					o.AdmLoadCacheDWord(new AdmLoadCacheDWordOutStruct(onParents, ofGroups, limits[0], limits[limits.Count - 1]));
-				else if (tag == 5 && strings.Count > 0)
+				else if (tag == BatchInTag._AdmLoadCacheStringInTAG && strings.Count > 0)
 					o.AdmLoadCacheString(new AdmLoadCacheStringOutStruct(onParents, ofGroups, strings.ToArray()));
 				else
 					o.AdmRightInfo(new AdmRightInfoOutStruct(onParents, ofGroups, 1));

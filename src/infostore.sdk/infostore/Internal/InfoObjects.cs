@@ -179,17 +179,17 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
                 int packSize = 0;
 
 
-                if (flag == 1)
+                if (flag == (int) IPersistInfoObjectsFields.CommitFlags.SCHEDULE)
                 {
                     // new reports for schedule after enterprise
                     packForNonCommitOperation(dirtyOnly, wire, maxPackSize, packSize, IInfoObjectEvent_CeEventType.PREPARE_SCHEDULE, 16777216);
                 }
-                else if (flag == 2)
+                else if (flag == (int) IPersistInfoObjectsFields.CommitFlags.SEND_TO)
                 {
                     // new reports for publish
                     packForNonCommitOperation(dirtyOnly, wire, maxPackSize, packSize, IInfoObjectEvent_CeEventType.PREPARE_SEND_TO, 67108864);
                 }
-                else if (flag == 0)
+                else if (flag == (int) IPersistInfoObjectsFields.CommitFlags.COMMIT)
                 {
                     // other normal operations (commit)
                     int count = base.Count;
