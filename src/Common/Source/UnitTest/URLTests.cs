@@ -34,38 +34,38 @@ namespace BusinessObjects.Enterprise.Lib.Properties.UnitTest
             string start = TEST1;
             string output = URLEncoder.encode(start);
             Assert.AreEqual(output, TEST1_ENC);
-            string encoded = URLDecoder.decode(output);
-            Assert.AreEqual(encoded, start);
+            string decoded = URLDecoder.decode(output);
+            Assert.AreEqual(decoded, start);
 
             start = TEST2;
             output = URLEncoder.encode(start);
             Assert.AreEqual(output, TEST2_ENC);
-            encoded = URLDecoder.decode(output);
-            Assert.AreEqual(encoded, start);
+            decoded = URLDecoder.decode(output);
+            Assert.AreEqual(decoded, start);
 
             start = TEST3;
             output = URLEncoder.encode(start);
             Assert.AreEqual(output, TEST3_ENC);
-            encoded = URLDecoder.decode(output);
-            Assert.AreEqual(encoded, start);
+            decoded = URLDecoder.decode(output);
+            Assert.AreEqual(decoded, start);
 
             start = TEST4;
             output = URLEncoder.encode(start);
             Assert.AreEqual(output, TEST4_ENC);
-            encoded = URLDecoder.decode(output);
-            Assert.AreEqual(encoded, start);
+            decoded = URLDecoder.decode(output);
+            Assert.AreEqual(decoded, start);
 
             start = TEST5;
             output = URLEncoder.encode(start);
             Assert.AreEqual(output, TEST5_ENC);
-            encoded = URLDecoder.decode(output);
-            Assert.AreEqual(encoded, start);
+            decoded = URLDecoder.decode(output);
+            Assert.AreEqual(decoded, start);
 
             start = TEST6;
             output = URLEncoder.encode(start);
             Assert.AreEqual(output, TEST6_ENC);
-            encoded = URLDecoder.decode(output);
-            Assert.AreEqual(encoded, start);
+            decoded = URLDecoder.decode(output);
+            Assert.AreEqual(decoded, start);
         }
     }
 }

@@ -38,12 +38,12 @@ namespace BusinessObjects.Enterprise.Lib.Digest.Test
         {
             try
             {
-                byte[] pwd_uft8 = Encoding.UTF8.GetBytes(toDigest);
+                byte[] pwd_utf8 = Encoding.UTF8.GetBytes(toDigest);
                 byte[] pwd_md5 = null;
 
                 using (MD5 md5 = new MD5CryptoServiceProvider())
                 {
-                    pwd_md5 = md5.ComputeHash(pwd_uft8);		// hashed, binary password
+                    pwd_md5 = md5.ComputeHash(pwd_utf8);		// hashed, binary password
                 }
 
                 string pwd_utf8_hexAscii = HexAsciiConverter.BinToHexString(pwd_md5);

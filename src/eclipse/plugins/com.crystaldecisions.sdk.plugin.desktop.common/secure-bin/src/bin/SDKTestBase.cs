@@ -80,14 +80,14 @@ namespace BusinessObjects.Enterprise.Test
 				m_testFolderID = io[0].ID;
 			else
 			{
-				IInfoObject folderObj = m_objectFactory.createObject("WeltaRen.Folder", new TestObjectInitalizer(m_testFolderName), false);
+				IInfoObject folderObj = m_objectFactory.createObject("WeltaRen.Folder", new TestObjectInitializer(m_testFolderName), false);
 				m_testFolderID = folderObj.ID;
 			}
 		}
 		
-		protected class TestObjectInitalizer : ITestObjectInitializer
+		protected class TestObjectInitializer : ITestObjectInitializer
 		{
-			public TestObjectInitalizer(string Title)
+			public TestObjectInitializer(string Title)
 			{
 				m_Title = Title;
 			}

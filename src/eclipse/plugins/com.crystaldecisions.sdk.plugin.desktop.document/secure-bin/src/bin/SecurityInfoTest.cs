@@ -175,7 +175,7 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 				if (o.Name.Equals("Administrators"))
 				{
 					//test valid rights, role
-					checkPincipalSecurityRights(o);
+					checkPrincipalSecurityRights(o);
 				}
 				else if (o.Name.Equals("Everyone"))
 				{
@@ -231,10 +231,10 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		{
 			SECINFO si = m_object.SecurityInfo;
 			IObjectPrincipal o = si.getAnyPrincipal(2);
-			checkPincipalSecurityRights(o);
+			checkPrincipalSecurityRights(o);
 		}
 		
-		private void  checkPincipalSecurityRights(IObjectPrincipal op)
+		private void  checkPrincipalSecurityRights(IObjectPrincipal op)
 		{
 			IRightID[] fc = IRole_Fields.FULL_CONTROL.toArray();
 			System.Console.Out.WriteLine("Full Control role has " + fc.Length);
