@@ -124,10 +124,11 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 			switch (AddressingDispositionHelper.read(in_Renamed))
 			{
 				case 0:
-					long len = in_Renamed.read_ulong();
-					if (len < 0)
+					int len = in_Renamed.read_ulong();
+					if (len < 0 || len > in_Renamed.buf_.len_ - in_Renamed.buf_.pos_)
 						throw new MARSHAL();
-					byte[] key = ReadOctets(in_Renamed, len);
+					byte[] key = new byte[len];
+					in_Renamed.read_octet_array(key, 0, len);
 					val.object_key(key);
 					break;
 				case 1:
@@ -140,19 +141,6 @@ namespace BusinessObjects.ThirdParty.OMG.GIOP
 					throw new MARSHAL();
 			}
 			return val;
-		}
-
-		private static byte[] ReadOctets(InputStream in_Renamed, long len)
-		{
-			System.IO.MemoryStream buf = new System.IO.MemoryStream();
-			byte[] chunk = new byte[(int) System.Math.Min(len, 8192L)];
-			while (buf.Length < len)
-			{
-				int n = (int) System.Math.Min(chunk.Length, len - buf.Length);
-				in_Renamed.read_octet_array(chunk, 0, n);
-				buf.Write(chunk, 0, n);
-			}
-			return buf.ToArray();
 		}
 
 		public static void write(OutputStream out_Renamed, TargetAddress val)
