@@ -37,6 +37,21 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			return pb;
 		}
 
+		// the same round trip under a culture whose decimal separator is a comma (de-DE)
+		private static PropertyBag roundTripUnderCommaDecimals(IBagPacker packer, IBagUnpacker unpacker)
+		{
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				return roundTrip(packer, unpacker);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
 		private static void check(PropertyBag pb)
 		{
 			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
@@ -70,16 +85,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 		public void Xrl()
 		{
 			check(roundTrip(new XRLPacker(), new XRLUnpacker()));
-			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-			try
-			{
-				check(roundTrip(new XRLPacker(), new XRLUnpacker()));
-			}
-			finally
-			{
-				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-			}
+			check(roundTripUnderCommaDecimals(new XRLPacker(), new XRLUnpacker()));
 		}
 
 		[Test]
@@ -91,16 +97,7 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 		[Test]
 		public void UrlAndObUrl()
 		{
-			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-			try
-			{
-				Assert.AreEqual(0.1, roundTrip(new URLPacker(), new URLUnpacker()).getItem("SI_RATIO").Double);
-			}
-			finally
-			{
-				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-			}
+			Assert.AreEqual(0.1, roundTripUnderCommaDecimals(new URLPacker(), new URLUnpacker()).getItem("SI_RATIO").Double);
 			PropertyBag pb = roundTrip(new URLPacker(), new URLUnpacker());
 			Assert.AreEqual("a&b=c, {d} 50% +\u00e9\u4e2d", pb.GetString("SI_NAME"));
 			Assert.AreEqual("Folder", pb.GetPropertyBag("SI_PROCESSINFO").GetString("SI_KIND"));
