@@ -146,6 +146,31 @@ namespace BusinessObjects.Enterprise.Tests.Orb
 			Assert.AreEqual(new byte[] {7, 7}, back.profile().profile_data);
 		}
 
+		[Test]
+		public void FixedTypeCodeCarriesItsDigitsAndScaleInline()
+		{
+			OBOutputStream o = new OBOutputStream(new Buffer());
+			o.write_ulong(TCKind._tk_fixed);
+			o.write_ushort(5);
+			o.write_short(2);
+			o.write_ulong(42);
+			var i = o.create_input_stream();
+			TypeCode tc = i.read_TypeCode();
+			Assert.AreEqual(TCKind.tk_fixed, tc.kind());
+			Assert.AreEqual(42, i.read_ulong());
+
+			OBOutputStream back = new OBOutputStream(new Buffer());
+			back.write_TypeCode(tc);
+			back.write_ulong(42);
+			Assert.AreEqual(o.toArray(), back.toArray());
+		}
+
+		[Test]
+		public void EnumTypeCodeNamesEveryMember()
+		{
+			Assert.AreEqual("Meta", BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistributionPackage.plugin_categoryHelper.type().memberNames_[5]);
+		}
+
 		// An IOR string with one IIOP 1.0 profile for 127.0.0.1:port.
 		internal static string iorString(string typeId, int port)
 		{

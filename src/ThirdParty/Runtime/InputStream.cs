@@ -111,6 +111,13 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 				t.length_ = read_ulong();
 				return t.length_ == 0 ? TypeCode.primitive(kind) : t;
 			}
+			if (k == TCKind._tk_fixed)
+			{
+				TypeCode t = new TypeCode(kind);
+				t.length_ = read_ushort();
+				t.scale_ = read_short();
+				return t;
+			}
 			if (k < TCKind._tk_objref || k >= TCKind._tk_longlong && k <= TCKind._tk_wchar)
 				return TypeCode.primitive(kind);
 			int len = read_ulong();

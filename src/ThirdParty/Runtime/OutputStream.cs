@@ -111,6 +111,12 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA.portable
 			write_ulong(k);
 			if (k == TCKind._tk_string || k == TCKind._tk_wstring)
 				write_ulong(tc.length_);
+			if (k == TCKind._tk_fixed)
+			{
+				write_ushort((short) tc.length_);
+				write_short(tc.scale_);
+				return;
+			}
 			if (k < TCKind._tk_objref || k == TCKind._tk_string || k == TCKind._tk_wstring || k >= TCKind._tk_longlong && k <= TCKind._tk_wchar)
 				return;
 			BusinessObjects.ThirdParty.BELRALIN.CORBA.OutputStream e = new BusinessObjects.ThirdParty.BELRALIN.CORBA.OutputStream(new Buffer());

@@ -80,7 +80,8 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 		internal Any[] labels_;
 		internal short[] visibilities_;
 		internal TypeCode content_;     // sequence, array, alias, value box; discriminator of a union; concrete base of a value
-		internal int length_;           // bound of sequence/string, length of array, default index of union, type modifier of value
+		internal int length_;           // bound of sequence/string, length of array, default index of union, type modifier of value, digits of fixed
+		internal short scale_;          // scale of fixed
 
 		private static readonly TypeCode[] primitives_ = new TypeCode[34];
 
@@ -130,7 +131,7 @@ namespace BusinessObjects.ThirdParty.OMG.CORBA
 				return false;
 			if (a.hasId() && a.id_.Length > 0 && b.id_.Length > 0)
 				return a.id_ == b.id_;
-			if (a.length_ != b.length_ || (a.content_ == null) != (b.content_ == null) || a.content_ != null && !a.content_.equivalent(b.content_))
+			if (a.length_ != b.length_ || a.scale_ != b.scale_ || (a.content_ == null) != (b.content_ == null) || a.content_ != null && !a.content_.equivalent(b.content_))
 				return false;
 			int n = a.memberNames_ == null ? 0 : a.memberNames_.Length;
 			if (n != (b.memberNames_ == null ? 0 : b.memberNames_.Length))

@@ -26,12 +26,13 @@ namespace BusinessObjects.Enterprise.OcaFramework.Oca.Distribution.PluginDistrib
 			if (typeCode_ == null)
 			{
 				ORB orb = BusinessObjects.Enterprise.OcaFramework.Helper.ORBHelper.init();
-                string[] enumMembers = new string[5];
+                string[] enumMembers = new string[6];
                 enumMembers[0] = "Unknown";
                 enumMembers[1] = "Desktop";
                 enumMembers[2] = "Admin";
                 enumMembers[3] = "Auth";
                 enumMembers[4] = "Dest";
+                enumMembers[5] = "Meta";
                 typeCode_ = orb.create_enum_tc(id(), "plugin_category", enumMembers);
             }
 			return typeCode_;
