@@ -44,6 +44,21 @@ namespace BusinessObjects.Enterprise.Infostore.Test
 		}
 
 		[Test]
+		public void CalendarDaysAreCopiedOutAndAddedThroughTheList()
+		{
+			SchedulingInfo info = new SchedulingInfo();
+			info.CalendarRunDays.Add(DayOfMonth.Day1, MonthOfYear.March, 2027, DayOfMonth.Day7, MonthOfYear.March, 2027, DayOfWeek.Monday, WeekOfMonth.All);
+			object[] days = new object[1];
+			info.CalendarRunDays.CopyTo(days, 0);
+			Assert.AreEqual(DayOfWeek.Monday, ((ICalendarDay) days[0]).DayOfWeek);
+
+			SchedulingInfo other = new SchedulingInfo();
+			Assert.AreEqual(0, other.CalendarRunDays.Add(days[0]));
+			Assert.AreEqual(1, other.GetPropertyBag(PropertyIds.SI_RUN_ON_TEMPLATE).GetInt(PropertyIds.SI_NUM_TEMPLATE_DAYS));
+			Assert.AreEqual(MonthOfYear.March, ((ICalendarDay) other.CalendarRunDays[0]).StartMonth);
+		}
+
+		[Test]
 		public void CalendarDaysAreEnumeratedAsTheIndexerMakesThem()
 		{
 			SchedulingInfo info = new SchedulingInfo();

@@ -297,7 +297,8 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		/// <param name="index">Zero-based index in the target array where the copied contents will begin to be stored.</param>
 		public void CopyTo(Array array, int index)
 		{
-			m_elements.CopyTo(array, index);
+			for (int i = 0; i < m_elements.Count; i++)
+				array.SetValue(this[i], index + i);
 		}
 
 		#endregion
@@ -350,12 +351,17 @@ namespace BusinessObjects.Enterprise.Properties.Internal
 		}
 
 		/// <summary>
-		/// Adds the specified object to this list.
+		/// Adds the specified element, with its properties, to this list.
 		/// </summary>
-		/// <param name="o">The object to be added to the list.</param>
+		/// <param name="o">The element (an ISDKElement) to be added to the list.</param>
 		public int Add(Object o)
 		{
-			return m_elements.Add(o);
+			if (m_readonly)
+			{
+				throw new System.NotSupportedException("Elements cannot be added since this list is read-only.");
+			}
+			addNewObjectToCollection((ISDKElement) o);
+			return m_elements.Count - 1;
 		}
 		#endregion
 
