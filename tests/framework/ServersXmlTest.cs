@@ -1,5 +1,6 @@
 // servers.xml as ServerController loads it: the handler of the kind it names, and the default handler for the others.
 using System.Reflection;
+using BusinessObjects.Enterprise.Lib.Properties;
 using NUnit.Framework;
 
 namespace BusinessObjects.Enterprise.OcaFramework.Tests
@@ -21,6 +22,19 @@ namespace BusinessObjects.Enterprise.OcaFramework.Tests
 			Assert.AreEqual("BusinessObjects.Enterprise.FileRepository.Internal.FRSHandler", frs.GetType().FullName);
 			Assert.AreEqual(0, frs.queryServer(new ServerSpec("Input.host", "fileserver", "host"), false).Count);
 			Assert.AreSame(handlerFor(controller, ""), handlerFor(controller, "rptappserver"));
+		}
+
+		[Test]
+		public void ServerSetTakesAServerWithAnEmptyProperty()
+		{
+			QBSet servers = new QBSet(new int[] { OcaPropertyIDs.SI_NAME, OcaPropertyIDs.SI_SERVER_KIND });
+			PropertyBag server = new PropertyBag();
+			server.addItem(OcaPropertyIDs.SI_NAME, "frs1");
+			server.addItem(OcaPropertyIDs.SI_SERVER_KIND, null);
+			Assert.IsTrue(servers.add(server));
+			Assert.IsTrue(servers.contains(server));
+			servers.remove(server);
+			Assert.AreEqual(0, servers.Count);
 		}
 	}
 }

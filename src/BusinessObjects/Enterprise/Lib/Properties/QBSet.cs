@@ -677,7 +677,7 @@ namespace BusinessObjects.Enterprise.Lib.Properties
 			}
 			else
 			{
-				throw new System.ArgumentException("null");
+				values = new ArrayList();
 			}
 
 			return values;
