@@ -46,7 +46,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			sp2.ParentID = this.ID;
 			
 			IInfoStore infoStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca("", this.getSession());
-			QuerySettings qr = new QuerySettings(infoStore, "CI_INFOOBJECTS,CI_APPOBJECTS", "SI_ID, SI_NAME, SI_PARENTID, SI_KIND, SI_INSTANCE", sp2.generateWhereClause(), st2.OrderClause);
+			QuerySettings qr = new QuerySettings(infoStore, "CI_INFOOBJECTS,CI_APPOBJECTS", QuerySettings.ToFields(propertySet), sp2.generateWhereClause(), st2.OrderClause);
 			return qr.executeQuery();
 		}
 		
@@ -100,7 +100,7 @@ namespace BusinessObjects.Enterprise.Infostore.Internal
 			whereClause1 += searchPattern.generateWhereClause();
 			
 			IInfoStore infoStore = (IInfoStore) InfoStoreFactory.Factory.MakeOcca("", this.getSession());
-			QuerySettings qr = new QuerySettings(infoStore, "CI_INFOOBJECTS,CI_APPOBJECTS", "SI_ID, SI_NAME, SI_PARENTID, SI_KIND, SI_INSTANCE", whereClause1, st2.OrderClause);
+			QuerySettings qr = new QuerySettings(infoStore, "CI_INFOOBJECTS,CI_APPOBJECTS", QuerySettings.ToFields(propertySet), whereClause1, st2.OrderClause);
 			return qr.executeQuery();
 		}
 	}
