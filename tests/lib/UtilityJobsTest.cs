@@ -85,6 +85,7 @@ namespace BusinessObjects.Enterprise.Lib.Test
 			Assert.AreEqual(255L, LongConversion.parseLong("ff", 16));
 			Assert.AreEqual(7, ShortConversion.parseShort("7"));
 			Assert.AreEqual(0x0407, LocaleConversion.convertToID(new CultureInfo("de-DE")));
+			Assert.AreEqual(0x0409, LocaleConversion.convertToID(new CultureInfo("en")));
 			Assert.AreEqual("'1999-12-31 23:59:59'", DateConversion.convertToQueryString(new DateTime(1999, 12, 31, 23, 59, 59), null));
 			byte[] data = { 0, 1, 254, 255 };
 			Assert.AreEqual(data, EncodeUtils.base64Decode(EncodeUtils.base64Encode(data)));
@@ -130,6 +131,36 @@ namespace BusinessObjects.Enterprise.Lib.Test
 			char[] decoded = new char[text.Length];
 			int n = new BusinessObjects.Enterprise.Lib.IO.URLDecodingReader(new StreamReader(bytes)).Read(decoded, 0, decoded.Length);
 			Assert.AreEqual(text, new string(decoded, 0, n));
+		}
+
+		[Test]
+		public void CollectionsAreSortedAndShuffledInPlace()
+		{
+			ArrayList list = new ArrayList(new int[] { 3, 1, 2 });
+			SupportClassCELIB.CollectionsManager.Sort((ICollection) list, null);
+			Assert.AreEqual(new int[] { 1, 2, 3 }, list.ToArray(typeof(int)));
+			int[] numbers = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+			SupportClassCELIB.CollectionsManager.Shuffle((ICollection) numbers, new Random(1));
+			Assert.AreNotEqual(new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, numbers);
+			Array.Sort(numbers);
+			Assert.AreEqual(new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, numbers);
+		}
+
+		[Test]
+		public void ResourcesAreReadFromTheProgramsCelibFolder()
+		{
+			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "celib");
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "UtilityJobsTest.txt"), "found");
+			try
+			{
+				using (StreamReader r = new StreamReader(BusinessObjects.CELIB.classloader.ClassLoaderHelper.getResourceAsStream("UtilityJobsTest.txt")))
+					Assert.AreEqual("found", r.ReadToEnd());
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
 		}
 
 		[Test]

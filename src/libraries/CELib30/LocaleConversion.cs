@@ -339,7 +339,6 @@ namespace BusinessObjects.CELIB.Conversion
                 m_localeToIdMap[GERMAN_LIECHTENSTEIN]       = ceLocaleGermanLiechtenstein;
                 m_localeToIdMap[GERMAN_AUSTRIA]             = ceLocaleGermanAustria;
 
-                m_localeToIdMap[ENGLISH]                    = ceLocaleEnglish;
                 m_localeToIdMap[ENGLISH_AUSTRALIA]          = ceLocaleEnglishAustralia;
                 m_localeToIdMap[ENGLISH_BELIZE]             = ceLocaleEnglishBelize;
                 m_localeToIdMap[ENGLISH_CANADA]             = ceLocaleEnglishCanada;
@@ -353,6 +352,8 @@ namespace BusinessObjects.CELIB.Conversion
                 m_localeToIdMap[ENGLISH_UK]                 = ceLocaleEnglishUK;
                 m_localeToIdMap[ENGLISH_US]                 = ceLocaleEnglishUS;
                 m_localeToIdMap[ENGLISH_ZIMBABWE]           = ceLocaleEnglishZimbabwe;
+                // after ENGLISH_CARIBBEAN, which is the same culture
+                m_localeToIdMap[ENGLISH]                    = ceLocaleEnglish;
 
                 m_localeToIdMap[FRENCH]                     = ceLocaleFrench;
                 m_localeToIdMap[FRENCH_FRANCE]              = ceLocaleFrench;

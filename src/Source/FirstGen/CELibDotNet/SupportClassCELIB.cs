@@ -1041,7 +1041,7 @@ namespace BusinessObjects.Enterprise.Lib
 					stack.Push(array[index]);
 				}
 
-				List = stack;
+				ArrayList.Adapter((IList) List).SetRange(0, stack);
 			}
 
 			public static void Sort(IList List, IComparer Comparator)
@@ -1053,7 +1053,7 @@ namespace BusinessObjects.Enterprise.Lib
 
 			public static void Sort(ICollection List, IComparer Comparator)
 			{
-				ArrayList ArrayTemp = new ArrayList(List);
+				ArrayList ArrayTemp = ArrayList.Adapter((IList) List);
 
 				if (Comparator == null)
 					ArrayTemp.Sort();

@@ -50,7 +50,7 @@ namespace BusinessObjects.CELIB.classloader
 
             public virtual Stream getResourceAsStream(String name)
             {
-                // We search 3 locations for a file
+                // We search 3 locations in the program's folder for a file
                 // (and we'll use the first match)
                 //  1. The sdk folder
                 //  2. The celib folder
@@ -58,21 +58,21 @@ namespace BusinessObjects.CELIB.classloader
                 Stream retStrm;
                 try
                 {
-                    String fileName = Path.Combine("E:\\source\\Framework\\Mainline\\framework_sdk\\dotnet\\sdk", name);
+                    String fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sdk", name);
                     retStrm = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 }
                 catch (Exception)
                 {
                     try
                     {
-                        String fileName = Path.Combine("E:\\source\\Framework\\Mainline\\framework_sdk\\dotnet\\celib", name);
+                        String fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "celib", name);
                         retStrm = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                     }
                     catch (Exception)
                     {
                         try
                         {
-                            String fileName = Path.Combine("E:\\source\\Framework\\Mainline\\framework_sdk\\dotnet\\plugins", name);
+                            String fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugins", name);
                             retStrm = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                         }
                         catch (Exception e)
